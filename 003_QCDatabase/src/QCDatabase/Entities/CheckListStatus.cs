@@ -1,0 +1,12 @@
+namespace QCDatabase.Entities
+{
+	/// <summary>
+	/// Open is 0, so an unset status defaults to Open.
+	/// </summary>
+	public enum CheckListStatus
+	{
+		Open,
+		Irrelevant,
+		Closed
+	}
+}

@@ -1,0 +1,32 @@
+namespace QCDatabase.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Data.Entity.Migrations.Model;
+    using System.Data.Entity.Migrations.Builders;
+    using System.Data.Entity.Infrastructure.Annotations;
+    using System.Data.Entity;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.4.4")]
+    public sealed partial class DescriptionPrintOptions : DbMigration, IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(DescriptionPrintOptions));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "202102110931539_Description-PrintOptions"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return Resources.GetString("Source"); }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

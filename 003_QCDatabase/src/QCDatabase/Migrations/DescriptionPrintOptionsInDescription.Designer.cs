@@ -1,0 +1,27 @@
+namespace QCDatabase.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.4.4")]
+    public sealed partial class DescriptionPrintOptionsInDescription : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(DescriptionPrintOptionsInDescription));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "202202241452268_Description-PrintOptions-In-Description"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+namespace QCDatabase.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.4.4")]
+    public sealed partial class PosConditions : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(PosConditions));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "202112021013215_PosConditions"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

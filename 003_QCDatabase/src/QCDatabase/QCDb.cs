@@ -1,0 +1,10 @@
+using System.Data.Entity;
+using System.Data.Entity.Infrastructure;
+using Newtonsoft.Json;
+using RefactorThis.GraphDiff;
+using QCDatabase.Tools;
+using System.Data.Entity.Core.Objects;
+
+namespace QCDatabase
+{
+}

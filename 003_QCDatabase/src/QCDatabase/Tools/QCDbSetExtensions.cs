@@ -1,0 +1,6 @@
+using RefactorThis.GraphDiff;
+using System.Data.Entity;
+
+namespace QCDatabase.Tools
+{
+}
