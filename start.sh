@@ -1,0 +1,9 @@
+#!/bin/bash
+# Builds if needed, starts the program's database and runs the program under Mono.
+# Needs a display (on a machine without one: xvfb-run ./start.sh).
+cd "$(dirname "$0")"
+. ./db.sh
+export MONO_IOMAP=all
+[ -f bin/Debug/net48/QuickCalc.exe ] || dotnet build QuickCalc.csproj -c Debug -nologo -v q || exit 1
+qc_db_start QuickCalc || exit 1
+mono bin/Debug/net48/QuickCalc.exe "$@"

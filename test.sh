@@ -1,0 +1,23 @@
+#!/bin/bash
+# Builds everything, starts the test database, runs the tests under Mono in xvfb and stops the
+# database again. Last line: "N passed, N failed"; exit code: the runner's.
+set -o pipefail
+cd "$(dirname "$0")"
+. ./db.sh
+export MONO_IOMAP=all
+dotnet build QuickCalc.sln -c Debug -nologo -v q || exit 1
+qc_db_start QuickCalcTest || { echo "0 passed, 1 failed"; exit 1; }
+trap qc_db_stop EXIT
+runner="$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
+xvfb-run -a -s "-screen 0 1600x1000x24" mono "$runner" tests/QuickCalc.Tests/bin/Debug/net48/QuickCalc.Tests.dll \
+    -noshadow "$@" 2>&1 | tee .test-output.txt
+rc=${PIPESTATUS[0]}
+totals=$(grep -E "Total: [0-9]+" .test-output.txt | tail -1)
+total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$totals")
+failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$totals")
+errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$totals")
+skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$totals")
+total=${total:-0}; failed=${failed:-0}; errors=${errors:-0}; skipped=${skipped:-0}
+[ "$rc" != 0 ] && [ "$failed" = 0 ] && failed=1
+echo "$((total - failed - skipped)) passed, $((failed + errors)) failed"
+exit $rc
