@@ -5,5 +5,6 @@ cd "$(dirname "$0")"
 . ./db.sh
 export MONO_IOMAP=all
 [ -f bin/Debug/net48/QuickCalc.exe ] || dotnet build QuickCalc.csproj -c Debug -nologo -v q || exit 1
+stubs/Win32/build.sh bin/Debug/net48 || exit 1
 qc_db_start QuickCalc || exit 1
 mono bin/Debug/net48/QuickCalc.exe "$@"

@@ -6,8 +6,12 @@ cd "$(dirname "$0")"
 . ./db.sh
 export MONO_IOMAP=all
 dotnet build QuickCalc.sln -c Debug -nologo -v q || exit 1
+stubs/Win32/build.sh bin/Debug/net48 tests/QuickCalc.Tests/bin/Debug/net48 || exit 1
 qc_db_start QuickCalcTest || { echo "0 passed, 1 failed"; exit 1; }
 trap qc_db_stop EXIT
+# The tests keep the program's settings, folders and log in a fresh folder of their own.
+rm -rf .test-home
+export XDG_CONFIG_HOME="$PWD/.test-home/config" XDG_DATA_HOME="$PWD/.test-home/data"
 runner="$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
 xvfb-run -a -s "-screen 0 1600x1000x24" mono "$runner" tests/QuickCalc.Tests/bin/Debug/net48/QuickCalc.Tests.dll \
     -noshadow "$@" 2>&1 | tee .test-output.txt

@@ -11,6 +11,7 @@ using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
+using ElbeVan;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using QuickCalc.Properties;

@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using Microsoft.Data.ConnectionUI;
 using System.Data.OleDb;
+using QuickCalc;
 
 namespace ElbeVan
 {
