@@ -11,7 +11,7 @@ using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Data;
 using Order = QCDatabase.Entities.Order;
 using Globals;
-using Settings = QuickCalc.Properties.Settings;
+using Settings = QuickCalc.Properties.QuickCalcSettings;
 
 namespace QuickCalc
 {
