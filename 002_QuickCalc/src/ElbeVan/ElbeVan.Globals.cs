@@ -25,7 +25,7 @@ namespace ElbeVan
             {
                 // Beta licences get the internal channel only while the user has opted in to beta
                 // updates.
-                if (Globals.TheInstance.Activation.VersionType == QCActivation.ElbeVanVersions.BetaVersion &&
+                if (Globals.TheInstance.Activation.VersionType == QCActivation.QuickCalcVersions.BetaVersion &&
                     Properties.ElbeVanSettings.Default.App_ShowBetaUpdates)
                 {
                     return "https://updates.example/fileadmin/Download/Internal3.0/build.inf";
