@@ -1,0 +1,144 @@
+// Part of the stand-in for Telerik UI for WinForms (written from the program's calls; no product source was used).
+using System;
+using System.Windows.Forms;
+
+namespace Telerik.WinControls.UI
+{
+    public class RadEditorControl : RadControl
+    {
+    }
+
+    public class RadEditorElement : RadItem
+    {
+    }
+
+    /// <summary>The element that carries a native TextBox.</summary>
+    public class RadTextBoxItem : RadHostItem
+    {
+        public RadTextBoxItem() : base(new TextBox())
+        {
+            TextBoxControl.PreviewKeyDown += (s, e) => PreviewKeyDown?.Invoke(this, e);
+        }
+
+        public TextBox TextBoxControl => (TextBox)HostedControl;
+
+        public event PreviewKeyDownEventHandler PreviewKeyDown;
+
+        public bool ReadOnly { get => TextBoxControl.ReadOnly; set => TextBoxControl.ReadOnly = value; }
+        public bool Multiline { get => TextBoxControl.Multiline; set => TextBoxControl.Multiline = value; }
+        public int MaxLength { get => TextBoxControl.MaxLength; set => TextBoxControl.MaxLength = value; }
+        public bool AcceptsReturn { get => TextBoxControl.AcceptsReturn; set => TextBoxControl.AcceptsReturn = value; }
+        public ScrollBars ScrollBars { get => TextBoxControl.ScrollBars; set => TextBoxControl.ScrollBars = value; }
+        public int SelectionStart { get => TextBoxControl.SelectionStart; set => TextBoxControl.SelectionStart = value; }
+        public int SelectionLength { get => TextBoxControl.SelectionLength; set => TextBoxControl.SelectionLength = value; }
+        public string SelectedText { get => TextBoxControl.SelectedText; set => TextBoxControl.SelectedText = value; }
+        public bool AutoToolTip { get; set; }
+
+        public void SelectAll() => TextBoxControl.SelectAll();
+        public void Clear() => TextBoxControl.Clear();
+    }
+
+    /// <summary>
+    /// A text box element: its Text is the text of its TextBoxItem's native TextBox. Children:
+    /// [0] TextBoxItem, [1] fill, [2] border.
+    /// </summary>
+    public class RadTextBoxElement : RadEditorElement
+    {
+        protected override void CreateChildElements()
+        {
+            TextBoxItem = new RadTextBoxItem();
+            Children.Add(TextBoxItem);
+            Children.Add(new Primitives.FillPrimitive());
+            Children.Add(new Primitives.BorderPrimitive());
+            TextBoxItem.TextChanged += (s, e) => OnTextChanged(e);
+            NativeForwarding.Forward(this, TextBoxItem.HostedControl);
+        }
+
+        public RadTextBoxItem TextBoxItem { get; private set; }
+
+        public override string Text
+        {
+            get => TextBoxItem.Text;
+            set => TextBoxItem.Text = value;
+        }
+
+        public override bool Focus() => TextBoxItem.Focus();
+    }
+
+    /// <summary>A text box element with button items right of the text.</summary>
+    public class RadButtonTextBoxElement : RadTextBoxElement
+    {
+        public RadButtonTextBoxElement()
+        {
+            RightButtonItems = new RadItemOwnerCollection(this);
+        }
+
+        public RadItemOwnerCollection RightButtonItems { get; }
+    }
+
+    /// <summary>Base of RadTextBox: hosts the native TextBox of its TextBoxElement.</summary>
+    public class RadTextBoxBase : RadEditorControl
+    {
+        public RadTextBoxBase()
+        {
+            TextBoxElement = CreateTextBoxElement();
+            RootElement.Children.Add(TextBoxElement);
+            HostControl(TextBoxElement.TextBoxItem.HostedControl);
+        }
+
+        protected virtual RadTextBoxElement CreateTextBoxElement() => new RadTextBoxElement();
+
+        public RadTextBoxElement TextBoxElement { get; }
+        private RadTextBoxItem Item => TextBoxElement.TextBoxItem;
+
+        public bool Multiline { get => Item.Multiline; set => Item.Multiline = value; }
+        public bool ReadOnly { get => Item.ReadOnly; set => Item.ReadOnly = value; }
+        public int MaxLength { get => Item.MaxLength; set => Item.MaxLength = value; }
+        public bool AcceptsReturn { get => Item.AcceptsReturn; set => Item.AcceptsReturn = value; }
+        public ScrollBars ScrollBars { get => Item.ScrollBars; set => Item.ScrollBars = value; }
+        public int SelectionStart { get => Item.SelectionStart; set => Item.SelectionStart = value; }
+        public int SelectionLength { get => Item.SelectionLength; set => Item.SelectionLength = value; }
+        public string SelectedText { get => Item.SelectedText; set => Item.SelectedText = value; }
+
+        public void SelectAll() => Item.SelectAll();
+        public void Clear() => Item.Clear();
+    }
+
+    public class RadTextBox : RadTextBoxBase
+    {
+    }
+
+    public class RadTextBoxControlElement : VisualElement
+    {
+    }
+
+    /// <summary>A text box control over a native TextBox.</summary>
+    public class RadTextBoxControl : RadEditorControl
+    {
+        private readonly TextBox textBox = new TextBox();
+
+        public RadTextBoxControl()
+        {
+            TextBoxElement = new RadTextBoxControlElement();
+            RootElement.Children.Add(TextBoxElement);
+            HostControl(textBox);
+            ForwardElement(TextBoxElement, textBox);
+        }
+
+        public RadTextBoxControlElement TextBoxElement { get; }
+
+        public bool IsReadOnly { get => textBox.ReadOnly; set => textBox.ReadOnly = value; }
+        public bool Multiline { get => textBox.Multiline; set => textBox.Multiline = value; }
+        public bool AcceptsReturn { get => textBox.AcceptsReturn; set => textBox.AcceptsReturn = value; }
+        public int MaxLength { get => textBox.MaxLength; set => textBox.MaxLength = value; }
+        public int SelectionStart { get => textBox.SelectionStart; set => textBox.SelectionStart = value; }
+        public int SelectionLength { get => textBox.SelectionLength; set => textBox.SelectionLength = value; }
+        public string SelectedText { get => textBox.SelectedText; set => textBox.SelectedText = value; }
+        public string[] Lines { get => textBox.Lines; set => textBox.Lines = value; }
+
+        public void Clear() => textBox.Clear();
+        public void SelectAll() => textBox.SelectAll();
+        public void ScrollToCaret() => textBox.ScrollToCaret();
+        public void Insert(string text) => textBox.SelectedText = text;
+    }
+}

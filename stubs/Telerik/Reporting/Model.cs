@@ -1,0 +1,227 @@
+// Part of the stand-in for Telerik Reporting (written from the program's calls; no product source was used).
+using System;
+using System.Collections.ObjectModel;
+using System.Drawing;
+
+namespace Telerik.Reporting.Drawing
+{
+    public enum UnitType { Pixel, Point, Pica, Inch, Mm, Cm, Em, Ex, Percent }
+
+    /// <summary>A length with its unit.</summary>
+    public struct Unit
+    {
+        public Unit(double value, UnitType type)
+        {
+            Value = value;
+            Type = type;
+        }
+
+        public double Value { get; }
+        public UnitType Type { get; }
+
+        public static Unit Point(double value) => new Unit(value, UnitType.Point);
+
+        public override string ToString() => Value.ToString(System.Globalization.CultureInfo.InvariantCulture) + UnitSuffix(Type);
+
+        internal static string UnitSuffix(UnitType type) =>
+            type == UnitType.Pixel ? "px" : type == UnitType.Point ? "pt" : type == UnitType.Pica ? "pc" : type == UnitType.Inch ? "in"
+            : type == UnitType.Mm ? "mm" : type == UnitType.Cm ? "cm" : type == UnitType.Em ? "em" : type == UnitType.Ex ? "ex" : "%";
+    }
+
+    public enum BorderType { None, Solid, Dashed, Dotted, Double, Groove, Ridge, Inset, Outset }
+
+    public enum LineStyle { Solid, Dashed, Dotted }
+
+    public enum HorizontalAlign { Left, Center, Right, Justify }
+
+    public enum VerticalAlign { Top, Middle, Bottom }
+
+    public class BorderStyle
+    {
+        public BorderType Default { get; set; }
+        public BorderType Top { get; set; }
+        public BorderType Bottom { get; set; }
+        public BorderType Left { get; set; }
+        public BorderType Right { get; set; }
+    }
+
+    public class BorderWidth
+    {
+        public Unit Default { get; set; } = Unit.Point(1);
+        public Unit Top { get; set; } = Unit.Point(1);
+        public Unit Bottom { get; set; } = Unit.Point(1);
+        public Unit Left { get; set; } = Unit.Point(1);
+        public Unit Right { get; set; } = Unit.Point(1);
+    }
+
+    public class BorderColor
+    {
+        public Color Default { get; set; } = Color.Black;
+        public Color Top { get; set; } = Color.Black;
+        public Color Bottom { get; set; } = Color.Black;
+        public Color Left { get; set; } = Color.Black;
+        public Color Right { get; set; } = Color.Black;
+    }
+
+    public class Padding
+    {
+        public Unit Top { get; set; }
+        public Unit Bottom { get; set; }
+        public Unit Left { get; set; }
+        public Unit Right { get; set; }
+    }
+
+    public class Font
+    {
+        public string Name { get; set; } = "Arial";
+        public Unit Size { get; set; } = Unit.Point(10);
+        public FontStyle Style { get; set; }
+
+        public bool Bold { get => Has(FontStyle.Bold); set => Set(FontStyle.Bold, value); }
+        public bool Italic { get => Has(FontStyle.Italic); set => Set(FontStyle.Italic, value); }
+        public bool Underline { get => Has(FontStyle.Underline); set => Set(FontStyle.Underline, value); }
+        public bool Strikeout { get => Has(FontStyle.Strikeout); set => Set(FontStyle.Strikeout, value); }
+
+        private bool Has(FontStyle flag) => (Style & flag) != 0;
+        private void Set(FontStyle flag, bool on) => Style = on ? Style | flag : Style & ~flag;
+    }
+
+    /// <summary>The look of a report item.</summary>
+    public class Style
+    {
+        public Font Font { get; } = new Font();
+        public BorderStyle BorderStyle { get; } = new BorderStyle();
+        public BorderWidth BorderWidth { get; } = new BorderWidth();
+        public BorderColor BorderColor { get; } = new BorderColor();
+        public Padding Padding { get; } = new Padding();
+        public Color Color { get; set; } = Color.Black;
+        public Color BackgroundColor { get; set; } = Color.Transparent;
+        public Color LineColor { get; set; } = Color.Black;
+        public LineStyle LineStyle { get; set; }
+        public Unit LineWidth { get; set; } = Unit.Point(1);
+        public HorizontalAlign TextAlign { get; set; }
+        public VerticalAlign VerticalAlign { get; set; }
+    }
+}
+
+namespace Telerik.Reporting
+{
+    using Telerik.Reporting.Drawing;
+
+    public class ReportObject
+    {
+        public string Name { get; set; } = "";
+    }
+
+    /// <summary>An item of a report: its style and its child items.</summary>
+    public class ReportItemBase : ReportObject
+    {
+        public Style Style { get; } = new Style();
+    }
+
+    public interface IReportDocument
+    {
+        string DocumentName { get; set; }
+    }
+
+    public enum ReportParameterType { String, Integer, Float, DateTime, Boolean }
+
+    public class ReportParameter
+    {
+        public string Name { get; set; } = "";
+        public string Text { get; set; } = "";
+        public ReportParameterType Type { get; set; }
+        public object Value { get; set; }
+    }
+
+    public class ReportParameterCollection : Collection<ReportParameter>
+    {
+    }
+
+    /// <summary>Style rules: a style applied to the items the rule selects.</summary>
+    public class StyleRuleBase
+    {
+        public Style Style { get; } = new Style();
+    }
+
+    /// <summary>A style rule; its text (ToString) is its selectors.</summary>
+    public class StyleRule : StyleRuleBase
+    {
+        public Collection<string> Selectors { get; } = new Collection<string>();
+
+        public override string ToString() => string.Join(", ", Selectors);
+    }
+
+    public class StyleSheet : Collection<StyleRuleBase>
+    {
+    }
+
+    public enum WatermarkPosition { Behind, Front }
+
+    public enum WatermarkOrientation { Horizontal, Vertical, Diagonal }
+
+    public enum WatermarkSizeMode { Normal, Stretch, Zoom }
+
+    public class Watermark
+    {
+        public WatermarkPosition Position { get; set; }
+        public bool PrintOnFirstPage { get; set; } = true;
+        public bool PrintOnLastPage { get; set; } = true;
+        public double Opacity { get; set; } = 1;
+    }
+
+    public class TextWatermark : Watermark
+    {
+        public string Text { get; set; } = "";
+        public Font Font { get; } = new Font();
+        public Color Color { get; set; } = Color.Black;
+        public WatermarkOrientation Orientation { get; set; }
+    }
+
+    /// <summary>A picture watermark; Image is an image or the path of an image file.</summary>
+    public class PictureWatermark : Watermark
+    {
+        public object Image { get; set; }
+        public WatermarkSizeMode Sizing { get; set; }
+    }
+
+    public class WatermarkCollection : Collection<Watermark>
+    {
+    }
+
+    public class PageSettings
+    {
+        public WatermarkCollection Watermarks { get; } = new WatermarkCollection();
+    }
+
+    /// <summary>A report: items filled from DataSource, with parameters, style sheet and page settings.</summary>
+    public class Report : ReportItemBase, IReportDocument
+    {
+        public string DocumentName { get; set; } = "";
+        public object DataSource { get; set; }
+        public ReportParameterCollection ReportParameters { get; } = new ReportParameterCollection();
+        public StyleSheet StyleSheet { get; } = new StyleSheet();
+        public PageSettings PageSettings { get; } = new PageSettings();
+    }
+
+    public class ReportSource
+    {
+    }
+
+    public class InstanceReportSource : ReportSource
+    {
+        public IReportDocument ReportDocument { get; set; }
+    }
+}
+
+namespace Telerik.Reporting.Expressions
+{
+    /// <summary>Marks a method as a function report expressions may call.</summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public class FunctionAttribute : Attribute
+    {
+        public string Category { get; set; }
+        public string Description { get; set; }
+        public string Namespace { get; set; }
+    }
+}
