@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using System.Drawing;
 using System.Threading;

@@ -11,6 +11,7 @@ using System.IO;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using Telerik.WinControls.Data;
+using Telerik.WinControls.UI.Data;
 using QuickCalc.Properties;
 using QCDBIO;
 using QCRadUI;

@@ -329,7 +329,7 @@ namespace QuickCalc
         w.Font.Italic = wMark.TextFont.Italic;
         w.Font.Name = wMark.TextFont.Name;
         //Font.Size has to be converted
-        w.Font.Size = Unit.Point(wMark.TextFont.Size);
+        w.Font.Size = Telerik.Reporting.Drawing.Unit.Point(wMark.TextFont.Size);
         w.Font.Strikeout = wMark.TextFont.Strikeout;
         w.Font.Underline = wMark.TextFont.Underline;
         // Vertical wins over diagonal, diagonal over horizontal.

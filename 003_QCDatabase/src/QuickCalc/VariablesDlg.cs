@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
+using Telerik.WinControls.UI;
 
 namespace QuickCalc
 {

@@ -5,6 +5,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
+using Telerik.WinControls;
 using Telerik.WinControls.UI.Data;
 using Telerik.WinControls.UI;
 
