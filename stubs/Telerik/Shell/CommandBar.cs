@@ -1,6 +1,7 @@
 // Part of the stand-in for Telerik UI for WinForms (written from the program's calls; no product source was used).
 using System;
-using System.Collections.ObjectModel;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI.Data;
@@ -8,15 +9,8 @@ using Telerik.WinControls.UI.Data;
 namespace Telerik.WinControls.UI
 {
     /// <summary>A collection the designer fills with AddRange.</summary>
-    public class RadStubCollection<T> : Collection<T>
+    public class RadStubCollection<T> : NotifyingCollection<T>
     {
-        public void AddRange(params T[] items)
-        {
-            foreach (T item in items)
-            {
-                Add(item);
-            }
-        }
     }
 
     public class RadCommandBarVisualElement : LightVisualElement
@@ -123,9 +117,66 @@ namespace Telerik.WinControls.UI
         public RadStubCollection<CommandBarStripElement> Strips { get; } = new RadStubCollection<CommandBarStripElement>();
     }
 
-    /// <summary>A command bar: Rows of strips of items.</summary>
+    /// <summary>
+    /// A command bar: Rows of strips of items. Each row is a native strip stacked from the top,
+    /// holding the items of the row's strips one after the other; it is built again when a row,
+    /// strip or item list changes.
+    /// </summary>
     public class RadCommandBar : RadControl
     {
+        private readonly HashSet<object> watched = new HashSet<object>();
+
+        public RadCommandBar()
+        {
+            Rows.CollectionChanged += (s, e) => Rebuild();
+        }
+
         public RadStubCollection<CommandBarRowElement> Rows { get; } = new RadStubCollection<CommandBarRowElement>();
+
+        private void Watch(object owner, Action<EventHandler> subscribe)
+        {
+            if (watched.Add(owner))
+            {
+                subscribe((s, e) => Rebuild());
+            }
+        }
+
+        private void Rebuild()
+        {
+            SuspendLayout();
+            foreach (ToolStrip old in Controls.OfType<ToolStrip>().ToList())
+            {
+                old.Items.Clear();
+                old.Dispose();
+            }
+            int height = 0;
+            // Docked to the top in reverse, so the first row is the top one.
+            foreach (CommandBarRowElement row in Rows.Reverse())
+            {
+                Watch(row, h => row.Strips.CollectionChanged += h);
+                var native = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, Renderer = new FlatStripRenderer() };
+                foreach (CommandBarStripElement strip in row.Strips)
+                {
+                    Watch(strip, h => strip.Items.CollectionChanged += h);
+                    if (strip.Visibility != ElementVisibility.Visible)
+                    {
+                        continue;
+                    }
+                    if (native.Items.Count > 0)
+                    {
+                        native.Items.Add(new ToolStripSeparator());
+                    }
+                    foreach (RadItem item in strip.Items)
+                    {
+                        native.Items.Add(NativeItems.For(item));
+                    }
+                }
+                native.Height = Math.Max(native.Height, row.MinSize.Height);
+                height += native.Height;
+                Controls.Add(native);
+            }
+            Height = Math.Max(height, 1);
+            ResumeLayout();
+        }
     }
 }

@@ -51,7 +51,7 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>
-    /// A drop-down of RadItems. Show builds a native ContextMenuStrip from Items: menu items
+    /// A drop-down of RadItems. Show fills a native ContextMenuStrip from Items: menu items
     /// (with their sub-items), separators and host items; a click on a native item clicks the RadItem.
     /// </summary>
     public class RadDropDownMenu : Component
@@ -63,8 +63,9 @@ namespace Telerik.WinControls.UI
 
         public void Show(Control control, Point location)
         {
-            strip?.Dispose();
-            strip = new ContextMenuStrip();
+            // The old native items are let go, not disposed: that would dispose the hosted controls.
+            strip = strip ?? new ContextMenuStrip();
+            strip.Items.Clear();
             foreach (RadItem item in Items)
             {
                 strip.Items.Add(ToNative(item));
