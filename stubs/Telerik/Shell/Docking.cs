@@ -275,7 +275,6 @@ namespace Telerik.WinControls.UI.Docking
         {
             this.strip = strip;
             this.tabs = tabs;
-            DoubleBuffered = true;
             ResizeRedraw = true;
         }
 
@@ -682,6 +681,19 @@ namespace Telerik.WinControls.UI.Docking
         protected internal virtual void OnSelectedTabChanged(SelectedTabChangedEventArgs e) => SelectedTabChanged?.Invoke(this, e);
 
         protected override void OnLayout(LayoutEventArgs e) => DockLayout.Arrange(this);
+
+        protected override void Dispose(bool disposing)
+        {
+            // Windows kept outside the layout are no child controls, so they go here.
+            if (disposing)
+            {
+                foreach (DockWindow window in Detached.ToList())
+                {
+                    window.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
 
         internal void Activate(DockWindow window)
         {

@@ -2,6 +2,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Telerik.WinControls.UI
@@ -63,20 +64,28 @@ namespace Telerik.WinControls.UI
 
         public void Show(Control control, Point location)
         {
-            // The old native items are let go, not disposed: that would dispose the hosted controls.
-            strip = strip ?? new ContextMenuStrip();
-            strip.Items.Clear();
+            Hide();
+            var shown = new ContextMenuStrip();
+            strip = shown;
             foreach (RadItem item in Items)
             {
-                strip.Items.Add(ToNative(item));
+                shown.Items.Add(ToNative(item));
             }
+            // Once closed (and its click handled) the native menu goes.
+            shown.Closed += (s, e) =>
+            {
+                if (!shown.IsDisposed)
+                {
+                    shown.BeginInvoke((Action)(() => DisposeNative(shown)));
+                }
+            };
             if (control != null)
             {
-                strip.Show(control, location);
+                shown.Show(control, location);
             }
             else
             {
-                strip.Show(location);
+                shown.Show(location);
             }
         }
 
@@ -85,7 +94,42 @@ namespace Telerik.WinControls.UI
             Show(null, screenLocation);
         }
 
-        public void Hide() => strip?.Close();
+        public void Hide()
+        {
+            ContextMenuStrip shown = strip;
+            strip = null;
+            if (shown != null)
+            {
+                shown.Close();
+                DisposeNative(shown);
+            }
+        }
+
+        private static void DisposeNative(ContextMenuStrip shown)
+        {
+            if (!shown.IsDisposed)
+            {
+                Release(shown.Items);
+                shown.Dispose();
+            }
+        }
+
+        /// <summary>Disposes native menu items, but only takes out those that host a control: the control stays with its RadItem.</summary>
+        internal static void Release(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem item in items.Cast<ToolStripItem>().ToList())
+            {
+                items.Remove(item);
+                if (!(item is ToolStripControlHost))
+                {
+                    if (item is ToolStripDropDownItem dropDown)
+                    {
+                        Release(dropDown.DropDownItems);
+                    }
+                    item.Dispose();
+                }
+            }
+        }
 
         internal static ToolStripItem ToNative(RadItem item)
         {
@@ -95,7 +139,13 @@ namespace Telerik.WinControls.UI
             }
             if (item is RadMenuHostItem host)
             {
-                return new ToolStripControlHost(host.HostedControl);
+                // A control made in code has no size yet: it gets the one its content asks for.
+                Control control = host.HostedControl;
+                if (control.Height < 10)
+                {
+                    control.Size = (control.Controls.Count > 0 ? control.Controls[0] : control).PreferredSize + new Size(4, 4);
+                }
+                return new ToolStripControlHost(control);
             }
             var native = new ToolStripMenuItem(item.Text, (item as RadButtonItem)?.Image)
             {

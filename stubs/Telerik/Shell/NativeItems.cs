@@ -82,7 +82,7 @@ namespace Telerik.WinControls.UI
             native.DropDownItems.Add(new ToolStripSeparator());
             native.DropDownOpening += (s, e) =>
             {
-                native.DropDownItems.Clear();
+                RadDropDownMenu.Release(native.DropDownItems);
                 foreach (RadItem child in items)
                 {
                     native.DropDownItems.Add(RadDropDownMenu.ToNative(child));

@@ -105,8 +105,8 @@ namespace Telerik.WinControls.UI
         private readonly Panel body = new Panel { Dock = DockStyle.Fill };
         private readonly ToolStripButton applicationButton = new ToolStripButton();
         private readonly HashSet<RadElement> watched = new HashSet<RadElement>();
+        private readonly Dictionary<RibbonTab, FlowLayoutPanel> pages = new Dictionary<RibbonTab, FlowLayoutPanel>();
         private bool expanded = true;
-        private bool built;
 
         public RadRibbonBar()
         {
@@ -146,10 +146,7 @@ namespace Telerik.WinControls.UI
                 other.SetSelected(other == tab);
                 ((ToolStripButton)NativeItems.For(other)).Checked = other == tab;
             }
-            if (built)
-            {
-                ShowGroups();
-            }
+            ShowSelectedPage();
         }
 
         private RibbonTab SelectedTab => CommandTabs.OfType<RibbonTab>().FirstOrDefault(t => t.IsSelected && t.Visibility == ElementVisibility.Visible);
@@ -176,10 +173,7 @@ namespace Telerik.WinControls.UI
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
-            if (!built)
-            {
-                Rebuild();
-            }
+            Rebuild();
         }
 
         /// <summary>Watches a tab, group or button group: a change of its items or visibility rebuilds.</summary>
@@ -200,8 +194,8 @@ namespace Telerik.WinControls.UI
 
         private void Rebuild()
         {
-            built = IsHandleCreated;
-            if (!built)
+            // Until the ribbon is shown, changes only wait for it.
+            if (!IsHandleCreated)
             {
                 return;
             }
@@ -225,32 +219,47 @@ namespace Telerik.WinControls.UI
             {
                 ((ToolStripButton)NativeItems.For(tab)).Checked = tab.IsSelected;
             }
-            ShowGroups();
+            BuildPages();
         }
 
-        private void ShowGroups()
+        /// <summary>Builds the groups of every tab (the old strips are emptied first: the items stay with their elements).</summary>
+        private void BuildPages()
         {
             body.SuspendLayout();
             foreach (Control old in body.Controls.Cast<Control>().ToList())
             {
-                // The items stay with their elements; only the strips that showed them go.
                 foreach (ToolStrip column in old.Controls.Cast<Control>().SelectMany(g => g.Controls.OfType<ToolStrip>()))
                 {
                     column.Items.Clear();
                 }
                 old.Dispose();
             }
-            var groups = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true };
-            foreach (RadRibbonBarGroup group in SelectedTab?.Items.OfType<RadRibbonBarGroup>() ?? Enumerable.Empty<RadRibbonBarGroup>())
+            pages.Clear();
+            foreach (RibbonTab tab in CommandTabs.OfType<RibbonTab>())
             {
-                Watch(group, group.Items);
-                if (group.Visibility == ElementVisibility.Visible)
+                var page = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true };
+                foreach (RadRibbonBarGroup group in tab.Items.OfType<RadRibbonBarGroup>())
                 {
-                    groups.Controls.Add(CreateGroupPanel(group));
+                    Watch(group, group.Items);
+                    if (group.Visibility == ElementVisibility.Visible)
+                    {
+                        page.Controls.Add(CreateGroupPanel(group));
+                    }
                 }
+                pages.Add(tab, page);
+                body.Controls.Add(page);
             }
-            body.Controls.Add(groups);
+            ShowSelectedPage();
             body.ResumeLayout();
+        }
+
+        private void ShowSelectedPage()
+        {
+            RibbonTab selected = SelectedTab;
+            foreach (KeyValuePair<RibbonTab, FlowLayoutPanel> page in pages)
+            {
+                page.Value.Visible = page.Key == selected;
+            }
         }
 
         /// <summary>A group: a row of columns (one per button group, one per run of loose items) over its caption.</summary>
