@@ -211,15 +211,9 @@ namespace Telerik.WinControls.UI
                 Watch(tab, tab.Items);
                 tabRow.Items.Add(NativeItems.For(tab));
             }
-            if (SelectedTab == null)
-            {
-                CommandTabs.OfType<RibbonTab>().FirstOrDefault(t => t.Visibility == ElementVisibility.Visible)?.SetSelected(true);
-            }
-            foreach (RibbonTab tab in CommandTabs.OfType<RibbonTab>())
-            {
-                ((ToolStripButton)NativeItems.For(tab)).Checked = tab.IsSelected;
-            }
+            RibbonTab selected = SelectedTab ?? CommandTabs.OfType<RibbonTab>().FirstOrDefault(t => t.Visibility == ElementVisibility.Visible);
             BuildPages();
+            SelectTab(selected);
         }
 
         /// <summary>Builds the groups of every tab (the old strips are emptied first: the items stay with their elements).</summary>
@@ -249,7 +243,6 @@ namespace Telerik.WinControls.UI
                 pages.Add(tab, page);
                 body.Controls.Add(page);
             }
-            ShowSelectedPage();
             body.ResumeLayout();
         }
 
