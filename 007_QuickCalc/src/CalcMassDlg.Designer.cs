@@ -168,6 +168,7 @@ namespace QuickCalc
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = QuickCalc.Properties.Resources.Title_CalcDialog;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CalcMassDlg_FormClosing);
+            this.Load += new System.EventHandler(this.CalcMassDlg_Load);
             this.Move += new System.EventHandler(this.CalcMassDlg_Move);
             this.Resize += new System.EventHandler(this.CalcMassDlg_Resize);
             ((System.ComponentModel.ISupportInitialize)(this.lInfo)).EndInit();

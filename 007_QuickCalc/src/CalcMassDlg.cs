@@ -270,6 +270,14 @@ namespace QuickCalc
             tbCalcString.Focus();
         }
 
+        /// <summary>
+        /// The colours set before the text box has a window are lost, so they are set again here.
+        /// </summary>
+        private void CalcMassDlg_Load(object sender, EventArgs e)
+        {
+            ColorCalcString();
+        }
+
         private void CalcMassDlg_FormClosing(object sender, FormClosingEventArgs e)
         {
             QuickCalcSettings.Default.CalcDialogPosition = CalcDlgRestorer.WindowPosition;
