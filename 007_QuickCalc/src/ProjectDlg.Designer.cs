@@ -181,6 +181,7 @@ namespace QuickCalc
             // 
             this.dtPriceBase.Location = new System.Drawing.Point(128, 202);
             this.dtPriceBase.Size = new System.Drawing.Size(120, 20);
+            this.dtPriceBase.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.dtPriceBase.Name = "dtPriceBase";
             this.dtPriceBase.TabIndex = 11;
             // 
