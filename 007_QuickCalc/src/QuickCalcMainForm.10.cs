@@ -289,11 +289,6 @@ namespace QuickCalc
 
 
 
-        /// <summary>
-        /// Set while the selection handler rebuilds the dependent panes, so other handlers can tell
-        /// a row switch from a user edit.
-        /// </summary>
-        private bool _rowSwitching = false;
         private void gvProjectElements_SelectionChanged(object sender, System.EventArgs e)
         {
             // Selection events raised while the form is still initialising are ignored.

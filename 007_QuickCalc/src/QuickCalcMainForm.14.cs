@@ -182,7 +182,7 @@ namespace QuickCalc
         /// silently; with it true it shows an error and opens the matching selection dialog, yet
         /// still returns false so the caller stops.
         /// </summary>
-        private bool CheckCurData(ProjectTypes prjType, bool showMessage = false)
+        private bool CheckCurData(ProjectTypes prjType = ProjectTypes.Project, bool showMessage = false)
         {
             if (!_initDone)
                 return false;

@@ -66,7 +66,7 @@ namespace QuickCalc
                 case "btProjectElementPositionAttributes":
                     Properties.QuickCalcSettings.Default.MainFormProjectElementPositionAttributesButtonCurrentCommand = selCommand;
                     break;
-                case "btRootPositionAttributes":
+                case "btCataloguePositionAttributes":
                     Properties.QuickCalcSettings.Default.MainFormRootPositionAttributesButtonCurrentCommand = selCommand;
                     break;
             }
