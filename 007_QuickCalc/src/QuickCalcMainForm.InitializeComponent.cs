@@ -460,11 +460,7 @@ namespace QuickCalc
             ((System.ComponentModel.ISupportInitialize)(this.gvCatalogueElementPositions.MasterTemplate)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gvProjectElementPositions)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gvProjectElementPositions.MasterTemplate)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.winRootElements)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.winRootElementPositions)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.qcBackStage)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.winProjectElements)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.winProjectElementPositions)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.containerTop)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.toolTabStrip1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.toolTabStrip2)).BeginInit();
@@ -473,10 +469,8 @@ namespace QuickCalc
             ((System.ComponentModel.ISupportInitialize)(this.gvCatalogueElements)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gvCatalogueElements.MasterTemplate)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.toolTabStrip4)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.winRootPositions)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.toolTabStrip5)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.documentTabStrip1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.documentWindow1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gvCataloguePositions)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gvCataloguePositions.MasterTemplate)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.toolTabStrip6)).BeginInit();
@@ -548,7 +542,6 @@ namespace QuickCalc
             ((System.ComponentModel.ISupportInitialize)(this.btProjectElementsClearSearchBox)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.tbProjectElementSearch)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.splitPanel28)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.winDescriptionOverview)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.splitContainerDescriptionOverviewMain)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.splitPanel29)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ssDescriptionOverview)).BeginInit();
@@ -677,7 +670,6 @@ namespace QuickCalc
             ((System.ComponentModel.ISupportInitialize)(this.btProjectElementPositionDescriptions)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btCataloguePositionDescription)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.toolTabStrip3)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.winProperties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.radSplitContainer2)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.rbShowProjectPositions)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.rbShowCataloguePositions)).BeginInit();
@@ -1086,6 +1078,7 @@ namespace QuickCalc
             // lRootElementPositionUnit
             // 
             this.lRootElementPositionUnit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lRootElementPositionUnit.AutoSize = false;
             this.lRootElementPositionUnit.Location = new System.Drawing.Point(4, 6);
             this.lRootElementPositionUnit.Name = "lRootElementPositionUnit";
             this.lRootElementPositionUnit.Size = new System.Drawing.Size(56, 18);
@@ -1106,6 +1099,7 @@ namespace QuickCalc
             // lRootElementPositionCategory
             // 
             this.lRootElementPositionCategory.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lRootElementPositionCategory.AutoSize = false;
             this.lRootElementPositionCategory.Location = new System.Drawing.Point(146, 6);
             this.lRootElementPositionCategory.Name = "lRootElementPositionCategory";
             this.lRootElementPositionCategory.Size = new System.Drawing.Size(80, 18);
@@ -1126,6 +1120,7 @@ namespace QuickCalc
             // lFlagCatalogueElements
             // 
             this.lFlagCatalogueElements.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lFlagCatalogueElements.AutoSize = false;
             this.lFlagCatalogueElements.Location = new System.Drawing.Point(4, 30);
             this.lFlagCatalogueElements.Name = "lFlagCatalogueElements";
             this.lFlagCatalogueElements.Size = new System.Drawing.Size(56, 18);
@@ -1187,6 +1182,7 @@ namespace QuickCalc
             // lRootElementHours
             // 
             this.lRootElementHours.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lRootElementHours.AutoSize = false;
             this.lRootElementHours.Location = new System.Drawing.Point(6, 18);
             this.lRootElementHours.Name = "lRootElementHours";
             this.lRootElementHours.Size = new System.Drawing.Size(74, 16);
@@ -1196,6 +1192,7 @@ namespace QuickCalc
             // lRootElementMLCalc
             // 
             this.lRootElementMLCalc.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lRootElementMLCalc.AutoSize = false;
             this.lRootElementMLCalc.Location = new System.Drawing.Point(82, 18);
             this.lRootElementMLCalc.Name = "lRootElementMLCalc";
             this.lRootElementMLCalc.Size = new System.Drawing.Size(90, 16);
@@ -1206,6 +1203,7 @@ namespace QuickCalc
             // lRootElementML
             // 
             this.lRootElementML.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lRootElementML.AutoSize = false;
             this.lRootElementML.Location = new System.Drawing.Point(6, 36);
             this.lRootElementML.Name = "lRootElementML";
             this.lRootElementML.Size = new System.Drawing.Size(74, 16);
@@ -1215,6 +1213,7 @@ namespace QuickCalc
             // lRootElementMLValue
             // 
             this.lRootElementMLValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lRootElementMLValue.AutoSize = false;
             this.lRootElementMLValue.Location = new System.Drawing.Point(82, 36);
             this.lRootElementMLValue.Name = "lRootElementMLValue";
             this.lRootElementMLValue.Size = new System.Drawing.Size(90, 16);
@@ -1225,6 +1224,7 @@ namespace QuickCalc
             // lRootElementWages
             // 
             this.lRootElementWages.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lRootElementWages.AutoSize = false;
             this.lRootElementWages.Location = new System.Drawing.Point(6, 54);
             this.lRootElementWages.Name = "lRootElementWages";
             this.lRootElementWages.Size = new System.Drawing.Size(74, 16);
@@ -1234,6 +1234,7 @@ namespace QuickCalc
             // lRootElementWagesValue
             // 
             this.lRootElementWagesValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lRootElementWagesValue.AutoSize = false;
             this.lRootElementWagesValue.Location = new System.Drawing.Point(82, 54);
             this.lRootElementWagesValue.Name = "lRootElementWagesValue";
             this.lRootElementWagesValue.Size = new System.Drawing.Size(90, 16);
@@ -1244,6 +1245,7 @@ namespace QuickCalc
             // lRootElementOther
             // 
             this.lRootElementOther.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lRootElementOther.AutoSize = false;
             this.lRootElementOther.Location = new System.Drawing.Point(6, 72);
             this.lRootElementOther.Name = "lRootElementOther";
             this.lRootElementOther.Size = new System.Drawing.Size(74, 16);
@@ -1253,6 +1255,7 @@ namespace QuickCalc
             // lRootElementOtherValue
             // 
             this.lRootElementOtherValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lRootElementOtherValue.AutoSize = false;
             this.lRootElementOtherValue.Location = new System.Drawing.Point(82, 72);
             this.lRootElementOtherValue.Name = "lRootElementOtherValue";
             this.lRootElementOtherValue.Size = new System.Drawing.Size(90, 16);
@@ -1263,6 +1266,7 @@ namespace QuickCalc
             // lRootElementTotal
             // 
             this.lRootElementTotal.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lRootElementTotal.AutoSize = false;
             this.lRootElementTotal.Location = new System.Drawing.Point(6, 90);
             this.lRootElementTotal.Name = "lRootElementTotal";
             this.lRootElementTotal.Size = new System.Drawing.Size(74, 16);
@@ -1272,6 +1276,7 @@ namespace QuickCalc
             // lRootElementPriceTotalValue
             // 
             this.lRootElementPriceTotalValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lRootElementPriceTotalValue.AutoSize = false;
             this.lRootElementPriceTotalValue.Location = new System.Drawing.Point(82, 90);
             this.lRootElementPriceTotalValue.Name = "lRootElementPriceTotalValue";
             this.lRootElementPriceTotalValue.Size = new System.Drawing.Size(90, 16);
@@ -1369,7 +1374,7 @@ namespace QuickCalc
             this.miRootElementEditPositionsDelete,
             this.miRootElementEditPositionsReplace});
             this.btRootElementEditPositions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.btRootElementEditPositions.Location = new System.Drawing.Point(4, 52);
+            this.btRootElementEditPositions.Location = new System.Drawing.Point(4, 28);
             this.btRootElementEditPositions.Name = "btRootElementEditPositions";
             this.btRootElementEditPositions.Size = new System.Drawing.Size(112, 22);
             this.btRootElementEditPositions.TabIndex = 2;
@@ -1401,7 +1406,7 @@ namespace QuickCalc
             this.miRootElementGroupCollapseAll,
             this.miRootElementGroupExpandAll});
             this.btRootElementGrouping.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.btRootElementGrouping.Location = new System.Drawing.Point(4, 76);
+            this.btRootElementGrouping.Location = new System.Drawing.Point(4, 52);
             this.btRootElementGrouping.Name = "btRootElementGrouping";
             this.btRootElementGrouping.Size = new System.Drawing.Size(112, 22);
             this.btRootElementGrouping.TabIndex = 3;
@@ -1428,7 +1433,7 @@ namespace QuickCalc
             // btRootElementPhoto
             // 
             this.btRootElementPhoto.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.btRootElementPhoto.Location = new System.Drawing.Point(4, 100);
+            this.btRootElementPhoto.Location = new System.Drawing.Point(4, 76);
             this.btRootElementPhoto.Name = "btRootElementPhoto";
             this.btRootElementPhoto.Size = new System.Drawing.Size(112, 22);
             this.btRootElementPhoto.TabIndex = 4;
@@ -1438,7 +1443,7 @@ namespace QuickCalc
             // btRootElementDescriptions
             // 
             this.btRootElementDescriptions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.btRootElementDescriptions.Location = new System.Drawing.Point(4, 124);
+            this.btRootElementDescriptions.Location = new System.Drawing.Point(4, 100);
             this.btRootElementDescriptions.Name = "btRootElementDescriptions";
             this.btRootElementDescriptions.Size = new System.Drawing.Size(112, 22);
             this.btRootElementDescriptions.TabIndex = 5;
@@ -1448,7 +1453,7 @@ namespace QuickCalc
             // btRootElementDescriptionsEdited
             // 
             this.btRootElementDescriptionsEdited.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.btRootElementDescriptionsEdited.Location = new System.Drawing.Point(4, 148);
+            this.btRootElementDescriptionsEdited.Location = new System.Drawing.Point(4, 124);
             this.btRootElementDescriptionsEdited.Name = "btRootElementDescriptionsEdited";
             this.btRootElementDescriptionsEdited.Size = new System.Drawing.Size(112, 22);
             this.btRootElementDescriptionsEdited.TabIndex = 6;
@@ -1609,6 +1614,7 @@ namespace QuickCalc
             // lRootPositionPriceGroup
             // 
             this.lRootPositionPriceGroup.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lRootPositionPriceGroup.AutoSize = false;
             this.lRootPositionPriceGroup.Location = new System.Drawing.Point(4, 6);
             this.lRootPositionPriceGroup.Name = "lRootPositionPriceGroup";
             this.lRootPositionPriceGroup.Size = new System.Drawing.Size(318, 18);
@@ -1618,6 +1624,7 @@ namespace QuickCalc
             // lFlagCataloguePositions
             // 
             this.lFlagCataloguePositions.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lFlagCataloguePositions.AutoSize = false;
             this.lFlagCataloguePositions.Location = new System.Drawing.Point(4, 30);
             this.lFlagCataloguePositions.Name = "lFlagCataloguePositions";
             this.lFlagCataloguePositions.Size = new System.Drawing.Size(56, 18);
@@ -1648,6 +1655,7 @@ namespace QuickCalc
             // lProductGroupCataloguePositions
             // 
             this.lProductGroupCataloguePositions.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lProductGroupCataloguePositions.AutoSize = false;
             this.lProductGroupCataloguePositions.Location = new System.Drawing.Point(4, 54);
             this.lProductGroupCataloguePositions.Name = "lProductGroupCataloguePositions";
             this.lProductGroupCataloguePositions.Size = new System.Drawing.Size(56, 18);
@@ -1708,6 +1716,7 @@ namespace QuickCalc
             // lRootPositionHours
             // 
             this.lRootPositionHours.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lRootPositionHours.AutoSize = false;
             this.lRootPositionHours.Location = new System.Drawing.Point(6, 18);
             this.lRootPositionHours.Name = "lRootPositionHours";
             this.lRootPositionHours.Size = new System.Drawing.Size(74, 16);
@@ -1717,6 +1726,7 @@ namespace QuickCalc
             // lRootPositionMLCalc
             // 
             this.lRootPositionMLCalc.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lRootPositionMLCalc.AutoSize = false;
             this.lRootPositionMLCalc.Location = new System.Drawing.Point(82, 18);
             this.lRootPositionMLCalc.Name = "lRootPositionMLCalc";
             this.lRootPositionMLCalc.Size = new System.Drawing.Size(90, 16);
@@ -1727,6 +1737,7 @@ namespace QuickCalc
             // lRootPositionML
             // 
             this.lRootPositionML.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lRootPositionML.AutoSize = false;
             this.lRootPositionML.Location = new System.Drawing.Point(6, 36);
             this.lRootPositionML.Name = "lRootPositionML";
             this.lRootPositionML.Size = new System.Drawing.Size(74, 16);
@@ -1736,6 +1747,7 @@ namespace QuickCalc
             // lRootPositionMLValue
             // 
             this.lRootPositionMLValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lRootPositionMLValue.AutoSize = false;
             this.lRootPositionMLValue.Location = new System.Drawing.Point(82, 36);
             this.lRootPositionMLValue.Name = "lRootPositionMLValue";
             this.lRootPositionMLValue.Size = new System.Drawing.Size(90, 16);
@@ -1746,6 +1758,7 @@ namespace QuickCalc
             // lRootPositionWages
             // 
             this.lRootPositionWages.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lRootPositionWages.AutoSize = false;
             this.lRootPositionWages.Location = new System.Drawing.Point(6, 54);
             this.lRootPositionWages.Name = "lRootPositionWages";
             this.lRootPositionWages.Size = new System.Drawing.Size(74, 16);
@@ -1755,6 +1768,7 @@ namespace QuickCalc
             // lRootPositionWagesValue
             // 
             this.lRootPositionWagesValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lRootPositionWagesValue.AutoSize = false;
             this.lRootPositionWagesValue.Location = new System.Drawing.Point(82, 54);
             this.lRootPositionWagesValue.Name = "lRootPositionWagesValue";
             this.lRootPositionWagesValue.Size = new System.Drawing.Size(90, 16);
@@ -1765,6 +1779,7 @@ namespace QuickCalc
             // lRootPositionOther
             // 
             this.lRootPositionOther.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lRootPositionOther.AutoSize = false;
             this.lRootPositionOther.Location = new System.Drawing.Point(6, 72);
             this.lRootPositionOther.Name = "lRootPositionOther";
             this.lRootPositionOther.Size = new System.Drawing.Size(74, 16);
@@ -1774,6 +1789,7 @@ namespace QuickCalc
             // lRootPositionOtherValue
             // 
             this.lRootPositionOtherValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lRootPositionOtherValue.AutoSize = false;
             this.lRootPositionOtherValue.Location = new System.Drawing.Point(82, 72);
             this.lRootPositionOtherValue.Name = "lRootPositionOtherValue";
             this.lRootPositionOtherValue.Size = new System.Drawing.Size(90, 16);
@@ -1784,6 +1800,7 @@ namespace QuickCalc
             // lRootPositionPriceTotal
             // 
             this.lRootPositionPriceTotal.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lRootPositionPriceTotal.AutoSize = false;
             this.lRootPositionPriceTotal.Location = new System.Drawing.Point(6, 90);
             this.lRootPositionPriceTotal.Name = "lRootPositionPriceTotal";
             this.lRootPositionPriceTotal.Size = new System.Drawing.Size(74, 16);
@@ -1793,6 +1810,7 @@ namespace QuickCalc
             // lRootPositionPriceTotalValue
             // 
             this.lRootPositionPriceTotalValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lRootPositionPriceTotalValue.AutoSize = false;
             this.lRootPositionPriceTotalValue.Location = new System.Drawing.Point(82, 90);
             this.lRootPositionPriceTotalValue.Name = "lRootPositionPriceTotalValue";
             this.lRootPositionPriceTotalValue.Size = new System.Drawing.Size(90, 16);
@@ -1942,6 +1960,7 @@ namespace QuickCalc
             // rbShowCataloguePositions
             // 
             this.rbShowCataloguePositions.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.rbShowCataloguePositions.AutoSize = false;
             this.rbShowCataloguePositions.Location = new System.Drawing.Point(6, 18);
             this.rbShowCataloguePositions.Name = "rbShowCataloguePositions";
             this.rbShowCataloguePositions.Size = new System.Drawing.Size(100, 18);
@@ -1953,6 +1972,7 @@ namespace QuickCalc
             // rbShowProjectPositions
             // 
             this.rbShowProjectPositions.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.rbShowProjectPositions.AutoSize = false;
             this.rbShowProjectPositions.Location = new System.Drawing.Point(6, 40);
             this.rbShowProjectPositions.Name = "rbShowProjectPositions";
             this.rbShowProjectPositions.Size = new System.Drawing.Size(100, 18);
@@ -1962,6 +1982,7 @@ namespace QuickCalc
             // cbCataloguePositionsSynchronize
             // 
             this.cbCataloguePositionsSynchronize.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.cbCataloguePositionsSynchronize.AutoSize = false;
             this.cbCataloguePositionsSynchronize.Location = new System.Drawing.Point(4, 196);
             this.cbCataloguePositionsSynchronize.Name = "cbCataloguePositionsSynchronize";
             this.cbCataloguePositionsSynchronize.Size = new System.Drawing.Size(112, 18);
@@ -2048,6 +2069,7 @@ namespace QuickCalc
             // lRootElementName
             // 
             this.lRootElementName.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lRootElementName.AutoSize = false;
             this.lRootElementName.Location = new System.Drawing.Point(4, 4);
             this.lRootElementName.Name = "lRootElementName";
             this.lRootElementName.Size = new System.Drawing.Size(318, 18);
@@ -2109,6 +2131,7 @@ namespace QuickCalc
             // lRootElementPositionFactor
             // 
             this.lRootElementPositionFactor.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lRootElementPositionFactor.AutoSize = false;
             this.lRootElementPositionFactor.Location = new System.Drawing.Point(4, 6);
             this.lRootElementPositionFactor.Name = "lRootElementPositionFactor";
             this.lRootElementPositionFactor.Size = new System.Drawing.Size(56, 18);
@@ -2138,6 +2161,7 @@ namespace QuickCalc
             // cbCatalogueElementPositionActive
             // 
             this.cbCatalogueElementPositionActive.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.cbCatalogueElementPositionActive.AutoSize = false;
             this.cbCatalogueElementPositionActive.Location = new System.Drawing.Point(266, 4);
             this.cbCatalogueElementPositionActive.Name = "cbCatalogueElementPositionActive";
             this.cbCatalogueElementPositionActive.Size = new System.Drawing.Size(56, 18);
@@ -2148,6 +2172,7 @@ namespace QuickCalc
             // lRootElementPositionBuildingStep
             // 
             this.lRootElementPositionBuildingStep.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lRootElementPositionBuildingStep.AutoSize = false;
             this.lRootElementPositionBuildingStep.Location = new System.Drawing.Point(4, 30);
             this.lRootElementPositionBuildingStep.Name = "lRootElementPositionBuildingStep";
             this.lRootElementPositionBuildingStep.Size = new System.Drawing.Size(150, 18);
@@ -2157,6 +2182,7 @@ namespace QuickCalc
             // lCataloguePositionClassification
             // 
             this.lCataloguePositionClassification.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lCataloguePositionClassification.AutoSize = false;
             this.lCataloguePositionClassification.Location = new System.Drawing.Point(158, 30);
             this.lCataloguePositionClassification.Name = "lCataloguePositionClassification";
             this.lCataloguePositionClassification.Size = new System.Drawing.Size(164, 18);
@@ -2166,6 +2192,7 @@ namespace QuickCalc
             // lRootElementPositionPriceGroup
             // 
             this.lRootElementPositionPriceGroup.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lRootElementPositionPriceGroup.AutoSize = false;
             this.lRootElementPositionPriceGroup.Location = new System.Drawing.Point(4, 50);
             this.lRootElementPositionPriceGroup.Name = "lRootElementPositionPriceGroup";
             this.lRootElementPositionPriceGroup.Size = new System.Drawing.Size(318, 18);
@@ -2205,6 +2232,7 @@ namespace QuickCalc
             // lRootElementPositionHours
             // 
             this.lRootElementPositionHours.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lRootElementPositionHours.AutoSize = false;
             this.lRootElementPositionHours.Location = new System.Drawing.Point(6, 18);
             this.lRootElementPositionHours.Name = "lRootElementPositionHours";
             this.lRootElementPositionHours.Size = new System.Drawing.Size(74, 16);
@@ -2214,6 +2242,7 @@ namespace QuickCalc
             // lRootElementPositionMLCalc
             // 
             this.lRootElementPositionMLCalc.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lRootElementPositionMLCalc.AutoSize = false;
             this.lRootElementPositionMLCalc.Location = new System.Drawing.Point(82, 18);
             this.lRootElementPositionMLCalc.Name = "lRootElementPositionMLCalc";
             this.lRootElementPositionMLCalc.Size = new System.Drawing.Size(90, 16);
@@ -2224,6 +2253,7 @@ namespace QuickCalc
             // lRootElementPositionML
             // 
             this.lRootElementPositionML.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lRootElementPositionML.AutoSize = false;
             this.lRootElementPositionML.Location = new System.Drawing.Point(6, 36);
             this.lRootElementPositionML.Name = "lRootElementPositionML";
             this.lRootElementPositionML.Size = new System.Drawing.Size(74, 16);
@@ -2233,6 +2263,7 @@ namespace QuickCalc
             // lRootElementPositionMLValue
             // 
             this.lRootElementPositionMLValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lRootElementPositionMLValue.AutoSize = false;
             this.lRootElementPositionMLValue.Location = new System.Drawing.Point(82, 36);
             this.lRootElementPositionMLValue.Name = "lRootElementPositionMLValue";
             this.lRootElementPositionMLValue.Size = new System.Drawing.Size(90, 16);
@@ -2243,6 +2274,7 @@ namespace QuickCalc
             // lRootElementPositionWages
             // 
             this.lRootElementPositionWages.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lRootElementPositionWages.AutoSize = false;
             this.lRootElementPositionWages.Location = new System.Drawing.Point(6, 54);
             this.lRootElementPositionWages.Name = "lRootElementPositionWages";
             this.lRootElementPositionWages.Size = new System.Drawing.Size(74, 16);
@@ -2252,6 +2284,7 @@ namespace QuickCalc
             // lRootElementPositionWagesValue
             // 
             this.lRootElementPositionWagesValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lRootElementPositionWagesValue.AutoSize = false;
             this.lRootElementPositionWagesValue.Location = new System.Drawing.Point(82, 54);
             this.lRootElementPositionWagesValue.Name = "lRootElementPositionWagesValue";
             this.lRootElementPositionWagesValue.Size = new System.Drawing.Size(90, 16);
@@ -2262,6 +2295,7 @@ namespace QuickCalc
             // lRootElementPositionOther
             // 
             this.lRootElementPositionOther.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lRootElementPositionOther.AutoSize = false;
             this.lRootElementPositionOther.Location = new System.Drawing.Point(6, 72);
             this.lRootElementPositionOther.Name = "lRootElementPositionOther";
             this.lRootElementPositionOther.Size = new System.Drawing.Size(74, 16);
@@ -2271,6 +2305,7 @@ namespace QuickCalc
             // lRootElementPositionOtherValue
             // 
             this.lRootElementPositionOtherValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lRootElementPositionOtherValue.AutoSize = false;
             this.lRootElementPositionOtherValue.Location = new System.Drawing.Point(82, 72);
             this.lRootElementPositionOtherValue.Name = "lRootElementPositionOtherValue";
             this.lRootElementPositionOtherValue.Size = new System.Drawing.Size(90, 16);
@@ -2281,6 +2316,7 @@ namespace QuickCalc
             // lRootElementPositionPriceTotal
             // 
             this.lRootElementPositionPriceTotal.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lRootElementPositionPriceTotal.AutoSize = false;
             this.lRootElementPositionPriceTotal.Location = new System.Drawing.Point(6, 90);
             this.lRootElementPositionPriceTotal.Name = "lRootElementPositionPriceTotal";
             this.lRootElementPositionPriceTotal.Size = new System.Drawing.Size(74, 16);
@@ -2290,6 +2326,7 @@ namespace QuickCalc
             // lRootElementPositionPriceTotalValue
             // 
             this.lRootElementPositionPriceTotalValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lRootElementPositionPriceTotalValue.AutoSize = false;
             this.lRootElementPositionPriceTotalValue.Location = new System.Drawing.Point(82, 90);
             this.lRootElementPositionPriceTotalValue.Name = "lRootElementPositionPriceTotalValue";
             this.lRootElementPositionPriceTotalValue.Size = new System.Drawing.Size(90, 16);
@@ -2532,6 +2569,7 @@ namespace QuickCalc
             // rbProjectElementTextShown
             // 
             this.rbProjectElementTextShown.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.rbProjectElementTextShown.AutoSize = false;
             this.rbProjectElementTextShown.Location = new System.Drawing.Point(4, 4);
             this.rbProjectElementTextShown.Name = "rbProjectElementTextShown";
             this.rbProjectElementTextShown.Size = new System.Drawing.Size(110, 18);
@@ -2543,6 +2581,7 @@ namespace QuickCalc
             // rbProjectElementCalcShown
             // 
             this.rbProjectElementCalcShown.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.rbProjectElementCalcShown.AutoSize = false;
             this.rbProjectElementCalcShown.Location = new System.Drawing.Point(118, 4);
             this.rbProjectElementCalcShown.Name = "rbProjectElementCalcShown";
             this.rbProjectElementCalcShown.Size = new System.Drawing.Size(110, 18);
@@ -2552,6 +2591,7 @@ namespace QuickCalc
             // cbProjectElementIsOptional
             // 
             this.cbProjectElementIsOptional.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.cbProjectElementIsOptional.AutoSize = false;
             this.cbProjectElementIsOptional.Location = new System.Drawing.Point(232, 4);
             this.cbProjectElementIsOptional.Name = "cbProjectElementIsOptional";
             this.cbProjectElementIsOptional.Size = new System.Drawing.Size(110, 18);
@@ -2562,6 +2602,7 @@ namespace QuickCalc
             // lProjectElementsSelectedRows
             // 
             this.lProjectElementsSelectedRows.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lProjectElementsSelectedRows.AutoSize = false;
             this.lProjectElementsSelectedRows.Location = new System.Drawing.Point(4, 24);
             this.lProjectElementsSelectedRows.Name = "lProjectElementsSelectedRows";
             this.lProjectElementsSelectedRows.Size = new System.Drawing.Size(60, 18);
@@ -2571,6 +2612,7 @@ namespace QuickCalc
             // lProjectElementSelectedAmount
             // 
             this.lProjectElementSelectedAmount.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lProjectElementSelectedAmount.AutoSize = false;
             this.lProjectElementSelectedAmount.Location = new System.Drawing.Point(66, 24);
             this.lProjectElementSelectedAmount.Name = "lProjectElementSelectedAmount";
             this.lProjectElementSelectedAmount.Size = new System.Drawing.Size(100, 18);
@@ -2581,6 +2623,7 @@ namespace QuickCalc
             // lProjectElementSelectedAmountUnit
             // 
             this.lProjectElementSelectedAmountUnit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lProjectElementSelectedAmountUnit.AutoSize = false;
             this.lProjectElementSelectedAmountUnit.Location = new System.Drawing.Point(170, 24);
             this.lProjectElementSelectedAmountUnit.Name = "lProjectElementSelectedAmountUnit";
             this.lProjectElementSelectedAmountUnit.Size = new System.Drawing.Size(60, 18);
@@ -2621,6 +2664,7 @@ namespace QuickCalc
             // lProjectElementHours
             // 
             this.lProjectElementHours.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lProjectElementHours.AutoSize = false;
             this.lProjectElementHours.Location = new System.Drawing.Point(6, 18);
             this.lProjectElementHours.Name = "lProjectElementHours";
             this.lProjectElementHours.Size = new System.Drawing.Size(74, 16);
@@ -2630,6 +2674,7 @@ namespace QuickCalc
             // lProjectElementMLCalc
             // 
             this.lProjectElementMLCalc.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lProjectElementMLCalc.AutoSize = false;
             this.lProjectElementMLCalc.Location = new System.Drawing.Point(82, 18);
             this.lProjectElementMLCalc.Name = "lProjectElementMLCalc";
             this.lProjectElementMLCalc.Size = new System.Drawing.Size(90, 16);
@@ -2640,6 +2685,7 @@ namespace QuickCalc
             // lProjectElementML
             // 
             this.lProjectElementML.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lProjectElementML.AutoSize = false;
             this.lProjectElementML.Location = new System.Drawing.Point(6, 36);
             this.lProjectElementML.Name = "lProjectElementML";
             this.lProjectElementML.Size = new System.Drawing.Size(74, 16);
@@ -2649,6 +2695,7 @@ namespace QuickCalc
             // lProjectElementMLValue
             // 
             this.lProjectElementMLValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lProjectElementMLValue.AutoSize = false;
             this.lProjectElementMLValue.Location = new System.Drawing.Point(82, 36);
             this.lProjectElementMLValue.Name = "lProjectElementMLValue";
             this.lProjectElementMLValue.Size = new System.Drawing.Size(90, 16);
@@ -2659,6 +2706,7 @@ namespace QuickCalc
             // lProjectElementWages
             // 
             this.lProjectElementWages.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lProjectElementWages.AutoSize = false;
             this.lProjectElementWages.Location = new System.Drawing.Point(6, 54);
             this.lProjectElementWages.Name = "lProjectElementWages";
             this.lProjectElementWages.Size = new System.Drawing.Size(74, 16);
@@ -2668,6 +2716,7 @@ namespace QuickCalc
             // lProjectElementWagesValue
             // 
             this.lProjectElementWagesValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lProjectElementWagesValue.AutoSize = false;
             this.lProjectElementWagesValue.Location = new System.Drawing.Point(82, 54);
             this.lProjectElementWagesValue.Name = "lProjectElementWagesValue";
             this.lProjectElementWagesValue.Size = new System.Drawing.Size(90, 16);
@@ -2678,6 +2727,7 @@ namespace QuickCalc
             // lProjectElementOther
             // 
             this.lProjectElementOther.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lProjectElementOther.AutoSize = false;
             this.lProjectElementOther.Location = new System.Drawing.Point(6, 72);
             this.lProjectElementOther.Name = "lProjectElementOther";
             this.lProjectElementOther.Size = new System.Drawing.Size(74, 16);
@@ -2687,6 +2737,7 @@ namespace QuickCalc
             // lProjectElementOtherValue
             // 
             this.lProjectElementOtherValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lProjectElementOtherValue.AutoSize = false;
             this.lProjectElementOtherValue.Location = new System.Drawing.Point(82, 72);
             this.lProjectElementOtherValue.Name = "lProjectElementOtherValue";
             this.lProjectElementOtherValue.Size = new System.Drawing.Size(90, 16);
@@ -2697,6 +2748,7 @@ namespace QuickCalc
             // lProjectElementPriceTotal
             // 
             this.lProjectElementPriceTotal.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lProjectElementPriceTotal.AutoSize = false;
             this.lProjectElementPriceTotal.Location = new System.Drawing.Point(6, 90);
             this.lProjectElementPriceTotal.Name = "lProjectElementPriceTotal";
             this.lProjectElementPriceTotal.Size = new System.Drawing.Size(74, 16);
@@ -2706,6 +2758,7 @@ namespace QuickCalc
             // lProjectElementPriceTotalValue
             // 
             this.lProjectElementPriceTotalValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lProjectElementPriceTotalValue.AutoSize = false;
             this.lProjectElementPriceTotalValue.Location = new System.Drawing.Point(82, 90);
             this.lProjectElementPriceTotalValue.Name = "lProjectElementPriceTotalValue";
             this.lProjectElementPriceTotalValue.Size = new System.Drawing.Size(90, 16);
@@ -2834,7 +2887,7 @@ namespace QuickCalc
             this.miProjectElementEditPositions_Delete,
             this.miProjectElementEditPositions_Replace});
             this.btProjectElementEditPositions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.btProjectElementEditPositions.Location = new System.Drawing.Point(4, 76);
+            this.btProjectElementEditPositions.Location = new System.Drawing.Point(4, 268);
             this.btProjectElementEditPositions.Name = "btProjectElementEditPositions";
             this.btProjectElementEditPositions.Size = new System.Drawing.Size(112, 22);
             this.btProjectElementEditPositions.TabIndex = 3;
@@ -2869,7 +2922,7 @@ namespace QuickCalc
             this.miProjectElementGroupExpandAll,
             this.miProjectElementDefaultSorting});
             this.btProjectElementGrouping.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.btProjectElementGrouping.Location = new System.Drawing.Point(4, 100);
+            this.btProjectElementGrouping.Location = new System.Drawing.Point(4, 76);
             this.btProjectElementGrouping.Name = "btProjectElementGrouping";
             this.btProjectElementGrouping.Size = new System.Drawing.Size(112, 22);
             this.btProjectElementGrouping.TabIndex = 4;
@@ -2915,7 +2968,7 @@ namespace QuickCalc
             // btProjectElementPhoto
             // 
             this.btProjectElementPhoto.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.btProjectElementPhoto.Location = new System.Drawing.Point(4, 124);
+            this.btProjectElementPhoto.Location = new System.Drawing.Point(4, 100);
             this.btProjectElementPhoto.Name = "btProjectElementPhoto";
             this.btProjectElementPhoto.Size = new System.Drawing.Size(112, 22);
             this.btProjectElementPhoto.TabIndex = 5;
@@ -2925,7 +2978,7 @@ namespace QuickCalc
             // btProjectElementDescriptions
             // 
             this.btProjectElementDescriptions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.btProjectElementDescriptions.Location = new System.Drawing.Point(4, 148);
+            this.btProjectElementDescriptions.Location = new System.Drawing.Point(4, 124);
             this.btProjectElementDescriptions.Name = "btProjectElementDescriptions";
             this.btProjectElementDescriptions.Size = new System.Drawing.Size(112, 22);
             this.btProjectElementDescriptions.TabIndex = 6;
@@ -2935,7 +2988,7 @@ namespace QuickCalc
             // btProjectElementDescriptionUpdated
             // 
             this.btProjectElementDescriptionUpdated.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.btProjectElementDescriptionUpdated.Location = new System.Drawing.Point(4, 172);
+            this.btProjectElementDescriptionUpdated.Location = new System.Drawing.Point(4, 148);
             this.btProjectElementDescriptionUpdated.Name = "btProjectElementDescriptionUpdated";
             this.btProjectElementDescriptionUpdated.Size = new System.Drawing.Size(112, 22);
             this.btProjectElementDescriptionUpdated.TabIndex = 7;
@@ -2946,7 +2999,7 @@ namespace QuickCalc
             // btProjectElementMoveUp
             // 
             this.btProjectElementMoveUp.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
-            this.btProjectElementMoveUp.Location = new System.Drawing.Point(4, 196);
+            this.btProjectElementMoveUp.Location = new System.Drawing.Point(4, 172);
             this.btProjectElementMoveUp.Name = "btProjectElementMoveUp";
             this.btProjectElementMoveUp.Size = new System.Drawing.Size(54, 22);
             this.btProjectElementMoveUp.TabIndex = 8;
@@ -2956,7 +3009,7 @@ namespace QuickCalc
             // btProjectElementMoveDown
             // 
             this.btProjectElementMoveDown.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
-            this.btProjectElementMoveDown.Location = new System.Drawing.Point(62, 196);
+            this.btProjectElementMoveDown.Location = new System.Drawing.Point(62, 172);
             this.btProjectElementMoveDown.Name = "btProjectElementMoveDown";
             this.btProjectElementMoveDown.Size = new System.Drawing.Size(54, 22);
             this.btProjectElementMoveDown.TabIndex = 9;
@@ -2966,7 +3019,7 @@ namespace QuickCalc
             // btProjectElementMoveFirst
             // 
             this.btProjectElementMoveFirst.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
-            this.btProjectElementMoveFirst.Location = new System.Drawing.Point(4, 220);
+            this.btProjectElementMoveFirst.Location = new System.Drawing.Point(4, 196);
             this.btProjectElementMoveFirst.Name = "btProjectElementMoveFirst";
             this.btProjectElementMoveFirst.Size = new System.Drawing.Size(54, 22);
             this.btProjectElementMoveFirst.TabIndex = 10;
@@ -2976,7 +3029,7 @@ namespace QuickCalc
             // btProjectElementMoveLast
             // 
             this.btProjectElementMoveLast.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
-            this.btProjectElementMoveLast.Location = new System.Drawing.Point(62, 220);
+            this.btProjectElementMoveLast.Location = new System.Drawing.Point(62, 196);
             this.btProjectElementMoveLast.Name = "btProjectElementMoveLast";
             this.btProjectElementMoveLast.Size = new System.Drawing.Size(54, 22);
             this.btProjectElementMoveLast.TabIndex = 11;
@@ -2986,7 +3039,7 @@ namespace QuickCalc
             // btProjectElementMoveToPosition
             // 
             this.btProjectElementMoveToPosition.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
-            this.btProjectElementMoveToPosition.Location = new System.Drawing.Point(4, 244);
+            this.btProjectElementMoveToPosition.Location = new System.Drawing.Point(4, 220);
             this.btProjectElementMoveToPosition.Name = "btProjectElementMoveToPosition";
             this.btProjectElementMoveToPosition.Size = new System.Drawing.Size(54, 22);
             this.btProjectElementMoveToPosition.TabIndex = 12;
@@ -2996,7 +3049,7 @@ namespace QuickCalc
             // btProjectElementsMoveToFavorite
             // 
             this.btProjectElementsMoveToFavorite.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
-            this.btProjectElementsMoveToFavorite.Location = new System.Drawing.Point(62, 244);
+            this.btProjectElementsMoveToFavorite.Location = new System.Drawing.Point(62, 220);
             this.btProjectElementsMoveToFavorite.Name = "btProjectElementsMoveToFavorite";
             this.btProjectElementsMoveToFavorite.Size = new System.Drawing.Size(54, 22);
             this.btProjectElementsMoveToFavorite.TabIndex = 13;
@@ -3006,7 +3059,7 @@ namespace QuickCalc
             // btProjectElementsSetFavourite
             // 
             this.btProjectElementsSetFavourite.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
-            this.btProjectElementsSetFavourite.Location = new System.Drawing.Point(4, 268);
+            this.btProjectElementsSetFavourite.Location = new System.Drawing.Point(4, 244);
             this.btProjectElementsSetFavourite.Name = "btProjectElementsSetFavourite";
             this.btProjectElementsSetFavourite.Size = new System.Drawing.Size(54, 22);
             this.btProjectElementsSetFavourite.TabIndex = 14;
@@ -3016,7 +3069,7 @@ namespace QuickCalc
             // btProjectElementsGotoFavourite
             // 
             this.btProjectElementsGotoFavourite.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
-            this.btProjectElementsGotoFavourite.Location = new System.Drawing.Point(62, 268);
+            this.btProjectElementsGotoFavourite.Location = new System.Drawing.Point(62, 244);
             this.btProjectElementsGotoFavourite.Name = "btProjectElementsGotoFavourite";
             this.btProjectElementsGotoFavourite.Size = new System.Drawing.Size(54, 22);
             this.btProjectElementsGotoFavourite.TabIndex = 15;
@@ -3130,6 +3183,7 @@ namespace QuickCalc
             // lProjectElementName
             // 
             this.lProjectElementName.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lProjectElementName.AutoSize = false;
             this.lProjectElementName.Location = new System.Drawing.Point(4, 4);
             this.lProjectElementName.Name = "lProjectElementName";
             this.lProjectElementName.Size = new System.Drawing.Size(314, 18);
@@ -3139,6 +3193,7 @@ namespace QuickCalc
             // lProjectElementFactorInPositionView
             // 
             this.lProjectElementFactorInPositionView.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lProjectElementFactorInPositionView.AutoSize = false;
             this.lProjectElementFactorInPositionView.Location = new System.Drawing.Point(322, 4);
             this.lProjectElementFactorInPositionView.Name = "lProjectElementFactorInPositionView";
             this.lProjectElementFactorInPositionView.Size = new System.Drawing.Size(180, 18);
@@ -3176,6 +3231,7 @@ namespace QuickCalc
             // lProjectElementPositionFactor
             // 
             this.lProjectElementPositionFactor.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lProjectElementPositionFactor.AutoSize = false;
             this.lProjectElementPositionFactor.Location = new System.Drawing.Point(4, 6);
             this.lProjectElementPositionFactor.Name = "lProjectElementPositionFactor";
             this.lProjectElementPositionFactor.Size = new System.Drawing.Size(56, 18);
@@ -3205,6 +3261,7 @@ namespace QuickCalc
             // cbProjectElementPositionActive
             // 
             this.cbProjectElementPositionActive.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.cbProjectElementPositionActive.AutoSize = false;
             this.cbProjectElementPositionActive.Location = new System.Drawing.Point(426, 4);
             this.cbProjectElementPositionActive.Name = "cbProjectElementPositionActive";
             this.cbProjectElementPositionActive.Size = new System.Drawing.Size(76, 18);
@@ -3215,6 +3272,7 @@ namespace QuickCalc
             // lProjectElementPositionBuildingStep
             // 
             this.lProjectElementPositionBuildingStep.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lProjectElementPositionBuildingStep.AutoSize = false;
             this.lProjectElementPositionBuildingStep.Location = new System.Drawing.Point(4, 30);
             this.lProjectElementPositionBuildingStep.Name = "lProjectElementPositionBuildingStep";
             this.lProjectElementPositionBuildingStep.Size = new System.Drawing.Size(160, 18);
@@ -3224,6 +3282,7 @@ namespace QuickCalc
             // lProjectElementPositionClassification
             // 
             this.lProjectElementPositionClassification.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lProjectElementPositionClassification.AutoSize = false;
             this.lProjectElementPositionClassification.Location = new System.Drawing.Point(168, 30);
             this.lProjectElementPositionClassification.Name = "lProjectElementPositionClassification";
             this.lProjectElementPositionClassification.Size = new System.Drawing.Size(160, 18);
@@ -3233,6 +3292,7 @@ namespace QuickCalc
             // lProjectElementPositionPriceGroup
             // 
             this.lProjectElementPositionPriceGroup.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lProjectElementPositionPriceGroup.AutoSize = false;
             this.lProjectElementPositionPriceGroup.Location = new System.Drawing.Point(332, 30);
             this.lProjectElementPositionPriceGroup.Name = "lProjectElementPositionPriceGroup";
             this.lProjectElementPositionPriceGroup.Size = new System.Drawing.Size(170, 18);
@@ -3273,6 +3333,7 @@ namespace QuickCalc
             // lProjectElementPositionHours
             // 
             this.lProjectElementPositionHours.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lProjectElementPositionHours.AutoSize = false;
             this.lProjectElementPositionHours.Location = new System.Drawing.Point(6, 18);
             this.lProjectElementPositionHours.Name = "lProjectElementPositionHours";
             this.lProjectElementPositionHours.Size = new System.Drawing.Size(74, 16);
@@ -3282,6 +3343,7 @@ namespace QuickCalc
             // lProjectElementPositionMLCalc
             // 
             this.lProjectElementPositionMLCalc.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lProjectElementPositionMLCalc.AutoSize = false;
             this.lProjectElementPositionMLCalc.Location = new System.Drawing.Point(82, 18);
             this.lProjectElementPositionMLCalc.Name = "lProjectElementPositionMLCalc";
             this.lProjectElementPositionMLCalc.Size = new System.Drawing.Size(90, 16);
@@ -3292,6 +3354,7 @@ namespace QuickCalc
             // lProjectElementPositionML
             // 
             this.lProjectElementPositionML.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lProjectElementPositionML.AutoSize = false;
             this.lProjectElementPositionML.Location = new System.Drawing.Point(6, 36);
             this.lProjectElementPositionML.Name = "lProjectElementPositionML";
             this.lProjectElementPositionML.Size = new System.Drawing.Size(74, 16);
@@ -3301,6 +3364,7 @@ namespace QuickCalc
             // lProjectElementPositionMLValue
             // 
             this.lProjectElementPositionMLValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lProjectElementPositionMLValue.AutoSize = false;
             this.lProjectElementPositionMLValue.Location = new System.Drawing.Point(82, 36);
             this.lProjectElementPositionMLValue.Name = "lProjectElementPositionMLValue";
             this.lProjectElementPositionMLValue.Size = new System.Drawing.Size(90, 16);
@@ -3311,6 +3375,7 @@ namespace QuickCalc
             // lProjectElementPositionWages
             // 
             this.lProjectElementPositionWages.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lProjectElementPositionWages.AutoSize = false;
             this.lProjectElementPositionWages.Location = new System.Drawing.Point(6, 54);
             this.lProjectElementPositionWages.Name = "lProjectElementPositionWages";
             this.lProjectElementPositionWages.Size = new System.Drawing.Size(74, 16);
@@ -3320,6 +3385,7 @@ namespace QuickCalc
             // lProjectElementPositionWagesValue
             // 
             this.lProjectElementPositionWagesValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lProjectElementPositionWagesValue.AutoSize = false;
             this.lProjectElementPositionWagesValue.Location = new System.Drawing.Point(82, 54);
             this.lProjectElementPositionWagesValue.Name = "lProjectElementPositionWagesValue";
             this.lProjectElementPositionWagesValue.Size = new System.Drawing.Size(90, 16);
@@ -3330,6 +3396,7 @@ namespace QuickCalc
             // lProjectElementPositionOther
             // 
             this.lProjectElementPositionOther.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lProjectElementPositionOther.AutoSize = false;
             this.lProjectElementPositionOther.Location = new System.Drawing.Point(6, 72);
             this.lProjectElementPositionOther.Name = "lProjectElementPositionOther";
             this.lProjectElementPositionOther.Size = new System.Drawing.Size(74, 16);
@@ -3339,6 +3406,7 @@ namespace QuickCalc
             // lProjectElementPositionOtherValue
             // 
             this.lProjectElementPositionOtherValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lProjectElementPositionOtherValue.AutoSize = false;
             this.lProjectElementPositionOtherValue.Location = new System.Drawing.Point(82, 72);
             this.lProjectElementPositionOtherValue.Name = "lProjectElementPositionOtherValue";
             this.lProjectElementPositionOtherValue.Size = new System.Drawing.Size(90, 16);
@@ -3349,6 +3417,7 @@ namespace QuickCalc
             // lProjectElementPositionPriceTotal
             // 
             this.lProjectElementPositionPriceTotal.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.lProjectElementPositionPriceTotal.AutoSize = false;
             this.lProjectElementPositionPriceTotal.Location = new System.Drawing.Point(6, 90);
             this.lProjectElementPositionPriceTotal.Name = "lProjectElementPositionPriceTotal";
             this.lProjectElementPositionPriceTotal.Size = new System.Drawing.Size(74, 16);
@@ -3358,6 +3427,7 @@ namespace QuickCalc
             // lProjectElementPositionPriceTotalValue
             // 
             this.lProjectElementPositionPriceTotalValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lProjectElementPositionPriceTotalValue.AutoSize = false;
             this.lProjectElementPositionPriceTotalValue.Location = new System.Drawing.Point(82, 90);
             this.lProjectElementPositionPriceTotalValue.Name = "lProjectElementPositionPriceTotalValue";
             this.lProjectElementPositionPriceTotalValue.Size = new System.Drawing.Size(90, 16);
@@ -4388,7 +4458,6 @@ namespace QuickCalc
             ((System.ComponentModel.ISupportInitialize)(this.rbShowCataloguePositions)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.rbShowProjectPositions)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.radSplitContainer2)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.winProperties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.toolTabStrip3)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btCataloguePositionDescription)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btProjectElementPositionDescriptions)).EndInit();
@@ -4517,7 +4586,6 @@ namespace QuickCalc
             ((System.ComponentModel.ISupportInitialize)(this.ssDescriptionOverview)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.splitPanel29)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.splitContainerDescriptionOverviewMain)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.winDescriptionOverview)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.splitPanel28)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.tbProjectElementSearch)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btProjectElementsClearSearchBox)).EndInit();
@@ -4589,10 +4657,8 @@ namespace QuickCalc
             ((System.ComponentModel.ISupportInitialize)(this.toolTabStrip6)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gvCataloguePositions.MasterTemplate)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gvCataloguePositions)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.documentWindow1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.documentTabStrip1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.toolTabStrip5)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.winRootPositions)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.toolTabStrip4)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gvCatalogueElements.MasterTemplate)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gvCatalogueElements)).EndInit();
@@ -4601,11 +4667,7 @@ namespace QuickCalc
             ((System.ComponentModel.ISupportInitialize)(this.toolTabStrip2)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.toolTabStrip1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.containerTop)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.winProjectElementPositions)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.winProjectElements)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.qcBackStage)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.winRootElementPositions)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.winRootElements)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gvProjectElementPositions.MasterTemplate)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gvProjectElementPositions)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gvCatalogueElementPositions.MasterTemplate)).EndInit();
