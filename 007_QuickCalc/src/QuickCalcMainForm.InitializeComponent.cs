@@ -1056,6 +1056,7 @@ namespace QuickCalc
             this.gvCatalogueElements.MasterTemplate.AllowEditRow = false;
             this.gvCatalogueElements.MasterTemplate.AutoGenerateColumns = false;
             this.gvCatalogueElements.MasterTemplate.MultiSelect = true;
+            this.gvCatalogueElements.MasterTemplate.ShowFilteringRow = false;
             this.gvCatalogueElements.Name = "gvCatalogueElements";
             this.gvCatalogueElements.ReadOnly = true;
             this.gvCatalogueElements.ShowGroupPanel = false;
@@ -1603,6 +1604,7 @@ namespace QuickCalc
             this.gvCataloguePositions.MasterTemplate.AllowEditRow = false;
             this.gvCataloguePositions.MasterTemplate.AutoGenerateColumns = false;
             this.gvCataloguePositions.MasterTemplate.MultiSelect = true;
+            this.gvCataloguePositions.MasterTemplate.ShowFilteringRow = false;
             this.gvCataloguePositions.Name = "gvCataloguePositions";
             this.gvCataloguePositions.ReadOnly = true;
             this.gvCataloguePositions.ShowGroupPanel = false;
@@ -2119,6 +2121,7 @@ namespace QuickCalc
             this.gvCatalogueElementPositions.MasterTemplate.AllowEditRow = false;
             this.gvCatalogueElementPositions.MasterTemplate.AutoGenerateColumns = false;
             this.gvCatalogueElementPositions.MasterTemplate.MultiSelect = true;
+            this.gvCatalogueElementPositions.MasterTemplate.ShowFilteringRow = false;
             this.gvCatalogueElementPositions.Name = "gvCatalogueElementPositions";
             this.gvCatalogueElementPositions.ReadOnly = true;
             this.gvCatalogueElementPositions.ShowGroupPanel = false;
@@ -2545,6 +2548,7 @@ namespace QuickCalc
             this.gvProjectElements.MasterTemplate.AllowEditRow = false;
             this.gvProjectElements.MasterTemplate.AutoGenerateColumns = false;
             this.gvProjectElements.MasterTemplate.MultiSelect = true;
+            this.gvProjectElements.MasterTemplate.ShowFilteringRow = false;
             this.gvProjectElements.Name = "gvProjectElements";
             this.gvProjectElements.ReadOnly = true;
             this.gvProjectElements.ShowGroupPanel = false;
@@ -3209,6 +3213,7 @@ namespace QuickCalc
             this.gvProjectElementPositions.MasterTemplate.AllowEditRow = false;
             this.gvProjectElementPositions.MasterTemplate.AutoGenerateColumns = false;
             this.gvProjectElementPositions.MasterTemplate.MultiSelect = true;
+            this.gvProjectElementPositions.MasterTemplate.ShowFilteringRow = false;
             this.gvProjectElementPositions.Name = "gvProjectElementPositions";
             this.gvProjectElementPositions.ReadOnly = true;
             this.gvProjectElementPositions.ShowGroupPanel = false;

@@ -158,7 +158,7 @@ namespace QuickCalc
         private void miRootPositionsDeleteUnused_Click(object sender, EventArgs e)
         {
             UIInitializations.SetSplitButton(btCataloguePositionAttributes, 4);
-            if (!CheckCurData(ProjectTypes.Catalogue, true)) return;
+            if (!CheckCurData(ProjectTypes.Catalogue)) return;
 
             Project cat = _CurData.CurrentCatalogue;
             int unused = cat.Positions.Count(p => cat.ElementPositions.All(ep => ep.Position_PositionID != p.PositionID));

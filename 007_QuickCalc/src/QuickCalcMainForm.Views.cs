@@ -44,11 +44,12 @@ namespace QuickCalc
                     gvProjectElements.Columns[column].IsVisible = false;
                 }
 
-                gvCatalogueElements.SetDefaultOptions("Name", true);
-                gvCatalogueElementPositions.SetDefaultOptions("SortIndex", true);
-                gvCataloguePositions.SetDefaultOptions("PositionNumber", true);
-                gvProjectElements.SetDefaultOptions("SortIndex", true);
-                gvProjectElementPositions.SetDefaultOptions("SortIndex", true);
+                // Filtering stays on for the search boxes and the active-only option.
+                gvCatalogueElements.SetDefaultOptions("Name", true, true);
+                gvCatalogueElementPositions.SetDefaultOptions("SortIndex", true, true);
+                gvCataloguePositions.SetDefaultOptions("PositionNumber", true, true);
+                gvProjectElements.SetDefaultOptions("SortIndex", true, true);
+                gvProjectElementPositions.SetDefaultOptions("SortIndex", true, true);
 
                 // The grouping of the last session comes back.
                 ToggleCatalogueElementsGrouping(QuickCalcSettings.Default.GridViewRootElementsGrouped);
