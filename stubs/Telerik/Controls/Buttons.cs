@@ -53,6 +53,28 @@ namespace Telerik.WinControls.UI
         public ImagePrimitive ImagePrimitive { get; private set; }
         public TextPrimitive TextElement { get; private set; }
         public bool ShowBorder { get; set; } = true;
+
+        // The text and image primitives show the button's Text and Image.
+        protected override void OnPropertyChanged(RadPropertyChangedEventArgs e)
+        {
+            base.OnPropertyChanged(e);
+            if (e.Property == TextProperty)
+            {
+                TextElement.Text = Text;
+            }
+            else if (e.Property == ImageProperty)
+            {
+                ImagePrimitive.Image = Image;
+            }
+        }
+
+        internal override void PaintElement(Graphics graphics, Rectangle bounds)
+        {
+            if (ShowBorder)
+            {
+                ControlPaint.DrawButton(graphics, bounds, Enabled ? ButtonState.Normal : ButtonState.Inactive);
+            }
+        }
     }
 
     public class RadToggleButtonElement : RadButtonElement

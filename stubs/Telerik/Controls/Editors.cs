@@ -1,5 +1,6 @@
 // Part of the stand-in for Telerik UI for WinForms (written from the program's calls; no product source was used).
 using System;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -58,19 +59,37 @@ namespace Telerik.WinControls.UI
         public DateTimePickerFormat Format { get => picker.Format; set => picker.Format = value; }
     }
 
-    /// <summary>A progress bar over a native ProgressBar; Value1 is the bar's value.</summary>
+    /// <summary>A progress bar: the part Value1 is of Minimum..Maximum filled, Text written over it.</summary>
     public class RadProgressBar : RadControl
     {
-        private readonly ProgressBar bar = new ProgressBar();
+        private int value1, minimum, maximum = 100;
 
         public RadProgressBar()
         {
-            HostControl(bar, false);
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
         }
 
-        public int Value1 { get => bar.Value; set => bar.Value = Math.Max(bar.Minimum, Math.Min(bar.Maximum, value)); }
-        public int Maximum { get => bar.Maximum; set => bar.Maximum = value; }
-        public int Minimum { get => bar.Minimum; set => bar.Minimum = value; }
+        public int Value1 { get => value1; set { value1 = Math.Max(minimum, Math.Min(maximum, value)); Invalidate(); } }
+        public int Maximum { get => maximum; set { maximum = value; Value1 = value1; } }
+        public int Minimum { get => minimum; set { minimum = value; Value1 = value1; } }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            Invalidate();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            Rectangle bounds = ClientRectangle;
+            e.Graphics.FillRectangle(SystemBrushes.Window, bounds);
+            int range = maximum - minimum;
+            int width = range <= 0 ? 0 : (int)((long)(bounds.Width - 2) * (value1 - minimum) / range);
+            e.Graphics.FillRectangle(SystemBrushes.Highlight, bounds.X + 1, bounds.Y + 1, width, bounds.Height - 2);
+            ControlPaint.DrawBorder(e.Graphics, bounds, SystemColors.ControlDark, ButtonBorderStyle.Solid);
+            TextRenderer.DrawText(e.Graphics, Text, Font, bounds, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+        }
     }
 
     /// <summary>A colour editor: a swatch button that opens ColorDialog.</summary>
@@ -114,9 +133,92 @@ namespace Telerik.WinControls.UI
         }
     }
 
+    /// <summary>
+    /// The colour dialog's form: a palette of basic colours, red/green/blue editors and a preview
+    /// of SelectedColor, with OK and Cancel.
+    /// </summary>
     public class RadColorDialogForm : RadForm
     {
-        public Color SelectedColor { get; set; }
+        private const int Swatch = 24;
+        private static readonly int[] levels = { 0, 85, 170, 255 };
+        private readonly NumericUpDown[] channels = new NumericUpDown[3];
+        private readonly Panel preview = new Panel { BorderStyle = BorderStyle.FixedSingle };
+        private readonly Panel palette = new Panel();
+        private readonly Color[] colors;
+        private bool updating;
+
+        public RadColorDialogForm()
+        {
+            Text = "Color";
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterParent;
+            colors = (from r in levels from g in levels from b in levels select Color.FromArgb(r, g, b)).ToArray();
+            palette.Bounds = new Rectangle(12, 12, 8 * Swatch, 8 * Swatch);
+            palette.Paint += (s, e) =>
+            {
+                for (int i = 0; i < colors.Length; i++)
+                {
+                    Rectangle cell = SwatchBounds(i);
+                    using (var brush = new SolidBrush(colors[i]))
+                    {
+                        e.Graphics.FillRectangle(brush, cell);
+                    }
+                    e.Graphics.DrawRectangle(colors[i].ToArgb() == SelectedColor.ToArgb() ? Pens.Black : SystemPens.ControlDark, cell);
+                }
+            };
+            palette.MouseClick += (s, e) =>
+            {
+                int i = Enumerable.Range(0, colors.Length).FirstOrDefault(c => SwatchBounds(c).Contains(e.Location));
+                SelectedColor = colors[i];
+            };
+            Controls.Add(palette);
+            string[] names = { "R", "G", "B" };
+            for (int i = 0; i < 3; i++)
+            {
+                Controls.Add(new Label { Text = names[i], Bounds = new Rectangle(palette.Right + 16, 12 + i * 28, 20, 22), TextAlign = ContentAlignment.MiddleLeft });
+                channels[i] = new NumericUpDown { Maximum = 255, Bounds = new Rectangle(palette.Right + 40, 12 + i * 28, 60, 22) };
+                channels[i].ValueChanged += (s, e) =>
+                {
+                    if (!updating)
+                    {
+                        SelectedColor = Color.FromArgb((int)channels[0].Value, (int)channels[1].Value, (int)channels[2].Value);
+                    }
+                };
+                Controls.Add(channels[i]);
+            }
+            preview.Bounds = new Rectangle(palette.Right + 16, 12 + 3 * 28, 84, palette.Bottom - 12 - 3 * 28);
+            Controls.Add(preview);
+            var ok = new RadButton { Text = "OK", DialogResult = DialogResult.OK, Bounds = new Rectangle(preview.Right - 166, palette.Bottom + 12, 80, 24) };
+            var cancel = new RadButton { Text = "Cancel", DialogResult = DialogResult.Cancel, Bounds = new Rectangle(preview.Right - 80, palette.Bottom + 12, 80, 24) };
+            Controls.Add(ok);
+            Controls.Add(cancel);
+            AcceptButton = ok;
+            CancelButton = cancel;
+            ClientSize = new Size(preview.Right + 12, ok.Bottom + 12);
+        }
+
+        private static Rectangle SwatchBounds(int i) => new Rectangle(i % 8 * Swatch, i / 8 * Swatch, Swatch - 3, Swatch - 3);
+
+        private Color selectedColor;
+
+        public Color SelectedColor
+        {
+            get => selectedColor;
+            set
+            {
+                selectedColor = value;
+                updating = true;
+                channels[0].Value = value.R;
+                channels[1].Value = value.G;
+                channels[2].Value = value.B;
+                updating = false;
+                preview.BackColor = value.IsEmpty ? SystemColors.Control : Color.FromArgb(value.R, value.G, value.B);
+                palette.Invalidate();
+            }
+        }
     }
 
     /// <summary>A colour dialog; ColorDialogForm is its form.</summary>
@@ -130,22 +232,25 @@ namespace Telerik.WinControls.UI
             set => ColorDialogForm.SelectedColor = value;
         }
 
+        public new DialogResult ShowDialog() => ShowDialog(null);
+
+        /// <summary>Shows ColorDialogForm; with OK, SelectedColor is the colour chosen there, else it stays.</summary>
+        public new DialogResult ShowDialog(IWin32Window owner)
+        {
+            Color before = SelectedColor;
+            DialogResult result = ColorDialogForm.ShowDialog(owner);
+            if (result != DialogResult.OK)
+            {
+                SelectedColor = before;
+            }
+            return result;
+        }
+
         public override void Reset()
         {
             SelectedColor = Color.Empty;
         }
 
-        protected override bool RunDialog(IntPtr hwndOwner)
-        {
-            using (var dialog = new ColorDialog { Color = SelectedColor, FullOpen = true })
-            {
-                if (dialog.ShowDialog() != DialogResult.OK)
-                {
-                    return false;
-                }
-                SelectedColor = dialog.Color;
-                return true;
-            }
-        }
+        protected override bool RunDialog(IntPtr hwndOwner) => ShowDialog(Control.FromHandle(hwndOwner)) == DialogResult.OK;
     }
 }

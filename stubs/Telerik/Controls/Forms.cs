@@ -62,10 +62,12 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    /// <summary>A form cut to an outline (Shape).</summary>
+    /// <summary>A form cut to an outline (Shape), its edge drawn BorderWidth wide in BorderColor.</summary>
     public class ShapedForm : Form
     {
         private ElementShape shape;
+        private Color borderColor;
+        private int borderWidth;
 
         public ElementShape Shape
         {
@@ -73,8 +75,40 @@ namespace Telerik.WinControls.UI
             set { shape = value; ApplyShape(); }
         }
 
-        public Color BorderColor { get; set; }
-        public int BorderWidth { get; set; }
+        public Color BorderColor
+        {
+            get => borderColor;
+            set { borderColor = value; Invalidate(); }
+        }
+
+        public int BorderWidth
+        {
+            get => borderWidth;
+            set { borderWidth = value; Invalidate(); }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (borderWidth <= 0 || borderColor.IsEmpty)
+            {
+                return;
+            }
+            var edge = new Rectangle(0, 0, ClientSize.Width - 1, ClientSize.Height - 1);
+            using (var pen = new Pen(borderColor, borderWidth) { Alignment = System.Drawing.Drawing2D.PenAlignment.Inset })
+            using (var path = shape?.CreatePath(edge))
+            {
+                if (path != null)
+                {
+                    e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                    e.Graphics.DrawPath(pen, path);
+                }
+                else
+                {
+                    e.Graphics.DrawRectangle(pen, edge);
+                }
+            }
+        }
 
         protected override void OnSizeChanged(EventArgs e)
         {
@@ -85,6 +119,7 @@ namespace Telerik.WinControls.UI
         private void ApplyShape()
         {
             Region = shape == null ? null : new Region(shape.CreatePath(new Rectangle(Point.Empty, Size)));
+            Invalidate();
         }
     }
 }

@@ -87,6 +87,7 @@ namespace Telerik.WinControls
                 item.Parent.Children.Remove(item);
             }
             item.Parent = Owner;
+            Owner.InvalidateLayout();
         }
 
         protected override void OnItemRemoved(RadElement item)
@@ -95,6 +96,7 @@ namespace Telerik.WinControls
             {
                 item.Parent = null;
             }
+            Owner.InvalidateLayout();
         }
     }
 

@@ -145,19 +145,125 @@ namespace Telerik.WinControls
             }
         }
 
-        public void Arrange(RectangleF finalRect)
+        /// <summary>The size the element asked for in the last Measure, margin included.</summary>
+        public SizeF DesiredSize { get; private set; }
+
+        /// <summary>Works out DesiredSize: an explicit Size wins, else the content and children; MinSize and MaxSize bound it.</summary>
+        public void Measure(SizeF availableSize)
         {
-            Bounds = Rectangle.Round(finalRect);
-            ArrangeOverride(finalRect.Size);
+            if (Visibility == ElementVisibility.Collapsed)
+            {
+                DesiredSize = SizeF.Empty;
+                return;
+            }
+            SizeF inner = Bound(new SizeF(Math.Max(0, availableSize.Width - Margin.Horizontal), Math.Max(0, availableSize.Height - Margin.Vertical)), true);
+            SizeF size = MeasureOverride(inner);
+            if (Size.Width > 0)
+            {
+                size.Width = Size.Width;
+            }
+            if (Size.Height > 0)
+            {
+                size.Height = Size.Height;
+            }
+            size = Bound(size, false);
+            DesiredSize = new SizeF(size.Width + Margin.Horizontal, size.Height + Margin.Vertical);
         }
 
-        protected virtual SizeF ArrangeOverride(SizeF finalSize)
+        private SizeF Bound(SizeF size, bool maxOnly)
         {
+            if (MaxSize.Width > 0) size.Width = Math.Min(size.Width, MaxSize.Width);
+            if (MaxSize.Height > 0) size.Height = Math.Min(size.Height, MaxSize.Height);
+            if (!maxOnly)
+            {
+                size.Width = Math.Max(size.Width, MinSize.Width);
+                size.Height = Math.Max(size.Height, MinSize.Height);
+            }
+            return size;
+        }
+
+        /// <summary>The size of the element's own content (text, image) and of its children, padding included.</summary>
+        internal virtual SizeF MeasureOverride(SizeF availableSize)
+        {
+            var inner = new SizeF(Math.Max(0, availableSize.Width - Padding.Horizontal), Math.Max(0, availableSize.Height - Padding.Vertical));
+            SizeF size = MeasureContent(inner);
             foreach (RadElement child in Children)
             {
-                child.Arrange(new RectangleF(PointF.Empty, finalSize));
+                child.Measure(inner);
+                size = new SizeF(Math.Max(size.Width, child.DesiredSize.Width), Math.Max(size.Height, child.DesiredSize.Height));
+            }
+            return new SizeF(size.Width + Padding.Horizontal, size.Height + Padding.Vertical);
+        }
+
+        /// <summary>The size the element's own text or image needs.</summary>
+        internal virtual SizeF MeasureContent(SizeF availableSize) => SizeF.Empty;
+
+        /// <summary>Places the element (finalRect is in its parent's coordinates and holds the margin) and lays out its children.</summary>
+        public void Arrange(RectangleF finalRect)
+        {
+            Bounds = Rectangle.Round(new RectangleF(finalRect.X + Margin.Left, finalRect.Y + Margin.Top,
+                Math.Max(0, finalRect.Width - Margin.Horizontal), Math.Max(0, finalRect.Height - Margin.Vertical)));
+            ArrangeOverride(Bounds.Size);
+        }
+
+        /// <summary>Lays the children over each other in the area inside the padding.</summary>
+        protected virtual SizeF ArrangeOverride(SizeF finalSize)
+        {
+            var area = new RectangleF(Padding.Left, Padding.Top, Math.Max(0, finalSize.Width - Padding.Horizontal), Math.Max(0, finalSize.Height - Padding.Vertical));
+            foreach (RadElement child in Children)
+            {
+                child.Arrange(child.AlignIn(area));
             }
             return finalSize;
+        }
+
+        /// <summary>The part of area this element takes: all of it where it stretches, else its desired size placed by Alignment.</summary>
+        internal RectangleF AlignIn(RectangleF area)
+        {
+            SizeF size = area.Size;
+            if (!StretchHorizontally || Size.Width > 0)
+            {
+                size.Width = Math.Min(area.Width, DesiredSize.Width);
+            }
+            if (Size.Height > 0)
+            {
+                size.Height = Math.Min(area.Height, DesiredSize.Height);
+            }
+            float x = area.X, y = area.Y;
+            int a = (int)Alignment;
+            if ((a & 0x222) != 0) x += (area.Width - size.Width) / 2;
+            else if ((a & 0x444) != 0) x += area.Width - size.Width;
+            if ((a & 0x070) != 0) y += (area.Height - size.Height) / 2;
+            else if ((a & 0x700) != 0) y += area.Height - size.Height;
+            return new RectangleF(x, y, size.Width, size.Height);
+        }
+
+        /// <summary>Paints the element and then its children, in the coordinates of the control that shows it.</summary>
+        internal void Paint(Graphics graphics)
+        {
+            if (Visibility != ElementVisibility.Visible || Bounds.Width <= 0 || Bounds.Height <= 0)
+            {
+                return;
+            }
+            PaintElement(graphics, ControlBoundingRectangle);
+            foreach (RadElement child in Children)
+            {
+                child.Paint(graphics);
+            }
+        }
+
+        /// <summary>Draws the element's own fill, border, image or text.</summary>
+        internal virtual void PaintElement(Graphics graphics, Rectangle bounds)
+        {
+        }
+
+        /// <summary>Tells the control that shows the element to lay its elements out and paint them again.</summary>
+        internal void InvalidateLayout()
+        {
+            if (ElementTree?.Control is RadControl control)
+            {
+                control.InvalidateElements();
+            }
         }
 
         // Focus and mouse
@@ -182,23 +288,28 @@ namespace Telerik.WinControls
         protected internal virtual void OnMouseEnter(EventArgs e) => MouseEnter?.Invoke(this, e);
         protected internal virtual void OnMouseLeave(EventArgs e) => MouseLeave?.Invoke(this, e);
 
-        /// <summary>The deepest visible element whose control-relative bounds hold the point.</summary>
+        /// <summary>The deepest visible element that takes mouse input and whose control-relative bounds hold the point.</summary>
         public RadElement HitTest(Point point)
         {
+            if (Visibility != ElementVisibility.Visible)
+            {
+                return null;
+            }
             for (int i = Children.Count - 1; i >= 0; i--)
             {
-                RadElement hit = Children[i].Visibility == ElementVisibility.Visible ? Children[i].HitTest(point) : null;
+                RadElement hit = Children[i].HitTest(point);
                 if (hit != null)
                 {
                     return hit;
                 }
             }
-            return ControlBoundingRectangle.Contains(point) ? this : null;
+            return ShouldHandleMouseInput && ControlBoundingRectangle.Contains(point) ? this : null;
         }
 
         protected override void OnPropertyChanged(RadPropertyChangedEventArgs e)
         {
             base.OnPropertyChanged(e);
+            InvalidateLayout();
             ElementTree?.Control?.Invalidate();
         }
 

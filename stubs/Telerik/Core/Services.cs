@@ -43,6 +43,7 @@ namespace Telerik.WinControls
     {
         private static RadMessageBoxForm instance;
 
+        /// <summary>The form of the message on screen (or a new one).</summary>
         public static RadMessageBoxForm Instance => instance == null || instance.IsDisposed ? (instance = new RadMessageBoxForm()) : instance;
 
         public static DialogResult Show(string text) => Show(null, text, "", MessageBoxButtons.OK, RadMessageIcon.None, MessageBoxDefaultButton.Button1);
@@ -60,9 +61,19 @@ namespace Telerik.WinControls
             return Show(parent, string.IsNullOrEmpty(detailsText) ? text : text + Environment.NewLine + Environment.NewLine + detailsText, caption, buttons, icon, defaultButton);
         }
 
+        /// <summary>Shows the message in a modal form of its own and answers the DialogResult of the button pressed.</summary>
         public static DialogResult Show(IWin32Window parent, string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon, MessageBoxDefaultButton defaultButton)
         {
-            return Instance.ShowMessage(parent, text, caption, buttons, icon, defaultButton);
+            var form = new RadMessageBoxForm();
+            instance = form;
+            try
+            {
+                return form.ShowMessage(parent, text, caption, buttons, icon, defaultButton);
+            }
+            finally
+            {
+                form.Dispose();
+            }
         }
     }
 
