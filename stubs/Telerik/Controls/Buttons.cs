@@ -147,7 +147,17 @@ namespace Telerik.WinControls.UI
             HostControl(native);
             ForwardElement(ButtonElement, native);
             ForwardElement(ButtonElement.TextElement, native);
-            ButtonElement.RadPropertyChanged += (s, e) => { if (e.Property == RadButtonItem.ImageProperty) native.Image = (Image)e.NewValue; };
+            ForwardElement(ButtonElement.ButtonFillElement, native);
+            // An image sits left of the text, as the button element lays them out.
+            ButtonElement.RadPropertyChanged += (s, e) =>
+            {
+                if (e.Property == RadButtonItem.ImageProperty)
+                {
+                    native.Image = (Image)e.NewValue;
+                    native.ImageAlign = ContentAlignment.MiddleLeft;
+                    native.TextImageRelation = TextImageRelation.ImageBeforeText;
+                }
+            };
         }
 
         protected ButtonBase Native { get; }

@@ -16,8 +16,13 @@ namespace Telerik.WinControls.Enumerations
 
 namespace Telerik.WinControls.Primitives
 {
+    /// <summary>A part of an element's look; the mouse passes through it to the element.</summary>
     public class BasePrimitive : VisualElement
     {
+        public BasePrimitive()
+        {
+            ShouldHandleMouseInput = false;
+        }
     }
 
     /// <summary>The background fill of an element.</summary>

@@ -112,12 +112,24 @@ namespace Telerik.WinControls
             set => SetValue(ToolTipTextProperty, value);
         }
 
-        // Layout values
-        public Size Size { get; set; }
-        public Size MinSize { get; set; }
-        public Size MaxSize { get; set; }
-        public Padding Margin { get; set; }
-        public Padding Padding { get; set; }
+        // Layout values; a change lays the elements out again.
+        private Size size, minSize, maxSize;
+        private Padding margin, padding;
+
+        private void SetLayoutValue<T>(ref T field, T value)
+        {
+            if (!Equals(field, value))
+            {
+                field = value;
+                InvalidateLayout();
+            }
+        }
+
+        public Size Size { get => size; set => SetLayoutValue(ref size, value); }
+        public Size MinSize { get => minSize; set => SetLayoutValue(ref minSize, value); }
+        public Size MaxSize { get => maxSize; set => SetLayoutValue(ref maxSize, value); }
+        public Padding Margin { get => margin; set => SetLayoutValue(ref margin, value); }
+        public Padding Padding { get => padding; set => SetLayoutValue(ref padding, value); }
         public ContentAlignment Alignment { get; set; } = ContentAlignment.MiddleLeft;
         public bool StretchHorizontally { get; set; } = true;
         public bool AutoSize { get; set; } = true;
@@ -267,7 +279,7 @@ namespace Telerik.WinControls
         }
 
         // Focus and mouse
-        public bool IsFocused => ElementTree?.Control is RadControl c && c.FocusedElement == this;
+        public virtual bool IsFocused => ElementTree?.Control is RadControl c && c.FocusedElement == this;
         public virtual bool ContainsFocus => IsFocused || Children.Any(c => c.ContainsFocus);
 
         public virtual bool Focus()
@@ -388,6 +400,8 @@ namespace Telerik.WinControls
         public Control HostedControl { get; }
 
         public override bool ContainsFocus => HostedControl?.ContainsFocus ?? base.ContainsFocus;
+
+        public override bool IsFocused => HostedControl?.Focused ?? base.IsFocused;
 
         public override bool Focus() => HostedControl?.Focus() ?? base.Focus();
 
