@@ -1,6 +1,8 @@
 // Part of the stand-in for Telerik UI for WinForms (written from the program's calls; no product source was used).
 using System;
+using System.Drawing;
 using System.Windows.Forms;
+using Telerik.WinControls.Layouts;
 
 namespace Telerik.WinControls.UI
 {
@@ -65,15 +67,44 @@ namespace Telerik.WinControls.UI
         public override bool Focus() => TextBoxItem.Focus();
     }
 
-    /// <summary>A text box element with button items right of the text.</summary>
+    /// <summary>A text box element with button items right of the text (Children[3] lays them out in a row).</summary>
     public class RadButtonTextBoxElement : RadTextBoxElement
     {
+        private readonly StackLayoutPanel rightButtons = new StackLayoutPanel();
+
         public RadButtonTextBoxElement()
         {
             RightButtonItems = new RadItemOwnerCollection(this);
+            RightButtonItems.CollectionChanged += (s, e) =>
+            {
+                rightButtons.Children.Clear();
+                foreach (RadItem item in RightButtonItems)
+                {
+                    rightButtons.Children.Add(item);
+                }
+            };
+            Children.Add(rightButtons);
         }
 
         public RadItemOwnerCollection RightButtonItems { get; }
+
+        internal override SizeF MeasureOverride(SizeF availableSize)
+        {
+            rightButtons.Measure(availableSize);
+            SizeF text = base.MeasureOverride(new SizeF(Math.Max(0, availableSize.Width - rightButtons.DesiredSize.Width), availableSize.Height));
+            return new SizeF(text.Width + rightButtons.DesiredSize.Width, Math.Max(text.Height, rightButtons.DesiredSize.Height));
+        }
+
+        // The buttons take their width at the right; the text box, fill and border the rest.
+        protected override SizeF ArrangeOverride(SizeF finalSize)
+        {
+            float buttons = Math.Min(finalSize.Width, rightButtons.DesiredSize.Width);
+            foreach (RadElement child in Children)
+            {
+                child.Arrange(child == rightButtons ? new RectangleF(finalSize.Width - buttons, 0, buttons, finalSize.Height) : new RectangleF(0, 0, finalSize.Width - buttons, finalSize.Height));
+            }
+            return finalSize;
+        }
     }
 
     /// <summary>Base of RadTextBox: hosts the native TextBox of its TextBoxElement.</summary>

@@ -403,6 +403,8 @@ namespace Telerik.WinControls
 
         public override bool IsFocused => HostedControl?.Focused ?? base.IsFocused;
 
+        internal override SizeF MeasureContent(SizeF availableSize) => HostedControl?.PreferredSize ?? SizeF.Empty;
+
         public override bool Focus() => HostedControl?.Focus() ?? base.Focus();
 
         public override string Text
