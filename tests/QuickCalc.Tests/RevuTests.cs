@@ -11,10 +11,10 @@ namespace QuickCalc.Tests
         [Fact]
         public void ValueChosenInThePasteDialogBecomesTheFormula()
         {
-            string clipboard = string.Format("CD = {0} m\r\nBL = {1} m", 89.271, 35.5);
+            string clipboard = string.Format("CD = {0} m\r\nBL = {1} cm", 89.271, 35.5);
             using (var timer = new Timer { Interval = 100 })
             {
-                // While the dialog is up: the second value, a comment, OK.
+                // While the dialog is up: the second value (in cm, so its multiplier is 0.01), a comment, OK.
                 timer.Tick += (s, e) =>
                 {
                     var dlg = Application.OpenForms.OfType<RevuPasteDlg>().FirstOrDefault();
@@ -28,7 +28,7 @@ namespace QuickCalc.Tests
                 timer.Start();
 
                 Assert.True(Revu.ParseClipboardTextForCalcMassDlg(clipboard, "m", out string result));
-                Assert.Equal(string.Format("{0}*{1}[BL]", 35.5, 1.0), result);
+                Assert.Equal(string.Format("{0}*{1}[BL]", 35.5, 0.01), result);
             }
         }
     }
