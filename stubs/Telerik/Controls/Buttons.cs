@@ -53,6 +53,28 @@ namespace Telerik.WinControls.UI
         public ImagePrimitive ImagePrimitive { get; private set; }
         public TextPrimitive TextElement { get; private set; }
         public bool ShowBorder { get; set; } = true;
+
+        // The text and image primitives show the button's Text and Image.
+        protected override void OnPropertyChanged(RadPropertyChangedEventArgs e)
+        {
+            base.OnPropertyChanged(e);
+            if (e.Property == TextProperty)
+            {
+                TextElement.Text = Text;
+            }
+            else if (e.Property == ImageProperty)
+            {
+                ImagePrimitive.Image = Image;
+            }
+        }
+
+        internal override void PaintElement(Graphics graphics, Rectangle bounds)
+        {
+            if (ShowBorder)
+            {
+                ControlPaint.DrawButton(graphics, bounds, Enabled ? ButtonState.Normal : ButtonState.Inactive);
+            }
+        }
     }
 
     public class RadToggleButtonElement : RadButtonElement
@@ -125,7 +147,17 @@ namespace Telerik.WinControls.UI
             HostControl(native);
             ForwardElement(ButtonElement, native);
             ForwardElement(ButtonElement.TextElement, native);
-            ButtonElement.RadPropertyChanged += (s, e) => { if (e.Property == RadButtonItem.ImageProperty) native.Image = (Image)e.NewValue; };
+            ForwardElement(ButtonElement.ButtonFillElement, native);
+            // An image sits left of the text, as the button element lays them out.
+            ButtonElement.RadPropertyChanged += (s, e) =>
+            {
+                if (e.Property == RadButtonItem.ImageProperty)
+                {
+                    native.Image = (Image)e.NewValue;
+                    native.ImageAlign = ContentAlignment.MiddleLeft;
+                    native.TextImageRelation = TextImageRelation.ImageBeforeText;
+                }
+            };
         }
 
         protected ButtonBase Native { get; }
