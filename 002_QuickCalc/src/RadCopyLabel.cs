@@ -61,13 +61,13 @@ namespace QuickCalc
 
             // Clipboard.SetText throws on an empty string, so empty text is skipped.
             if (!string.IsNullOrEmpty(Text))
-                System.Windows.Clipboard.SetText(Text);
+                System.Windows.Forms.Clipboard.SetText(Text);
         }
 
         private void Itm_Click(object sender, EventArgs e)
         {
             if (!string.IsNullOrEmpty(Text))
-                System.Windows.Clipboard.SetText(Text);
+                System.Windows.Forms.Clipboard.SetText(Text);
         }
     }
 }

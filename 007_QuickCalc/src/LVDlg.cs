@@ -374,7 +374,7 @@ namespace QuickCalc
             // displayed cell text is copied, including its formatting.
             if (gvLV.CurrentCell != null)
             {
-                System.Windows.Clipboard.SetText(gvLV.CurrentCell.Text);
+                System.Windows.Forms.Clipboard.SetText(gvLV.CurrentCell.Text);
             }
         }
 
@@ -382,7 +382,7 @@ namespace QuickCalc
         {
             if (gvResultsByGroup.CurrentCell != null)
             {
-                System.Windows.Clipboard.SetText(gvResultsByGroup.CurrentCell.Text);
+                System.Windows.Forms.Clipboard.SetText(gvResultsByGroup.CurrentCell.Text);
             }
         }
 
@@ -390,7 +390,7 @@ namespace QuickCalc
         {
             if (gvResultsByLG.CurrentCell != null)
             {
-                System.Windows.Clipboard.SetText(gvResultsByLG.CurrentCell.Text);
+                System.Windows.Forms.Clipboard.SetText(gvResultsByLG.CurrentCell.Text);
             }
         }
 
