@@ -79,8 +79,8 @@ namespace Telerik.WinControls.UI
 
     public class RadScrollBarElement : RadItem
     {
-        public int Value { get; set; }
-        public int Maximum { get; set; } = 100;
+        public virtual int Value { get; set; }
+        public virtual int Maximum { get; set; } = 100;
     }
 
     /// <summary>Shows one element (its Viewport) in a scrollable area.</summary>

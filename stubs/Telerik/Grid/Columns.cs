@@ -10,10 +10,18 @@ namespace Telerik.WinControls.UI
 
     public enum GridViewAutoSizeColumnsMode { None, Fill }
 
-    /// <summary>A column of a grid template.</summary>
+    /// <summary>A column of a grid template; a change of how it shows makes the grid lay out again.</summary>
     public class GridViewColumn
     {
         private string name = "";
+        private string headerText = "";
+        private int width = 100;
+        private int minWidth;
+        private int maxWidth;
+        private bool isVisible = true;
+        private bool wrapText;
+        private ContentAlignment headerTextAlignment = ContentAlignment.MiddleCenter;
+        private ContentAlignment textAlignment = ContentAlignment.MiddleLeft;
 
         public GridViewColumn()
         {
@@ -23,7 +31,7 @@ namespace Telerik.WinControls.UI
         {
             name = fieldName;
             FieldName = fieldName;
-            HeaderText = fieldName;
+            headerText = fieldName;
         }
 
         public string Name
@@ -33,24 +41,45 @@ namespace Telerik.WinControls.UI
         }
 
         public string FieldName { get; set; }
-        public string HeaderText { get; set; } = "";
-        public int Width { get; set; } = 100;
-        public int MinWidth { get; set; }
-        public int MaxWidth { get; set; }
-        public bool IsVisible { get; set; } = true;
+        public string HeaderText { get => headerText; set => Set(ref headerText, value ?? ""); }
+        public int Width { get => width; set => Set(ref width, value); }
+        public int MinWidth { get => minWidth; set => Set(ref minWidth, value); }
+        public int MaxWidth { get => maxWidth; set => Set(ref maxWidth, value); }
+        public bool IsVisible { get => isVisible; set => Set(ref isVisible, value); }
         public bool ReadOnly { get; set; }
-        public bool WrapText { get; set; }
+        public bool WrapText { get => wrapText; set => Set(ref wrapText, value); }
         public bool VisibleInColumnChooser { get; set; } = true;
-        public ContentAlignment HeaderTextAlignment { get; set; } = ContentAlignment.MiddleCenter;
-        public ContentAlignment TextAlignment { get; set; } = ContentAlignment.MiddleLeft;
+        public ContentAlignment HeaderTextAlignment { get => headerTextAlignment; set => Set(ref headerTextAlignment, value); }
+        public ContentAlignment TextAlignment { get => textAlignment; set => Set(ref textAlignment, value); }
         public BestFitColumnMode AutoSizeMode { get; set; }
         internal GridViewTemplate OwnerTemplate { get; set; }
         public int Index => OwnerTemplate?.Columns.IndexOf(this as GridViewDataColumn) ?? -1;
 
-        internal event EventHandler BestFitRequested;
+        /// <summary>The width the column takes: Width kept within MinWidth and MaxWidth (0: no limit).</summary>
+        internal int ShownWidth => Math.Max(Math.Max(minWidth, 5), maxWidth > 0 ? Math.Min(width, maxWidth) : width);
 
-        /// <summary>Asks the showing grid to size the column to its contents.</summary>
-        public void BestFit() => BestFitRequested?.Invoke(this, EventArgs.Empty);
+        private void Set<T>(ref T field, T value)
+        {
+            if (Equals(field, value))
+            {
+                return;
+            }
+            field = value;
+            OwnerTemplate?.OnViewChanged();
+        }
+
+        /// <summary>The kind of cell element that shows this column in the given row.</summary>
+        public virtual Type GetCellType(GridViewRowInfo row)
+        {
+            if (row is GridViewTableHeaderRowInfo)
+            {
+                return typeof(GridHeaderCellElement);
+            }
+            return row is GridViewSummaryRowInfo ? typeof(GridSummaryCellElement) : typeof(GridDataCellElement);
+        }
+
+        /// <summary>Makes the column as wide as the texts it shows.</summary>
+        public void BestFit() => OwnerTemplate?.Owner?.TableElement.BestFitColumn(this);
     }
 
     public class GridViewColumnValuesCollection : Collection<object>
@@ -77,7 +106,7 @@ namespace Telerik.WinControls.UI
                 var values = new GridViewColumnValuesCollection();
                 if (OwnerTemplate != null)
                 {
-                    foreach (object value in OwnerTemplate.Rows.Select(r => r.Cells[Name].Value).Distinct())
+                    foreach (object value in OwnerTemplate.Rows.Select(r => r.Cells[this].Value).Distinct())
                     {
                         values.Add(value);
                     }
@@ -109,7 +138,7 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    /// <summary>The narrow column in front of hierarchy rows.</summary>
+    /// <summary>The narrow column in front of grouped and hierarchy rows that holds their expanders.</summary>
     public class GridViewIndentColumn : GridViewColumn
     {
     }

@@ -4,7 +4,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace Telerik.WinControls.Data
 {
@@ -33,6 +35,9 @@ namespace Telerik.WinControls.Data
         public string PropertyName { get; set; }
         public FilterOperator Operator { get; set; }
         public object Value { get; set; }
+
+        /// <summary>Whether an item passes; valueOf gives the item's value of a property name.</summary>
+        internal virtual bool Matches(Func<string, object> valueOf) => DataValues.Test(Operator, valueOf(PropertyName), Value);
     }
 
     /// <summary>Conditions joined by LogicalOperator.</summary>
@@ -45,6 +50,8 @@ namespace Telerik.WinControls.Data
             get => FilterDescriptors.LogicalOperator;
             set => FilterDescriptors.LogicalOperator = value;
         }
+
+        internal override bool Matches(Func<string, object> valueOf) => FilterDescriptors.Matches(valueOf);
     }
 
     public class FilterDescriptorCollection : ObservableCollection<FilterDescriptor>
@@ -59,6 +66,12 @@ namespace Telerik.WinControls.Data
         }
 
         public bool Contains(string propertyName) => this.Any(d => d.PropertyName == propertyName);
+
+        /// <summary>Whether an item passes all (And) or one (Or) of the conditions; no conditions pass everything.</summary>
+        internal bool Matches(Func<string, object> valueOf)
+        {
+            return Count == 0 || (LogicalOperator == FilterLogicalOperator.And ? this.All(d => d.Matches(valueOf)) : this.Any(d => d.Matches(valueOf)));
+        }
 
         public void Remove(string propertyName)
         {
@@ -188,5 +201,94 @@ namespace Telerik.WinControls.Data
         public bool Contains(T item) => items.Contains(item);
         public IEnumerator<T> GetEnumerator() => items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => items.GetEnumerator();
+    }
+
+    /// <summary>How filters and sorting compare values: texts without case, numbers of any type, null first.</summary>
+    internal static class DataValues
+    {
+        public static string Text(object value) => value == null || value is DBNull ? "" : Convert.ToString(value, CultureInfo.CurrentCulture);
+
+        public static int Compare(object a, object b)
+        {
+            a = a is DBNull ? null : a;
+            b = b is DBNull ? null : b;
+            if (a == null || b == null)
+            {
+                return a == null ? (b == null ? 0 : -1) : 1;
+            }
+            if (a is string || b is string)
+            {
+                return string.Compare(Text(a), Text(b), StringComparison.CurrentCultureIgnoreCase);
+            }
+            if (a.GetType() != b.GetType())
+            {
+                b = ConvertTo(b, a.GetType());
+                if (b == null)
+                {
+                    return string.Compare(Text(a), Text(b), StringComparison.CurrentCultureIgnoreCase);
+                }
+            }
+            return a is IComparable comparable ? comparable.CompareTo(b) : string.Compare(Text(a), Text(b), StringComparison.CurrentCulture);
+        }
+
+        private static object ConvertTo(object value, Type type)
+        {
+            try
+            {
+                if (type.IsEnum)
+                {
+                    return value is string text ? Enum.Parse(type, text, true) : Enum.ToObject(type, value);
+                }
+                return Convert.ChangeType(value, type, CultureInfo.CurrentCulture);
+            }
+            catch (Exception e) when (e is InvalidCastException || e is FormatException || e is OverflowException || e is ArgumentException)
+            {
+                return null;
+            }
+        }
+
+        public static bool Test(FilterOperator op, object value, object operand)
+        {
+            switch (op)
+            {
+                case FilterOperator.None:
+                    return true;
+                case FilterOperator.IsNull:
+                    return value == null || value is DBNull;
+                case FilterOperator.IsNotNull:
+                    return !(value == null || value is DBNull);
+                case FilterOperator.Contains:
+                    return Text(value).IndexOf(Text(operand), StringComparison.CurrentCultureIgnoreCase) >= 0;
+                case FilterOperator.NotContains:
+                    return Text(value).IndexOf(Text(operand), StringComparison.CurrentCultureIgnoreCase) < 0;
+                case FilterOperator.StartsWith:
+                    return Text(value).StartsWith(Text(operand), StringComparison.CurrentCultureIgnoreCase);
+                case FilterOperator.EndsWith:
+                    return Text(value).EndsWith(Text(operand), StringComparison.CurrentCultureIgnoreCase);
+                case FilterOperator.IsLike:
+                case FilterOperator.IsNotLike:
+                    string pattern = "^" + Regex.Escape(Text(operand)).Replace("%", ".*").Replace("\\*", ".*") + "$";
+                    return Regex.IsMatch(Text(value), pattern, RegexOptions.IgnoreCase) == (op == FilterOperator.IsLike);
+                case FilterOperator.IsContainedIn:
+                case FilterOperator.IsNotContainedIn:
+                    bool contained = operand is IEnumerable values && !(operand is string) && values.Cast<object>().Any(v => Compare(value, v) == 0);
+                    return contained == (op == FilterOperator.IsContainedIn);
+            }
+            if (value == null || operand == null)
+            {
+                bool same = (value == null) == (operand == null);
+                return op == FilterOperator.IsEqualTo ? same : op == FilterOperator.IsNotEqualTo && !same;
+            }
+            int c = Compare(value, operand);
+            switch (op)
+            {
+                case FilterOperator.IsEqualTo: return c == 0;
+                case FilterOperator.IsNotEqualTo: return c != 0;
+                case FilterOperator.IsLessThan: return c < 0;
+                case FilterOperator.IsLessThanOrEqualTo: return c <= 0;
+                case FilterOperator.IsGreaterThan: return c > 0;
+                default: return c >= 0;
+            }
+        }
     }
 }

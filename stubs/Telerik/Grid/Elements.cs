@@ -1,6 +1,7 @@
 // Part of the stand-in for Telerik UI for WinForms (written from the program's calls; no product source was used).
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -25,7 +26,10 @@ namespace Telerik.WinControls.UI
     {
     }
 
-    /// <summary>The element showing one row; formatting handlers change its look.</summary>
+    /// <summary>
+    /// The element showing one row while it is in view; formatting handlers change its look.
+    /// The grid makes new row and cell elements each time it lays out its rows.
+    /// </summary>
     public class GridRowElement : GridVisualElement
     {
         public GridRowElement(GridViewRowInfo rowInfo)
@@ -71,10 +75,31 @@ namespace Telerik.WinControls.UI
         }
     }
 
+    /// <summary>A column's header; a click on it sorts by the column where sorting is on.</summary>
     public class GridHeaderCellElement : GridCellElement
     {
         public GridHeaderCellElement(GridViewColumn column, GridRowElement row) : base(column, row)
         {
+        }
+
+        public override object GetDataContext() => ColumnInfo;
+
+        protected internal override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            GridViewTemplate template = ColumnInfo?.OwnerTemplate;
+            if (template == null || !template.EnableSorting)
+            {
+                return;
+            }
+            var sort = template.SortDescriptors;
+            bool ascending = sort.Count == 1 && sort[0].PropertyName == ColumnInfo.Name && sort[0].Direction == System.ComponentModel.ListSortDirection.Ascending;
+            bool descending = sort.Count == 1 && sort[0].PropertyName == ColumnInfo.Name && !ascending;
+            sort.Clear();
+            if (!descending)
+            {
+                sort.Add(ColumnInfo.Name, ascending ? System.ComponentModel.ListSortDirection.Descending : System.ComponentModel.ListSortDirection.Ascending);
+            }
         }
     }
 
@@ -85,30 +110,32 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    /// <summary>The table part of a grid: its scroll bars and the row elements in view (VisualRows).</summary>
-    public class GridTableElement : GridVisualElement
+    /// <summary>The vertical scroll bar of a grid's table: Value is how far (in pixels) the rows are scrolled, Maximum the farthest.</summary>
+    internal class GridScrollBarElement : RadScrollBarElement
     {
-        internal GridTableElement(RadGridView grid)
+        private readonly GridTableElement table;
+
+        public GridScrollBarElement(GridTableElement table)
         {
-            GridControl = grid;
+            this.table = table;
         }
 
-        public RadGridView GridControl { get; }
-        public RadScrollBarElement VScrollBar { get; } = new RadScrollBarElement();
-        public List<GridRowElement> VisualRows { get; } = new List<GridRowElement>();
-
-        public void Update(GridUINotifyAction action) => GridControl.Invalidate();
-
-        public void EnsureRowVisible(GridViewRowInfo row) => GridControl.ScrollToRow(row);
-
-        public void ScrollToRow(GridViewRowInfo row) => GridControl.ScrollToRow(row);
-
-        public void ScrollToRow(int rowIndex)
+        public override int Maximum
         {
-            GridViewChildRowCollection rows = GridControl.ChildRows;
-            if (rows.Count > 0)
+            get => table.ScrollMaximum;
+            set { }
+        }
+
+        public override int Value
+        {
+            get => table.ScrollOffset;
+            set
             {
-                GridControl.ScrollToRow(rows[Math.Max(0, Math.Min(rows.Count - 1, rowIndex))]);
+                if (value < 0 || value > Maximum)
+                {
+                    throw new ArgumentOutOfRangeException(nameof(value), value, "Value must lie between 0 and Maximum.");
+                }
+                table.ScrollOffset = value;
             }
         }
     }
@@ -132,14 +159,151 @@ namespace Telerik.WinControls.UI
         public T GetService<T>() where T : RadService => services.OfType<T>().FirstOrDefault();
     }
 
+    /// <summary>
+    /// Drags grid rows (or column headers): started with the context on a mouse press, it begins
+    /// when the mouse moves far enough with the button down, asks PreviewDragStart, shows the
+    /// hint from PreviewDragHint, asks PreviewDragOver over every control that allows drops and
+    /// raises PreviewDragDrop where the button is let go.
+    /// </summary>
     public class RadGridViewDragDropService : RadDragDropService
     {
+        private Point startPoint;
+        private RadItem pressedItem;
+        private SnapshotDragItem dragItem;
+        private ISupportDrop target;
+        private bool canDrop;
+        private Form hintWindow;
+
         public RadGridViewDragDropService(RadGridViewElement gridViewElement)
         {
             GridViewElement = gridViewElement;
         }
 
         internal RadGridViewElement GridViewElement { get; }
+
+        private RadGridView Grid => GridViewElement.GridControl;
+
+        protected override void PerformStart()
+        {
+            startPoint = Grid.PointToClient(Control.MousePosition);
+            RadElement pressed = Grid.TableElement.HitTestElement(startPoint);
+            pressedItem = pressed is GridHeaderCellElement header ? header : (RadItem)(pressed as GridCellElement)?.RowElement ?? pressed as GridRowElement;
+            dragItem = null;
+        }
+
+        protected override void PerformStop(bool commit)
+        {
+            hintWindow?.Dispose();
+            hintWindow = null;
+            Grid.Cursor = Cursors.Default;
+            dragItem = null;
+            target = null;
+        }
+
+        /// <summary>The mouse moved with the button down (point in the grid's coordinates).</summary>
+        internal void OnMouseMove(Point point)
+        {
+            if (dragItem == null)
+            {
+                Size distance = SystemInformation.DragSize;
+                if (pressedItem == null || Math.Abs(point.X - startPoint.X) <= distance.Width && Math.Abs(point.Y - startPoint.Y) <= distance.Height)
+                {
+                    return;
+                }
+                dragItem = new SnapshotDragItem(pressedItem);
+                var start = new PreviewDragStartEventArgs(dragItem);
+                OnPreviewDragStart(start);
+                if (!start.CanStart)
+                {
+                    Stop(false);
+                    return;
+                }
+                var hint = new PreviewDragHintEventArgs(dragItem);
+                OnPreviewDragHint(hint);
+                ShowHint(hint.UseDefaultHint || hint.DragHint == null ? Grid.TableElement.DrawRowHint(pressedItem) : hint.DragHint);
+            }
+            Point screen = Grid.PointToScreen(point);
+            target = FindTarget(screen);
+            canDrop = false;
+            if (target != null)
+            {
+                var over = new RadDragOverEventArgs(dragItem, target);
+                OnPreviewDragOver(over);
+                canDrop = over.CanDrop;
+            }
+            Grid.Cursor = canDrop ? Cursors.Default : Cursors.No;
+            if (hintWindow != null)
+            {
+                hintWindow.Location = new Point(screen.X + 12, screen.Y + 12);
+            }
+        }
+
+        /// <summary>The button was let go: drops where allowed and ends the drag.</summary>
+        internal void OnMouseUp()
+        {
+            if (dragItem != null && canDrop && target != null)
+            {
+                var drop = new RadDropEventArgs(dragItem, target);
+                OnPreviewDragDrop(drop);
+                if (!drop.Handled && dragItem.Item is GridHeaderCellElement source && target is GridHeaderCellElement targetHeader)
+                {
+                    source.RowElement.RowInfo.ViewTemplate?.Owner?.TableElement.MoveColumn(source.ColumnInfo, targetHeader.ColumnInfo);
+                }
+            }
+            Stop(dragItem != null);
+        }
+
+        internal bool IsDragging => dragItem != null;
+
+        /// <summary>The element under the screen point in a Rad control that allows drops.</summary>
+        private static ISupportDrop FindTarget(Point screen)
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!form.Visible || !form.Bounds.Contains(screen))
+                {
+                    continue;
+                }
+                Control control = form;
+                for (Control child = control.GetChildAtPoint(control.PointToClient(screen), GetChildAtPointSkip.Invisible); child != null; child = control.GetChildAtPoint(control.PointToClient(screen), GetChildAtPointSkip.Invisible))
+                {
+                    control = child;
+                }
+                for (; control != null; control = control.Parent)
+                {
+                    if (control is RadControl radControl && control.AllowDrop)
+                    {
+                        return radControl.ElementTree.GetElementAtPoint(control.PointToClient(screen)) as ISupportDrop ?? radControl.RootElement;
+                    }
+                }
+            }
+            return null;
+        }
+
+        private void ShowHint(Image image)
+        {
+            if (image == null)
+            {
+                return;
+            }
+            hintWindow = new HintWindow { BackgroundImage = image, Size = image.Size, Location = Control.MousePosition };
+            hintWindow.Show();
+        }
+
+        /// <summary>A small window showing the drag hint beside the mouse, never taking the focus.</summary>
+        private class HintWindow : Form
+        {
+            public HintWindow()
+            {
+                FormBorderStyle = FormBorderStyle.None;
+                ShowInTaskbar = false;
+                StartPosition = FormStartPosition.Manual;
+                TopMost = true;
+                Opacity = 0.8;
+            }
+
+            protected override bool ShowWithoutActivation => true;
+        }
     }
 
     public interface IGridBehavior
@@ -149,14 +313,14 @@ namespace Telerik.WinControls.UI
         bool OnMouseUp(MouseEventArgs e);
     }
 
-    /// <summary>How a grid answers mouse and keys; the grid passes its input here first (true: handled).</summary>
+    /// <summary>How a grid answers the mouse; the grid passes its presses here first (true: handled). The base selects, sorts, expands and resizes.</summary>
     public class BaseGridBehavior : IGridBehavior
     {
         public RadGridViewElement GridViewElement { get; private set; }
         public RadGridView GridControl => GridViewElement?.GridControl;
 
         public virtual void Initialize(RadGridViewElement gridViewElement) => GridViewElement = gridViewElement;
-        public virtual bool OnMouseDown(MouseEventArgs e) => false;
-        public virtual bool OnMouseUp(MouseEventArgs e) => false;
+        public virtual bool OnMouseDown(MouseEventArgs e) => GridControl?.TableElement.OnMouseDown(e) ?? false;
+        public virtual bool OnMouseUp(MouseEventArgs e) => GridControl?.TableElement.OnMouseUp(e) ?? false;
     }
 }

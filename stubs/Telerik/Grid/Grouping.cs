@@ -3,13 +3,22 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
+using System.Linq;
 using Telerik.WinControls.Data;
 
 namespace Telerik.WinControls.UI
 {
-    /// <summary>A group of grid rows with its header row.</summary>
+    /// <summary>
+    /// A group of grid rows with its header row. Its items are all data rows under it, in the
+    /// order shown; a group of an inner level is a subgroup, and its header row is a child row
+    /// of the outer group's header row.
+    /// </summary>
     public class DataGroup : Group<GridViewRowInfo>
     {
+        internal readonly List<DataGroup> subgroups = new List<DataGroup>();
+        internal readonly List<GridViewSummaryRowInfo> summaryRows = new List<GridViewSummaryRowInfo>();
+
         public DataGroup(object key, GridViewInfo viewInfo) : base(key)
         {
             GroupRow = new GridViewGroupRowInfo(viewInfo, this);
@@ -17,6 +26,12 @@ namespace Telerik.WinControls.UI
 
         public GridViewGroupRowInfo GroupRow { get; }
         public string Header { get; set; } = "";
+
+        /// <summary>The group descriptor that made this group (its level's).</summary>
+        internal GroupDescriptor Descriptor { get; set; }
+
+        /// <summary>Identifies the group among refreshes: the keys of it and its outer groups.</summary>
+        internal string Path => (Parent is DataGroup outer ? outer.Path + "\u0001" : "") + DataValues.Text(Key);
 
         public bool IsExpanded
         {
@@ -31,9 +46,24 @@ namespace Telerik.WinControls.UI
     public class DataGroupCollection : IReadOnlyList<DataGroup>
     {
         private readonly List<DataGroup> groups = new List<DataGroup>();
+        private readonly GridViewTemplate template;
 
-        public int Count => groups.Count;
-        public DataGroup this[int index] => groups[index];
+        public DataGroupCollection()
+        {
+        }
+
+        internal DataGroupCollection(GridViewTemplate template)
+        {
+            this.template = template;
+        }
+
+        private List<DataGroup> Groups
+        {
+            get { template?.EnsureView(); return groups; }
+        }
+
+        public int Count => Groups.Count;
+        public DataGroup this[int index] => Groups[index];
 
         internal void Reset(IEnumerable<DataGroup> newGroups)
         {
@@ -41,8 +71,8 @@ namespace Telerik.WinControls.UI
             groups.AddRange(newGroups);
         }
 
-        public IEnumerator<DataGroup> GetEnumerator() => groups.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => groups.GetEnumerator();
+        public IEnumerator<DataGroup> GetEnumerator() => Groups.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public enum GridAggregateFunction { None, Count, Sum, Avg, Min, Max, First, Last, Var, StDev }
@@ -64,6 +94,46 @@ namespace Telerik.WinControls.UI
         public string Name { get; set; } = "";
         public string FormatString { get; set; } = "{0}";
         public GridAggregateFunction Aggregate { get; set; }
+
+        /// <summary>The aggregate of the values (nulls left out of all but Count).</summary>
+        internal object Evaluate(IEnumerable<object> values)
+        {
+            List<object> all = values.ToList();
+            List<object> present = all.Where(v => v != null && !(v is DBNull)).ToList();
+            List<double> numbers = present.Select(ToNumber).Where(n => n.HasValue).Select(n => n.Value).ToList();
+            switch (Aggregate)
+            {
+                case GridAggregateFunction.Count: return all.Count;
+                case GridAggregateFunction.Sum: return numbers.Sum();
+                case GridAggregateFunction.Avg: return numbers.Count > 0 ? numbers.Average() : (object)null;
+                case GridAggregateFunction.Min: return present.Count > 0 ? present.OrderBy(v => v, Comparer<object>.Create(DataValues.Compare)).First() : null;
+                case GridAggregateFunction.Max: return present.Count > 0 ? present.OrderBy(v => v, Comparer<object>.Create(DataValues.Compare)).Last() : null;
+                case GridAggregateFunction.First: return all.FirstOrDefault();
+                case GridAggregateFunction.Last: return all.LastOrDefault();
+                case GridAggregateFunction.Var:
+                case GridAggregateFunction.StDev:
+                    if (numbers.Count < 2)
+                    {
+                        return null;
+                    }
+                    double mean = numbers.Average();
+                    double variance = numbers.Sum(n => (n - mean) * (n - mean)) / (numbers.Count - 1);
+                    return Aggregate == GridAggregateFunction.Var ? variance : Math.Sqrt(variance);
+                default: return null;
+            }
+        }
+
+        private static double? ToNumber(object value)
+        {
+            try
+            {
+                return Convert.ToDouble(value, CultureInfo.CurrentCulture);
+            }
+            catch (Exception e) when (e is InvalidCastException || e is FormatException || e is OverflowException)
+            {
+                return null;
+            }
+        }
     }
 
     public class GridViewSummaryRowItem : Collection<GridViewSummaryItem>

@@ -2,8 +2,12 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
+using System.Xml.Linq;
 using Telerik.WinControls.Data;
 
 namespace Telerik.WinControls.UI
@@ -147,13 +151,13 @@ namespace Telerik.WinControls.UI
 
     /// <summary>
     /// The grid control: MasterTemplate holds its data and settings, GridViewElement/TableElement
-    /// its elements; it shows the rows through a native DataGridView.
+    /// its elements; it draws its table in a native control of its own.
     /// </summary>
     public class RadGridView : RadControl
     {
-        private readonly DataGridView dataGridView = new DataGridView { AllowUserToAddRows = false, ReadOnly = true, RowHeadersVisible = false };
+        private readonly GridViewPanel panel;
         private IGridBehavior gridBehavior;
-        private GridDataCellElement currentCell;
+        private int updateCount;
 
         public RadGridView()
         {
@@ -161,7 +165,9 @@ namespace Telerik.WinControls.UI
             GridViewElement = new RadGridViewElement(this);
             RootElement.Children.Add(GridViewElement);
             GridBehavior = new BaseGridBehavior();
-            HostControl(dataGridView, false);
+            panel = new GridViewPanel(this);
+            TableElement.Panel = panel;
+            HostControl(panel, false);
         }
 
         public MasterGridViewTemplate MasterTemplate { get; }
@@ -190,11 +196,8 @@ namespace Telerik.WinControls.UI
 
         public GridViewRowInfo CurrentRow { get => MasterTemplate.CurrentRow; set => MasterTemplate.CurrentRow = value; }
 
-        public GridDataCellElement CurrentCell
-        {
-            get => currentCell;
-            internal set => currentCell = value;
-        }
+        /// <summary>The current row's cell in the current column as shown (null when not in view).</summary>
+        public GridDataCellElement CurrentCell => TableElement.CurrentCellElement;
 
         public bool ReadOnly { get => MasterTemplate.ReadOnly; set => MasterTemplate.ReadOnly = value; }
         public bool MultiSelect { get => MasterTemplate.MultiSelect; set => MasterTemplate.MultiSelect = value; }
@@ -213,8 +216,8 @@ namespace Telerik.WinControls.UI
         public bool EnableCustomFiltering { get => MasterTemplate.EnableCustomFiltering; set => MasterTemplate.EnableCustomFiltering = value; }
         public bool EnableCustomSorting { get => MasterTemplate.EnableCustomSorting; set => MasterTemplate.EnableCustomSorting = value; }
         public bool ShowFilteringRow { get => MasterTemplate.ShowFilteringRow; set => MasterTemplate.ShowFilteringRow = value; }
-        public bool ShowRowHeaderColumn { get => MasterTemplate.ShowRowHeaderColumn; set => MasterTemplate.ShowRowHeaderColumn = value; }
-        public GridViewAutoSizeColumnsMode AutoSizeColumnsMode { get => MasterTemplate.AutoSizeColumnsMode; set => MasterTemplate.AutoSizeColumnsMode = value; }
+        public bool ShowRowHeaderColumn { get => MasterTemplate.ShowRowHeaderColumn; set { MasterTemplate.ShowRowHeaderColumn = value; TableElement.InvalidateLayout(); } }
+        public GridViewAutoSizeColumnsMode AutoSizeColumnsMode { get => MasterTemplate.AutoSizeColumnsMode; set { MasterTemplate.AutoSizeColumnsMode = value; TableElement.InvalidateLayout(); } }
         public bool ShowGroupPanel { get; set; } = true;
         public bool AutoExpandGroups { get; set; }
         public bool AllowSearchRow { get => MasterTemplate.AllowSearchRow; set => MasterTemplate.AllowSearchRow = value; }
@@ -258,33 +261,59 @@ namespace Telerik.WinControls.UI
         protected internal virtual void OnRowsChanged(GridViewCollectionChangedEventArgs e) => RowsChanged?.Invoke(this, e);
         protected internal virtual void OnFilterChanged(GridViewCollectionChangedEventArgs e) => FilterChanged?.Invoke(this, e);
 
-        /// <summary>Scrolls the native view so the row shows.</summary>
-        internal void ScrollToRow(GridViewRowInfo row)
+        protected internal override RadElement GetElementAtPoint(Point point) => TableElement.HitTestElement(point);
+
+        protected override void OnInvalidated(InvalidateEventArgs e)
         {
+            base.OnInvalidated(e);
+            TableElement.InvalidateLayout();
         }
 
+        protected override void OnFontChanged(EventArgs e)
+        {
+            base.OnFontChanged(e);
+            TableElement.InvalidateLayout();
+        }
+
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            base.OnBindingContextChanged(e);
+            MasterTemplate.ConnectCurrencyManager();
+        }
+
+        public override void BeginUpdate()
+        {
+            base.BeginUpdate();
+            updateCount++;
+        }
+
+        /// <summary>Ends an update; the last one shows the rows anew.</summary>
+        public override void EndUpdate()
+        {
+            base.EndUpdate();
+            if (updateCount > 0 && --updateCount == 0)
+            {
+                TableElement.InvalidateLayout();
+            }
+        }
+
+        /// <summary>Ends an update; notify: filters, sorts and groups the rows again.</summary>
         public void EndUpdate(bool notify)
         {
             EndUpdate();
             if (notify)
             {
-                MasterTemplate.Refresh();
+                MasterTemplate.ApplyView(EventArgs.Empty);
             }
         }
 
-        public void ClearSelection()
-        {
-            foreach (GridViewRowInfo row in MasterTemplate.Rows)
-            {
-                row.IsSelected = false;
-            }
-        }
+        public void ClearSelection() => MasterTemplate.SelectRows(Enumerable.Empty<GridViewRowInfo>(), EventArgs.Empty);
 
         public void SelectAll()
         {
-            foreach (GridViewRowInfo row in MasterTemplate.ChildRows)
+            if (MasterTemplate.MultiSelect)
             {
-                row.IsSelected = true;
+                MasterTemplate.SelectRows(MasterTemplate.DataRowsShown, EventArgs.Empty);
             }
         }
 
@@ -304,12 +333,46 @@ namespace Telerik.WinControls.UI
             }
         }
 
+        /// <summary>Writes the columns (order, width, visibility) and the sort and group descriptors as XML.</summary>
         public virtual void SaveLayout(Stream stream)
         {
+            var layout = new XElement("GridLayout",
+                new XElement("Columns", Columns.Select(c => new XElement("Column",
+                    new XAttribute("Name", c.Name), new XAttribute("Width", c.Width), new XAttribute("IsVisible", c.IsVisible)))),
+                new XElement("Sort", new XAttribute("Expression", SortDescriptors.Expression)),
+                new XElement("Group", new XAttribute("Expression", GroupDescriptors.Expression)));
+            using (XmlWriter writer = XmlWriter.Create(stream, new XmlWriterSettings { CloseOutput = false, Indent = true }))
+            {
+                layout.Save(writer);
+            }
         }
 
+        /// <summary>Reads a layout written by SaveLayout (from the stream's start) and applies it to the columns that exist.</summary>
         public virtual void LoadLayout(Stream stream)
         {
+            if (stream.CanSeek)
+            {
+                stream.Position = 0;
+            }
+            XElement layout;
+            using (XmlReader reader = XmlReader.Create(stream, new XmlReaderSettings { CloseInput = false }))
+            {
+                layout = XElement.Load(reader);
+            }
+            int index = 0;
+            foreach (XElement saved in layout.Elements("Columns").Elements("Column"))
+            {
+                GridViewDataColumn column = Columns[(string)saved.Attribute("Name")];
+                if (column == null)
+                {
+                    continue;
+                }
+                Columns.Move(Columns.IndexOf(column), Math.Min(index++, Columns.Count - 1));
+                column.Width = (int)saved.Attribute("Width");
+                column.IsVisible = (bool)saved.Attribute("IsVisible");
+            }
+            SortDescriptors.Expression = (string)layout.Element("Sort")?.Attribute("Expression") ?? "";
+            GroupDescriptors.Expression = (string)layout.Element("Group")?.Attribute("Expression") ?? "";
         }
     }
 }

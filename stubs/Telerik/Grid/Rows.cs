@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 
@@ -11,7 +10,7 @@ namespace Telerik.WinControls.UI
 {
     public enum PinnedRowPosition { None, Top, Bottom }
 
-    /// <summary>The rows of one template as a grid shows them (e.g. its summary rows).</summary>
+    /// <summary>The rows of one template as a grid shows them (e.g. its summary rows, one per summary row item).</summary>
     public class GridViewInfo
     {
         internal readonly List<GridViewSummaryRowInfo> summaryRows = new List<GridViewSummaryRowInfo>();
@@ -33,10 +32,16 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    /// <summary>A row: its bound item, its cells and its state.</summary>
+    /// <summary>A row: its bound item, its cells and its state. Index, Group and Parent are its place in the shown rows.</summary>
     public class GridViewRowInfo
     {
-        private bool isSelected;
+        private GridViewChildRowCollection childRows;
+        private bool isExpanded;
+        private bool isVisible = true;
+        private PinnedRowPosition pinPosition;
+        internal int index = -1;
+        internal DataGroup group;
+        internal GridViewRowInfo parent;
 
         public GridViewRowInfo(GridViewInfo viewInfo)
         {
@@ -48,43 +53,100 @@ namespace Telerik.WinControls.UI
         internal GridViewTemplate ViewTemplate => ViewInfo?.ViewTemplate;
         public object DataBoundItem { get; internal set; }
         public GridViewCellInfoCollection Cells { get; }
-        public GridViewChildRowCollection ChildRows { get; } = new GridViewChildRowCollection();
-        public DataGroup Group { get; internal set; }
-        public GridViewRowInfo Parent { get; internal set; }
-        public bool IsVisible { get; set; } = true;
-        public bool IsExpanded { get; set; }
-        public PinnedRowPosition PinPosition { get; set; }
 
-        /// <summary>The row's place among the rows shown with it (its group's rows when grouped).</summary>
-        public int Index => Group != null ? Group.Items.IndexOf(this) : ViewTemplate?.ChildRows.IndexOf(this) ?? -1;
+        /// <summary>The rows under this one: a group's rows, or a hierarchy row's rows from its child template.</summary>
+        public GridViewChildRowCollection ChildRows
+        {
+            get
+            {
+                if (childRows == null)
+                {
+                    childRows = new GridViewChildRowCollection(ViewTemplate);
+                    ViewTemplate?.LoadChildRows(this);
+                }
+                return childRows;
+            }
+        }
+
+        internal bool ChildRowsLoaded => childRows != null;
+
+        internal void ResetChildRows() => childRows = null;
+
+        public DataGroup Group
+        {
+            get { ViewTemplate?.EnsureView(); return group; }
+            internal set => group = value;
+        }
+
+        public GridViewRowInfo Parent
+        {
+            get { ViewTemplate?.EnsureView(); return parent; }
+            internal set => parent = value;
+        }
+
+        public bool IsVisible
+        {
+            get => isVisible;
+            set { if (isVisible != value) { isVisible = value; ViewTemplate?.InvalidateView(); } }
+        }
+
+        public bool IsExpanded
+        {
+            get => isExpanded;
+            set
+            {
+                if (isExpanded == value)
+                {
+                    return;
+                }
+                isExpanded = value;
+                ViewTemplate?.OnRowExpandedChanged(this);
+            }
+        }
+
+        public PinnedRowPosition PinPosition
+        {
+            get => pinPosition;
+            set { if (pinPosition != value) { pinPosition = value; ViewTemplate?.OnViewChanged(); } }
+        }
+
+        /// <summary>The row's place among the rows shown with it (its group's rows when grouped); -1 when not shown.</summary>
+        public int Index
+        {
+            get { ViewTemplate?.EnsureView(); return index; }
+        }
+
+        internal void SetExpanded(bool value) => isExpanded = value;
 
         public bool IsCurrent
         {
-            get => ViewTemplate?.CurrentRow == this;
-            set { if (value && ViewTemplate != null) ViewTemplate.CurrentRow = this; }
+            get => ViewTemplate?.SelectionTemplate.CurrentRow == this;
+            set { if (value && ViewTemplate != null) ViewTemplate.SelectionTemplate.CurrentRow = this; }
         }
 
         public bool IsSelected
         {
-            get => isSelected;
-            set
-            {
-                if (isSelected == value)
-                {
-                    return;
-                }
-                isSelected = value;
-                ViewTemplate?.OnRowSelectionChanged(this);
-            }
+            get => ViewTemplate?.SelectionTemplate.selectedRows.Contains(this) ?? false;
+            set => ViewTemplate?.SelectionTemplate.SetRowSelected(this, value);
         }
 
         public bool HasChildRows() => ChildRows.Count > 0;
 
         public void EnsureVisible() => ViewTemplate?.Owner?.TableElement.EnsureRowVisible(this);
 
-        public void EnsureVisible(bool expandParentRows) => EnsureVisible();
+        public void EnsureVisible(bool expandParentRows)
+        {
+            if (expandParentRows)
+            {
+                for (GridViewRowInfo p = Parent; p != null; p = p.Parent)
+                {
+                    p.IsExpanded = true;
+                }
+            }
+            EnsureVisible();
+        }
 
-        public void InvalidateRow() => ViewTemplate?.Owner?.Invalidate();
+        public void InvalidateRow() => ViewTemplate?.OnViewChanged();
     }
 
     public class GridViewDataRowInfo : GridViewRowInfo
@@ -98,13 +160,40 @@ namespace Telerik.WinControls.UI
     {
         public GridViewGroupRowInfo(GridViewInfo viewInfo, DataGroup group) : base(viewInfo)
         {
-            Group = group;
+            this.group = group;
         }
     }
 
+    /// <summary>A row that shows the aggregates of one summary row item over the rows of its template or group.</summary>
     public class GridViewSummaryRowInfo : GridViewRowInfo
     {
         public GridViewSummaryRowInfo(GridViewInfo viewInfo) : base(viewInfo)
+        {
+        }
+
+        internal GridViewSummaryRowItem SummaryRowItem { get; set; }
+        internal DataGroup SummaryGroup { get; set; }
+
+        /// <summary>The text the summary row shows under the column: its items' aggregates, each by its FormatString.</summary>
+        internal string GetSummaryText(GridViewColumn column)
+        {
+            IEnumerable<GridViewRowInfo> rows = SummaryGroup != null ? SummaryGroup.Items : ViewTemplate.DataRowsShown;
+            var texts = new List<string>();
+            foreach (GridViewSummaryItem item in SummaryRowItem.Where(i => i.Name == column.Name))
+            {
+                object value = item.Evaluate(rows.Select(r => r.Cells[column].Value));
+                texts.Add(string.IsNullOrEmpty(item.FormatString) ? DataValuesText(value) : string.Format(item.FormatString, value));
+            }
+            return string.Join(" ", texts);
+        }
+
+        private static string DataValuesText(object value) => Telerik.WinControls.Data.DataValues.Text(value);
+    }
+
+    /// <summary>The row of column headers.</summary>
+    internal class GridViewTableHeaderRowInfo : GridViewRowInfo
+    {
+        public GridViewTableHeaderRowInfo(GridViewInfo viewInfo) : base(viewInfo)
         {
         }
     }
@@ -129,29 +218,20 @@ namespace Telerik.WinControls.UI
         public GridViewRowInfo RowInfo { get; }
         public GridViewColumn ColumnInfo { get; }
         public GridViewCellStyle Style => style ?? (style = new GridViewCellStyle());
+        internal bool HasStyle => style != null;
 
-        private PropertyDescriptor BoundProperty =>
-            RowInfo.DataBoundItem == null || string.IsNullOrEmpty(ColumnInfo.FieldName) ? null
-                : TypeDescriptor.GetProperties(RowInfo.DataBoundItem).Find(ColumnInfo.FieldName, true);
+        private bool IsBound => RowInfo.DataBoundItem != null && !string.IsNullOrEmpty(ColumnInfo.FieldName) && RowInfo.ViewTemplate != null;
 
         public object Value
         {
-            get
-            {
-                PropertyDescriptor property = BoundProperty;
-                return property != null ? property.GetValue(RowInfo.DataBoundItem) : value;
-            }
+            get => IsBound && RowInfo.ViewTemplate.TryGetItemValue(RowInfo.DataBoundItem, ColumnInfo.FieldName, out object bound) ? bound : value;
             set
             {
-                PropertyDescriptor property = BoundProperty;
-                if (property != null && !property.IsReadOnly)
-                {
-                    property.SetValue(RowInfo.DataBoundItem, value);
-                }
-                else
+                if (!IsBound || !RowInfo.ViewTemplate.TrySetItemValue(RowInfo.DataBoundItem, ColumnInfo.FieldName, value))
                 {
                     this.value = value;
                 }
+                RowInfo.ViewTemplate?.OnViewChanged();
             }
         }
     }
@@ -171,7 +251,7 @@ namespace Telerik.WinControls.UI
 
         public int Count => Columns.Count;
 
-        public GridViewCellInfo this[int index] => Cell(Columns[index]);
+        public GridViewCellInfo this[int index] => this[Columns[index]];
 
         public GridViewCellInfo this[string name]
         {
@@ -182,22 +262,23 @@ namespace Telerik.WinControls.UI
                 {
                     throw new ArgumentException("No column named " + name, nameof(name));
                 }
-                return Cell(column);
+                return this[column];
             }
         }
 
-        internal GridViewCellInfo this[GridViewColumn column] => Cell(column);
-
-        private GridViewCellInfo Cell(GridViewColumn column)
+        internal GridViewCellInfo this[GridViewColumn column]
         {
-            if (!cells.TryGetValue(column, out GridViewCellInfo cell))
+            get
             {
-                cells[column] = cell = new GridViewCellInfo(row, column);
+                if (!cells.TryGetValue(column, out GridViewCellInfo cell))
+                {
+                    cells[column] = cell = new GridViewCellInfo(row, column);
+                }
+                return cell;
             }
-            return cell;
         }
 
-        public IEnumerator<GridViewCellInfo> GetEnumerator() => Columns.Select(Cell).GetEnumerator();
+        public IEnumerator<GridViewCellInfo> GetEnumerator() => Columns.Select(c => this[c]).GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
@@ -247,22 +328,44 @@ namespace Telerik.WinControls.UI
     public class GridViewChildRowCollection : IReadOnlyList<GridViewRowInfo>
     {
         private readonly List<GridViewRowInfo> rows = new List<GridViewRowInfo>();
+        private readonly GridViewTemplate template;
 
-        public int Count => rows.Count;
-        public GridViewRowInfo this[int index] => rows[index];
+        public GridViewChildRowCollection()
+        {
+        }
 
-        internal void Reset(IEnumerable<GridViewRowInfo> newRows)
+        internal GridViewChildRowCollection(GridViewTemplate template)
+        {
+            this.template = template;
+        }
+
+        private List<GridViewRowInfo> Rows
+        {
+            get { template?.EnsureView(); return rows; }
+        }
+
+        public int Count => Rows.Count;
+        public GridViewRowInfo this[int index] => Rows[index];
+
+        /// <summary>Takes the rows and gives each its place among them.</summary>
+        internal void Reset(IEnumerable<GridViewRowInfo> newRows, GridViewRowInfo parent)
         {
             rows.Clear();
             rows.AddRange(newRows);
+            for (int i = 0; i < rows.Count; i++)
+            {
+                rows[i].index = i;
+                rows[i].parent = parent;
+            }
         }
 
-        public bool Contains(GridViewRowInfo row) => rows.Contains(row);
-        public int IndexOf(GridViewRowInfo row) => rows.IndexOf(row);
-        public IEnumerator<GridViewRowInfo> GetEnumerator() => rows.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => rows.GetEnumerator();
+        public bool Contains(GridViewRowInfo row) => Rows.Contains(row);
+        public int IndexOf(GridViewRowInfo row) => Rows.IndexOf(row);
+        public IEnumerator<GridViewRowInfo> GetEnumerator() => Rows.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
+    /// <summary>The selected rows, in the order they were selected.</summary>
     public class GridViewSelectedRowsCollection : IReadOnlyList<GridViewRowInfo>
     {
         private readonly GridViewTemplate owner;
@@ -272,12 +375,15 @@ namespace Telerik.WinControls.UI
             this.owner = owner;
         }
 
-        private List<GridViewRowInfo> Rows => owner.Rows.Where(r => r.IsSelected).ToList();
+        private List<GridViewRowInfo> Rows
+        {
+            get { owner.EnsureView(); return owner.selectedRows; }
+        }
 
         public int Count => Rows.Count;
         public GridViewRowInfo this[int index] => Rows[index];
-        public bool Contains(GridViewRowInfo row) => row.IsSelected && owner.Rows.Contains(row);
-        public IEnumerator<GridViewRowInfo> GetEnumerator() => Rows.GetEnumerator();
+        public bool Contains(GridViewRowInfo row) => Rows.Contains(row);
+        public IEnumerator<GridViewRowInfo> GetEnumerator() => Rows.ToList().GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }
