@@ -185,7 +185,7 @@ namespace Telerik.WinControls.UI
 
         protected override void PerformStart()
         {
-            startPoint = Grid.PointToClient(Control.MousePosition);
+            startPoint = Grid.TableElement.PressLocation;
             RadElement pressed = Grid.TableElement.HitTestElement(startPoint);
             pressedItem = pressed is GridHeaderCellElement header ? header : (RadItem)(pressed as GridCellElement)?.RowElement ?? pressed as GridRowElement;
             dragItem = null;
