@@ -263,6 +263,9 @@ namespace Telerik.WinControls.UI
 
         protected internal override RadElement GetElementAtPoint(Point point) => TableElement.HitTestElement(point);
 
+        /// <summary>Asks the ToolTipTextNeeded handlers for the tooltip of a cell (the sender).</summary>
+        internal void RaiseToolTipTextNeeded(object sender, ToolTipTextNeededEventArgs e) => OnToolTipTextNeeded(sender, e);
+
         protected override void OnInvalidated(InvalidateEventArgs e)
         {
             base.OnInvalidated(e);

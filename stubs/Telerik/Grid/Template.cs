@@ -98,7 +98,7 @@ namespace Telerik.WinControls.UI
             Groups = new DataGroupCollection(this);
             HeaderRow = new GridViewTableHeaderRowInfo(MasterViewInfo);
             Rows.CollectionChanged += (s, e) => OnRowsChanged();
-            Columns.CollectionChanged += (s, e) => OnViewChanged();
+            Columns.CollectionChanged += (s, e) => InvalidateView();
             SortDescriptors.CollectionChanged += (s, e) => ApplyView(EventArgs.Empty);
             GroupDescriptors.CollectionChanged += (s, e) => ApplyView(EventArgs.Empty);
             FilterDescriptors.CollectionChanged += (s, e) =>
