@@ -280,9 +280,9 @@ namespace Telerik.WinControls.UI
                 selectedItem = value;
                 Refresh(old);
                 Refresh(value);
-                if (value != null && visualItems.TryGetValue(value, out BaseListViewVisualItem visualItem))
+                if (value != null)
                 {
-                    viewElement.Scroller.EnsureVisible(visualItem);
+                    viewElement.Scroller.EnsureVisible(VisualItemOf(value));
                 }
                 OnSelectedItemChanged(EventArgs.Empty);
             }

@@ -23,6 +23,7 @@ namespace Telerik.WinControls.UI
         private int offset;
         private int contentHeight;
         private bool settingScrollBar;
+        private RadElement pending;
 
         /// <param name="elements">Every element that may be shown, in order.</param>
         /// <param name="place">The places of the measured elements in a content area of that width, from its top.</param>
@@ -50,21 +51,25 @@ namespace Telerik.WinControls.UI
             }
         }
 
-        /// <summary>Scrolls so that the element is in view.</summary>
+        /// <summary>Scrolls so that the element is in view, at the next layout if it has no place yet.</summary>
         public void EnsureVisible(RadElement element)
         {
-            if (element == null || !places.TryGetValue(element, out Rectangle place))
+            if (element == null)
             {
                 return;
             }
-            if (place.Top < offset)
+            if (!places.TryGetValue(element, out Rectangle place))
             {
-                Offset = place.Top;
+                pending = element;
+                owner.InvalidateLayout();
+                return;
             }
-            else if (place.Bottom > offset + owner.Bounds.Height)
-            {
-                Offset = place.Bottom - owner.Bounds.Height;
-            }
+            Offset = OffsetShowing(place, owner.Bounds.Height);
+        }
+
+        private int OffsetShowing(Rectangle place, int height)
+        {
+            return place.Top < offset ? place.Top : place.Bottom > offset + height ? place.Bottom - height : offset;
         }
 
         /// <summary>Measures and places the elements, makes those in view the owner's children and arranges them.</summary>
@@ -79,12 +84,20 @@ namespace Telerik.WinControls.UI
                 rects = Measure(all, width - SystemInformation.VerticalScrollBarWidth);
             }
             contentHeight = rects.Length == 0 ? 0 : rects.Max(r => r.Bottom);
-            offset = Math.Max(0, Math.Min(offset, contentHeight - height));
             places.Clear();
-            var inView = new List<RadElement>();
             for (int i = 0; i < all.Count; i++)
             {
                 places[all[i]] = rects[i];
+            }
+            if (pending != null && places.TryGetValue(pending, out Rectangle wanted))
+            {
+                offset = OffsetShowing(wanted, height);
+                pending = null;
+            }
+            offset = Math.Max(0, Math.Min(offset, contentHeight - height));
+            var inView = new List<RadElement>();
+            for (int i = 0; i < all.Count; i++)
+            {
                 if (rects[i].Bottom > offset && rects[i].Top < offset + height)
                 {
                     inView.Add(all[i]);
