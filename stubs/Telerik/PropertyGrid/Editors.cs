@@ -1,7 +1,8 @@
 // Part of the stand-in for Telerik UI for WinForms (written from the program's calls; no product source was used).
 using System;
 using System.ComponentModel;
-using Telerik.WinControls.Primitives;
+using System.Linq;
+using System.Windows.Forms;
 
 namespace Telerik.WinControls.UI
 {
@@ -21,7 +22,8 @@ namespace Telerik.WinControls.UI
 
     /// <summary>
     /// An editor for one value: EditorElement (made once by CreateEditorElement) is what it shows,
-    /// OwnerElement the row element it edits in. Initialize, BeginEdit and EndEdit frame an edit.
+    /// OwnerElement the row element it edits in. Initialize, BeginEdit and EndEdit frame an edit;
+    /// while editing, ValueChanged tells of changes the user makes.
     /// </summary>
     public abstract class BaseInputEditor : IInputEditor
     {
@@ -30,6 +32,7 @@ namespace Telerik.WinControls.UI
 
         public RadElement EditorElement => editorElement ?? (editorElement = CreateEditorElement());
         public RadElement OwnerElement { get; private set; }
+        internal bool IsEditing { get; private set; }
 
         public abstract object Value { get; set; }
         public abstract Type DataType { get; }
@@ -37,6 +40,7 @@ namespace Telerik.WinControls.UI
         protected abstract RadElement CreateEditorElement();
 
         public event CancelEventHandler Validating;
+        public event EventHandler ValueChanged;
 
         public virtual void Initialize(object owner, object value)
         {
@@ -47,46 +51,71 @@ namespace Telerik.WinControls.UI
 
         public virtual void BeginEdit()
         {
+            IsEditing = true;
         }
 
         public virtual bool EndEdit()
         {
+            IsEditing = false;
             return true;
         }
 
         public virtual void OnValidating(CancelEventArgs e) => Validating?.Invoke(this, e);
-    }
 
-    /// <summary>The text box an editor shows: Children[3] holds extra buttons.</summary>
-    public class BaseTextBoxEditorElement : RadTextBoxElement
-    {
-        protected override void CreateChildElements()
+        protected virtual void OnValueChanged()
         {
-            base.CreateChildElements();
-            Children.Add(new StackLayoutElement());
+            if (IsEditing)
+            {
+                ValueChanged?.Invoke(this, EventArgs.Empty);
+            }
         }
     }
 
+    /// <summary>The text box an editor shows: Children[3] holds extra buttons right of the text.</summary>
+    public class BaseTextBoxEditorElement : RadButtonTextBoxElement
+    {
+    }
+
+    /// <summary>An editor typing the value as text; it starts with the text selected.</summary>
     public class BaseTextBoxEditor : BaseInputEditor
     {
+        private RadTextBoxElement Element => (RadTextBoxElement)EditorElement;
+
         public override object Value
         {
-            get => ((RadTextBoxElement)EditorElement).Text;
-            set => ((RadTextBoxElement)EditorElement).Text = Convert.ToString(value);
+            get => Element.Text;
+            set => Element.Text = Convert.ToString(value);
         }
 
         public override Type DataType => typeof(string);
 
-        protected override RadElement CreateEditorElement() => new BaseTextBoxEditorElement();
+        protected override RadElement CreateEditorElement()
+        {
+            var element = new BaseTextBoxEditorElement();
+            element.TextChanged += (s, e) => OnValueChanged();
+            return element;
+        }
+
+        public override void BeginEdit()
+        {
+            base.BeginEdit();
+            Element.Focus();
+            Element.TextBoxItem.SelectAll();
+        }
     }
 
     public class PropertyGridTextBoxEditor : BaseTextBoxEditor
     {
     }
 
-    /// <summary>The drop-down list an editor shows.</summary>
+    /// <summary>The drop-down list an editor shows; Children[2] holds extra buttons right of the list.</summary>
     public class BaseDropDownListEditorElement : RadDropDownListElement
     {
+        public BaseDropDownListEditorElement()
+        {
+            DropDownStyle = RadDropDownStyle.DropDownList;
+        }
+
         public bool EndEdit()
         {
             ClosePopup();
@@ -102,23 +131,23 @@ namespace Telerik.WinControls.UI
         public override object Value
         {
             get => Element.SelectedItem == null ? null : Element.SelectedItem.Value ?? Element.SelectedItem.DataBoundItem;
-            set
-            {
-                foreach (RadListDataItem item in Element.Items)
-                {
-                    if (Equals(item.Value, value) || Equals(item.DataBoundItem, value))
-                    {
-                        Element.SelectedItem = item;
-                        return;
-                    }
-                }
-                Element.SelectedItem = null;
-            }
+            set => Element.SelectedItem = Element.Items.FirstOrDefault(item => Equals(item.Value, value) || Equals(item.DataBoundItem, value));
         }
 
         public override Type DataType => typeof(object);
 
-        protected override RadElement CreateEditorElement() => new BaseDropDownListEditorElement();
+        protected override RadElement CreateEditorElement()
+        {
+            var element = new BaseDropDownListEditorElement();
+            element.SelectedIndexChanged += (s, e) => OnValueChanged();
+            return element;
+        }
+
+        public override void BeginEdit()
+        {
+            base.BeginEdit();
+            Element.ComboBox.Focus();
+        }
     }
 
     public class PropertyGridDropDownListEditor : BaseDropDownListEditor

@@ -4,13 +4,14 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Telerik.WinControls.Data;
 
 namespace Telerik.WinControls.UI
 {
-    /// <summary>The objects a property grid edits together; a row's Instance when several are selected.</summary>
+    /// <summary>The objects a property grid edits together: every row's Instance.</summary>
     public class MultiObjectCollection : List<object>
     {
         public MultiObjectCollection(IEnumerable<object> objects) : base(objects)
@@ -18,10 +19,15 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    /// <summary>A row of a property grid.</summary>
+    /// <summary>A row of a property grid; changes of what it shows lay the rows out again.</summary>
     public class PropertyGridItemBase
     {
         private string label;
+        private string description = "";
+        private string toolTipText;
+        private Image image;
+        private bool visible = true;
+        private int sortOrder;
 
         public PropertyGridItemBase(PropertyGridTableElement propertyGridElement)
         {
@@ -30,19 +36,30 @@ namespace Telerik.WinControls.UI
 
         public PropertyGridTableElement PropertyGridTableElement { get; }
         public virtual string Name { get; protected set; } = "";
-        public string Label { get => label ?? Name; set => label = value; }
-        public string Description { get; set; } = "";
-        public string ToolTipText { get; set; }
         public object Tag { get; set; }
-        public Image Image { get; set; }
-        public bool Visible { get; set; } = true;
-        public int SortOrder { get; set; }
         public bool DefaultSortOrder { get; set; }
+
+        public string Label { get => label ?? Name; set => Changed(ref label, value); }
+        public string Description { get => description; set => Changed(ref description, value); }
+        public string ToolTipText { get => toolTipText; set => Changed(ref toolTipText, value); }
+        public Image Image { get => image; set => Changed(ref image, value); }
+        public bool Visible { get => visible; set => Changed(ref visible, value); }
+        public int SortOrder { get => sortOrder; set => Changed(ref sortOrder, value); }
+
+        private void Changed<T>(ref T field, T value)
+        {
+            field = value;
+            PropertyGridTableElement?.ItemChanged(this);
+        }
 
         public virtual void BeginEdit() => PropertyGridTableElement?.BeginEdit(this);
     }
 
-    /// <summary>A property row: the property Name of the selected object(s), its Value and type.</summary>
+    /// <summary>
+    /// A property row: the property Name of the selected objects, its Value (when they all agree)
+    /// and type. Setting Value sets it on every object, raising PropertyValueChanging (which may
+    /// cancel) and PropertyValueChanged.
+    /// </summary>
     public class PropertyGridItem : PropertyGridItemBase
     {
         private readonly PropertyDescriptor property;
@@ -57,12 +74,13 @@ namespace Telerik.WinControls.UI
 
         public Type PropertyType => property.PropertyType;
         public object Instance { get; }
+        public string Category => property.Category;
+        public bool ReadOnly => property.IsReadOnly;
         internal object OriginalValue { get; set; }
         public bool IsModified => !Equals(OriginalValue, Value);
 
-        private IEnumerable<object> Targets => Instance is MultiObjectCollection objects ? objects : new[] { Instance };
+        private IEnumerable<object> Targets => Instance as MultiObjectCollection ?? new MultiObjectCollection(new[] { Instance });
 
-        /// <summary>The property's value (null when the selected objects differ); setting it sets every selected object's property.</summary>
         public object Value
         {
             get
@@ -72,14 +90,76 @@ namespace Telerik.WinControls.UI
             }
             set
             {
+                object old = Value;
+                if (Equals(old, value))
+                {
+                    return;
+                }
+                RadPropertyGrid grid = PropertyGridTableElement?.PropertyGrid;
+                var changing = new PropertyGridItemValueChangingEventArgs(this, value);
+                grid?.OnPropertyValueChanging(changing);
+                if (changing.Cancel)
+                {
+                    return;
+                }
                 foreach (object target in Targets)
                 {
                     property.SetValue(target, value);
                 }
+                PropertyGridTableElement?.ItemChanged(this);
+                grid?.OnPropertyValueChanged(new PropertyGridItemValueChangedEventArgs(this));
             }
         }
 
-        public string FormattedValue => property.Converter != null ? property.Converter.ConvertToString(Value) : Convert.ToString(Value);
+        /// <summary>The value as its type converter writes it; empty when it can't be read.</summary>
+        public string FormattedValue
+        {
+            get
+            {
+                try
+                {
+                    object value = Value;
+                    return property.Converter != null ? property.Converter.ConvertToString(value) : Convert.ToString(value);
+                }
+                catch (Exception e) when (e is System.Reflection.TargetInvocationException || e is NotSupportedException)
+                {
+                    return "";
+                }
+            }
+        }
+
+        /// <summary>A value in the property's type made from an editor's value; false when it doesn't convert.</summary>
+        internal bool TryConvert(object value, out object converted)
+        {
+            converted = value;
+            Type type = Nullable.GetUnderlyingType(PropertyType) ?? PropertyType;
+            if (value == null || value is string text && text.Length == 0 && type != typeof(string))
+            {
+                converted = null;
+                return !PropertyType.IsValueType || type != PropertyType;
+            }
+            if (type.IsInstanceOfType(value))
+            {
+                return true;
+            }
+            try
+            {
+                TypeConverter converter = property.Converter;
+                if (value is string s && converter != null && converter.CanConvertFrom(typeof(string)))
+                {
+                    converted = converter.ConvertFromString(null, CultureInfo.CurrentCulture, s);
+                }
+                else
+                {
+                    converted = Convert.ChangeType(value, type, CultureInfo.CurrentCulture);
+                }
+                return true;
+            }
+            catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException || e is NotSupportedException || e is ArgumentException)
+            {
+                return false;
+            }
+        }
     }
 
     /// <summary>The rows of a property grid, found by property Name.</summary>
@@ -101,46 +181,105 @@ namespace Telerik.WinControls.UI
         IEnumerator IEnumerable.GetEnumerator() => items.GetEnumerator();
     }
 
-    /// <summary>The element listing the rows; it builds the rows from the grid's selected objects.</summary>
+    /// <summary>
+    /// The element listing the rows: it builds them from the grid's selected objects, lays the
+    /// visible ones out (sorted by SortOrder with EnableSorting), scrolled, and runs the editing
+    /// of a row: EditorRequired, Initialize, EditorInitialized, BeginEdit; then EndEdit writes the
+    /// editor's value to the row and raises Edited.
+    /// </summary>
     public class PropertyGridTableElement : VisualElement
     {
-        private int updateCount;
+        internal const int ItemHeight = 24;
 
+        private readonly Dictionary<PropertyGridItemBase, PropertyGridItemElementBase> elements = new Dictionary<PropertyGridItemBase, PropertyGridItemElementBase>();
+        private PropertyGridItemBase selectedGridItem;
+        private PropertyGridItem editingItem;
+        private bool endingEdit;
+        private int valueColumnWidth = 150;
+
+        public PropertyGridTableElement()
+        {
+            Scroller = new ElementScroller(this, () => ShownItems().Select(ElementOf).Cast<RadElement>().ToList(),
+                (rows, width) => rows.Select((row, i) => new Rectangle(0, i * ItemHeight, width, ItemHeight)).ToArray());
+            Scroller.Scrolled += (s, e) => EndEdit(true);
+        }
+
+        internal ElementScroller Scroller { get; }
         public RadPropertyGrid PropertyGrid => ElementTree?.Control as RadPropertyGrid;
         public PropertyGridItemCollection Items { get; } = new PropertyGridItemCollection();
-        public PropertyGridItemBase SelectedGridItem { get; set; }
-        public IInputEditor ActiveEditor { get; internal set; }
-        public int ValueColumnWidth { get; set; } = 150;
+        public IInputEditor ActiveEditor { get; private set; }
+
+        public int ValueColumnWidth
+        {
+            get => valueColumnWidth;
+            set
+            {
+                valueColumnWidth = value;
+                InvalidateLayout();
+            }
+        }
+
+        public PropertyGridItemBase SelectedGridItem
+        {
+            get => selectedGridItem;
+            set
+            {
+                if (selectedGridItem == value)
+                {
+                    return;
+                }
+                EndEdit(true);
+                selectedGridItem = value;
+                foreach (PropertyGridItemElementBase element in elements.Values)
+                {
+                    element.Synchronize();
+                }
+                (Parent as PropertyGridSplitElement)?.HelpElement.Show(value);
+                if (value != null && elements.TryGetValue(value, out PropertyGridItemElementBase selected))
+                {
+                    Scroller.EnsureVisible(selected);
+                }
+            }
+        }
 
         public event EventHandler ValueChanged;
 
-        public void BeginUpdate() => updateCount++;
-
-        public void EndUpdate()
+        public void BeginUpdate()
         {
-            if (updateCount > 0)
-            {
-                updateCount--;
-            }
-            PropertyGrid?.Invalidate();
         }
+
+        public void EndUpdate() => InvalidateLayout();
 
         public void RaiseValueChanged(EventArgs e) => ValueChanged?.Invoke(this, e);
 
-        internal void BeginEdit(PropertyGridItemBase item)
+        internal void ItemChanged(PropertyGridItemBase item)
         {
-            SelectedGridItem = item;
+            if (elements.TryGetValue(item, out PropertyGridItemElementBase element))
+            {
+                element.Synchronize();
+            }
+            if (item == selectedGridItem)
+            {
+                (Parent as PropertyGridSplitElement)?.HelpElement.Show(item);
+            }
+            InvalidateLayout();
         }
 
-        /// <summary>One row per browsable property the selected objects have in common.</summary>
+        /// <summary>One row per browsable property the selected objects have in common, in the first object's order.</summary>
         internal void Rebuild(object[] objects)
         {
-            if (objects == null || objects.Length == 0)
+            EndEdit(true);
+            selectedGridItem = null;
+            elements.Clear();
+            Children.Clear();
+            (Parent as PropertyGridSplitElement)?.HelpElement.Show(null);
+            if (objects.Length == 0)
             {
                 Items.Reset(Enumerable.Empty<PropertyGridItemBase>());
+                InvalidateLayout();
                 return;
             }
-            object instance = objects.Length == 1 ? objects[0] : new MultiObjectCollection(objects);
+            var instance = new MultiObjectCollection(objects);
             IEnumerable<PropertyDescriptor> properties = TypeDescriptor.GetProperties(objects[0], new Attribute[] { BrowsableAttribute.Yes }).Cast<PropertyDescriptor>();
             foreach (object other in objects.Skip(1))
             {
@@ -151,14 +290,243 @@ namespace Telerik.WinControls.UI
             Items.Reset(properties.Select(p =>
             {
                 var item = new PropertyGridItem(this, p, instance) { SortOrder = order++ };
-                item.OriginalValue = item.Value;
+                try
+                {
+                    item.OriginalValue = item.Value;
+                }
+                catch (System.Reflection.TargetInvocationException)
+                {
+                }
                 return item;
             }).ToList());
+            InvalidateLayout();
+        }
+
+        /// <summary>The visible rows in the order the grid's sorting gives.</summary>
+        internal IEnumerable<PropertyGridItemBase> ShownItems()
+        {
+            IEnumerable<PropertyGridItemBase> shown = Items.Where(i => i.Visible);
+            RadPropertyGrid grid = PropertyGrid;
+            if (grid == null)
+            {
+                return shown;
+            }
+            bool categorized = grid.PropertySort == PropertySort.Categorized || grid.PropertySort == PropertySort.CategorizedAlphabetical;
+            bool alphabetical = grid.PropertySort == PropertySort.Alphabetical || grid.PropertySort == PropertySort.CategorizedAlphabetical;
+            IOrderedEnumerable<PropertyGridItemBase> sorted = shown.OrderBy(i => categorized ? (i as PropertyGridItem)?.Category : "", StringComparer.CurrentCulture);
+            if (grid.EnableSorting)
+            {
+                sorted = sorted.ThenBy(i => i.SortOrder);
+            }
+            if (alphabetical)
+            {
+                sorted = sorted.ThenBy(i => i.Label, StringComparer.CurrentCulture);
+            }
+            return sorted;
+        }
+
+        /// <summary>The row's element, made the first time (CreateItemElement may choose its type) and formatted.</summary>
+        internal PropertyGridItemElementBase ElementOf(PropertyGridItemBase item)
+        {
+            if (!elements.TryGetValue(item, out PropertyGridItemElementBase element))
+            {
+                var args = new CreatePropertyGridItemElementEventArgs(item, typeof(PropertyGridItemElement));
+                PropertyGrid?.OnCreateItemElement(args);
+                element = (PropertyGridItemElementBase)Activator.CreateInstance(args.ItemElementType ?? typeof(PropertyGridItemElement), true);
+                elements[item] = element;
+                element.Attach(item, null);
+            }
+            PropertyGrid?.OnItemFormatting(new PropertyGridItemFormattingEventArgs(element));
+            return element;
+        }
+
+        /// <summary>Shows the rows' values again, as the objects have them now.</summary>
+        internal void Synchronize()
+        {
+            foreach (PropertyGridItemElementBase element in elements.Values)
+            {
+                element.Synchronize();
+            }
+            (Parent as PropertyGridSplitElement)?.HelpElement.Show(selectedGridItem);
+        }
+
+        protected override SizeF ArrangeOverride(SizeF finalSize)
+        {
+            Scroller.Arrange(finalSize);
+            return finalSize;
+        }
+
+        internal override SizeF MeasureOverride(SizeF availableSize) => availableSize;
+
+        /// <summary>Selects the row and opens an editor in its value cell (none for check box rows).</summary>
+        internal bool BeginEdit(PropertyGridItemBase item)
+        {
+            if (item == editingItem && ActiveEditor != null)
+            {
+                return true;
+            }
+            SelectedGridItem = item;
+            RadPropertyGrid grid = PropertyGrid;
+            if (!(item is PropertyGridItem gridItem) || grid == null || !(ElementOf(item) is PropertyGridItemElement element))
+            {
+                return false;
+            }
+            Type type = Nullable.GetUnderlyingType(gridItem.PropertyType) ?? gridItem.PropertyType;
+            Type defaultType = type == typeof(bool) ? null : type.IsEnum ? typeof(PropertyGridDropDownListEditor) : typeof(PropertyGridTextBoxEditor);
+            IValueEditor defaultEditor = defaultType == null ? null : (IValueEditor)Activator.CreateInstance(defaultType);
+            if (defaultEditor is PropertyGridDropDownListEditor enumEditor)
+            {
+                var list = (BaseDropDownListEditorElement)enumEditor.EditorElement;
+                list.Items.AddRange(Enum.GetValues(type).Cast<object>().Select(v => new RadListDataItem(v.ToString(), v)));
+            }
+            var required = new PropertyGridEditorRequiredEventArgs(item, defaultType) { Editor = defaultEditor };
+            grid.OnEditorRequired(required);
+            IValueEditor editor = required.Editor;
+            if (editor == defaultEditor && required.EditorType != defaultType)
+            {
+                editor = required.EditorType == null ? null : (IValueEditor)Activator.CreateInstance(required.EditorType, true);
+            }
+            if (!(editor is IInputEditor input))
+            {
+                return false;
+            }
+            object value = null;
+            try
+            {
+                value = gridItem.Value;
+            }
+            catch (System.Reflection.TargetInvocationException)
+            {
+            }
+            input.Initialize(element, value);
+            element.AddEditor(input);
+            ActiveEditor = input;
+            editingItem = gridItem;
+            grid.PerformLayout();
+            grid.OnEditorInitialized(new PropertyGridItemEditorInitializedEventArgs(item, editor));
+            if (ActiveEditor != input)
+            {
+                return false;
+            }
+            if (input is BaseInputEditor baseEditor)
+            {
+                baseEditor.ValueChanged += EditorValueChanged;
+            }
+            foreach (Control native in NativeControls(input.EditorElement))
+            {
+                native.KeyDown += EditorKeyDown;
+            }
+            input.BeginEdit();
+            return true;
+        }
+
+        private void EditorValueChanged(object sender, EventArgs e) => RaiseValueChanged(e);
+
+        // Enter ends the edit keeping the value, Escape throws it away.
+        private void EditorKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape)
+            {
+                e.Handled = true;
+                EndEdit(e.KeyCode == Keys.Enter);
+                PropertyGrid?.Focus();
+            }
+        }
+
+        private static IEnumerable<Control> NativeControls(RadElement element)
+        {
+            if (element is RadHostItem host && host.HostedControl != null)
+            {
+                yield return host.HostedControl;
+            }
+            foreach (Control control in element.Children.SelectMany(NativeControls))
+            {
+                yield return control;
+            }
+        }
+
+        /// <summary>Ends the edit: with commit the editor's value (validated, converted) goes to the row; the editor is taken away.</summary>
+        internal bool EndEdit(bool commit)
+        {
+            IInputEditor editor = ActiveEditor;
+            PropertyGridItem item = editingItem;
+            if (editor == null || endingEdit)
+            {
+                return true;
+            }
+            endingEdit = true;
+            try
+            {
+                if (commit)
+                {
+                    var validating = new CancelEventArgs();
+                    (editor as BaseInputEditor)?.OnValidating(validating);
+                    if (validating.Cancel)
+                    {
+                        return false;
+                    }
+                    if (!item.ReadOnly && item.TryConvert(editor.Value, out object value))
+                    {
+                        item.Value = value;
+                    }
+                }
+                if (editor is BaseInputEditor baseEditor)
+                {
+                    baseEditor.ValueChanged -= EditorValueChanged;
+                }
+                editor.EndEdit();
+                ActiveEditor = null;
+                editingItem = null;
+                if (elements.TryGetValue(item, out PropertyGridItemElementBase element) && element is PropertyGridItemElement itemElement)
+                {
+                    itemElement.RemoveEditor(editor);
+                    itemElement.Synchronize();
+                }
+                RadPropertyGrid grid = PropertyGrid;
+                foreach (Control native in NativeControls(editor.EditorElement))
+                {
+                    native.KeyDown -= EditorKeyDown;
+                    if (native.Parent == grid)
+                    {
+                        if (native.ContainsFocus)
+                        {
+                            grid.Focus();
+                        }
+                        grid.Controls.Remove(native);
+                    }
+                }
+                grid?.OnEdited(new PropertyGridItemEditedEventArgs(item));
+                return true;
+            }
+            finally
+            {
+                endingEdit = false;
+            }
         }
     }
 
     public class PropertyGridHelpTitleElement : LightVisualElement
     {
+        private Font bold;
+
+        /// <summary>The title is bold unless a font is set.</summary>
+        public override Font Font
+        {
+            get
+            {
+                if (GetValue(FontProperty) is Font font)
+                {
+                    return font;
+                }
+                Font inherited = base.Font;
+                if (bold == null || bold.Name != inherited.Name || bold.Size != inherited.Size)
+                {
+                    bold = new Font(inherited, FontStyle.Bold);
+                }
+                return bold;
+            }
+            set => base.Font = value;
+        }
     }
 
     public class PropertyGridHelpContentElement : LightVisualElement
@@ -185,15 +553,37 @@ namespace Telerik.WinControls.UI
             titleElement.Text = item?.Label ?? "";
             contentElement.Text = item?.Description ?? "";
         }
+
+        // The title takes its height at the top, the description the rest.
+        protected override SizeF ArrangeOverride(SizeF finalSize)
+        {
+            if (titleElement.Parent != this || contentElement.Parent != this)
+            {
+                return base.ArrangeOverride(finalSize);
+            }
+            float title = Math.Min(finalSize.Height, titleElement.DesiredSize.Height);
+            titleElement.Arrange(new RectangleF(Padding.Left, Padding.Top, finalSize.Width - Padding.Horizontal, title));
+            contentElement.Arrange(new RectangleF(Padding.Left, Padding.Top + title, finalSize.Width - Padding.Horizontal, Math.Max(0, finalSize.Height - title - Padding.Vertical)));
+            return finalSize;
+        }
+
+        internal override void PaintElement(Graphics graphics, Rectangle bounds)
+        {
+            graphics.DrawLine(SystemPens.ControlDark, bounds.Left, bounds.Top, bounds.Right, bounds.Top);
+            base.PaintElement(graphics, bounds);
+        }
     }
 
     /// <summary>Holds the rows (PropertyTableElement) above the help pane (HelpElement).</summary>
     public class PropertyGridSplitElement : LightVisualElement
     {
+        private const int HelpHeight = 66;
+
         protected override void CreateChildElements()
         {
             PropertyTableElement = new PropertyGridTableElement();
             HelpElement = CreateHelpElement();
+            HelpElement.Padding = new Padding(4);
             Children.Add(PropertyTableElement);
             Children.Add(HelpElement);
         }
@@ -202,9 +592,17 @@ namespace Telerik.WinControls.UI
         public PropertyGridHelpElement HelpElement { get; private set; }
 
         protected virtual PropertyGridHelpElement CreateHelpElement() => new PropertyGridHelpElement();
+
+        protected override SizeF ArrangeOverride(SizeF finalSize)
+        {
+            float help = HelpElement.Visibility == ElementVisibility.Visible ? Math.Min(HelpHeight, finalSize.Height / 2) : 0;
+            PropertyTableElement.Arrange(new RectangleF(0, 0, finalSize.Width, finalSize.Height - help));
+            HelpElement.Arrange(new RectangleF(0, finalSize.Height - help, finalSize.Width, help));
+            return finalSize;
+        }
     }
 
-    /// <summary>The property grid's main element: toolbar and split element.</summary>
+    /// <summary>The property grid's main element: the split element of rows and help.</summary>
     public class PropertyGridElement : LightVisualElement
     {
         protected override void CreateChildElements()
@@ -224,6 +622,7 @@ namespace Telerik.WinControls.UI
     {
         public PropertyGridItemBase Data { get; private set; }
         public PropertyGridTableElement PropertyTableElement => Data?.PropertyGridTableElement;
+        internal bool IsSelected => Data != null && PropertyTableElement?.SelectedGridItem == Data;
 
         public virtual void Attach(PropertyGridItemBase data, object context)
         {
@@ -233,7 +632,7 @@ namespace Telerik.WinControls.UI
 
         public virtual void Synchronize()
         {
-            Text = Data?.Label ?? "";
+            ToolTipText = Data?.ToolTipText ?? "";
         }
 
         public virtual bool IsCompatible(PropertyGridItemBase data, object context) => true;
@@ -247,13 +646,19 @@ namespace Telerik.WinControls.UI
     {
     }
 
-    /// <summary>A property row's element: indent, label (TextElement) and value (ValueElement); AddEditor puts an editor in.</summary>
+    /// <summary>
+    /// A property row's element: an indent, the label with the row's image (TextElement) and the
+    /// value (ValueElement, ValueColumnWidth wide) as text, a check box for true/false values, or
+    /// the editor AddEditor put in.
+    /// </summary>
     public class PropertyGridItemElement : PropertyGridItemElementBase
     {
+        internal const int Indent = 16;
+
         protected override void CreateChildElements()
         {
-            TextElement = new PropertyGridTextElement();
-            ValueElement = new PropertyGridValueElement();
+            TextElement = new PropertyGridTextElement { TextImageRelation = TextImageRelation.ImageBeforeText, Padding = new Padding(2, 0, 2, 0) };
+            ValueElement = new PropertyGridValueElement { Padding = new Padding(2, 0, 2, 0) };
             Children.Add(TextElement);
             Children.Add(ValueElement);
         }
@@ -262,11 +667,15 @@ namespace Telerik.WinControls.UI
         public PropertyGridValueElement ValueElement { get; private set; }
         public IInputEditor Editor { get; private set; }
 
+        private PropertyGridItem Item => Data as PropertyGridItem;
+        internal bool IsCheckBox => Editor == null && Item != null && (Nullable.GetUnderlyingType(Item.PropertyType) ?? Item.PropertyType) == typeof(bool);
+
         public override void Synchronize()
         {
             base.Synchronize();
             TextElement.Text = Data?.Label ?? "";
-            ValueElement.Text = (Data as PropertyGridItem)?.FormattedValue ?? "";
+            TextElement.Image = Data?.Image;
+            ValueElement.Text = Editor != null || IsCheckBox ? "" : Item?.FormattedValue ?? "";
         }
 
         public virtual void AddEditor(IInputEditor editor)
@@ -276,6 +685,7 @@ namespace Telerik.WinControls.UI
             {
                 ValueElement.Children.Add(editor.EditorElement);
             }
+            Synchronize();
         }
 
         public virtual void RemoveEditor(IInputEditor editor)
@@ -285,6 +695,50 @@ namespace Telerik.WinControls.UI
                 ValueElement.Children.Remove(editor.EditorElement);
             }
             Editor = null;
+        }
+
+        internal int ValueLeft(float width)
+        {
+            int valueWidth = Math.Max(20, Math.Min(PropertyTableElement?.ValueColumnWidth ?? 150, (int)width - Indent - 20));
+            return (int)width - valueWidth;
+        }
+
+        protected override SizeF ArrangeOverride(SizeF finalSize)
+        {
+            int left = ValueLeft(finalSize.Width);
+            TextElement.Arrange(new RectangleF(Indent, 0, Math.Max(0, left - Indent), finalSize.Height - 1));
+            ValueElement.Arrange(new RectangleF(left + 1, 0, Math.Max(0, finalSize.Width - left - 1), finalSize.Height - 1));
+            return finalSize;
+        }
+
+        // Grid lines, the selected row's label cell highlighted, a check box for true/false values.
+        internal override void PaintElement(Graphics graphics, Rectangle bounds)
+        {
+            base.PaintElement(graphics, bounds);
+            int left = bounds.X + ValueLeft(bounds.Width);
+            if (IsSelected)
+            {
+                using (var brush = new SolidBrush(Color.FromArgb(80, SystemColors.Highlight)))
+                {
+                    graphics.FillRectangle(brush, bounds.X, bounds.Y, left - bounds.X, bounds.Height - 1);
+                }
+            }
+            graphics.FillRectangle(SystemBrushes.Control, bounds.X, bounds.Y, Indent, bounds.Height);
+            graphics.DrawLine(SystemPens.ControlLight, bounds.Left, bounds.Bottom - 1, bounds.Right, bounds.Bottom - 1);
+            graphics.DrawLine(SystemPens.ControlLight, left, bounds.Top, left, bounds.Bottom);
+            if (IsCheckBox)
+            {
+                var box = new Rectangle(left + 4, bounds.Y + (bounds.Height - 13) / 2, 13, 13);
+                object value = Item.Value;
+                if (value == null)
+                {
+                    ControlPaint.DrawMixedCheckBox(graphics, box, ButtonState.Checked | (Item.ReadOnly ? ButtonState.Inactive : 0));
+                }
+                else
+                {
+                    ControlPaint.DrawCheckBox(graphics, box, ((bool)value ? ButtonState.Checked : ButtonState.Normal) | (Item.ReadOnly ? ButtonState.Inactive : 0));
+                }
+            }
         }
     }
 
@@ -412,15 +866,20 @@ namespace Telerik.WinControls.UI
     public delegate void PropertyGridContextMenuOpeningEventHandler(object sender, PropertyGridContextMenuOpeningEventArgs e);
 
     /// <summary>
-    /// The property grid: rows for the properties of SelectedObjects (Items), edited through
-    /// editors the EditorRequired handlers may choose.
+    /// The property grid: rows for the properties of SelectedObjects (Items), drawn from
+    /// elements, with a help pane. A click on a row selects it, on its value cell edits it
+    /// through the editor the EditorRequired handlers choose (or toggles a check box); the
+    /// right button opens RadContextMenu after ContextMenuOpening; the line between label and
+    /// value can be dragged (ValueColumnWidth).
     /// </summary>
     public class RadPropertyGrid : RadControl
     {
         private object[] selectedObjects = new object[0];
+        private bool resizingColumn;
 
         public RadPropertyGrid()
         {
+            BackColor = SystemColors.Window;
             PropertyGridElement = CreatePropertyGridElement();
             RootElement.Children.Add(PropertyGridElement);
         }
@@ -434,9 +893,13 @@ namespace Telerik.WinControls.UI
         public IInputEditor ActiveEditor => Table.ActiveEditor;
         public RadContextMenu RadContextMenu { get; set; }
         public SortDescriptorCollection SortDescriptors { get; } = new SortDescriptorCollection();
-        public PropertySort PropertySort { get; set; } = PropertySort.CategorizedAlphabetical;
-        public bool EnableSorting { get; set; }
         public bool EnableCustomGrouping { get; set; }
+
+        private PropertySort propertySort = PropertySort.NoSort;
+        public PropertySort PropertySort { get => propertySort; set { propertySort = value; Table.InvalidateLayout(); } }
+
+        private bool enableSorting;
+        public bool EnableSorting { get => enableSorting; set { enableSorting = value; Table.InvalidateLayout(); } }
 
         public PropertyGridItemBase SelectedGridItem
         {
@@ -470,25 +933,186 @@ namespace Telerik.WinControls.UI
         public event PropertyGridItemMouseEventHandler ItemMouseDoubleClick;
         public event PropertyGridContextMenuOpeningEventHandler ContextMenuOpening;
 
-        protected virtual void OnEditorRequired(PropertyGridEditorRequiredEventArgs e) => EditorRequired?.Invoke(this, e);
-        protected virtual void OnEditorInitialized(PropertyGridItemEditorInitializedEventArgs e) => EditorInitialized?.Invoke(this, e);
-        protected virtual void OnEdited(PropertyGridItemEditedEventArgs e) => Edited?.Invoke(this, e);
-        protected virtual void OnPropertyValueChanging(PropertyGridItemValueChangingEventArgs e) => PropertyValueChanging?.Invoke(this, e);
-        protected virtual void OnPropertyValueChanged(PropertyGridItemValueChangedEventArgs e) => PropertyValueChanged?.Invoke(this, e);
-        protected virtual void OnItemFormatting(PropertyGridItemFormattingEventArgs e) => ItemFormatting?.Invoke(this, e);
-        protected virtual void OnCreateItemElement(CreatePropertyGridItemElementEventArgs e) => CreateItemElement?.Invoke(this, e);
+        protected internal virtual void OnEditorRequired(PropertyGridEditorRequiredEventArgs e) => EditorRequired?.Invoke(this, e);
+        protected internal virtual void OnEditorInitialized(PropertyGridItemEditorInitializedEventArgs e) => EditorInitialized?.Invoke(this, e);
+        protected internal virtual void OnEdited(PropertyGridItemEditedEventArgs e) => Edited?.Invoke(this, e);
+        protected internal virtual void OnPropertyValueChanging(PropertyGridItemValueChangingEventArgs e) => PropertyValueChanging?.Invoke(this, e);
+        protected internal virtual void OnPropertyValueChanged(PropertyGridItemValueChangedEventArgs e) => PropertyValueChanged?.Invoke(this, e);
+        protected internal virtual void OnItemFormatting(PropertyGridItemFormattingEventArgs e) => ItemFormatting?.Invoke(this, e);
+        protected internal virtual void OnCreateItemElement(CreatePropertyGridItemElementEventArgs e) => CreateItemElement?.Invoke(this, e);
         protected virtual void OnItemMouseDoubleClick(PropertyGridItemMouseEventArgs e) => ItemMouseDoubleClick?.Invoke(this, e);
         protected virtual void OnContextMenuOpening(PropertyGridContextMenuOpeningEventArgs e) => ContextMenuOpening?.Invoke(this, e);
 
-        public bool BeginEdit()
+        public bool BeginEdit() => SelectedGridItem != null && Table.BeginEdit(SelectedGridItem);
+
+        public bool EndEdit() => Table.EndEdit(true);
+
+        /// <summary>Shows the rows' values again, as the objects have them now.</summary>
+        public override void Refresh()
         {
-            SelectedGridItem?.BeginEdit();
-            return SelectedGridItem != null;
+            Table.Synchronize();
+            base.Refresh();
         }
 
-        public bool EndEdit()
+        private PropertyGridItemElementBase RowAt(Point point)
         {
-            return Table.ActiveEditor == null || Table.ActiveEditor.EndEdit();
+            for (RadElement element = ElementTree.GetElementAtPoint(point); element != null; element = element.Parent)
+            {
+                if (element is PropertyGridItemElementBase row)
+                {
+                    return row;
+                }
+            }
+            return null;
+        }
+
+        private bool InEditor(Point point)
+        {
+            RadElement editorElement = ActiveEditor?.EditorElement;
+            for (RadElement element = ElementTree.GetElementAtPoint(point); element != null && editorElement != null; element = element.Parent)
+            {
+                if (element == editorElement)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        // Near the line between label and value cells of a row.
+        private bool OnColumnLine(Point point)
+        {
+            return RowAt(point) is PropertyGridItemElement row && Math.Abs(point.X - (row.ControlBoundingRectangle.X + row.ValueLeft(row.Bounds.Width))) <= 3;
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (InEditor(e.Location))
+            {
+                base.OnMouseDown(e);
+                return;
+            }
+            Focus();
+            if (e.Button == MouseButtons.Left && OnColumnLine(e.Location))
+            {
+                Table.EndEdit(true);
+                resizingColumn = true;
+                base.OnMouseDown(e);
+                return;
+            }
+            PropertyGridItemElementBase row = RowAt(e.Location);
+            if (row != null)
+            {
+                SelectedGridItem = row.Data;
+                if (e.Button == MouseButtons.Left && row is PropertyGridItemElement itemElement && e.X >= itemElement.ControlBoundingRectangle.X + itemElement.ValueLeft(itemElement.Bounds.Width))
+                {
+                    if (itemElement.IsCheckBox)
+                    {
+                        var item = (PropertyGridItem)itemElement.Data;
+                        if (!item.ReadOnly)
+                        {
+                            item.Value = !(item.Value as bool? ?? false);
+                        }
+                    }
+                    else
+                    {
+                        Table.BeginEdit(row.Data);
+                    }
+                }
+            }
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            if (resizingColumn)
+            {
+                Rectangle table = Table.ControlBoundingRectangle;
+                Table.ValueColumnWidth = Math.Max(20, Math.Min(table.Right - e.X, table.Width - PropertyGridItemElement.Indent - 20));
+            }
+            else if (e.Button == MouseButtons.None)
+            {
+                Cursor = OnColumnLine(e.Location) ? Cursors.VSplit : Cursors.Default;
+            }
+            base.OnMouseMove(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            resizingColumn = false;
+            base.OnMouseUp(e);
+            if (e.Button == MouseButtons.Right && RadContextMenu != null && RowAt(e.Location) != null)
+            {
+                var args = new PropertyGridContextMenuOpeningEventArgs(RadContextMenu);
+                OnContextMenuOpening(args);
+                if (!args.Cancel && args.Menu != null)
+                {
+                    args.Menu.Show(this, e.Location);
+                }
+            }
+        }
+
+        protected override void OnMouseDoubleClick(MouseEventArgs e)
+        {
+            PropertyGridItemElementBase row = RowAt(e.Location);
+            if (row != null)
+            {
+                OnItemMouseDoubleClick(new PropertyGridItemMouseEventArgs(row.Data));
+            }
+            base.OnMouseDoubleClick(e);
+        }
+
+        protected override void OnMouseWheel(MouseEventArgs e)
+        {
+            Table.Scroller.Offset -= e.Delta / 2;
+            base.OnMouseWheel(e);
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            Table.EndEdit(true);
+            base.OnLeave(e);
+        }
+
+        protected override bool IsInputKey(Keys keyData)
+        {
+            Keys key = keyData & Keys.KeyCode;
+            return key == Keys.Up || key == Keys.Down || base.IsInputKey(keyData);
+        }
+
+        // Up and Down move to the previous or next row shown, Enter edits the selected one.
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            List<PropertyGridItemBase> shown = Table.ShownItems().ToList();
+            int index = SelectedGridItem == null ? -1 : shown.IndexOf(SelectedGridItem);
+            if (e.KeyCode == Keys.Down && index + 1 < shown.Count)
+            {
+                SelectedGridItem = shown[index + 1];
+            }
+            else if (e.KeyCode == Keys.Up && index > 0)
+            {
+                SelectedGridItem = shown[index - 1];
+            }
+            else if (e.KeyCode == Keys.Enter)
+            {
+                BeginEdit();
+            }
+            base.OnKeyDown(e);
+        }
+
+        // A row's tooltip is its ToolTipText as the ScreenTipNeeded handlers leave it.
+        protected override void OnToolTipTextNeeded(object sender, ToolTipTextNeededEventArgs e)
+        {
+            for (RadElement element = sender as RadElement; element != null; element = element.Parent)
+            {
+                if (element is PropertyGridItemElementBase row)
+                {
+                    OnScreenTipNeeded(this, new ScreenTipNeededEventArgs(row));
+                    e.ToolTipText = row.ToolTipText;
+                    break;
+                }
+            }
+            base.OnToolTipTextNeeded(sender, e);
         }
     }
 }
