@@ -454,28 +454,35 @@ namespace Telerik.WinControls.UI
         private void OnDropDown()
         {
             IsPopupOpen = true;
-            Control hosted = ListElement.HostedPopupControl;
-            if (hosted == null)
+            if (ListElement.HostedPopupControl != null)
             {
-                return;
+                ComboBox.BeginInvoke((Action)(() =>
+                {
+                    ComboBox.DroppedDown = false;
+                    ComboBox.BeginInvoke((Action)ShowHostPopup);
+                }));
             }
-            ComboBox.BeginInvoke((Action)(() =>
+        }
+
+        private void ShowHostPopup()
+        {
+            Control hosted = ListElement.HostedPopupControl;
+            if (hostPopup == null)
             {
-                ComboBox.DroppedDown = false;
-                if (hostPopup == null)
-                {
-                    hostPopup = new ToolStripDropDown { Padding = Padding.Empty };
-                    hostPopup.Closed += (s, e) => IsPopupOpen = false;
-                }
-                if (hostPopup.Items.Count == 0 || ((ToolStripControlHost)hostPopup.Items[0]).Control != hosted)
-                {
-                    hostPopup.Items.Clear();
-                    hostPopup.Items.Add(new ToolStripControlHost(hosted) { AutoSize = false, Margin = Padding.Empty });
-                }
-                hostPopup.Items[0].Size = new Size(Math.Max(ComboBox.Width, DropDownMinSize.Width), Math.Max(DropDownHeight, DropDownMinSize.Height));
-                hostPopup.Show(ComboBox, new Point(0, ComboBox.Height));
-                IsPopupOpen = true;
-            }));
+                hostPopup = new ToolStripDropDown { Padding = Padding.Empty };
+                hostPopup.Closed += (s, e) => IsPopupOpen = false;
+            }
+            // The control sits in a panel of the drop-down's size (it may be docked to fill it).
+            var panel = new Panel { Font = ComboBox.Font, Size = new Size(Math.Max(ComboBox.Width, DropDownMinSize.Width), Math.Max(DropDownHeight, DropDownMinSize.Height)) };
+            panel.Controls.Add(hosted);
+            foreach (ToolStripItem old in hostPopup.Items.Cast<ToolStripItem>().ToList())
+            {
+                old.Dispose();
+            }
+            hostPopup.Items.Add(new ToolStripControlHost(panel) { AutoSize = false, Margin = Padding.Empty, Size = panel.Size });
+            hostPopup.Show(ComboBox.PointToScreen(new Point(0, ComboBox.Height)));
+            hostPopup.BeginInvoke((Action)(() => hosted.Invalidate(true)));
+            IsPopupOpen = true;
         }
 
         /// <summary>The text shown: the selected item's, or (DropDownList) a text set that no item has.</summary>
@@ -587,7 +594,14 @@ namespace Telerik.WinControls.UI
         public override void ShowPopup()
         {
             base.ShowPopup();
-            ComboBox.DroppedDown = true;
+            if (ListElement.HostedPopupControl != null)
+            {
+                ShowHostPopup();
+            }
+            else
+            {
+                ComboBox.DroppedDown = true;
+            }
         }
 
         public override void ClosePopup()
