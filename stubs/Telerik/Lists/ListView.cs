@@ -217,6 +217,7 @@ namespace Telerik.WinControls.UI
 
         public RadListView()
         {
+            BackColor = SystemColors.Window;
             Items = new ListViewDataItemCollection(this);
             viewElement = new ListViewElement(this);
             RootElement.Children.Add(viewElement);
