@@ -1,0 +1,76 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using QCDatabase.Entities;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace QuickCalc.Tests
+{
+    /// <summary>The notes window on a project in memory: the note's pictures and its load group.</summary>
+    public class NotesDlgTests : IDisposable
+    {
+        private readonly Project project = new Project { Name = "Notes" };
+        private readonly Note note = new Note { Subject = "Roof", Text = "Check the roof" };
+        private readonly NotesDlg dlg;
+
+        public NotesDlgTests()
+        {
+            for (int i = 0; i < 3; i++)
+            {
+                var group = new LBGroup { LBGroupID = "0" + i, LongName = "Group " + i };
+                group.SetProject(project);
+                project.LBGroups.Add(group);
+            }
+            note.SetProject(project);
+            project.Notes.Add(note);
+            for (int i = 0; i < 2; i++)
+            {
+                var image = new QCDatabase.Entities.Image { Description = "Plan " + i, Format = "png", ImageData = Png() };
+                image.SetProject(project);
+                project.Images.Add(image);
+                var link = new NoteHasImage { SortIndex = 1 - i };
+                link.SetNote(note);
+                link.SetImage(image);
+                note.NoteImages.Add(link);
+            }
+            dlg = new NotesDlg(null, project);
+            dlg.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose() => dlg.Dispose();
+
+        private static byte[] Png()
+        {
+            using (var bitmap = new Bitmap(40, 30))
+            using (var stream = new MemoryStream())
+            {
+                bitmap.Save(stream, ImageFormat.Png);
+                return stream.ToArray();
+            }
+        }
+
+        private T Find<T>(string name) where T : Control => (T)dlg.Controls.Find(name, true).Single();
+
+        [Fact]
+        public void NotePicturesShowAsTilesInSortOrder()
+        {
+            var tiles = Find<RadListView>("lvImages").RootElement.GetChildrenByType(typeof(ImageListSmallVisualItem)).Cast<ImageListSmallVisualItem>();
+            Assert.Equal(new[] { "Plan 1", "Plan 0" }, tiles.Select(t => t.textElement.Text));
+            Assert.All(tiles, t => Assert.Equal(new Size(75, 75), t.imageElement.Image.Size));
+        }
+
+        [Fact]
+        public void ChosenLoadGroupGoesToTheNote()
+        {
+            var groups = Find<RadDropDownList>("ddLG");
+            groups.SelectedIndex = 2;
+            Assert.Equal("02", groups.SelectedValue);
+            Assert.Same(project.LBGroups[2], note.LBGroupRow);
+        }
+    }
+}
