@@ -74,6 +74,40 @@ namespace Telerik.WinControls.UI
 
         public Type PropertyType => property.PropertyType;
         public object Instance { get; }
+        internal int Level { get; private set; }
+
+        private bool expanded;
+        private List<PropertyGridItem> gridItems;
+
+        /// <summary>Whether the rows of the value's own properties show under this one (values whose converter lists them).</summary>
+        public bool Expanded
+        {
+            get => expanded;
+            set
+            {
+                expanded = value;
+                PropertyGridTableElement?.ItemChanged(this);
+            }
+        }
+
+        internal bool Expandable => !PropertyType.IsValueType && PropertyType != typeof(string) && property.Converter != null && property.Converter.GetPropertiesSupported();
+
+        /// <summary>Rows for the properties of the value (of each selected object's value).</summary>
+        internal IList<PropertyGridItem> GridItems
+        {
+            get
+            {
+                if (gridItems == null)
+                {
+                    object[] values = Expandable ? Targets.Select(t => property.GetValue(t)).ToArray() : new object[0];
+                    var instance = new MultiObjectCollection(values);
+                    gridItems = values.Length == 0 || values.Contains(null) ? new List<PropertyGridItem>()
+                        : property.Converter.GetProperties(values[0]).Cast<PropertyDescriptor>().Where(p => p.IsBrowsable)
+                            .Select(p => new PropertyGridItem(PropertyGridTableElement, p, instance) { Level = Level + 1 }).ToList();
+                }
+                return gridItems;
+            }
+        }
         public string Category => property.Category;
         public bool ReadOnly => property.IsReadOnly;
         internal object OriginalValue { get; set; }
@@ -111,19 +145,27 @@ namespace Telerik.WinControls.UI
             }
         }
 
-        /// <summary>The value as its type converter writes it; empty when it can't be read.</summary>
+        /// <summary>The value as its type converter writes it (else as text); empty when it can't be read.</summary>
         public string FormattedValue
         {
             get
             {
+                object value;
                 try
                 {
-                    object value = Value;
-                    return property.Converter != null ? property.Converter.ConvertToString(value) : Convert.ToString(value);
+                    value = Value;
                 }
-                catch (Exception e) when (e is System.Reflection.TargetInvocationException || e is NotSupportedException)
+                catch (System.Reflection.TargetInvocationException)
                 {
                     return "";
+                }
+                try
+                {
+                    return property.Converter != null ? property.Converter.ConvertToString(value) : Convert.ToString(value);
+                }
+                catch (Exception e) when (e is ArgumentException || e is NotSupportedException || e is InvalidCastException)
+                {
+                    return Convert.ToString(value);
                 }
             }
         }
@@ -309,7 +351,7 @@ namespace Telerik.WinControls.UI
             RadPropertyGrid grid = PropertyGrid;
             if (grid == null)
             {
-                return shown;
+                return shown.SelectMany(WithGridItems);
             }
             bool categorized = grid.PropertySort == PropertySort.Categorized || grid.PropertySort == PropertySort.CategorizedAlphabetical;
             bool alphabetical = grid.PropertySort == PropertySort.Alphabetical || grid.PropertySort == PropertySort.CategorizedAlphabetical;
@@ -322,7 +364,17 @@ namespace Telerik.WinControls.UI
             {
                 sorted = sorted.ThenBy(i => i.Label, StringComparer.CurrentCulture);
             }
-            return sorted;
+            return sorted.SelectMany(WithGridItems);
+        }
+
+        private static IEnumerable<PropertyGridItemBase> WithGridItems(PropertyGridItemBase item)
+        {
+            IEnumerable<PropertyGridItemBase> items = new[] { item };
+            if (item is PropertyGridItem gridItem && gridItem.Expanded)
+            {
+                items = items.Concat(gridItem.GridItems.Where(i => i.Visible).SelectMany(WithGridItems));
+            }
+            return items;
         }
 
         /// <summary>The row's element, made the first time (CreateItemElement may choose its type) and formatted.</summary>
@@ -668,6 +720,9 @@ namespace Telerik.WinControls.UI
         public IInputEditor Editor { get; private set; }
 
         private PropertyGridItem Item => Data as PropertyGridItem;
+
+        /// <summary>Right of the indent column and the levels above the row.</summary>
+        internal int TextLeft => Indent * (1 + (Item?.Level ?? 0));
         internal bool IsCheckBox => Editor == null && Item != null && (Nullable.GetUnderlyingType(Item.PropertyType) ?? Item.PropertyType) == typeof(bool);
 
         public override void Synchronize()
@@ -699,14 +754,14 @@ namespace Telerik.WinControls.UI
 
         internal int ValueLeft(float width)
         {
-            int valueWidth = Math.Max(20, Math.Min(PropertyTableElement?.ValueColumnWidth ?? 150, (int)width - Indent - 20));
+            int valueWidth = Math.Max(20, Math.Min(PropertyTableElement?.ValueColumnWidth ?? 150, (int)width - TextLeft - 20));
             return (int)width - valueWidth;
         }
 
         protected override SizeF ArrangeOverride(SizeF finalSize)
         {
             int left = ValueLeft(finalSize.Width);
-            TextElement.Arrange(new RectangleF(Indent, 0, Math.Max(0, left - Indent), finalSize.Height - 1));
+            TextElement.Arrange(new RectangleF(TextLeft, 0, Math.Max(0, left - TextLeft), finalSize.Height - 1));
             ValueElement.Arrange(new RectangleF(left + 1, 0, Math.Max(0, finalSize.Width - left - 1), finalSize.Height - 1));
             return finalSize;
         }
@@ -724,6 +779,16 @@ namespace Telerik.WinControls.UI
                 }
             }
             graphics.FillRectangle(SystemBrushes.Control, bounds.X, bounds.Y, Indent, bounds.Height);
+            if (Item != null && Item.Expandable)
+            {
+                int middle = bounds.Y + bounds.Height / 2, x = bounds.X + TextLeft - Indent + 4;
+                graphics.DrawRectangle(SystemPens.ControlDark, x, middle - 4, 8, 8);
+                graphics.DrawLine(SystemPens.ControlText, x + 2, middle, x + 6, middle);
+                if (!Item.Expanded)
+                {
+                    graphics.DrawLine(SystemPens.ControlText, x + 4, middle - 2, x + 4, middle + 2);
+                }
+            }
             graphics.DrawLine(SystemPens.ControlLight, bounds.Left, bounds.Bottom - 1, bounds.Right, bounds.Bottom - 1);
             graphics.DrawLine(SystemPens.ControlLight, left, bounds.Top, left, bounds.Bottom);
             if (IsCheckBox)
@@ -1001,6 +1066,11 @@ namespace Telerik.WinControls.UI
                 return;
             }
             PropertyGridItemElementBase row = RowAt(e.Location);
+            if (row is PropertyGridItemElement expander && expander.Data is PropertyGridItem expandable && expandable.Expandable
+                && e.X < expander.ControlBoundingRectangle.X + expander.TextLeft && e.X >= expander.ControlBoundingRectangle.X + expander.TextLeft - PropertyGridItemElement.Indent)
+            {
+                expandable.Expanded = !expandable.Expanded;
+            }
             if (row != null)
             {
                 SelectedGridItem = row.Data;
