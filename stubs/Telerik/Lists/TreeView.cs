@@ -137,10 +137,20 @@ namespace Telerik.WinControls.UI
             item.treeView = treeView;
         }
 
+        // A removed node takes the selection with it.
         protected override void OnItemRemoved(RadTreeNode item)
         {
             if (!Contains(item))
             {
+                RadTreeView tree = item.TreeView;
+                for (RadTreeNode node = tree?.SelectedNode; node != null; node = node.Parent)
+                {
+                    if (node == item)
+                    {
+                        tree.SelectedNode = null;
+                        break;
+                    }
+                }
                 item.Parent = null;
                 item.treeView = null;
             }
