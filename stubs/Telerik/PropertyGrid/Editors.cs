@@ -45,8 +45,8 @@ namespace Telerik.WinControls.UI
         public virtual void Initialize(object owner, object value)
         {
             OwnerElement = owner as RadElement;
-            Value = value;
             originalValue = value;
+            Value = value;
         }
 
         public virtual void BeginEdit()

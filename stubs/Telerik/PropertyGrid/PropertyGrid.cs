@@ -110,8 +110,26 @@ namespace Telerik.WinControls.UI
         }
         public string Category => property.Category;
         public bool ReadOnly => property.IsReadOnly;
-        internal object OriginalValue { get; set; }
-        public bool IsModified => !Equals(OriginalValue, Value);
+        private object originalValue;
+        private bool originalRead;
+
+        /// <summary>Whether the value differs from the one the row first showed or edited.</summary>
+        public bool IsModified => originalRead && !Equals(originalValue, Value);
+
+        internal void ReadOriginalValue()
+        {
+            if (!originalRead)
+            {
+                try
+                {
+                    originalValue = Value;
+                    originalRead = true;
+                }
+                catch (System.Reflection.TargetInvocationException)
+                {
+                }
+            }
+        }
 
         private IEnumerable<object> Targets => Instance as MultiObjectCollection ?? new MultiObjectCollection(new[] { Instance });
 
@@ -329,18 +347,7 @@ namespace Telerik.WinControls.UI
                 properties = properties.Where(p => otherProperties.Find(p.Name, false)?.PropertyType == p.PropertyType).ToList();
             }
             int order = 0;
-            Items.Reset(properties.Select(p =>
-            {
-                var item = new PropertyGridItem(this, p, instance) { SortOrder = order++ };
-                try
-                {
-                    item.OriginalValue = item.Value;
-                }
-                catch (System.Reflection.TargetInvocationException)
-                {
-                }
-                return item;
-            }).ToList());
+            Items.Reset(properties.Select(p => new PropertyGridItem(this, p, instance) { SortOrder = order++ }).ToList());
             InvalidateLayout();
         }
 
@@ -386,6 +393,7 @@ namespace Telerik.WinControls.UI
                 PropertyGrid?.OnCreateItemElement(args);
                 element = (PropertyGridItemElementBase)Activator.CreateInstance(args.ItemElementType ?? typeof(PropertyGridItemElement), true);
                 elements[item] = element;
+                (item as PropertyGridItem)?.ReadOriginalValue();
                 element.Attach(item, null);
             }
             PropertyGrid?.OnItemFormatting(new PropertyGridItemFormattingEventArgs(element));
@@ -442,6 +450,7 @@ namespace Telerik.WinControls.UI
             {
                 return false;
             }
+            gridItem.ReadOriginalValue();
             object value = null;
             try
             {
