@@ -112,11 +112,11 @@ namespace QuickCalc
 				if (Format.ToLower().Equals("pdf") || _Image == null)
 					return null;
 
-                return Globals.ImageFromBinary(_Image);
+                return Helpers.ImageFromBinary(_Image);
 			}
 			set
 			{
-                _Image = Globals.ImageToBinary(value);
+                _Image = Helpers.ToBinary(value);
 				IsDirty = true;
 			}
 		}
