@@ -133,15 +133,6 @@ namespace QuickCalc
 
 
         #endregion
-        private void EnsureCurrentRowVisibility(RadGridView gv, int scrollPos = -1)
-        {
-            // Only a positive scroll position is applied; the default -1 and 0 leave the scroll
-            // bar where it is.
-            if (scrollPos > 0)
-                gv.TableElement.VScrollBar.Value = scrollPos;
-            if (gv.CurrentRow != null)
-                gv.CurrentRow.EnsureVisible();
-        }
         private void GetElePosDialog()
         {
             // The position dialog is created once for the form's lifetime and reused, but its

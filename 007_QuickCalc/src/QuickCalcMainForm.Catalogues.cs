@@ -627,7 +627,7 @@ namespace QuickCalc
 				row.IsCurrent = row.IsSelected;
 			}
 			gvCatalogueElementPositions_SelectionChanged(null, null);
-			EnsureCurrentRowVisibility(gvCatalogueElementPositions, -1);
+			GridViewExtensions.EnsureCurrentRowVisibility(gvCatalogueElementPositions, -1);
 		}
 
 		private void SelectRootElementPosition(string posNr)
