@@ -101,8 +101,9 @@ namespace QuickCalc
             this.Controls.Add(this.pbTotal);
             this.Controls.Add(this.lSingle);
             this.Controls.Add(this.pbSingle);
-            this.ControlBox = false;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
             this.Name = "MultiProgressDlg";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
