@@ -48,9 +48,13 @@ namespace QuickCalc
             }
         }
 
+        /// <summary>
+        /// The formula of the value; without one, the value itself, so a formula built on it
+        /// (PositionRowDlg appends "* factor") still gives the value.
+        /// </summary>
         public string CalcString
         {
-            get { return _calcString; }
+            get { return string.IsNullOrEmpty(_calcString) ? _value.ToString() : _calcString; }
             set
             {
                 _calcString = value;
@@ -91,7 +95,7 @@ namespace QuickCalc
 
         public void OpenCalculation()
         {
-            var dlg = new CalcMassDlg(_variablesElement, string.IsNullOrWhiteSpace(CalcString) ? Value.ToString() : CalcString)
+            var dlg = new CalcMassDlg(_variablesElement, CalcString)
             {
                 InfoString = InfoString,
                 CalcUnit = CalcUnit
@@ -116,7 +120,7 @@ namespace QuickCalc
         private void TakeInput()
         {
             string text = tbInput.Text;
-            if (text == _value.ToString() || text == CalcString)
+            if (text == CalcString || text == _value.ToString())
                 return;
             try
             {
@@ -161,8 +165,9 @@ namespace QuickCalc
             // 
             // lUnit
             // 
-            this.lUnit.AutoSize = true;
+            this.lUnit.AutoSize = false;
             this.lUnit.Dock = DockStyle.Left;
+            this.lUnit.Width = 40;
             this.lUnit.Name = "lUnit";
             this.lUnit.Padding = new Padding(3, 2, 3, 0);
             this.lUnit.Text = "";
