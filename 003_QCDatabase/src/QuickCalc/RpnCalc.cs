@@ -1,18 +1,23 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Linq;
 using System.Text;
 
 namespace QuickCalc
 {
     /// <summary>
-    /// Formula engine behind every quantity and price. A formula holds numbers in the current
-    /// culture (the program writes them with double.ToString, e.g. "35.5*10[BL]" in Revu or
-    /// "(x) * 1,15" in FactorChangePercentDlg), the operators + - * / with unary signs,
-    /// parentheses, comments in [...] that may nest ("0 [" + old formula + "]" in the main form)
-    /// and variables as {Name} ("{RefEle} [=element name]" in Element). Variable names are looked
-    /// up lower-cased, as VariableList keys are. Any error throws; the callers catch it.
+    /// Formula engine behind every quantity and price. The syntax is what the program writes:
+    /// - numbers in the current culture, as double.ToString and decimal.ToString give them
+    ///   ("35.5*10[BL]" in Revu, "(x) * 1,15" in FactorChangePercentDlg, Price1.ToString() in
+    ///   Position), also with an exponent ("1E-05");
+    /// - + - * / and parentheses ("(old) * (x)" in the main form), a sign before a value
+    ///   ("10--3" when ReplaceVariablesInFactorWithValues puts in a negative value);
+    /// - comments in [...], which may nest ("0 [" + old formula + "]" in the main form), among them
+    ///   the labels "[=description]" written after a variable (Element, Project);
+    /// - variables as {Name} (Element.ChangeVariableName, Project.VariableInUse), looked up
+    ///   lower-cased, as VariableList keys are ("{RefEle}" finds "refele" in Element.CalculateFactor).
+    /// A formula with nothing to compute gives 0 (a new Position holds "" for each price). Any other
+    /// error throws, as IOExcelPos, Position and the legacy code expect when they catch it.
     /// </summary>
     public static class RpnCalc
     {
@@ -29,15 +34,15 @@ namespace QuickCalc
             UseDictionary = 8,
             /// <summary>Every variable is accepted; one that has no value here counts 0.</summary>
             AllVariables = 16,
-            /// <summary>A division by zero gives an infinite value instead of an error.</summary>
+            /// <summary>A division by zero gives an infinite value instead of an error. CalcEditor checks
+            /// typed formulas with this and AllVariables, having no variable list at hand.</summary>
             InfinityValueAllowed = 32,
             /// <summary>Named by the legacy element code; nothing is left for it.</summary>
             OptimizeFactor = 64
         }
 
         /// <summary>
-        /// Value of the formula with the given variables (keys lower-cased). A formula with nothing
-        /// to compute, such as the "" a new position holds for each price, gives 0.
+        /// Value of the formula with the given variables (keys lower-cased, may be null).
         /// </summary>
         public static double Evaluate(string formula, Dictionary<string, double> variables = null)
         {
