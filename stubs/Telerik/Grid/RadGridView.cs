@@ -263,6 +263,12 @@ namespace Telerik.WinControls.UI
 
         protected internal override RadElement GetElementAtPoint(Point point) => TableElement.HitTestElement(point);
 
+        // Native drags over the table are the grid's own.
+        internal void ForwardDragEnter(DragEventArgs e) => OnDragEnter(e);
+        internal void ForwardDragOver(DragEventArgs e) => OnDragOver(e);
+        internal void ForwardDragDrop(DragEventArgs e) => OnDragDrop(e);
+        internal void ForwardDragLeave(EventArgs e) => OnDragLeave(e);
+
         /// <summary>Asks the ToolTipTextNeeded handlers for the tooltip of a cell (the sender).</summary>
         internal void RaiseToolTipTextNeeded(object sender, ToolTipTextNeededEventArgs e) => OnToolTipTextNeeded(sender, e);
 
