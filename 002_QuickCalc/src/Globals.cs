@@ -192,7 +192,7 @@ namespace QuickCalc
 
                 // The connection is not opened; DataSource and Database come from the connection
                 // string.
-                using (var dbConnection = new SqlConnectionFactory().CreateConnection(QCConnectionString))
+                using (var dbConnection = GetNewDbConnection(QCConnectionString))
                 {
                     return dbConnection.DataSource + ": " + dbConnection.Database;
                 }
@@ -200,15 +200,20 @@ namespace QuickCalc
         }
 
         /// <summary>
-        /// Any provider other than SqlClient gives null. An empty connection string falls back to
-        /// QCConnectionString.
+        /// Any provider other than SqlClient gives null. A SQL Server connection comes from the
+        /// ADO.NET provider the DbProviderName setting names. An empty connection string falls
+        /// back to QCConnectionString.
         /// </summary>
         public DbConnection GetNewDbConnection(string connectionString = "", string providerName = "System.Data.SqlClient")
         {
             if (string.IsNullOrWhiteSpace(connectionString))
                 connectionString = QCConnectionString;
             if (providerName == "System.Data.SqlClient")
-                return new SqlConnectionFactory().CreateConnection(connectionString);
+            {
+                var connection = DbProviderFactories.GetFactory(Settings.Default.DbProviderName).CreateConnection();
+                connection.ConnectionString = connectionString;
+                return connection;
+            }
             return null;
         }
         #endregion
@@ -357,14 +362,15 @@ namespace QuickCalc
                 // Pooling is turned off so that closing this connection releases it instead of
                 // keeping it in the pool. This matters because the backup copies the database file
                 // afterwards.
-                using (var conn = new SqlConnection(TheInstance.QCConnectionString + ";Pooling=False"))
+                using (var conn = TheInstance.GetNewDbConnection(TheInstance.QCConnectionString + ";Pooling=False"))
                 {
                     conn.Open();
-                    using (var command = new SqlCommand("SELECT TOP(1) DBVersion FROM Projects", conn))
+                    using (var command = conn.CreateCommand())
                     {
+                        command.CommandText = "SELECT TOP(1) DBVersion FROM Projects";
                         try
                         {
-                            using (SqlDataReader reader = command.ExecuteReader())
+                            using (var reader = command.ExecuteReader())
                             {
                                 if (reader.Read())
                                 {

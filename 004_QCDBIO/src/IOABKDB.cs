@@ -23,8 +23,7 @@ namespace QCDBIO
 
         public IOABKDB(string ConnectionString)
         {
-            var factory = new System.Data.Entity.Infrastructure.SqlConnectionFactory();
-            _Data = new QCData(factory.CreateConnection(Globals.TheInstance.QCConnectionString), true, false, true);
+            _Data = new QCData(Globals.TheInstance.GetNewDbConnection(Globals.TheInstance.QCConnectionString), true, false, true);
         }
 
         #region import from abk to Quickcalc92
@@ -96,8 +95,7 @@ namespace QCDBIO
 
         private void ReopenDB()
         {
-            var factory = new System.Data.Entity.Infrastructure.SqlConnectionFactory();
-            var cnn = factory.CreateConnection(Globals.TheInstance.QCConnectionString);
+            var cnn = Globals.TheInstance.GetNewDbConnection(Globals.TheInstance.QCConnectionString);
 
             // Pending changes are saved before disposal; anything added to the old context and not
             // yet saved would otherwise be lost.

@@ -24,7 +24,7 @@ namespace QCDBIO
         {
             // The connection is created before the old context is disposed; SaveChanges runs first
             // so pending rows are written before the context that tracks them goes away.
-            var connection = new SqlConnectionFactory().CreateConnection(_ConnectionString);
+            var connection = Globals.TheInstance.GetNewDbConnection(_ConnectionString);
             _Data.SaveChanges();
             _Data.Dispose();
             // Recycling the context after each batch keeps the change tracker small; every entity
@@ -42,7 +42,7 @@ namespace QCDBIO
 
         static void InitializeProject(bool isProject)
         {
-            var connection = new SqlConnectionFactory().CreateConnection(_ConnectionString);
+            var connection = Globals.TheInstance.GetNewDbConnection(_ConnectionString);
             // Unlike ReopenDB this context is created with true as its second argument, so only
             // the first context of an import is configured this way.
             _Data = new QCData(connection, true, false, true);

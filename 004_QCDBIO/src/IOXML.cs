@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -35,7 +36,7 @@ namespace QCDBIO
         {
             Globals.TheInstance.SendOptionalTraceMsg("Started exporting Project to file: " + fileName);
 
-            SqlConnection conn = new SqlConnection(connectionString);
+            DbConnection conn = Globals.TheInstance.GetNewDbConnection(connectionString);
 
             conn.Open();
 
@@ -75,10 +76,15 @@ namespace QCDBIO
 
                     // The table name cannot be passed as a parameter. Doubling "]" keeps a name
                     // that contains a bracket inside the [..] quoting.
-                    SqlCommand cmd = new SqlCommand(string.Format("SELECT * FROM dbo.[{0}] WHERE ProjectID=@projectId", tablename.Replace("]", "]]")), conn);
-                    cmd.Parameters.AddWithValue("@projectId", prj.ProjectID);
+                    DbCommand cmd = conn.CreateCommand();
+                    cmd.CommandText = string.Format("SELECT * FROM dbo.[{0}] WHERE ProjectID=@projectId", tablename.Replace("]", "]]"));
+                    DbParameter projectId = cmd.CreateParameter();
+                    projectId.ParameterName = "@projectId";
+                    projectId.Value = prj.ProjectID;
+                    cmd.Parameters.Add(projectId);
                     DataTable tab = new DataTable(tablename);
-                    SqlDataAdapter da = new SqlDataAdapter(cmd);
+                    DbDataAdapter da = DbProviderFactories.GetFactory(conn).CreateDataAdapter();
+                    da.SelectCommand = cmd;
                     da.Fill(tab);
 
                     // WriteSchema stores the column types alongside the rows, so ReadXml on import
@@ -407,18 +413,20 @@ namespace QCDBIO
 
                 //Start Writing Stuff to DB
 
-                using (var bulkCopy = new SqlBulkCopy(curData.ConnectionString))
+                using (var connection = Globals.TheInstance.GetNewDbConnection(curData.ConnectionString))
                 {
+                    // One open connection for all tables, so their rows go in together.
+                    connection.Open();
+                    var factory = DbProviderFactories.GetFactory(connection);
                     foreach (DataTable table in project.Tables)
                     {
-                        bulkCopy.ColumnMappings.Clear();
-
-                        foreach (DataColumn c in table.Columns)
-                        {
-                            bulkCopy.ColumnMappings.Add(c.ColumnName, c.ColumnName);
-                        }
-                        bulkCopy.DestinationTableName = table.TableName;
-                        bulkCopy.WriteToServer(table);
+                        // The adapter's command builder writes each column into the column of the
+                        // same name.
+                        var bulkCopy = factory.CreateDataAdapter();
+                        bulkCopy.SelectCommand = connection.CreateCommand();
+                        bulkCopy.SelectCommand.CommandText = "SELECT [" + string.Join("], [", table.Columns.Cast<DataColumn>().Select(c => c.ColumnName)) + "] FROM [" + table.TableName + "]";
+                        factory.CreateCommandBuilder().DataAdapter = bulkCopy;
+                        bulkCopy.Update(table);
                     }
                 }
                 #endregion

@@ -1,4 +1,3 @@
-using Globals;
 using QuickCalc;
 
 namespace QCDatabase

@@ -32,7 +32,7 @@ namespace QCDatabase
 
         private List<PrintStyle> _PrintStyles;
 
-        public AutoRefreshWrapper<LogEntry> DbChangeLog { get; private set; }
+        public AutoRefreshWrapper<Entities.LogEntry> DbChangeLog { get; private set; }
         private bool _lazy = true;
         private bool _PositionEditMode;
         #endregion
@@ -1013,9 +1013,8 @@ namespace QCDatabase
 
         public bool DeleteProject(Project prj)
         {
-            // Uses SqlClient directly, whatever the provider. The connection is closed only on the
-            // success path.
-            var connection = new System.Data.SqlClient.SqlConnection(ConnectionString);
+            // Uses ADO.NET directly, not EF. The connection is closed only on the success path.
+            var connection = Globals.TheInstance.GetNewDbConnection(ConnectionString, ProviderName);
             connection.Open();
             var ss = connection.GetSchema("Tables");
 
@@ -1035,7 +1034,8 @@ namespace QCDatabase
                     {
                         // Constraints are switched off on every table first, so deletes in any
                         // table order do not fail on foreign keys.
-                        var switchCheck = new System.Data.SqlClient.SqlCommand(string.Format("ALTER TABLE {0} NOCHECK CONSTRAINT all", tbName), connection);
+                        var switchCheck = connection.CreateCommand();
+                        switchCheck.CommandText = string.Format("ALTER TABLE {0} NOCHECK CONSTRAINT all", tbName);
                         switchCheck.ExecuteNonQuery();
                     }
                 }
@@ -1049,7 +1049,8 @@ namespace QCDatabase
 
                         // Every remaining table is assumed to have a ProjectID column; a table
                         // without one throws and leaves its constraints disabled.
-                        var delProject = new System.Data.SqlClient.SqlCommand(string.Format("DELETE FROM dbo.{0} WHERE ProjectID='{1}'", tbName, prj.ProjectID), connection);
+                        var delProject = connection.CreateCommand();
+                        delProject.CommandText = string.Format("DELETE FROM dbo.{0} WHERE ProjectID='{1}'", tbName, prj.ProjectID);
                         saved += delProject.ExecuteNonQuery();
                         // saved is a running total, so the logged figure is cumulative, not per
                         // table.
@@ -1065,7 +1066,8 @@ namespace QCDatabase
                     {
                         // Re-enabling uses CHECK, not WITH CHECK, so existing rows are not
                         // validated again.
-                        var switchCheck = new System.Data.SqlClient.SqlCommand(string.Format("ALTER TABLE {0} CHECK CONSTRAINT all", tbName), connection);
+                        var switchCheck = connection.CreateCommand();
+                        switchCheck.CommandText = string.Format("ALTER TABLE {0} CHECK CONSTRAINT all", tbName);
                         var res = switchCheck.ExecuteNonQuery();
 
 

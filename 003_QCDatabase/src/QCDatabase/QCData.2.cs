@@ -13,7 +13,6 @@ using System.Linq.Expressions;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Xml.Linq;
-using Globals;
 using System.Data.Entity.Validation;
 using QCDatabase.Entities;
 using Z.EntityFramework.Plus;
@@ -95,7 +94,7 @@ namespace QCDatabase
         public virtual DbSet<PriceGroup> PriceGroups { get; set; }
         public virtual DbSet<PriceSet> PriceSets { get; set; }
         public virtual DbSet<ProductGroup> ProductGroups { get; set; }
-        public virtual DbSet<LogEntry> ChangeLog { get; set; }
+        public virtual DbSet<Entities.LogEntry> ChangeLog { get; set; }
         public virtual DbSet<Session> Sessions { get; set; }
 
         protected override void OnModelCreating(DbModelBuilder modelBuilder)

@@ -5,7 +5,6 @@ using RefactorThis.GraphDiff;
 using QCDatabase.Tools;
 using System.Data.Entity.Core.Objects;
 using System.Data.SqlClient;
-using static QCDatabase.Tools.ErrorTools;
 using QCDatabase.Workers;
 
 namespace QCDatabase

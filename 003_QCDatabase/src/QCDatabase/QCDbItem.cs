@@ -7,9 +7,9 @@ using System.Data.Entity;
 namespace QCDatabase
 {
     /// <summary>
-    /// At most one instance is allowed per field.
+    /// At most one instance is allowed per field or property.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = false)]
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property, AllowMultiple = false)]
     public class FieldEditAttribute : Attribute
     {
         private FieldEditAttributeType _attributeType;

@@ -10,6 +10,7 @@ using System.Text.RegularExpressions;
 using QCRadUI;
 using System.Linq;
 using System.Data.SqlClient;
+using System.Data.Common;
  using System.Data.Entity;
 using System.Data.Entity.Core.Metadata.Edm;
  using System.Data.Entity.Infrastructure;
@@ -26,12 +27,13 @@ namespace QCDatabase
 
         /// <summary>
         /// Returns the key properties of an entity type from the conceptual model, including
-        /// non-public ones. A type unknown to the context throws.
+        /// non-public ones. The model's types are in the context's namespace, so they are matched
+        /// by name. A type unknown to the context throws.
         /// </summary>
         public static IEnumerable<PropertyInfo> GetPrimaryKeyFieldsFor(this IObjectContextAdapter context, Type entityType)
         {
             var theType = context.ObjectContext.MetadataWorkspace.GetItems<EntityType>(DataSpace.CSpace)
-                                 .SingleOrDefault(p => p.FullName == entityType.FullName);
+                                 .SingleOrDefault(p => p.Name == entityType.Name);
 
             if (theType == null)
                 throw new InvalidOperationException(string.Format("The type {0} is not known to the DbContext.",
@@ -457,7 +459,7 @@ namespace QCDatabase
 
             // The element is always logged as New, because a clone never reuses an existing
             // element.
-            AddToLog(newEle, QuickCalc.ItemChange.New);
+            AddToLog(newEle, QuickCalc.ItemChange.Created);
             return newEle;
         }
         /// <summary>
@@ -770,11 +772,11 @@ namespace QCDatabase
                     result.DescriptionImages.Add(descImg.Clone(result, curData));
                 }
  
-                AddToLog(result, QuickCalc.ItemChange.New);
+                AddToLog(result, QuickCalc.ItemChange.Created);
             }
             else
             {
-                AddToLog(result, QuickCalc.ItemChange.Unchanged);
+                AddToLog(result, QuickCalc.ItemChange.None);
             }
             // Every {name} placeholder in LongText is treated as a TextVariable ID. For "Height
             // {h1} in {unit}" the IDs h1 and unit are looked up in the source project. Unknown IDs
@@ -895,7 +897,7 @@ namespace QCDatabase
         {
             if (pos == null) return null;
             if (targetProject == pos.Project && (!duplicate)) {
-                AddToLog(pos, QuickCalc.ItemChange.Unchanged);
+                AddToLog(pos, QuickCalc.ItemChange.None);
                 return pos; }
             if (targetProject == pos.Project && duplicate && newPosNumber == null) {
                 AddToLog(pos, QuickCalc.ItemChange.Error);
@@ -978,7 +980,7 @@ namespace QCDatabase
                 }
                 result.PositionImages.ActivateNotifications();
             }
-            AddToLog(result, logAdd? QuickCalc.ItemChange.New : QuickCalc.ItemChange.Unchanged);
+            AddToLog(result, logAdd? QuickCalc.ItemChange.Created : QuickCalc.ItemChange.None);
             return result;
         }
 
@@ -1508,7 +1510,7 @@ namespace QCDatabase
         public static bool ExportSingleTableToXML(this Project prj, QCImport_Export_Tables table, string fileName)
         {
             // open sql connection
-            SqlConnection conn = new SqlConnection(QuickCalc.Globals.TheInstance.QCConnectionString);
+            DbConnection conn = QuickCalc.Globals.TheInstance.GetNewDbConnection(QuickCalc.Globals.TheInstance.QCConnectionString);
             conn.Open();
 
             // which table to export?
@@ -1519,9 +1521,11 @@ namespace QCDatabase
             try
             {
                 // sql query to get the DataTable
-                SqlCommand command = new SqlCommand(String.Format("SELECT * FROM dbo.{0} WHERE ProjectID='{1}' {2}", databaseTable, prj.ProjectID, whereFilter), conn);
+                DbCommand command = conn.CreateCommand();
+                command.CommandText = String.Format("SELECT * FROM dbo.{0} WHERE ProjectID='{1}' {2}", databaseTable, prj.ProjectID, whereFilter);
                 DataTable sqlDataTable = new DataTable(databaseTable);
-                SqlDataAdapter adapter = new SqlDataAdapter(command);
+                DbDataAdapter adapter = DbProviderFactories.GetFactory(conn).CreateDataAdapter();
+                adapter.SelectCommand = command;
                 adapter.Fill(sqlDataTable);
                 
                 // write datatable to xmlfile, this will be same as from database!

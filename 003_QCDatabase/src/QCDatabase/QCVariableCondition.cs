@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using Globals;
 using QuickCalc;
 using QCDatabase.Entities;
 
@@ -39,7 +38,7 @@ namespace QCDatabase
                 this.VarConditionID = Guid.NewGuid();
                 this._Variable = null;
                 this._VariableName = "";
-                this._Comparator = Comparator.Invalid;
+                this._Comparator = Comparator.Error;
                 this._Value = 0;
                 this._ValueString = "0";
             }
@@ -62,7 +61,7 @@ namespace QCDatabase
             this.VarConditionID = Guid.NewGuid();
             this._Variable = null;
             this._VariableName = "";
-            this._Comparator = Comparator.Invalid;
+            this._Comparator = Comparator.Error;
             this._Value = 0;
             this._ValueString = "0";
         }
@@ -80,19 +79,19 @@ namespace QCDatabase
             }
             switch (_Comparator)
             {
-                case Comparator.Invalid:
+                case Comparator.Error:
                     return false;
                 case Comparator.Equals:
                     return _Variable.Value == _Value;
                 case Comparator.GreaterThan:
                     return _Variable.Value > _Value;
-                case Comparator.GreaterThanOrEquals:
+                case Comparator.GreaterOrEqual:
                     return _Variable.Value >= _Value;
                 case Comparator.LessThan:
                     return _Variable.Value < _Value;
-                case Comparator.LessThanOrEquals:
+                case Comparator.LessOrEqual:
                     return _Variable.Value <= _Value;
-                case Comparator.Unequals:
+                case Comparator.NotEqual:
                     return _Variable.Value != _Value;
             }
             return false;

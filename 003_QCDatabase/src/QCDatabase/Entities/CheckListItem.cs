@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Windows.Forms;
-using Globals;
 using QuickCalc.Properties;
 
 namespace QCDatabase.Entities

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using QuickCalc;
 using System.Linq;
-using QuickCalc.Globals;
 
 namespace QCDatabase.Entities
 {

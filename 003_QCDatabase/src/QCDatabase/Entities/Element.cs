@@ -11,7 +11,6 @@ using System.Text.RegularExpressions;
 using System.Net;
 using Newtonsoft.Json;
 using Telerik.WinControls.Data;
-using QuickCalc.Abstraction;
 using System.Runtime.InteropServices;
 using Z.EntityFramework.Plus;
 

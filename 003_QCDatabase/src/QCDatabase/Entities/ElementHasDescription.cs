@@ -85,5 +85,10 @@ namespace QCDatabase.Entities
 		{
 			return ctx.RefreshEntityFromDb(this);
 		}
+
+		public override string GetForeignSQL(string ForeignKeyBase = "ElementHasDescriptionRow")
+		{
+			return $" {ForeignKeyBase}_ProjectID = '{this.ProjectID}', {ForeignKeyBase}_ElementHasDescriptionID = '{this.ElementHasDescriptionID}'";
+		}
 	}
 }

@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Telerik.WinControls.UI;
-using Dallator.RadControls.QCRadElements;
 using QuickCalc;
 
 	

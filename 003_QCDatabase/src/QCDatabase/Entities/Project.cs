@@ -1,7 +1,5 @@
 using Newtonsoft.Json;
-using QCCore;
 using QuickCalc;
-using QuickCalc.Classes;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
@@ -345,6 +343,11 @@ namespace QCDatabase.Entities
         {
             // The recursive flag is ignored; only this entity is reloaded.
             return ctx.RefreshEntityFromDb(this);
+        }
+
+        public override string GetForeignSQL(string ForeignKeyBase = "ProjectRow")
+        {
+            return $" {ForeignKeyBase}_ProjectID = '{this.ProjectID}'";
         }
 
         #endregion
