@@ -27,7 +27,10 @@ qc_db_start() {
         "${psql[@]}" -d postgres -c "CREATE ROLE quickcalc LOGIN CREATEDB PASSWORD 'quickcalc'"
     for db in "$@"; do
         "${psql[@]}" -d postgres -c "SELECT 1 FROM pg_database WHERE datname='$db'" | grep -q 1 ||
-            "${psql[@]}" -d postgres -c "CREATE DATABASE \"$db\" OWNER quickcalc"
+            "${psql[@]}" -d postgres -c "CREATE DATABASE \"$db\" OWNER quickcalc" || return 1
+        # A new (empty) database gets the program's tables, with its migrations recorded as applied.
+        "${psql[@]}" -U quickcalc -d "$db" -c "SELECT to_regclass('dbo.__migrationhistory') IS NOT NULL" | grep -q t ||
+            "${psql[@]}" -U quickcalc -d "$db" -f "$QC_ROOT/003_QCDatabase/src/QCDatabase/Migrations/Schema.sql" >/dev/null || return 1
     done
 }
 
