@@ -35,12 +35,12 @@ namespace QuickCalc
             if (_supressOnDataChangedHandler)
                 return;
 
-            if ((e.ChangeType == DBChangedType.Elements) && e.ProjectType == ProjectTypes.Project)
+            if ((e.ChangeType == DBChangedType.DataSaved) && e.ProjectType == ProjectTypes.Project)
             {
                 UpdateProjectSumDisplay();
             }
 
-            if (e.ChangeType == DBChangedType.Elements)
+            if (e.ChangeType == DBChangedType.DataSaved)
             {
                 // The previous _noSync value is restored rather than cleared, so a caller that had
                 // already turned sync off keeps it off after this handler finishes.
@@ -89,7 +89,7 @@ namespace QuickCalc
 
 
 
-            if (e.ChangeType == DBChangedType.Root)
+            if (e.ChangeType == DBChangedType.ProjectChanged)
             {
                 switch (e.ProjectType)
                 {
@@ -102,7 +102,7 @@ namespace QuickCalc
                 } 
             }
 
-            if (e.ChangeType == DBChangedType.PriceGroups)
+            if (e.ChangeType == DBChangedType.PositionEditModeChanged)
             {
                 SwitchPositionEditMode();
             }
@@ -410,7 +410,7 @@ namespace QuickCalc
 
         public void RaiseOnDataChangedHandler(ProjectTypes pType)
         {
-            _CurData_OnDataChanged(this, new DBChangeEventArgs(pType, DBChangedType.Elements));
+            _CurData_OnDataChanged(this, new DBChangeEventArgs(pType, DBChangedType.DataSaved));
         }
 
         void ShowSplashScreen()

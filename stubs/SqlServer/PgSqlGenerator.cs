@@ -571,7 +571,7 @@ namespace SqlServerStandIn
                 case DbExpressionKind.Not:
                     return "(NOT " + Scalar(((DbNotExpression)e).Argument) + ")";
                 case DbExpressionKind.UnaryMinus:
-                    return "(-" + Scalar(((DbUnaryExpression)e).Argument) + ")";
+                    return "(-" + Scalar(((DbArithmeticExpression)e).Arguments[0]) + ")";
                 case DbExpressionKind.IsNull:
                 {
                     var arg = ((DbIsNullExpression)e).Argument;
@@ -624,6 +624,8 @@ namespace SqlServerStandIn
 
         private string Binary(DbExpression e, string op)
         {
+            if (e is DbArithmeticExpression a)
+                return "(" + Scalar(a.Arguments[0]) + op + Scalar(a.Arguments[1]) + ")";
             var b = (DbBinaryExpression)e;
             return "(" + Scalar(b.Left) + op + Scalar(b.Right) + ")";
         }

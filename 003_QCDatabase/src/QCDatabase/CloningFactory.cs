@@ -77,8 +77,8 @@ namespace QCDatabase
                 throw new Exception("Context not set");
             }
             return ele.Clone(TargetProject, CurrentContext,
-                newElementGroup: this.NewElementGroup, raiseEvents: this.RaiseChangedEvents,
-                checkPosName: this.PositionClone_CheckName, checkPosUnit: this.PositionClone_CheckUnit, newEleFlag: this.NewElementFlag, newPosFlag: this.NewPositionFlag);
+                newEleGroup: this.NewElementGroup, raiseChangedEvents: this.RaiseChangedEvents,
+                positionCheckName: this.PositionClone_CheckName, positionCheckUnit: this.PositionClone_CheckUnit, newElementFlag: this.NewElementFlag, newPositionFlag: this.NewPositionFlag);
         }
     }
 }

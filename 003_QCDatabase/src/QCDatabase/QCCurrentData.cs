@@ -45,6 +45,7 @@ namespace QCDatabase
         /// </summary>
         public QCCurrentData(string connectionString, string providerName = "System.Data.SqlClient", bool lazyBinding = true)
         {
+            _instance = this;
             ConnectionString = connectionString;
             ProviderName = providerName;
 
@@ -99,6 +100,16 @@ namespace QCDatabase
                     db.SaveChanges();
                 }
             }
+        }
+
+        private static QCCurrentData _instance;
+
+        /// <summary>
+        /// The data most recently opened, or null before the first connection.
+        /// </summary>
+        public static QCCurrentData GetInstance()
+        {
+            return _instance;
         }
 
         public QCData GetNewEditContext(bool lazy = true, bool proxyEnabled = true, bool autoDetectChanges = false)

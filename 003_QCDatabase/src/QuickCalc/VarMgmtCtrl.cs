@@ -21,13 +21,6 @@ using System.Drawing.Drawing2D;
 
 namespace QuickCalc
 {
-    public delegate void VarSelectionChangedEvent(object sender, VarEventArgs e);
-
-    public delegate void VarDoubleClickEvent(object sender, VarEventArgs e);
-    public delegate void VarChangedEvent(object sender, VarEventArgs e);
-    public delegate void VarRenamedEvent(object sender, VarEventArgs e);
-    public delegate void VarDescriptionChangedEvent(object sender, VarEventArgs e);
-
     public partial class VarMgmtCtrl : UserControl
     {
         public event VarSelectionChangedEvent OnSelectionChanged;
