@@ -260,26 +260,28 @@ namespace SqlServerStandIn
 
         private static DbType Infer(object value)
         {
-            switch (value)
-            {
-                case null:
-                case DBNull _: return DbType.String;
-                case Guid _: return DbType.Guid;
-                case bool _: return DbType.Boolean;
-                case byte _: return DbType.Byte;
-                case short _: return DbType.Int16;
-                case int _: return DbType.Int32;
-                case long _: return DbType.Int64;
-                case float _: return DbType.Single;
-                case double _: return DbType.Double;
-                case decimal _: return DbType.Decimal;
-                case DateTime _: return DbType.DateTime;
-                case DateTimeOffset _: return DbType.DateTimeOffset;
-                case TimeSpan _: return DbType.Time;
-                case byte[] _: return DbType.Binary;
-                case Enum e: return Infer(Convert.ChangeType(e, Enum.GetUnderlyingType(e.GetType())));
-                default: return DbType.String;
-            }
+            return value == null || value is DBNull ? DbType.String : DbTypeFor(value.GetType());
+        }
+
+        internal static DbType DbTypeFor(Type type)
+        {
+            type = Nullable.GetUnderlyingType(type) ?? type;
+            if (type.IsEnum)
+                type = Enum.GetUnderlyingType(type);
+            if (type == typeof(Guid)) return DbType.Guid;
+            if (type == typeof(bool)) return DbType.Boolean;
+            if (type == typeof(byte)) return DbType.Byte;
+            if (type == typeof(short)) return DbType.Int16;
+            if (type == typeof(int)) return DbType.Int32;
+            if (type == typeof(long)) return DbType.Int64;
+            if (type == typeof(float)) return DbType.Single;
+            if (type == typeof(double)) return DbType.Double;
+            if (type == typeof(decimal)) return DbType.Decimal;
+            if (type == typeof(DateTime)) return DbType.DateTime;
+            if (type == typeof(DateTimeOffset)) return DbType.DateTimeOffset;
+            if (type == typeof(TimeSpan)) return DbType.Time;
+            if (type == typeof(byte[])) return DbType.Binary;
+            return DbType.String;
         }
 
         /// <summary>

@@ -211,10 +211,9 @@ namespace SqlServerStandIn
             for (int i = 0; i < set.Names.Length; i++)
             {
                 var c = set.Columns[i];
-                var p = new SqlStandInParameter { Value = set.Types[i] == typeof(string) ? (object)"" : (set.Types[i].IsValueType ? Activator.CreateInstance(set.Types[i]) : null) };
                 t.Rows.Add(set.Names[i], i, c?.MaxLength ?? -1, (short)(c?.Precision ?? 0), (short)(c?.Scale ?? 0), false, c?.IsKey ?? false,
                     null, null, c?.Display, c != null ? set.Table.Schema : null, c != null ? set.Table.Display : null,
-                    set.Types[i], c?.Nullable ?? true, (int)p.DbType, false, c == null, false, false, false, false,
+                    set.Types[i], c?.Nullable ?? true, (int)SqlStandInParameter.DbTypeFor(set.Types[i]), false, c == null, false, false, false, false,
                     c?.MaxLength == -1, c == null, GetDataTypeName(i));
             }
             return t;
