@@ -18,7 +18,7 @@ namespace QuickCalc
 
             if (!this.CheckCurData(ProjectTypes.All)) return;
 
-            EntityEditDlg<ElementGroup> dlg = new EntityEditDlg<ElementGroup>(this._CurData, this._CurData.CurrentProject);
+            EntityEditDlg_ElementGroup dlg = new EntityEditDlg_ElementGroup(this._CurData, this._CurData.CurrentProject);
             dlg.ExitOnDoubleClick = true;
 
             if (dlg.ShowDialog(this.CheckForeGround()) == DialogResult.OK)
@@ -486,7 +486,7 @@ namespace QuickCalc
             if (rEleList.Count <= 0) return;
 
             // Choose the ElementGroup
-            EntityEditDlg<ElementGroup> eleGrpDlg = new EntityEditDlg<ElementGroup>(this._CurData, this._CurData.CurrentProject);
+            EntityEditDlg_ElementGroup eleGrpDlg = new EntityEditDlg_ElementGroup(this._CurData, this._CurData.CurrentProject);
             eleGrpDlg.ExitOnDoubleClick = true;
             if (group != null)
             {

@@ -409,6 +409,37 @@ namespace QuickCalc
             }            
         }
 
+        /// <summary>
+        /// Loads the edit page and the image lists with the current available description. A print
+        /// box shows the value all selected descriptions share, else the mixed state.
+        /// </summary>
+        private void gvAvailableDescriptions_SelectionChanged(object sender, EventArgs e) {
+            _curAVDesc = gvAvailableDescriptions.CurrentRow?.DataBoundItem as Description;
+            lvAvailableImages.DataSource = lvEditImages.DataSource = _curAVDesc?.DescriptionImages;
+            if (_curAVDesc == null) return;
+
+            tbEditTitle.Text = _curAVDesc.Name;
+            tbEditMatchCode.Text = _curAVDesc.MatchText;
+            ddEditBuildingStep.SelectedValue = _curAVDesc.BuildingStepRow?.BuildingStepID;
+            rbEditFormattedText.IsChecked = _curAVDesc.UseFormattedText;
+            rbEditPlainText.IsChecked = !_curAVDesc.UseFormattedText;
+            rbEditFormattedText_ToggleStateChanged(null, null);
+            cbShowVariables_ToggleStateChanged(null, null);
+
+            var selected = gvAvailableDescriptions.GetSelectedRowsDataBoundItems<Description>();
+            if (selected.Count == 0) selected.Add(_curAVDesc);
+            ShowPrintState(cbPrintDescription, selected.Select(d => d.Print));
+            ShowPrintState(cbPrintDescriptionTitle, selected.Select(d => d.PrintTitle));
+            ShowPrintState(cbPrintDescriptionLongtext, selected.Select(d => d.PrintLongtext));
+            ShowPrintState(cbPrintDescriptionImages, selected.Select(d => d.PrintImages));
+        }
+
+        private static void ShowPrintState(RadCheckBox cb, IEnumerable<bool> values) {
+            var distinct = values.Distinct().ToList();
+            cb.IsThreeState = distinct.Count > 1;
+            cb.CheckState = distinct.Count > 1 ? CheckState.Indeterminate : distinct[0] ? CheckState.Checked : CheckState.Unchecked;
+        }
+
         private void lvAvailableImages_VisualItemCreating(object sender, ListViewVisualItemCreatingEventArgs e) {
             e.VisualItem = new ImageListSmallVisualItem();
         }
@@ -566,6 +597,10 @@ namespace QuickCalc
             if (e.Column.Name.Equals("Image")) {
                 e.CellElement.Text = (e.Row.DataBoundItem as ItemHasDescription).Description?.DescriptionImages.Count().ToString("N0");
             }
+        }
+
+        private void gvAssignedDescriptions_SelectionChanged(object sender, EventArgs e) {
+            lvAssignedImages.DataSource = (gvAssignedDescriptions.CurrentRow?.DataBoundItem as ItemHasDescription)?.Description?.DescriptionImages;
         }
 
         private void lvAssignedImages_VisualItemCreating(object sender, ListViewVisualItemCreatingEventArgs e) {
@@ -1157,6 +1192,25 @@ namespace QuickCalc
                 _CurData.UpdateEntityInDb(textVar);
                 UpdateVariablesView(textVar.TextVariableID);
             }
+        }
+
+        /// <summary>
+        /// A variable still written as "{ID}" in a description's text of the project is not
+        /// deleted.
+        /// </summary>
+        private void btVarDelete_Click(object sender, EventArgs e) {
+            var textVar = gvVariables.CurrentRow?.DataBoundItem as TextVariable;
+            if (textVar == null) return;
+            var usedIn = _currentProject.Descriptions.Where(d => d.LongText != null && d.LongText.Contains("{" + textVar.TextVariableID + "}")).Select(d => d.Name).ToList();
+            TopMost = false;
+            if (usedIn.Count > 0) {
+                RadMessageBox.Show(string.Format(Properties.Resources.Text_VariableIsInUse, textVar.TextVariableID, usedIn.Count, string.Join(Environment.NewLine, usedIn)), Properties.Resources.Title_Delete);
+            }
+            else if (RadMessageBox.Show(string.Format(Properties.Resources.Text_ReallyDelete, textVar.TextVariableID), Properties.Resources.Title_Delete, MessageBoxButtons.YesNo, RadMessageIcon.Question) == DialogResult.Yes) {
+                if (_CurData.RemoveEntityFromDb(textVar)) _currentProject.TextVariables.Remove(textVar);
+                UpdateVariablesView();
+            }
+            TopMost = cbKeepOnTop.Checked;
         }
 
         private void gvVariables_DoubleClick(object sender, EventArgs e) {

@@ -733,6 +733,34 @@ namespace QuickCalc
             }
         }
 
+        /// <summary>
+        /// Deletes the list behind the row for every selected item: its description links, or
+        /// the element variables that nothing uses.
+        /// </summary>
+        private void DeleteItem_Click(object sender, EventArgs e)
+        {
+            if (!(pgElement.SelectedGridItem is PropertyGridItem item))
+                return;
+            if (RadMessageBox.Show(string.Format(Properties.Resources.Text_ReallyDelete, item.Label), Properties.Resources.Title_Delete, MessageBoxButtons.YesNo, RadMessageIcon.Question) != DialogResult.Yes)
+                return;
+
+            if (item.Name == "VariableList" && _mode == ElementType.Element)
+            {
+                foreach (Element ele in pgElement.SelectedObjects)
+                    ele.RemoveUnusedVariables();
+            }
+
+            if (item.Name == "DescriptionNames" && (_mode == ElementType.Element || _mode == ElementType.Position))
+            {
+                var prj = _isProjectMode ? _currData.CurrentProject : _currData.CurrentCatalogue;
+                var links = pgElement.SelectedObjects.SelectMany(o => o is Element ele ? ele.ElementDescriptions : (o as Position).PositionDescriptions).ToList();
+                prj.ItemDescriptions.RemoveRange(links);
+                _currData.RemoveEntitiesFromDb(links);
+                _currData.RaiseDataChanged(prj);
+            }
+            RefreshList();
+        }
+
         private void CopyItem_Click(object sender, EventArgs e)
         {
             // With several objects or none, the stored copy is cleared rather than kept. Only the
@@ -793,6 +821,31 @@ namespace QuickCalc
 
             if (a is CalcEditor)
                 (a as CalcEditor).OpenEditor();
+        }
+
+        /// <summary>
+        /// Clicks the editor's button named "defaultButton" (see AddSelectButton and
+        /// AddTextEditButton), wherever it sits in the editor's element tree.
+        /// </summary>
+        private bool ActivateDefaultButton(RadElement element)
+        {
+            if (element is RadButtonElement button && button.Name == "defaultButton")
+            {
+                button.PerformClick();
+                return true;
+            }
+            foreach (RadElement child in element.Children)
+            {
+                if (ActivateDefaultButton(child))
+                    return true;
+            }
+            return false;
+        }
+
+        private void pgElement_ItemFormatting(object sender, PropertyGridItemFormattingEventArgs e)
+        {
+            // Like the grids, the rows follow the global grid font size.
+            e.VisualElement.Font = new Font(e.VisualElement.Font.Name, Globals.TheInstance.GridView_FontSize);
         }
 
         private void PgElement_ItemMouseDoubleClick(object sender, RadPropertyGridEventArgs e)

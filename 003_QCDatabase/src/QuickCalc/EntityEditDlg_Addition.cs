@@ -185,6 +185,21 @@ namespace QuickCalc
             }
         }
 
+        private void btDeleteEntity_Click(object sender, EventArgs e)
+        {
+            if (SelectedEntity == null) return;
+
+            int selectionIndex = gvEntity.CurrentRow.Index;
+            if (!EntityEditDlgHelper.ConfirmDelete(SelectedEntity.Description, _CurProject.GetPositionsContainingAddition(SelectedEntity).Count, QuickCalc.Properties.Resources.Text_AdditionIsInUse))
+                return;
+            if (_CurData.RemoveEntityFromDb(SelectedEntity))
+                _CurProject.Additions.Remove(SelectedEntity);
+
+            gvEntity.InvalidateVisibleRows();
+            SelectEntity(selectionIndex);
+            btClose.Enabled = (gvEntity.ChildRows.Count > 0);
+        }
+
         private void btOK_Click(object sender, EventArgs e)
         {
             if (SelectedEntity == null) return;

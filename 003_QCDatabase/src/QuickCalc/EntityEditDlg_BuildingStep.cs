@@ -198,6 +198,30 @@ namespace QuickCalc
             }
         }
 
+        private void btDeleteEntity_Click(object sender, EventArgs e)
+        {
+            if (SelectedEntity == null)
+                return;
+
+            int selectionIndex = gvEntity.CurrentRow.Index;
+            int usedCount = _CurProject.GetPositionsInBuildingStep(SelectedEntity).Count + _CurProject.Descriptions.Count(d => d.BuildingStepRow == SelectedEntity);
+            if (!EntityEditDlgHelper.ConfirmDelete(SelectedEntity.LongText, usedCount, Resources.Text_BuildingStepIsInUse))
+                return;
+
+            // The constraints naming the step go with it, as with element groups.
+            var toBeRemoved = _CurProject.ProjectConstraints.Where(c => c.Step == SelectedEntity).ToList();
+            _CurData.RemoveEntitiesFromDb(toBeRemoved);
+            if (_CurData.RemoveEntityFromDb(SelectedEntity))
+            {
+                _CurProject.ProjectConstraints.RemoveRange(toBeRemoved);
+                _CurProject.BuildingSteps.Remove(SelectedEntity);
+            }
+
+            gvEntity.InvalidateVisibleRows();
+            SelectEntity(selectionIndex);
+            btClose.Enabled = gvEntity.ChildRows.Count > 0;
+        }
+
         private void btOK_Click(object sender, EventArgs e)
         {
             if (SelectedEntity == null)

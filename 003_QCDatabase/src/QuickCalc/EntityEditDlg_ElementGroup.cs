@@ -1,4 +1,5 @@
 using QCDatabase.Entities;
+using QCDatabase;
 using System;
 using System.Linq;
 using System.Windows.Forms;

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
@@ -226,6 +227,22 @@ namespace QuickCalc
                 _CurData.UpdateEntityInDb(SelectedEntity);
                 gvEntity.InvalidateSelectedRows();
             }
+        }
+
+        private void btDeleteEntity_Click(object sender, System.EventArgs e)
+        {
+            if (SelectedEntity == null) return;
+
+            int selectionIndex = gvEntity.CurrentRow.Index;
+            int usedCount = _CurProject.Elements.Count(el => el.FlagRow == SelectedEntity) + _CurProject.Positions.Count(p => p.FlagRow == SelectedEntity);
+            if (!EntityEditDlgHelper.ConfirmDelete(SelectedEntity.Name, usedCount, QuickCalc.Properties.Resources.Text_FlagIsInUse))
+                return;
+            if (_CurData.RemoveEntityFromDb(SelectedEntity))
+                _CurProject.Flags.Remove(SelectedEntity);
+
+            gvEntity.InvalidateVisibleRows();
+            SelectEntityIndex(selectionIndex);
+            btClose.Enabled = gvEntity.ChildRows.Count > 0;
         }
 
         private void btOK_Click(object sender, System.EventArgs e)

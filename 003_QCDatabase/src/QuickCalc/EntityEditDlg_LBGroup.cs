@@ -293,6 +293,23 @@ namespace QuickCalc
 			}
 		}
 
+		private void btDeleteEntity_Click(object sender, System.EventArgs e)
+		{
+			if (SelectedEntity == null)
+				return;
+
+			int selectionIndex = gvEntity.CurrentRow.Index;
+			int usedCount = _CurProject.GetPositionsInLBGroup(SelectedEntity).Count + _CurProject.Notes.Count(n => n.LBGroupRow == SelectedEntity);
+			if (!EntityEditDlgHelper.ConfirmDelete(SelectedEntity.LongName, usedCount, QuickCalc.Properties.Resources.Text_LBGroupIsInUse))
+				return;
+			if (_CurData.RemoveEntityFromDb(SelectedEntity))
+				_CurProject.LBGroups.Remove(SelectedEntity);
+
+			gvEntity.InvalidateVisibleRows();
+			SelectEntity(selectionIndex);
+			btClose.Enabled = gvEntity.ChildRows.Count > 0;
+		}
+
 		private void btOK_Click(object sender, System.EventArgs e)
 		{
 			if (SelectedEntity == null)

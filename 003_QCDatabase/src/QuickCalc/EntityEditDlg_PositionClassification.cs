@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using QCDatabase;
 using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.Data;
@@ -275,6 +276,44 @@ namespace QuickCalc
                 SelectedEntity = c;
             }
 
+        }
+
+        private void btDeleteEntity_Click(object sender, EventArgs e)
+        {
+            var pClass = SelectedEntity;
+            if (pClass == null)
+                return;
+            // A class with sub-classes is not deleted.
+            if (_CurProject.PositionClassifications.Any(c => c.Parent == pClass))
+            {
+                RadMessageBox.Show(string.Format(QuickCalc.Properties.Resources.Text_DeleteParentPosClass, pClass.ShortText), QuickCalc.Properties.Resources.Title_Delete);
+                return;
+            }
+            if (!EntityEditDlgHelper.ConfirmDelete(pClass.ShortText, _CurProject.GetPositionsInClassification(pClass).Count, QuickCalc.Properties.Resources.Text_PosClassIsInUse))
+                return;
+            if (_CurData.RemoveEntityFromDb(pClass))
+                _CurProject.PositionClassifications.Remove(pClass);
+
+            FillTree();
+            if (pClass.Parent != null)
+                SelectedEntity = pClass.Parent;
+            else if (tvClasses.Nodes.Count > 0)
+                tvClasses.SelectedNode = tvClasses.Nodes[0];
+        }
+
+        private void btImport_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog dlg = new OpenFileDialog();
+            dlg.Filter = "QuickCalc Position Categories(*.qcpc)|*.qcpc";
+            if (dlg.ShowDialog() != DialogResult.OK)
+                return;
+            // Yes overwrites the texts of classifications that exist already, No keeps them.
+            DialogResult userResult = RadMessageBox.Show(this, QuickCalc.Properties.Resources.Text_OverwriteExistingEntries, QuickCalc.Properties.Resources.Title_Info, MessageBoxButtons.YesNoCancel, RadMessageIcon.Question);
+            if (userResult == DialogResult.Cancel)
+                return;
+            _CurProject.ImportSingleTableFromXML(QCDatabase.QCImport_Export_Tables.PositionClassifications, dlg.FileName,
+                userResult == DialogResult.Yes ? QCDatabase.ImportOption.ExternalWins : QCDatabase.ImportOption.DBWins, _CurData);
+            FillTree();
         }
 
         private void btOK_Click(object sender, EventArgs e)

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using QCDatabase;
 using QCDatabase.Entities;
@@ -156,6 +157,27 @@ namespace QuickCalc
 
                 gvEntity.InvalidateSelectedRows();
             }
+        }
+
+        private void btDeleteEntity_Click(object sender, EventArgs e)
+        {
+            if (SelectedEntity == null)
+                return;
+            // Like renaming, the group with an empty ID cannot be deleted.
+            if (SelectedEntity.PriceGroupID == Guid.Empty)
+                return;
+
+            int selectionIndex = gvEntity.CurrentRow.Index;
+            var pg = SelectedEntity;
+            int usedCount = _CurProject.PriceSets.Count(ps => ps.PriceGroup == pg) + _CurProject.LBGroups.Count(l => l.PriceGroup == pg) + _CurProject.ProductGroups.Count(p => p.PriceGroup == pg);
+            if (!EntityEditDlgHelper.ConfirmDelete(pg.Name, usedCount, Resources.Text_PriceGroupIsInUse))
+                return;
+            if (_CurData.RemoveEntityFromDb(pg))
+                _CurProject.PriceGroups.Remove(pg);
+
+            gvEntity.InvalidateVisibleRows();
+            SelectEntity(selectionIndex);
+            btClose.Enabled = gvEntity.ChildRows.Count > 0;
         }
 
         private void btOK_Click(object sender, EventArgs e)

@@ -201,6 +201,21 @@ namespace QuickCalc
             }
         }
 
+        private void btDeleteEntity_Click(object sender, EventArgs e)
+        {
+            if (SelectedEntity == null) return;
+
+            int selectionIndex = gvEntity.CurrentRow.Index;
+            if (!EntityEditDlgHelper.ConfirmDelete(SelectedEntity.Name, _CurProject.Positions.Count(p => p.ProductGroup == SelectedEntity), QuickCalc.Properties.Resources.Text_ProductGroupIsInUse))
+                return;
+            if (_CurData.RemoveEntityFromDb(SelectedEntity, null))
+                _CurProject.ProductGroups.Remove(SelectedEntity);
+
+            gvEntity.InvalidateVisibleRows();
+            SelectEntity(selectionIndex);
+            btClose.Enabled = gvEntity.ChildRows.Count > 0;
+        }
+
         private void btOK_Click(object sender, EventArgs e)
         {
             // Closes with OK only when a row is current.

@@ -252,6 +252,24 @@ namespace QuickCalc
             }
         }
 
+        // handle the delete entity button being clicked
+        private void btDeleteEntity_Click(object sender, EventArgs e)
+        {
+            if (SelectedEntity == null) return;
+
+            int selectionIndex = gvEntity.CurrentRow.Index;
+            var unit = SelectedEntity;
+            int usedCount = _CurProject.Elements.Count(el => el.UnitRow == unit) + _CurProject.Positions.Count(p => p.UnitRow == unit) + _CurProject.Variables.Count(v => v.UnitRow == unit);
+            if (!EntityEditDlgHelper.ConfirmDelete(unit.UnitString, usedCount, Properties.Resources.Text_UnitIsInUse)) return;
+            if (_CurData.RemoveEntityFromDb<Unit>(unit))
+                _CurProject.Units.Remove(unit);
+
+            // The grid shows a sorted copy of the list, so it is bound again.
+            gvEntity.DataSource = _CurProject.Units.OrderBy(u => u.UnitString);
+            SelectEntityIndex(selectionIndex);
+            this.btClose.Enabled = gvEntity.ChildRows.Count > 0;
+        }
+
         // handle the OK button being pressed. Accepts the dialog
         // if a entity is selected.
         private void btOK_Click(object sender, EventArgs e)

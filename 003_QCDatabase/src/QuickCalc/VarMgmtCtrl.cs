@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using QCDatabase;
 using QCDatabase.Entities;
 using Telerik.WinControls.UI;
-using Globals;
 using Telerik.WinControls.UI.Data;
 using Telerik.WinControls.Data;
 using System.Security.Cryptography;
@@ -1271,7 +1270,7 @@ namespace QuickCalc
             try
             {
                 IExcelDataReader excelReader = ExcelReaderFactory.CreateReader(stream);
-                DataSet result = excelReader.AsDataSet();
+                DataSet result = excelReader.AsDataSet(false);
 
                 if (result == null || result.Tables.Count < 1)
                 {
@@ -1315,7 +1314,7 @@ namespace QuickCalc
                             desc = desc.Substring(0, 60);
                         }
                         // if a system variable with the same name already exists DONT overwrite it :)                                            
-                        Variable newVar = (ParentItems[0] as Project).AddVariable(name, value, out bool isUserVar, save: false);
+                        Variable newVar = (ParentItems[0] as Project).AddVariable(name, value, out bool isUserVar);
 
                         if (newVar != null)
                         {

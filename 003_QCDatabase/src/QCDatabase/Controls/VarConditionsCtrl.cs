@@ -1,6 +1,5 @@
 using QCDatabase.Entities;
 using QuickCalc;
-using QuickCalc.Controls;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -256,7 +255,7 @@ namespace QCDatabase.Controls
         /// </summary>
         public void AddCondition(Variable var)
         {
-            var newCond = new QCVariableCondition(var, Comparator.Equal, var.IsBooleanVariable
+            var newCond = new QCVariableCondition(var, Comparator.Equals, var.IsBooleanVariable
                 ? (var.ValueBoolean ? 1 : 0) : var.Value, var.ValueString);
 
             ElementHasPosition elePos = _ParentItem as ElementHasPosition;

@@ -262,7 +262,7 @@ namespace QCDatabase.Dialogs
 		#region Private Methods
 		private void btInsertVariable_Click(object sender, EventArgs e)
 		{
-			if (varDlg == null)
+			if (varDlg == null || varDlg.IsDisposed)
 			{
 				InitVarDlg();
 			}

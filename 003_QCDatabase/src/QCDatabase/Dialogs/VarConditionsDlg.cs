@@ -2,8 +2,6 @@ namespace QCDatabase.Dialogs
 {
 	using QCDatabase.Entities;
 	using QuickCalc;
-	using QuickCalc.DataModel;
-	using QuickCalc.Entities;
 	using QuickCalc.Properties;
 	using System;
 	using System.Windows.Forms;

@@ -710,6 +710,38 @@ namespace QCDatabase.Entities
             }
         }
 
+        /// <summary>
+        /// Copies the value of one property, named as in the property grid, from another position,
+        /// for example a catalogue position. A linked entity is taken over as its counterpart in
+        /// this position's project. With save the position is written to the database.
+        /// </summary>
+        public void CopyPropertyValueFromOtherPosition(string propertyName, Position other, bool save)
+        {
+            var prop = typeof(Position).GetProperty(propertyName);
+            if (prop == null || other == null)
+                return;
+            var value = prop.GetValue(other);
+            var curData = Project.CurrentData;
+            if (prop.PropertyType == typeof(Addition))
+                SetAddition(propertyName, (value as Addition).FindOrClone(Project, curData));
+            else if (prop.PropertyType == typeof(Unit))
+                SetUnit((value as Unit).FindOrClone(Project, curData));
+            else if (prop.PropertyType == typeof(Flag))
+                SetFlag((value as Flag).FindOrClone(Project, curData));
+            else if (prop.PropertyType == typeof(BuildingStep))
+                SetBuildingStep((value as BuildingStep).FindOrClone(Project, curData));
+            else if (prop.PropertyType == typeof(PositionClassification))
+                SetClassification((value as PositionClassification).FindOrClone(Project, curData));
+            else if (prop.PropertyType == typeof(ProductGroup))
+                SetProductGroup((value as ProductGroup).FindOrClone(Project, curData));
+            else if (prop.CanWrite && (prop.PropertyType.IsValueType || prop.PropertyType == typeof(string)))
+                prop.SetValue(this, value);
+            else
+                return;
+            if (save)
+                curData?.UpdateEntityInDb(this, Project);
+        }
+
 
         #endregion references
 
