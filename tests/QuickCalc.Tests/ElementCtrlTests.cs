@@ -29,6 +29,7 @@ namespace QuickCalc.Tests
             _data.LoadProject(project.ProjectID);
             element = _data.CurrentProject.Elements.Single();
             Globals.TheInstance.QCMainForm = new RadRibbonForm();
+            Globals.TheInstance.GridView_FontSize = QuickCalc.Properties.QuickCalcSettings.Default.GridView_FontSize;
 
             using (var form = new Form())
             {

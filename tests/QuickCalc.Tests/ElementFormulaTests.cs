@@ -1,0 +1,46 @@
+using System.Globalization;
+using System.Threading;
+using System.Windows.Forms;
+using QCDatabase.Entities;
+using Xunit;
+
+namespace QuickCalc.Tests
+{
+    public class ElementFormulaTests
+    {
+        [Fact]
+        public void FactorIsComputedFromTheFormulaWithProjectVariablesUnderGermanCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var prj = new Project();
+                var hoehe = new Variable { VariableName = "Hoehe", Value = 2.5 };
+                hoehe.SetProject(prj);
+                hoehe.SetParentItem(prj);
+                prj.Variables.Add(hoehe);
+                var ele = new Element(prj);
+                ele.SetProject(prj);
+
+                // A 15 % raise of the value 4, keeping the old formula as a comment.
+                ele.FactorString = Globals.GetFactorStringFromFactorPercentageString("!1,15|%|0!", "2*{Hoehe} [Wand [innen]]", 4);
+                Assert.Equal(4.6, ele.CalculateFactor(), 10);
+                Assert.Equal(355, ele.CalculateFactor(true, "35,5*10[BL]"), 10);
+                ele.FactorString = "(1 - 2) * {hoehe}";
+                ele.CalculateFactor();
+                Assert.Equal(-2.5, ele.Factor, 10);
+
+                // An unknown variable is refused by the element's formula dialog.
+                using (var dlg = new CalcMassDlg(ele, prj, null, "2*{Breite}", true))
+                {
+                    Assert.False(dlg.Controls.Find("btOK", true)[0].Enabled);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+    }
+}
