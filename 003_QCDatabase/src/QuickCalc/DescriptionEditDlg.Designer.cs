@@ -81,6 +81,7 @@ namespace QuickCalc
             this.tbEditMatchCode = new Telerik.WinControls.UI.RadTextBoxControl();
             this.lEditMatchCode = new Telerik.WinControls.UI.RadLabel();
             this.tbEditText = new Telerik.WinControls.UI.RadTextBox();
+            this.rteEditText = new QuickCalc.TextEditControl();
             this.pageEditVariables = new Telerik.WinControls.UI.RadPageViewPage();
             this.btVarChange = new Telerik.WinControls.UI.RadButton();
             this.btVarDelete = new Telerik.WinControls.UI.RadButton();
@@ -595,6 +596,7 @@ namespace QuickCalc
             this.gbEditDescription.Controls.Add(this.tbEditMatchCode);
             this.gbEditDescription.Controls.Add(this.lEditMatchCode);
             this.gbEditDescription.Controls.Add(this.tbEditText);
+            this.gbEditDescription.Controls.Add(this.rteEditText);
             this.gbEditDescription.Name = "gbEditDescription";
             // 
             // rbEditPlainText
@@ -704,6 +706,12 @@ namespace QuickCalc
             this.tbEditText.KeyUp += new System.Windows.Forms.KeyEventHandler(this.tbEditText_KeyUp);
             this.tbEditText.Leave += new System.EventHandler(this.tbEditText_Leave);
             this.tbEditText.MouseLeave += new System.EventHandler(this.tbEditText_MouseLeave);
+            // 
+            // rteEditText
+            // 
+            resources.ApplyResources(this.rteEditText, "rteEditText");
+            this.rteEditText.Name = "rteEditText";
+            this.rteEditText.PlainText = "";
             // 
             // pageEditVariables
             // 

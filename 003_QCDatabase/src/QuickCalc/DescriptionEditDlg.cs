@@ -574,7 +574,9 @@ namespace QuickCalc
 
             gvAssignedDescriptions.MasterTemplate.Refresh();
             
-            tbAssDescText.Text = ""; tbAssDescText.DataBindings.Clear(); tbAssDescText.DataBindings.Add("Text", gvAssignedDescriptions.DataSource, "Description.LongText");
+            // Mono binds a member of a member only on a list that has rows; this method runs again
+            // after each change of the list.
+            tbAssDescText.Text = ""; tbAssDescText.DataBindings.Clear(); if (gvAssignedDescriptions.RowCount > 0) tbAssDescText.DataBindings.Add("Text", gvAssignedDescriptions.DataSource, "Description.LongText");
             cbPrint.DataBindings.Clear(); cbPrint.DataBindings.Add("Checked", gvAssignedDescriptions.DataSource, "Print");
             cbPrintTitle.DataBindings.Clear(); cbPrintTitle.DataBindings.Add("Checked", gvAssignedDescriptions.DataSource, "PrintTitle");
             cbPrintLongText.DataBindings.Clear(); cbPrintLongText.DataBindings.Add("Checked", gvAssignedDescriptions.DataSource, "PrintLongText");
