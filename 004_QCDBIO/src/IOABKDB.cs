@@ -9,6 +9,10 @@ using System.Data;
 using System.Linq;
 using System.Xml;
 using DetailType = QCLegacy.LegacyGlobals.DetailType;
+using Description = QCDatabase.Entities.Description;
+using Element = QCDatabase.Entities.Element;
+using Position = QCDatabase.Entities.Position;
+using Project = QCDatabase.Entities.Project;
 
 namespace QCDBIO
 {
@@ -356,7 +360,7 @@ namespace QCDBIO
             }
 
             if (aDictionary.ContainsKey("Alcove"))
-                _WorkProject.AddAttribute("Alcove", aDictionary["Alcove"], ProjectAttributeType.ItemList, "Kein Laubengang|offener Laubengang|verglaster Laubengang");
+                _WorkProject.AddAttribute("Alcove", aDictionary["Alcove"], ProjectAttributeType.Selection, "Kein Laubengang|offener Laubengang|verglaster Laubengang");
             if (aDictionary.ContainsKey("Facade"))
                 _WorkProject.AddAttribute("Facade", aDictionary["Facade"]);
             if (aDictionary.ContainsKey("Roofing"))
@@ -707,15 +711,15 @@ namespace QCDBIO
         /// </summary>
         private void ImportGeneralData(ABKData abkData)
         {
-            ImportVAPRKWData(abkData, DetailType.UnitName);
-            ImportVAPRKWData(abkData, DetailType.ELGRPName);
-            ImportVAPRKWData(abkData, DetailType.LBGRPName);
-            ImportVAPRKWData(abkData, DetailType.AdditionalPricesTableName);
-            ImportVAPRKWData(abkData, DetailType.BaustufenName);
-            ImportVAPRKWData(abkData, DetailType.ProjectElementCategorysName);
+            ImportVAPRKWData(abkData, DetailType.Unit);
+            ImportVAPRKWData(abkData, DetailType.ElementGroup);
+            ImportVAPRKWData(abkData, DetailType.LBGroup);
+            ImportVAPRKWData(abkData, DetailType.Addition);
+            ImportVAPRKWData(abkData, DetailType.BuildingStep);
+            ImportVAPRKWData(abkData, DetailType.Category);
             ImportVAPRKWData(abkData, DetailType.KGRPName);
 
-            ImportVAPRKWData(abkData, DetailType.TextVariables);
+            ImportVAPRKWData(abkData, DetailType.TextVariable);
             ImportVAPRKWData(abkData, DetailType.FestText1Name);
             ImportVAPRKWData(abkData, DetailType.FestText2Name);
         }
@@ -727,7 +731,7 @@ namespace QCDBIO
             {
                 switch (typ)
                 {
-                    case DetailType.AdditionalPricesTableName:// Zuschläge
+                    case DetailType.Addition:// Zuschläge
                         Addition addition = new Addition();
                         addition.SetProject(_WorkProject);
                         addition.AdditionID = vaprkwRow.KWID;
@@ -737,27 +741,27 @@ namespace QCDBIO
                         else addition.ValueString = addition.Value.ToString();
                         _Data.Additions.Add(addition);
                         break;
-                    case DetailType.BaustufenName:
+                    case DetailType.BuildingStep:
                         BuildingStep bs = new BuildingStep();
                         bs.SetProject(_WorkProject);
                         bs.BuildingStepID = vaprkwRow.KWID;
                         if (!vaprkwRow.IsKWBEZNull()) bs.LongText = vaprkwRow.KWBEZ;
                         _Data.BuildingSteps.Add(bs);
                         break;
-                    case DetailType.ProjectElementCategorysName:
+                    case DetailType.Category:
                         ElementCategory ec = new ElementCategory();
                         ec.SetProject(_WorkProject);
                         if (!vaprkwRow.IsKWBEZNull()) ec.Description = vaprkwRow.KWBEZ;
                         _Data.ElementCategories.Add(ec);
                         break;
-                    case DetailType.ELGRPName:
+                    case DetailType.ElementGroup:
                         ElementGroup eg = new ElementGroup();
                         eg.SetProject(_WorkProject);
                         eg.ElementGroupID = vaprkwRow.KWID;
                         if (!vaprkwRow.IsKWBEZNull()) eg.Description = vaprkwRow.KWBEZ;
                         _Data.ElementGroups.Add(eg);
                         break;
-                    case DetailType.LBGRPName:
+                    case DetailType.LBGroup:
                         LBGroup lbg = new LBGroup();
                         lbg.SetProject(_WorkProject);
                         lbg.LBGroupID = vaprkwRow.KWID;
@@ -765,17 +769,17 @@ namespace QCDBIO
                         _Data.LBGroups.Add(lbg);
                         break;
                     // Units go through GetUnit so a text already present is not added twice.
-                    case DetailType.UnitName:
+                    case DetailType.Unit:
                         Unit unit = GetUnit(vaprkwRow.KWBEZ);
                         break;
-                    case DetailType.TextVariables:
+                    case DetailType.TextVariable:
                         TextVariable fts1 = new TextVariable();
                         fts1.SetProject(_WorkProject);
                         fts1.TextVariableID = vaprkwRow.KWID;
                         if (!vaprkwRow.IsKWBEZNull()) fts1.Text = vaprkwRow.KWBEZ;
                         _Data.TextVariables.Add(fts1);
                         break;
-                    case DetailType.Checklist1:
+                    case DetailType.CheckListItem:
                         CheckListItem cliStd = new CheckListItem();
                         cliStd.SetProject(_WorkProject);
                         cliStd.CheckListItemID = Guid.NewGuid();
@@ -784,9 +788,9 @@ namespace QCDBIO
                         if (!vaprkwRow.IsTEXT1Null())
                         {
                             if (vaprkwRow.TEXT1 == QuickCalc.Properties.Resources.Text_CheckListItem_NotRelevant)
-                                cliStd.Status = CheckListStatus.NotRelevant;
+                                cliStd.Status = CheckListStatus.Irrelevant;
                             else if (vaprkwRow.TEXT1 == QuickCalc.Properties.Resources.Text_CheckListItem_Done)
-                                cliStd.Status = CheckListStatus.Done;
+                                cliStd.Status = CheckListStatus.Closed;
                             else
                                 cliStd.Status = CheckListStatus.Open;
                         }
@@ -794,7 +798,7 @@ namespace QCDBIO
                             cliStd.Status = CheckListStatus.Open;
                         _Data.CheckListItems.Add(cliStd);
                         break;
-                    case DetailType.Note1:
+                    case DetailType.Note:
                         Note note = new Note();
                         note.SetProject(_WorkProject);
                         note.NoteID = Guid.NewGuid();

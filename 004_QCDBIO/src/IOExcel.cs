@@ -1,6 +1,6 @@
 using QCDatabase;
 using QCDatabase.Entities;
-using Excel;
+using ExcelDataReader;
 using System;
 using System.Data;
 using System.Data.Entity;
@@ -8,6 +8,7 @@ using System.Data.Entity.Infrastructure;
 using System.IO;
 using System.Linq;
 using QuickCalc;
+using Description = QCDatabase.Entities.Description;
 
 namespace QCDBIO
 {
@@ -74,11 +75,10 @@ namespace QCDBIO
                 {
                     // The binary reader handles only the old .xls format. Loose read option
                     // tolerates irregular records; any failure is logged and reported as false.
-                    excelReader = ExcelReaderFactory.CreateBinaryReader(exelStream, ReadOption.Loose);
+                    excelReader = ExcelReaderFactory.CreateBinaryReader(exelStream);
                     // Headers are not treated as column names, so every row including title rows
                     // comes through and columns are addressed by index only.
-                    excelReader.IsFirstRowAsColumnNames = false;
-                    _ExcelDataSet = excelReader.AsDataSet();
+                    _ExcelDataSet = excelReader.AsDataSet(false);
                 }
                 return true;
             }
@@ -355,7 +355,7 @@ namespace QCDBIO
             double.TryParse(row[1].ToString(), out val);
             // The parsed number and the raw text are both kept; text that does not parse still
             // stores value 0 with the original string.
-            SysVariable sysVar = _WorkProject.AddSysVariable(varName, val);
+            Variable sysVar = _WorkProject.AddSysVariable(varName, val);
             sysVar.ValueString = row[2].ToString();
         }
 

@@ -3,16 +3,18 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using Excel;
+using System.Windows.Forms;
+using ExcelDataReader;
 using QCDatabase;
 using QCDatabase.Entities;
 using QuickCalc;
+using Telerik.WinControls;
 
 
 namespace QCDBIO
 {
     /// <summary>
-    /// Reads a legacy .xls workbook and maps columns of one chosen sheet onto positions of the
+    /// Reads an .xls or .xlsx workbook and maps columns of one chosen sheet onto positions of the
     /// current project.
     /// </summary>
     public class IOExcelPos
@@ -87,11 +89,10 @@ namespace QCDBIO
         {
             // The file stream is not disposed here; the reader keeps it for AsDataSet below.
             var stream = File.Open(fileName, FileMode.Open, FileAccess.Read);
-            //1. Reading from a binary Excel file ('97-2003 format; *.xls)
-            IExcelDataReader excelReader = ExcelReaderFactory.CreateBinaryReader(stream, ReadOption.Loose);
+            //1. Reading an Excel file ('97-2003 format *.xls or *.xlsx)
+            IExcelDataReader excelReader = ExcelReaderFactory.CreateReader(stream);
             //3. DataSet - The result of each spreadsheet will be created in the result.Tables
-            excelReader.IsFirstRowAsColumnNames = true;
-            _ExcelSource = excelReader.AsDataSet();
+            _ExcelSource = excelReader.AsDataSet(true);
             _CurData = curData;
 
             this.NewPositions = new List<string>();
@@ -182,6 +183,99 @@ namespace QCDBIO
         public List<string> NewPositions;
         public List<string> ChangedPositions;
         public List<string> ErrorPositions;
+
+        /// <summary>
+        /// Imports every row of the selected sheet that has a position number into the target
+        /// project (the current catalogue when null). A row updates the position with its number,
+        /// after asking when askOverwrite is set and only when its short text matches when
+        /// checkShortText is set; a row without a position creates one only when importNew is set.
+        /// New and changed positions get their flag. Returns false when no position number column
+        /// is mapped or the import stops on an error.
+        /// </summary>
+        public bool ImportPositions(bool askOverwrite, bool checkShortText, bool importNew, Project targetProject)
+        {
+            if (targetProject == null)
+                targetProject = _CurData.CurrentCatalogue;
+            if (SelectedTable == null || !_FieldAssociation.ContainsKey(ImportFields.PosNumber))
+                return false;
+
+            try
+            {
+                OnInitProgress?.Invoke(this, new InitProgressArgs(QuickCalc.Properties.Resources.Title_Positions, SelectedTable.Rows.Count));
+                foreach (DataRow row in SelectedTable.Rows)
+                {
+                    OnStepProgress?.Invoke(this, null);
+                    var posNumber = row[_FieldAssociation[ImportFields.PosNumber] - 1].ToString().ToUpper();
+                    if (string.IsNullOrWhiteSpace(posNumber))
+                        continue;
+
+                    var position = targetProject.Positions.FirstOrDefault(p => string.Equals(p.PositionNumber, posNumber, StringComparison.OrdinalIgnoreCase));
+                    bool isNew = position == null;
+                    if (isNew)
+                    {
+                        if (!importNew)
+                        {
+                            UpdateLog(2, posNumber + ": " + QuickCalc.Properties.Resources.Text_PositionNotFoundInProject);
+                            continue;
+                        }
+                        // The position is stored first, so a price set made for it refers to an
+                        // existing row.
+                        position = new Position();
+                        position.SetProject(targetProject);
+                        position.PositionNumber = posNumber;
+                        targetProject.Positions.Add(position);
+                        _CurData.AddEntityToDb(position);
+                    }
+                    else
+                    {
+                        if (checkShortText && _FieldAssociation.ContainsKey(ImportFields.ShortText)
+                            && position.Name != row[_FieldAssociation[ImportFields.ShortText] - 1].ToString())
+                        {
+                            ErrorPositions.Add(posNumber);
+                            UpdateLog(2, posNumber + " " + position.Name);
+                            continue;
+                        }
+                        if (askOverwrite)
+                        {
+                            var answer = RadMessageBox.Show(posNumber + " " + position.Name + Environment.NewLine + QuickCalc.Properties.Resources.Text_OverwriteExistingEntries,
+                                QuickCalc.Properties.Resources.Title_Position, MessageBoxButtons.YesNoCancel, RadMessageIcon.Question);
+                            if (answer == DialogResult.Cancel)
+                                break;
+                            if (answer == DialogResult.No)
+                                continue;
+                        }
+                    }
+
+                    bool isChanged;
+                    if (!ImportSinglePosition(row, position, out isChanged, isNew))
+                    {
+                        ErrorPositions.Add(posNumber);
+                        UpdateLog(2, posNumber + " " + position.Name);
+                        continue;
+                    }
+                    if (isNew)
+                    {
+                        position.SetFlag(NewPositionFlag);
+                        NewPositions.Add(posNumber);
+                        UpdateLog(0, posNumber + " " + position.Name);
+                    }
+                    else if (isChanged)
+                    {
+                        position.SetFlag(ChangedPositionFlag);
+                        ChangedPositions.Add(posNumber);
+                        UpdateLog(1, posNumber + " " + position.Name);
+                    }
+                    if (isNew || isChanged)
+                        _CurData.UpdateEntityInDb(position);
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Globals.TheInstance.LogException(ex, "Error importing positions", true);
+                return false;
+            }
+        }
 
 
         /// <summary>

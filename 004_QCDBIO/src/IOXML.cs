@@ -344,7 +344,7 @@ namespace QCDBIO
                                 newRow["Parent_ItemID"] = row["Element_ElementID"];
                                 newRow["Description_ProjectID"] = row["Description_ProjectID"];
                                 newRow["Description_DescriptionID"] = row["Description_DescriptionID"];
-                                newRow["ParentType"] = (int)QCEnumExtensions.ParentTypeEnum.Element;
+                                newRow["ParentType"] = (int)DescriptionParent.Element;
 
                                 itemHasDescrTable.Rows.Add(newRow);
                             }
@@ -374,9 +374,7 @@ namespace QCDBIO
                                 newRow["Parent_ItemID"] = row["Position_PositionID"];
                                 newRow["Description_ProjectID"] = row["Description_ProjectID"];
                                 newRow["Description_DescriptionID"] = row["Description_DescriptionID"];
-                                // Position links are tagged with the Element parent type, the same
-                                // as element links.
-                                newRow["ParentType"] = (int)QCEnumExtensions.ParentTypeEnum.Element;
+                                newRow["ParentType"] = (int)DescriptionParent.Position;
 
                                 itemHasDescrTable.Rows.Add(newRow);
                             }

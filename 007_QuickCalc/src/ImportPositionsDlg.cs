@@ -133,39 +133,39 @@ namespace QuickCalc
             if (e.ColumnIndex == 0)
                 switch ((IOExcelPos.ImportFields)(object)e.CellElement.Value)
                 {
-                    case IOExcelPos.ImportFields.Nr: e.CellElement.Text = QuickCalc.Properties.Resources.Title_LBPosNumber; break;
-                    case IOExcelPos.ImportFields.Short: e.CellElement.Text = QuickCalc.Properties.Resources.Title_Name; break;
-                    case IOExcelPos.ImportFields.QU: e.CellElement.Text = QuickCalc.Properties.Resources.Title_Unit; break;
-                    case IOExcelPos.ImportFields.BuildingInternal: e.CellElement.Text = QuickCalc.Properties.Resources.Title_BuildingStep; break;
-                    case IOExcelPos.ImportFields.Long: e.CellElement.Text = QuickCalc.Properties.Resources.Title_LongText; break;
-                    case IOExcelPos.ImportFields.Ausschreibung: e.CellElement.Text = QuickCalc.Properties.Resources.Title_AdditionalText; break;
-                    case IOExcelPos.ImportFields.WageTotalAverage: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WageAverage; break;
-                    case IOExcelPos.ImportFields.WageTotalAverageCalc: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WageAverage + " " + QuickCalc.Properties.Resources.Title_Addition; break;
-                    case IOExcelPos.ImportFields.WageTotalAverageCalcFunctions: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WageAverage + " " + QuickCalc.Properties.Resources.Title_CalcString; break;
-                    case IOExcelPos.ImportFields.Brutto: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto; break;
-                    case IOExcelPos.ImportFields.BruttoCalc: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " " + QuickCalc.Properties.Resources.Title_Addition; break;
-                    case IOExcelPos.ImportFields.BruttoCalcFunctions: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " " + QuickCalc.Properties.Resources.Title_CalcString; break;
-                    case IOExcelPos.ImportFields.TotalWage1: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WagesBrutto; break;
-                    case IOExcelPos.ImportFields.TotalWage1Calc: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WagesBrutto + " " + QuickCalc.Properties.Resources.Title_Addition; break;
-                    case IOExcelPos.ImportFields.TotalWage1CalcFunctions: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WagesBrutto + " " + QuickCalc.Properties.Resources.Title_CalcString; break;
-                    case IOExcelPos.ImportFields.TotalWage2: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WagesBrutto + " 1"; break;
-                    case IOExcelPos.ImportFields.TotalWage2Calc: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WagesBrutto + " 1 " + QuickCalc.Properties.Resources.Title_Addition; break;
-                    case IOExcelPos.ImportFields.TotalWage2CalcFunctions: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WagesBrutto + " 1 " + QuickCalc.Properties.Resources.Title_CalcString; break;
-                    case IOExcelPos.ImportFields.TotalWage3: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WagesBrutto + " 2"; break;
-                    case IOExcelPos.ImportFields.TotalWage3Calc: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WagesBrutto + " 2 " + QuickCalc.Properties.Resources.Title_Addition; break;
-                    case IOExcelPos.ImportFields.TotalWage3CalcFunctions: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WagesBrutto + " 2 " + QuickCalc.Properties.Resources.Title_CalcString; break;
-                    case IOExcelPos.ImportFields.AlterBruttoText1: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 1"; break;
-                    case IOExcelPos.ImportFields.AlterBruttoText1Add: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 1 " + QuickCalc.Properties.Resources.Title_Addition; break;
-                    case IOExcelPos.ImportFields.AlterBruttoText1AddFunctions: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 1 " + QuickCalc.Properties.Resources.Title_CalcString; break;
-                    case IOExcelPos.ImportFields.AlterBruttoText2: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 2"; break;
-                    case IOExcelPos.ImportFields.AlterBruttoText2Add: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 2 " + QuickCalc.Properties.Resources.Title_Addition; break;
-                    case IOExcelPos.ImportFields.AlterBruttoText2AddFunctions: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 2 " + QuickCalc.Properties.Resources.Title_CalcString; break;
-                    case IOExcelPos.ImportFields.AlterBruttoText3: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 3"; break;
-                    case IOExcelPos.ImportFields.AlterBruttoText3Add: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 3 " + QuickCalc.Properties.Resources.Title_Addition; break;
-                    case IOExcelPos.ImportFields.AlterBruttoText3AddFunctions: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 3 " + QuickCalc.Properties.Resources.Title_CalcString; break;
-                    case IOExcelPos.ImportFields.AlterBruttoText4: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 4"; break;
-                    case IOExcelPos.ImportFields.AlterBruttoText4Add: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 4 " + QuickCalc.Properties.Resources.Title_Addition; break;
-                    case IOExcelPos.ImportFields.AlterBruttoText4AddFunctions: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 4 " + QuickCalc.Properties.Resources.Title_CalcString; break;
+                    case IOExcelPos.ImportFields.PosNumber: e.CellElement.Text = QuickCalc.Properties.Resources.Title_LBPosNumber; break;
+                    case IOExcelPos.ImportFields.ShortText: e.CellElement.Text = QuickCalc.Properties.Resources.Title_Name; break;
+                    case IOExcelPos.ImportFields.Unit: e.CellElement.Text = QuickCalc.Properties.Resources.Title_Unit; break;
+                    case IOExcelPos.ImportFields.BuildingStep: e.CellElement.Text = QuickCalc.Properties.Resources.Title_BuildingStep; break;
+                    case IOExcelPos.ImportFields.LongText: e.CellElement.Text = QuickCalc.Properties.Resources.Title_LongText; break;
+                    case IOExcelPos.ImportFields.AdditionalText: e.CellElement.Text = QuickCalc.Properties.Resources.Title_AdditionalText; break;
+                    case IOExcelPos.ImportFields.Hours: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WageAverage; break;
+                    case IOExcelPos.ImportFields.HoursAdd: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WageAverage + " " + QuickCalc.Properties.Resources.Title_Addition; break;
+                    case IOExcelPos.ImportFields.HoursCalcString: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WageAverage + " " + QuickCalc.Properties.Resources.Title_CalcString; break;
+                    case IOExcelPos.ImportFields.Other: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto; break;
+                    case IOExcelPos.ImportFields.OtherAdd: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " " + QuickCalc.Properties.Resources.Title_Addition; break;
+                    case IOExcelPos.ImportFields.OtherCalcString: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " " + QuickCalc.Properties.Resources.Title_CalcString; break;
+                    case IOExcelPos.ImportFields.Wages: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WagesBrutto; break;
+                    case IOExcelPos.ImportFields.WagesAdd: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WagesBrutto + " " + QuickCalc.Properties.Resources.Title_Addition; break;
+                    case IOExcelPos.ImportFields.WagesCalcString: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WagesBrutto + " " + QuickCalc.Properties.Resources.Title_CalcString; break;
+                    case IOExcelPos.ImportFields.Price1: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WagesBrutto + " 1"; break;
+                    case IOExcelPos.ImportFields.Price1Add: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WagesBrutto + " 1 " + QuickCalc.Properties.Resources.Title_Addition; break;
+                    case IOExcelPos.ImportFields.Price1CalcString: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WagesBrutto + " 1 " + QuickCalc.Properties.Resources.Title_CalcString; break;
+                    case IOExcelPos.ImportFields.Price2: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WagesBrutto + " 2"; break;
+                    case IOExcelPos.ImportFields.Price2Add: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WagesBrutto + " 2 " + QuickCalc.Properties.Resources.Title_Addition; break;
+                    case IOExcelPos.ImportFields.Price2CalcString: e.CellElement.Text = QuickCalc.Properties.Resources.Title_WagesBrutto + " 2 " + QuickCalc.Properties.Resources.Title_CalcString; break;
+                    case IOExcelPos.ImportFields.Price3: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 1"; break;
+                    case IOExcelPos.ImportFields.Price3Add: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 1 " + QuickCalc.Properties.Resources.Title_Addition; break;
+                    case IOExcelPos.ImportFields.Price3CalcString: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 1 " + QuickCalc.Properties.Resources.Title_CalcString; break;
+                    case IOExcelPos.ImportFields.Price4: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 2"; break;
+                    case IOExcelPos.ImportFields.Price4Add: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 2 " + QuickCalc.Properties.Resources.Title_Addition; break;
+                    case IOExcelPos.ImportFields.Price4CalcString: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 2 " + QuickCalc.Properties.Resources.Title_CalcString; break;
+                    case IOExcelPos.ImportFields.Price5: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 3"; break;
+                    case IOExcelPos.ImportFields.Price5Add: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 3 " + QuickCalc.Properties.Resources.Title_Addition; break;
+                    case IOExcelPos.ImportFields.Price5CalcString: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 3 " + QuickCalc.Properties.Resources.Title_CalcString; break;
+                    case IOExcelPos.ImportFields.Price6: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 4"; break;
+                    case IOExcelPos.ImportFields.Price6Add: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 4 " + QuickCalc.Properties.Resources.Title_Addition; break;
+                    case IOExcelPos.ImportFields.Price6CalcString: e.CellElement.Text = QuickCalc.Properties.Resources.Title_OtherBrutto + " 4 " + QuickCalc.Properties.Resources.Title_CalcString; break;
                 }
         }
 

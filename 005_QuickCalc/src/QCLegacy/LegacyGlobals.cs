@@ -16,7 +16,7 @@ namespace QCLegacy
 		static SimpleDictionary _SimpleDictionary;
 
 		/// <summary>
-		/// Explicit codes count down from 99 to 90; keep existing numbers unchanged because they
+		/// Explicit codes count down from 99 to 87; keep existing numbers unchanged because they
 		/// are matched against stored values.
 		/// </summary>
 		public enum DetailType
@@ -30,7 +30,10 @@ namespace QCLegacy
 			TextVariable = 93,
 			Note = 92,
 			CheckListItem = 91,
-			LBGroup = 90
+			LBGroup = 90,
+			KGRPName = 89,
+			FestText1Name = 88,
+			FestText2Name = 87
 		}
 
 		/// <summary>

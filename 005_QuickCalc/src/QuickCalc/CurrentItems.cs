@@ -6,8 +6,7 @@ using QCLegacy;
 using QCLegacy.QuickCalcABKDB;
 using System.Data.OleDb;
 using QuickCalcABKDBExtensions;
-using Globals;
-using QCLegacy.QuickCalcABKDB.ABKTableAdapters;
+using QCLegacy.QuickCalcABKDB.ABKDataTableAdapters;
 using System.IO;
 
 namespace QuickCalc
@@ -100,7 +99,7 @@ namespace QuickCalc
             }
             catch (Exception ex)
             {
-                Globals.Globals.TheInstance.LogException(ex, "Error executiong SQL: " + sql, true);
+                Globals.TheInstance.LogException(ex, "Error executiong SQL: " + sql, true);
                 return -1;
             }
         }
@@ -444,7 +443,7 @@ namespace QuickCalc
         /// </summary>
         public void LoadProjectData(string projNR, string avaNR = "", string version = null, bool backupNow = false)
         {
-            Globals.Globals.TheInstance.SendTraceMsg("Loading Project data: " + projNR);
+            Globals.TheInstance.SendTraceMsg("Loading Project data: " + projNR);
             _ProjectData = new ABKData();
             DBConnection.ABKTableAdapters.VAPRTableAdapter.FillByProject(_ProjectData.VAPR, projNR, avaNR);
             DBConnection.ABKTableAdapters.VAPRKWTableAdapter.FillByProject(_ProjectData.VAPRKW, projNR, avaNR);
@@ -480,14 +479,14 @@ namespace QuickCalc
             {
                 // The timestamp has second resolution. A second open within the same second finds
                 // the file already present.
-                string backupFile = Globals.Globals.TheInstance.BackupDirectory + Globals.Globals.MakeValidFileName(CurrentProjectRow.PROJNR + " - " + System.DateTime.Now.ToString("s")) + ".qcp";
+                string backupFile = Globals.TheInstance.BackupDirectory + Globals.MakeValidFileName(CurrentProjectRow.PROJNR + " - " + System.DateTime.Now.ToString("s")) + ".qcp";
                 // This return also skips UpdateConstraints and the finishing trace message.
                 if (File.Exists(backupFile)) return;
                 DBConnection.ExportProject(CurrentProjectRow.PROJNR, CurrentProjectRow.AVANR, backupFile);
             }
             // CurrentProjectRow is null when the project was not found, and this line then throws.
             CurrentProjectRow.UpdateConstraints();
-            Globals.Globals.TheInstance.SendTraceMsg("Finished Loading Project data: " + projNR);
+            Globals.TheInstance.SendTraceMsg("Finished Loading Project data: " + projNR);
         }
 
         /// <summary>
@@ -722,7 +721,7 @@ namespace QuickCalc
         /// </summary>
         public void LoadCatalogueData(string catID, Boolean export = false)
         {
-            Globals.Globals.TheInstance.SendTraceMsg("Loading Catalogue data: " + catID);
+            Globals.TheInstance.SendTraceMsg("Loading Catalogue data: " + catID);
             LoadCatalogueDataOnly(catID);
             LoadCatalogueBaseDataOnly(catID);
             // If the catalogue has no base element, one is created with ELE_ID -1 and type "B",
@@ -742,12 +741,12 @@ namespace QuickCalc
             //Backup handling
             if (QuickCalc.Properties.QuickCalcSettings.Default.BackupCatalogueOnOpening & export)
             {
-                string backupFile = Globals.Globals.TheInstance.BackupDirectory + Globals.Globals.MakeValidFileName(CurrentCatalogueRow.ELEKAT_KURZ + " - " + System.DateTime.Now.ToString("s")) + ".qcs";
+                string backupFile = Globals.TheInstance.BackupDirectory + Globals.MakeValidFileName(CurrentCatalogueRow.ELEKAT_KURZ + " - " + System.DateTime.Now.ToString("s")) + ".qcs";
                 // This return also skips the finishing trace message.
                 if (File.Exists(backupFile)) return;
                 DBConnection.ExportCatalogue(CurrentCatalogueRow.ELEKAT_ID, backupFile);
             }
-            Globals.Globals.TheInstance.SendTraceMsg("Finished Loading Catalogue data: " + catID);
+            Globals.TheInstance.SendTraceMsg("Finished Loading Catalogue data: " + catID);
         }
 
         private ABKData _CatalogueData = null;

@@ -1,7 +1,8 @@
-using QCLegacy.QuickCalcABKDB.ABKData;
+using static QCLegacy.QuickCalcABKDB.ABKData;
 using QuickCalcABKDBExtensions;
 using System.Collections.Generic;
 using System.Linq;
+using QCLegacy;
 
 namespace QuickCalc
 {

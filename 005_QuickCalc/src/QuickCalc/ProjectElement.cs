@@ -6,6 +6,7 @@ using System.Data;
 using static QCLegacy.QuickCalcABKDB.ABKData;
 using QCLegacy.QuickCalcABKDB;
 using QuickCalcABKDBExtensions;
+using QCLegacy;
 
 namespace QuickCalc
 {
@@ -293,7 +294,7 @@ namespace QuickCalc
 				throw new Exception("NOT IMPLEMENTED");
 			}
 
-			Positions = new List<QuickCalc.Position>();
+			Positions = new List<Position>();
 			foreach (var posRow in (ElementRow as KELEMENTERow).GetKELEPOSRows())
 			{
 				this.Positions.Add(new ProjectElementPosition(this, posRow));

@@ -5,6 +5,7 @@ using System;
 using System.Data;
 using System.Linq;
 using static QCLegacy.QuickCalcABKDB.ABKData;
+using QCLegacy;
 
 namespace QuickCalc
 {

@@ -1,3 +1,5 @@
+using QCLegacy;
+
 namespace QuickCalc
 {
     /// <summary>

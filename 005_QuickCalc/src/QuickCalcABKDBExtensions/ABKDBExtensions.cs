@@ -9,6 +9,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
 using ABKDBConnect = QuickCalcABKDB.ABKDBConnect;
+using Constraint = QuickCalc.Constraint;
 
 namespace QuickCalcABKDBExtensions
 {
