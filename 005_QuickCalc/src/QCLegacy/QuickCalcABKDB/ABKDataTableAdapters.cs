@@ -1,14 +1,14 @@
 using System.ComponentModel;
 using System.Data;
 using System.Data.OleDb;
+using System.Linq;
 
 namespace QCLegacy.QuickCalcABKDB.ABKDataTableAdapters
 {
     /// <summary>
     /// What all table adapters share: the OleDb connection (by default one to the file of the
     /// abkvaConnectionString setting), the transaction their commands join, queries on the table
-    /// with '?' parameters, and Update through the commands an OleDbCommandBuilder makes from the
-    /// table's SELECT.
+    /// with '?' parameters, and Update.
     /// </summary>
     public abstract class ABKTableAdapter<TTable> : Component where TTable : DataTable, new()
     {
@@ -71,8 +71,7 @@ namespace QCLegacy.QuickCalcABKDB.ABKDataTableAdapters
 
         public int Update(TTable table)
         {
-            using (OleDbDataAdapter adapter = UpdateAdapter())
-                return adapter.Update(table);
+            return Update(table.Rows.Cast<DataRow>().ToArray());
         }
 
         public int Update(DataRow row)
@@ -80,28 +79,15 @@ namespace QCLegacy.QuickCalcABKDB.ABKDataTableAdapters
             return Update(new[] { row });
         }
 
+        /// <summary>
+        /// The command builder makes the INSERT, UPDATE and DELETE commands the rows need from the
+        /// table's SELECT, in its transaction.
+        /// </summary>
         public int Update(DataRow[] rows)
         {
-            using (OleDbDataAdapter adapter = UpdateAdapter())
+            using (OleDbDataAdapter adapter = new OleDbDataAdapter(SelectCommand(null, new object[0])))
+            using (new OleDbCommandBuilder(adapter) { QuotePrefix = "[", QuoteSuffix = "]" })
                 return adapter.Update(rows);
-        }
-
-        /// <summary>
-        /// The builder is let go once it has made the commands, so they keep the transaction set
-        /// here.
-        /// </summary>
-        private OleDbDataAdapter UpdateAdapter()
-        {
-            OleDbDataAdapter adapter = new OleDbDataAdapter(SelectCommand(null, new object[0]));
-            using (OleDbCommandBuilder builder = new OleDbCommandBuilder(adapter) { QuotePrefix = "[", QuoteSuffix = "]" })
-            {
-                adapter.InsertCommand = builder.GetInsertCommand();
-                adapter.UpdateCommand = builder.GetUpdateCommand();
-                adapter.DeleteCommand = builder.GetDeleteCommand();
-                builder.DataAdapter = null;
-            }
-            adapter.InsertCommand.Transaction = adapter.UpdateCommand.Transaction = adapter.DeleteCommand.Transaction = Transaction;
-            return adapter;
         }
     }
 
