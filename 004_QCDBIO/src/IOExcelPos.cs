@@ -189,7 +189,7 @@ namespace QCDBIO
         /// project (the current catalogue when null). A row updates the position with its number,
         /// after asking when askOverwrite is set and only when its short text matches when
         /// checkShortText is set; a row without a position creates one only when importNew is set.
-        /// New and changed positions get their flag. Returns false when no position number column
+        /// New and changed positions get their flag when one is set. Returns false when no position number column
         /// is mapped or the import stops on an error.
         /// </summary>
         public bool ImportPositions(bool askOverwrite, bool checkShortText, bool importNew, Project targetProject)
@@ -255,18 +255,24 @@ namespace QCDBIO
                     }
                     if (isNew)
                     {
-                        position.SetFlag(NewPositionFlag);
+                        if (NewPositionFlag != null)
+                            position.SetFlag(NewPositionFlag);
                         NewPositions.Add(posNumber);
                         UpdateLog(0, posNumber + " " + position.Name);
                     }
                     else if (isChanged)
                     {
-                        position.SetFlag(ChangedPositionFlag);
+                        if (ChangedPositionFlag != null)
+                            position.SetFlag(ChangedPositionFlag);
                         ChangedPositions.Add(posNumber);
                         UpdateLog(1, posNumber + " " + position.Name);
                     }
                     if (isNew || isChanged)
+                    {
                         _CurData.UpdateEntityInDb(position);
+                        if (position.EditPriceSet != null)
+                            _CurData.UpdateEntityInDb(position.EditPriceSet);
+                    }
                 }
                 return true;
             }
