@@ -643,8 +643,7 @@ namespace QCDBIO
             }
             catch (Exception ex)
             {
-                // This logs ELE_KURZ from a description row.
-                Globals.TheInstance.LogException(ex, $"DBImport - Error importing description {row["ELE_KURZ"]}", true);
+                Globals.TheInstance.LogException(ex, $"DBImport - Error importing description {row["TBNR"]}", true);
                 return null;
             }
 
