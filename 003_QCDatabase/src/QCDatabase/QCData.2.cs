@@ -17,6 +17,7 @@ using System.Data.Entity.Validation;
 using QCDatabase.Entities;
 using Z.EntityFramework.Plus;
 using QuickCalc;
+using Description = QCDatabase.Entities.Description;
 
 namespace QCDatabase
 {

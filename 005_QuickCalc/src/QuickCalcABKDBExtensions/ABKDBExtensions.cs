@@ -8,6 +8,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
+using QuickCalc;
 using ABKDBConnect = QuickCalcABKDB.ABKDBConnect;
 using Constraint = QuickCalc.Constraint;
 

@@ -8,6 +8,7 @@ namespace QCDatabase.Entities
 		Project,
 		Preset,
 		Catalogue,
-		GeneralData
+		GeneralData,
+		Clipboard
 	}
 }
