@@ -418,8 +418,10 @@ namespace QCDBIO
             try
             {
                 Position newPosition = null;
+                var posNr = positionRow["POS_NR"].ToString().ToUpper();
                 if (_WorkProject.Positions != null)
-                    newPosition = _Data.Positions.Find(positionRow["POS_NR"].ToString().ToUpper(), _WorkProjectID);
+                    newPosition = _Data.Positions.Local.FirstOrDefault(p => p.PositionNumber == posNr && p.ProjectID == _WorkProjectID)
+                        ?? _Data.Positions.FirstOrDefault(p => p.PositionNumber == posNr && p.ProjectID == _WorkProjectID);
                 if (newPosition == null)
                     newPosition = new Position();
                 else if (!reread) return newPosition;
@@ -530,8 +532,8 @@ namespace QCDBIO
                     if (!posRow.IsNull("POS_MECALC")) ehp.FactorString = (string)posRow["POS_MECALC"];
                     else ehp.FactorString = ehp.Factor.ToString();
                     if (!posRow.IsNull("POS_INDEX")) ehp.SortIndex = (int)posRow["POS_INDEX"]; else ehp.SortIndex = 0;
-                    // Position numbers are not upper-cased here, unlike in ImportSinglePosition.
-                    ehp.SetPosition(_Data.Positions.Find((string)posRow["POS_NR"], _WorkProjectID));
+                    var posNr = ((string)posRow["POS_NR"]).ToUpper();
+                    ehp.SetPosition(_Data.Positions.FirstOrDefault(p => p.PositionNumber == posNr && p.ProjectID == _WorkProjectID));
                     ehp.SetElement(ele);
                     _Data.ElementPositions.Add(ehp);
                 }
