@@ -8,7 +8,6 @@ using System.Data.Entity.Infrastructure;
 using System.IO;
 using System.Linq;
 using QuickCalc;
-using Description = QCDatabase.Entities.Description;
 
 namespace QCDBIO
 {

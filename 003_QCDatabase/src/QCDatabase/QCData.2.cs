@@ -17,7 +17,6 @@ using System.Data.Entity.Validation;
 using QCDatabase.Entities;
 using Z.EntityFramework.Plus;
 using QuickCalc;
-using Description = QCDatabase.Entities.Description;
 
 namespace QCDatabase
 {

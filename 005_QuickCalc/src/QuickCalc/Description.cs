@@ -2,9 +2,9 @@ using static QCLegacy.QuickCalcABKDB.ABKData;
 using QuickCalcABKDBExtensions;
 using System.Collections.Generic;
 using System.Linq;
-using QCLegacy;
+using QuickCalc;
 
-namespace QuickCalc
+namespace QCLegacy
 {
 	/// <summary>
 	/// Base for a text block that belongs to an element and is stored in one database row. Edits

@@ -1,4 +1,5 @@
 using System.Drawing;
+using QCLegacy;
 
 namespace QuickCalc
 {

@@ -1,6 +1,7 @@
 using QCLegacy.QuickCalcABKDB;
 using QCLegacy.QuickCalcABKDB.ABKDataTableAdapters;
 using static QCLegacy.QuickCalcABKDB.ABKData;
+using QCLegacy;
 
 using System;
 using System.Data;
