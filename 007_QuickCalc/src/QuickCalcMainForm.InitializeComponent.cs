@@ -967,7 +967,7 @@ namespace QuickCalc
             // 
             this.panelRootElementsGrid.Controls.Add(this.radSplitContainer1);
             this.panelRootElementsGrid.Name = "panelRootElementsGrid";
-            this.panelRootElementsGrid.Size = new System.Drawing.Size(326, 118);
+            this.panelRootElementsGrid.Size = new System.Drawing.Size(326, 158);
             this.panelRootElementsGrid.TabIndex = 0;
             // 
             // panelRootElementsInfo
@@ -982,9 +982,9 @@ namespace QuickCalc
             this.panelRootElementsInfo.Controls.Add(this.tbRootElementLongText);
             this.panelRootElementsInfo.Controls.Add(this.gbRootElementCosts);
             this.panelRootElementsInfo.Name = "panelRootElementsInfo";
-            this.panelRootElementsInfo.Size = new System.Drawing.Size(326, 190);
-            this.panelRootElementsInfo.SizeInfo.AbsoluteSize = new System.Drawing.Size(0, 190);
-            this.panelRootElementsInfo.SizeInfo.MinimumSize = new System.Drawing.Size(0, 190);
+            this.panelRootElementsInfo.Size = new System.Drawing.Size(326, 150);
+            this.panelRootElementsInfo.SizeInfo.AbsoluteSize = new System.Drawing.Size(0, 150);
+            this.panelRootElementsInfo.SizeInfo.MinimumSize = new System.Drawing.Size(0, 150);
             this.panelRootElementsInfo.SizeInfo.SizeMode = Telerik.WinControls.UI.Docking.SplitPanelSizeMode.Absolute;
             this.panelRootElementsInfo.TabIndex = 1;
             // 
@@ -995,7 +995,7 @@ namespace QuickCalc
             this.radSplitContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.radSplitContainer1.Name = "radSplitContainer1";
             this.radSplitContainer1.Orientation = System.Windows.Forms.Orientation.Horizontal;
-            this.radSplitContainer1.Size = new System.Drawing.Size(326, 118);
+            this.radSplitContainer1.Size = new System.Drawing.Size(326, 158);
             this.radSplitContainer1.TabIndex = 0;
             // 
             // splitPanel17
@@ -1014,38 +1014,38 @@ namespace QuickCalc
             // 
             this.splitPanel18.Controls.Add(this.gvCatalogueElements);
             this.splitPanel18.Name = "splitPanel18";
-            this.splitPanel18.Size = new System.Drawing.Size(326, 84);
+            this.splitPanel18.Size = new System.Drawing.Size(326, 124);
             this.splitPanel18.TabIndex = 1;
             // 
             // tbRootElementSearch
             // 
-            this.tbRootElementSearch.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.tbRootElementSearch.Location = new System.Drawing.Point(4, 4);
             this.tbRootElementSearch.Name = "tbRootElementSearch";
             this.tbRootElementSearch.Size = new System.Drawing.Size(262, 22);
             this.tbRootElementSearch.TabIndex = 0;
             this.tbRootElementSearch.Text = "";
+            this.tbRootElementSearch.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.tbRootElementSearch.TextChanged += new System.EventHandler(this.tbRootElementSearch_TextChanged);
             this.tbRootElementSearch.KeyUp += new System.Windows.Forms.KeyEventHandler(this.tbRootElementSearch_KeyUp);
             // 
             // btRootElementClearSearchBox
             // 
-            this.btRootElementClearSearchBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootElementClearSearchBox.Location = new System.Drawing.Point(270, 4);
             this.btRootElementClearSearchBox.Name = "btRootElementClearSearchBox";
             this.btRootElementClearSearchBox.Size = new System.Drawing.Size(24, 22);
             this.btRootElementClearSearchBox.TabIndex = 1;
             this.btRootElementClearSearchBox.Text = "";
+            this.btRootElementClearSearchBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootElementClearSearchBox.Click += new System.EventHandler(this.btRootElementClearSearchBox_Click);
             // 
             // btRootElementsSearchByCategory
             // 
-            this.btRootElementsSearchByCategory.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootElementsSearchByCategory.Location = new System.Drawing.Point(298, 4);
             this.btRootElementsSearchByCategory.Name = "btRootElementsSearchByCategory";
             this.btRootElementsSearchByCategory.Size = new System.Drawing.Size(24, 22);
             this.btRootElementsSearchByCategory.TabIndex = 2;
             this.btRootElementsSearchByCategory.Text = "";
+            this.btRootElementsSearchByCategory.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootElementsSearchByCategory.Click += new System.EventHandler(this.btRootElementsSearchByCategory_Click);
             // 
             // gvCatalogueElements
@@ -1060,7 +1060,7 @@ namespace QuickCalc
             this.gvCatalogueElements.Name = "gvCatalogueElements";
             this.gvCatalogueElements.ReadOnly = true;
             this.gvCatalogueElements.ShowGroupPanel = false;
-            this.gvCatalogueElements.Size = new System.Drawing.Size(326, 84);
+            this.gvCatalogueElements.Size = new System.Drawing.Size(326, 124);
             this.gvCatalogueElements.TabIndex = 0;
             this.gvCatalogueElements.CellFormatting += new Telerik.WinControls.UI.CellFormattingEventHandler(this.gvCatalogueElements_CellFormatting);
             this.gvCatalogueElements.RowFormatting += new Telerik.WinControls.UI.RowFormattingEventHandler(this.gvCatalogueElements_RowFormatting);
@@ -1078,86 +1078,86 @@ namespace QuickCalc
             // 
             // lRootElementPositionUnit
             // 
-            this.lRootElementPositionUnit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lRootElementPositionUnit.AutoSize = false;
             this.lRootElementPositionUnit.Location = new System.Drawing.Point(4, 6);
             this.lRootElementPositionUnit.Name = "lRootElementPositionUnit";
-            this.lRootElementPositionUnit.Size = new System.Drawing.Size(56, 18);
+            this.lRootElementPositionUnit.Size = new System.Drawing.Size(40, 18);
             this.lRootElementPositionUnit.TabIndex = 0;
             this.lRootElementPositionUnit.Text = "lRootElementPositionUnit";
+            this.lRootElementPositionUnit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // ddRootElementUnit
             // 
-            this.ddRootElementUnit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.ddRootElementUnit.DropDownStyle = Telerik.WinControls.RadDropDownStyle.DropDownList;
-            this.ddRootElementUnit.Location = new System.Drawing.Point(62, 4);
+            this.ddRootElementUnit.Location = new System.Drawing.Point(46, 4);
             this.ddRootElementUnit.Name = "ddRootElementUnit";
-            this.ddRootElementUnit.Size = new System.Drawing.Size(80, 20);
+            this.ddRootElementUnit.Size = new System.Drawing.Size(130, 20);
             this.ddRootElementUnit.TabIndex = 1;
             this.ddRootElementUnit.Text = "";
+            this.ddRootElementUnit.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.ddRootElementUnit.SelectedIndexChanged += new Telerik.WinControls.UI.Data.PositionChangedEventHandler(this.RootElementDropDownChanged);
             // 
             // lRootElementPositionCategory
             // 
-            this.lRootElementPositionCategory.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lRootElementPositionCategory.AutoSize = false;
-            this.lRootElementPositionCategory.Location = new System.Drawing.Point(146, 6);
+            this.lRootElementPositionCategory.Location = new System.Drawing.Point(4, 30);
             this.lRootElementPositionCategory.Name = "lRootElementPositionCategory";
-            this.lRootElementPositionCategory.Size = new System.Drawing.Size(80, 18);
+            this.lRootElementPositionCategory.Size = new System.Drawing.Size(40, 18);
             this.lRootElementPositionCategory.TabIndex = 2;
             this.lRootElementPositionCategory.Text = "lRootElementPositionCategory";
+            this.lRootElementPositionCategory.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // ddRootElementCategory
             // 
-            this.ddRootElementCategory.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.ddRootElementCategory.DropDownStyle = Telerik.WinControls.RadDropDownStyle.DropDownList;
-            this.ddRootElementCategory.Location = new System.Drawing.Point(228, 4);
+            this.ddRootElementCategory.Location = new System.Drawing.Point(46, 28);
             this.ddRootElementCategory.Name = "ddRootElementCategory";
-            this.ddRootElementCategory.Size = new System.Drawing.Size(94, 20);
+            this.ddRootElementCategory.Size = new System.Drawing.Size(130, 20);
             this.ddRootElementCategory.TabIndex = 3;
             this.ddRootElementCategory.Text = "";
+            this.ddRootElementCategory.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.ddRootElementCategory.SelectedIndexChanged += new Telerik.WinControls.UI.Data.PositionChangedEventHandler(this.RootElementDropDownChanged);
             // 
             // lFlagCatalogueElements
             // 
-            this.lFlagCatalogueElements.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lFlagCatalogueElements.AutoSize = false;
-            this.lFlagCatalogueElements.Location = new System.Drawing.Point(4, 30);
+            this.lFlagCatalogueElements.Location = new System.Drawing.Point(4, 54);
             this.lFlagCatalogueElements.Name = "lFlagCatalogueElements";
-            this.lFlagCatalogueElements.Size = new System.Drawing.Size(56, 18);
+            this.lFlagCatalogueElements.Size = new System.Drawing.Size(40, 18);
             this.lFlagCatalogueElements.TabIndex = 4;
             this.lFlagCatalogueElements.Text = "lFlagCatalogueElements";
+            this.lFlagCatalogueElements.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // ddCatalogueElementFlag
             // 
-            this.ddCatalogueElementFlag.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.ddCatalogueElementFlag.DropDownStyle = Telerik.WinControls.RadDropDownStyle.DropDownList;
-            this.ddCatalogueElementFlag.Location = new System.Drawing.Point(62, 28);
+            this.ddCatalogueElementFlag.Location = new System.Drawing.Point(46, 52);
             this.ddCatalogueElementFlag.Name = "ddCatalogueElementFlag";
-            this.ddCatalogueElementFlag.Size = new System.Drawing.Size(232, 20);
+            this.ddCatalogueElementFlag.Size = new System.Drawing.Size(102, 20);
             this.ddCatalogueElementFlag.TabIndex = 5;
             this.ddCatalogueElementFlag.Text = "";
+            this.ddCatalogueElementFlag.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.ddCatalogueElementFlag.SelectedIndexChanged += new Telerik.WinControls.UI.Data.PositionChangedEventHandler(this.ddCatalogueElementFlag_SelectedIndexChanged);
             // 
             // btCatalogueElementClearFlag
             // 
-            this.btCatalogueElementClearFlag.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btCatalogueElementClearFlag.Location = new System.Drawing.Point(298, 28);
+            this.btCatalogueElementClearFlag.Location = new System.Drawing.Point(152, 52);
             this.btCatalogueElementClearFlag.Name = "btCatalogueElementClearFlag";
             this.btCatalogueElementClearFlag.Size = new System.Drawing.Size(24, 20);
             this.btCatalogueElementClearFlag.TabIndex = 6;
             this.btCatalogueElementClearFlag.Text = "btCatalogueElementClearFlag";
+            this.btCatalogueElementClearFlag.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btCatalogueElementClearFlag.Click += new System.EventHandler(this.btCatalogueElementClearFlag_Click);
             // 
             // tbRootElementLongText
             // 
-            this.tbRootElementLongText.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.tbRootElementLongText.Location = new System.Drawing.Point(4, 54);
+            this.tbRootElementLongText.Location = new System.Drawing.Point(4, 76);
             this.tbRootElementLongText.Multiline = true;
             this.tbRootElementLongText.Name = "tbRootElementLongText";
-            this.tbRootElementLongText.Size = new System.Drawing.Size(136, 132);
+            this.tbRootElementLongText.Size = new System.Drawing.Size(174, 70);
             this.tbRootElementLongText.TabIndex = 7;
             this.tbRootElementLongText.Text = "";
+            this.tbRootElementLongText.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.tbRootElementLongText.KeyUp += new System.Windows.Forms.KeyEventHandler(this.tbRootElementLongText_KeyUp);
             this.tbRootElementLongText.Leave += new System.EventHandler(this.tbRootElementLongText_Leave);
             // 
@@ -1173,117 +1173,117 @@ namespace QuickCalc
             this.gbRootElementCosts.Controls.Add(this.lRootElementOtherValue);
             this.gbRootElementCosts.Controls.Add(this.lRootElementTotal);
             this.gbRootElementCosts.Controls.Add(this.lRootElementPriceTotalValue);
-            this.gbRootElementCosts.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Right)));
-            this.gbRootElementCosts.Location = new System.Drawing.Point(144, 50);
+            this.gbRootElementCosts.Location = new System.Drawing.Point(182, 4);
             this.gbRootElementCosts.Name = "gbRootElementCosts";
-            this.gbRootElementCosts.Size = new System.Drawing.Size(178, 136);
+            this.gbRootElementCosts.Size = new System.Drawing.Size(140, 142);
             this.gbRootElementCosts.TabIndex = 8;
             this.gbRootElementCosts.Text = "gbRootElementCosts";
+            this.gbRootElementCosts.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lRootElementHours
             // 
-            this.lRootElementHours.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lRootElementHours.AutoSize = false;
             this.lRootElementHours.Location = new System.Drawing.Point(6, 18);
             this.lRootElementHours.Name = "lRootElementHours";
             this.lRootElementHours.Size = new System.Drawing.Size(74, 16);
             this.lRootElementHours.TabIndex = 0;
             this.lRootElementHours.Text = "lRootElementHours";
+            this.lRootElementHours.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lRootElementMLCalc
             // 
-            this.lRootElementMLCalc.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lRootElementMLCalc.AutoSize = false;
             this.lRootElementMLCalc.Location = new System.Drawing.Point(82, 18);
             this.lRootElementMLCalc.Name = "lRootElementMLCalc";
-            this.lRootElementMLCalc.Size = new System.Drawing.Size(90, 16);
+            this.lRootElementMLCalc.Size = new System.Drawing.Size(52, 16);
             this.lRootElementMLCalc.TabIndex = 1;
             this.lRootElementMLCalc.Text = "lRootElementMLCalc";
             this.lRootElementMLCalc.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lRootElementMLCalc.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lRootElementML
             // 
-            this.lRootElementML.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lRootElementML.AutoSize = false;
             this.lRootElementML.Location = new System.Drawing.Point(6, 36);
             this.lRootElementML.Name = "lRootElementML";
             this.lRootElementML.Size = new System.Drawing.Size(74, 16);
             this.lRootElementML.TabIndex = 2;
             this.lRootElementML.Text = "lRootElementML";
+            this.lRootElementML.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lRootElementMLValue
             // 
-            this.lRootElementMLValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lRootElementMLValue.AutoSize = false;
             this.lRootElementMLValue.Location = new System.Drawing.Point(82, 36);
             this.lRootElementMLValue.Name = "lRootElementMLValue";
-            this.lRootElementMLValue.Size = new System.Drawing.Size(90, 16);
+            this.lRootElementMLValue.Size = new System.Drawing.Size(52, 16);
             this.lRootElementMLValue.TabIndex = 3;
             this.lRootElementMLValue.Text = "lRootElementMLValue";
             this.lRootElementMLValue.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lRootElementMLValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lRootElementWages
             // 
-            this.lRootElementWages.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lRootElementWages.AutoSize = false;
             this.lRootElementWages.Location = new System.Drawing.Point(6, 54);
             this.lRootElementWages.Name = "lRootElementWages";
             this.lRootElementWages.Size = new System.Drawing.Size(74, 16);
             this.lRootElementWages.TabIndex = 4;
             this.lRootElementWages.Text = "lRootElementWages";
+            this.lRootElementWages.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lRootElementWagesValue
             // 
-            this.lRootElementWagesValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lRootElementWagesValue.AutoSize = false;
             this.lRootElementWagesValue.Location = new System.Drawing.Point(82, 54);
             this.lRootElementWagesValue.Name = "lRootElementWagesValue";
-            this.lRootElementWagesValue.Size = new System.Drawing.Size(90, 16);
+            this.lRootElementWagesValue.Size = new System.Drawing.Size(52, 16);
             this.lRootElementWagesValue.TabIndex = 5;
             this.lRootElementWagesValue.Text = "lRootElementWagesValue";
             this.lRootElementWagesValue.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lRootElementWagesValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lRootElementOther
             // 
-            this.lRootElementOther.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lRootElementOther.AutoSize = false;
             this.lRootElementOther.Location = new System.Drawing.Point(6, 72);
             this.lRootElementOther.Name = "lRootElementOther";
             this.lRootElementOther.Size = new System.Drawing.Size(74, 16);
             this.lRootElementOther.TabIndex = 6;
             this.lRootElementOther.Text = "lRootElementOther";
+            this.lRootElementOther.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lRootElementOtherValue
             // 
-            this.lRootElementOtherValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lRootElementOtherValue.AutoSize = false;
             this.lRootElementOtherValue.Location = new System.Drawing.Point(82, 72);
             this.lRootElementOtherValue.Name = "lRootElementOtherValue";
-            this.lRootElementOtherValue.Size = new System.Drawing.Size(90, 16);
+            this.lRootElementOtherValue.Size = new System.Drawing.Size(52, 16);
             this.lRootElementOtherValue.TabIndex = 7;
             this.lRootElementOtherValue.Text = "lRootElementOtherValue";
             this.lRootElementOtherValue.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lRootElementOtherValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lRootElementTotal
             // 
-            this.lRootElementTotal.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lRootElementTotal.AutoSize = false;
             this.lRootElementTotal.Location = new System.Drawing.Point(6, 90);
             this.lRootElementTotal.Name = "lRootElementTotal";
             this.lRootElementTotal.Size = new System.Drawing.Size(74, 16);
             this.lRootElementTotal.TabIndex = 8;
             this.lRootElementTotal.Text = "lRootElementTotal";
+            this.lRootElementTotal.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lRootElementPriceTotalValue
             // 
-            this.lRootElementPriceTotalValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lRootElementPriceTotalValue.AutoSize = false;
             this.lRootElementPriceTotalValue.Location = new System.Drawing.Point(82, 90);
             this.lRootElementPriceTotalValue.Name = "lRootElementPriceTotalValue";
-            this.lRootElementPriceTotalValue.Size = new System.Drawing.Size(90, 16);
+            this.lRootElementPriceTotalValue.Size = new System.Drawing.Size(52, 16);
             this.lRootElementPriceTotalValue.TabIndex = 9;
             this.lRootElementPriceTotalValue.Text = "lRootElementPriceTotalValue";
             this.lRootElementPriceTotalValue.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lRootElementPriceTotalValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // btRootElementAttributes
             // 
@@ -1295,12 +1295,12 @@ namespace QuickCalc
             this.miRootElementNew,
             this.miRootElementDelete,
             this.miRootElementExport});
-            this.btRootElementAttributes.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootElementAttributes.Location = new System.Drawing.Point(4, 4);
             this.btRootElementAttributes.Name = "btRootElementAttributes";
             this.btRootElementAttributes.Size = new System.Drawing.Size(112, 22);
             this.btRootElementAttributes.TabIndex = 0;
             this.btRootElementAttributes.Text = "btRootElementAttributes";
+            this.btRootElementAttributes.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // miRootElementAttributes
             // 
@@ -1349,12 +1349,12 @@ namespace QuickCalc
             this.btRootElementSync.Items.AddRange(new Telerik.WinControls.RadItem[] {
             this.miRootElementSync,
             this.miRootElementSyncWOVariables});
-            this.btRootElementSync.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootElementSync.Location = new System.Drawing.Point(4, 28);
             this.btRootElementSync.Name = "btRootElementSync";
             this.btRootElementSync.Size = new System.Drawing.Size(112, 22);
             this.btRootElementSync.TabIndex = 1;
             this.btRootElementSync.Text = "btRootElementSync";
+            this.btRootElementSync.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // miRootElementSync
             // 
@@ -1374,13 +1374,13 @@ namespace QuickCalc
             this.miRootElementEditPositionsAddNew,
             this.miRootElementEditPositionsDelete,
             this.miRootElementEditPositionsReplace});
-            this.btRootElementEditPositions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootElementEditPositions.Location = new System.Drawing.Point(4, 28);
             this.btRootElementEditPositions.Name = "btRootElementEditPositions";
             this.btRootElementEditPositions.Size = new System.Drawing.Size(112, 22);
             this.btRootElementEditPositions.TabIndex = 2;
             this.btRootElementEditPositions.Text = "btRootElementEditPositions";
             this.btRootElementEditPositions.Visible = false;
+            this.btRootElementEditPositions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // miRootElementEditPositionsAddNew
             // 
@@ -1406,12 +1406,12 @@ namespace QuickCalc
             this.miRootElementGroupToggle,
             this.miRootElementGroupCollapseAll,
             this.miRootElementGroupExpandAll});
-            this.btRootElementGrouping.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootElementGrouping.Location = new System.Drawing.Point(4, 52);
             this.btRootElementGrouping.Name = "btRootElementGrouping";
             this.btRootElementGrouping.Size = new System.Drawing.Size(112, 22);
             this.btRootElementGrouping.TabIndex = 3;
             this.btRootElementGrouping.Text = "btRootElementGrouping";
+            this.btRootElementGrouping.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // miRootElementGroupToggle
             // 
@@ -1433,33 +1433,33 @@ namespace QuickCalc
             // 
             // btRootElementPhoto
             // 
-            this.btRootElementPhoto.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootElementPhoto.Location = new System.Drawing.Point(4, 76);
             this.btRootElementPhoto.Name = "btRootElementPhoto";
             this.btRootElementPhoto.Size = new System.Drawing.Size(112, 22);
             this.btRootElementPhoto.TabIndex = 4;
             this.btRootElementPhoto.Text = "btRootElementPhoto";
+            this.btRootElementPhoto.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootElementPhoto.Click += new System.EventHandler(this.btRootElementPhoto_Click);
             // 
             // btRootElementDescriptions
             // 
-            this.btRootElementDescriptions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootElementDescriptions.Location = new System.Drawing.Point(4, 100);
             this.btRootElementDescriptions.Name = "btRootElementDescriptions";
             this.btRootElementDescriptions.Size = new System.Drawing.Size(112, 22);
             this.btRootElementDescriptions.TabIndex = 5;
             this.btRootElementDescriptions.Text = "btRootElementDescriptions";
+            this.btRootElementDescriptions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootElementDescriptions.Click += new System.EventHandler(this.btRootElementDescriptions_Click);
             // 
             // btRootElementDescriptionsEdited
             // 
-            this.btRootElementDescriptionsEdited.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootElementDescriptionsEdited.Location = new System.Drawing.Point(4, 124);
             this.btRootElementDescriptionsEdited.Name = "btRootElementDescriptionsEdited";
             this.btRootElementDescriptionsEdited.Size = new System.Drawing.Size(112, 22);
             this.btRootElementDescriptionsEdited.TabIndex = 6;
             this.btRootElementDescriptionsEdited.Text = "btRootElementDescriptionsEdited";
             this.btRootElementDescriptionsEdited.Visible = false;
+            this.btRootElementDescriptionsEdited.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootElementDescriptionsEdited.Click += new System.EventHandler(this.btRootElementDescriptionsEdited_Click);
             // 
             // winRootPositions
@@ -1542,23 +1542,23 @@ namespace QuickCalc
             // 
             // tbRootPositionSearch
             // 
-            this.tbRootPositionSearch.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.tbRootPositionSearch.Location = new System.Drawing.Point(4, 4);
             this.tbRootPositionSearch.Name = "tbRootPositionSearch";
             this.tbRootPositionSearch.Size = new System.Drawing.Size(290, 22);
             this.tbRootPositionSearch.TabIndex = 0;
             this.tbRootPositionSearch.Text = "";
+            this.tbRootPositionSearch.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.tbRootPositionSearch.TextChanged += new System.EventHandler(this.tbRootPositionSearch_TextChanged);
             this.tbRootPositionSearch.KeyUp += new System.Windows.Forms.KeyEventHandler(this.tbRootPositionSearch_KeyUp);
             // 
             // btRootPositionClearSearchBox
             // 
-            this.btRootPositionClearSearchBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootPositionClearSearchBox.Location = new System.Drawing.Point(298, 4);
             this.btRootPositionClearSearchBox.Name = "btRootPositionClearSearchBox";
             this.btRootPositionClearSearchBox.Size = new System.Drawing.Size(24, 22);
             this.btRootPositionClearSearchBox.TabIndex = 1;
             this.btRootPositionClearSearchBox.Text = "";
+            this.btRootPositionClearSearchBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootPositionClearSearchBox.Click += new System.EventHandler(this.btRootPositionClearSearchBox_Click);
             // 
             // splitContainerRootPosLeft
@@ -1575,7 +1575,7 @@ namespace QuickCalc
             // 
             this.panelRootPosGrid.Controls.Add(this.gvCataloguePositions);
             this.panelRootPosGrid.Name = "panelRootPosGrid";
-            this.panelRootPosGrid.Size = new System.Drawing.Size(326, 84);
+            this.panelRootPosGrid.Size = new System.Drawing.Size(326, 124);
             this.panelRootPosGrid.TabIndex = 0;
             // 
             // panelRootPosInfo
@@ -1590,9 +1590,9 @@ namespace QuickCalc
             this.panelRootPosInfo.Controls.Add(this.tbRootPositionsText);
             this.panelRootPosInfo.Controls.Add(this.gbRootPositionCosts);
             this.panelRootPosInfo.Name = "panelRootPosInfo";
-            this.panelRootPosInfo.Size = new System.Drawing.Size(326, 190);
-            this.panelRootPosInfo.SizeInfo.AbsoluteSize = new System.Drawing.Size(0, 190);
-            this.panelRootPosInfo.SizeInfo.MinimumSize = new System.Drawing.Size(0, 190);
+            this.panelRootPosInfo.Size = new System.Drawing.Size(326, 150);
+            this.panelRootPosInfo.SizeInfo.AbsoluteSize = new System.Drawing.Size(0, 150);
+            this.panelRootPosInfo.SizeInfo.MinimumSize = new System.Drawing.Size(0, 150);
             this.panelRootPosInfo.SizeInfo.SizeMode = Telerik.WinControls.UI.Docking.SplitPanelSizeMode.Absolute;
             this.panelRootPosInfo.TabIndex = 1;
             // 
@@ -1608,93 +1608,93 @@ namespace QuickCalc
             this.gvCataloguePositions.Name = "gvCataloguePositions";
             this.gvCataloguePositions.ReadOnly = true;
             this.gvCataloguePositions.ShowGroupPanel = false;
-            this.gvCataloguePositions.Size = new System.Drawing.Size(326, 84);
+            this.gvCataloguePositions.Size = new System.Drawing.Size(326, 124);
             this.gvCataloguePositions.TabIndex = 0;
             this.gvCataloguePositions.ContextMenuOpening += new Telerik.WinControls.UI.ContextMenuOpeningEventHandler(this.GridView_ContextMenuOpening);
             this.gvCataloguePositions.ContextMenuOpening += new Telerik.WinControls.UI.ContextMenuOpeningEventHandler(this.GvCataloguePositions_ContextMenuOpening);
             // 
             // lRootPositionPriceGroup
             // 
-            this.lRootPositionPriceGroup.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lRootPositionPriceGroup.AutoSize = false;
             this.lRootPositionPriceGroup.Location = new System.Drawing.Point(4, 6);
             this.lRootPositionPriceGroup.Name = "lRootPositionPriceGroup";
-            this.lRootPositionPriceGroup.Size = new System.Drawing.Size(318, 18);
+            this.lRootPositionPriceGroup.Size = new System.Drawing.Size(174, 18);
             this.lRootPositionPriceGroup.TabIndex = 0;
             this.lRootPositionPriceGroup.Text = "lRootPositionPriceGroup";
+            this.lRootPositionPriceGroup.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lFlagCataloguePositions
             // 
-            this.lFlagCataloguePositions.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lFlagCataloguePositions.AutoSize = false;
             this.lFlagCataloguePositions.Location = new System.Drawing.Point(4, 30);
             this.lFlagCataloguePositions.Name = "lFlagCataloguePositions";
-            this.lFlagCataloguePositions.Size = new System.Drawing.Size(56, 18);
+            this.lFlagCataloguePositions.Size = new System.Drawing.Size(40, 18);
             this.lFlagCataloguePositions.TabIndex = 1;
             this.lFlagCataloguePositions.Text = "lFlagCataloguePositions";
+            this.lFlagCataloguePositions.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // ddCataloguePositionFlag
             // 
-            this.ddCataloguePositionFlag.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.ddCataloguePositionFlag.DropDownStyle = Telerik.WinControls.RadDropDownStyle.DropDownList;
-            this.ddCataloguePositionFlag.Location = new System.Drawing.Point(62, 28);
+            this.ddCataloguePositionFlag.Location = new System.Drawing.Point(46, 28);
             this.ddCataloguePositionFlag.Name = "ddCataloguePositionFlag";
-            this.ddCataloguePositionFlag.Size = new System.Drawing.Size(232, 20);
+            this.ddCataloguePositionFlag.Size = new System.Drawing.Size(102, 20);
             this.ddCataloguePositionFlag.TabIndex = 2;
             this.ddCataloguePositionFlag.Text = "";
+            this.ddCataloguePositionFlag.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.ddCataloguePositionFlag.SelectedIndexChanged += new Telerik.WinControls.UI.Data.PositionChangedEventHandler(this.ddCataloguePositionFlag_SelectedIndexChanged);
             // 
             // btCataloguePositionClearFlag
             // 
-            this.btCataloguePositionClearFlag.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btCataloguePositionClearFlag.Location = new System.Drawing.Point(298, 28);
+            this.btCataloguePositionClearFlag.Location = new System.Drawing.Point(152, 28);
             this.btCataloguePositionClearFlag.Name = "btCataloguePositionClearFlag";
             this.btCataloguePositionClearFlag.Size = new System.Drawing.Size(24, 20);
             this.btCataloguePositionClearFlag.TabIndex = 3;
             this.btCataloguePositionClearFlag.Text = "btCataloguePositionClearFlag";
+            this.btCataloguePositionClearFlag.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btCataloguePositionClearFlag.Click += new System.EventHandler(this.btCataloguePositionClearFlag_Click);
             // 
             // lProductGroupCataloguePositions
             // 
-            this.lProductGroupCataloguePositions.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lProductGroupCataloguePositions.AutoSize = false;
             this.lProductGroupCataloguePositions.Location = new System.Drawing.Point(4, 54);
             this.lProductGroupCataloguePositions.Name = "lProductGroupCataloguePositions";
-            this.lProductGroupCataloguePositions.Size = new System.Drawing.Size(56, 18);
+            this.lProductGroupCataloguePositions.Size = new System.Drawing.Size(40, 18);
             this.lProductGroupCataloguePositions.TabIndex = 4;
             this.lProductGroupCataloguePositions.Text = "lProductGroupCataloguePositions";
+            this.lProductGroupCataloguePositions.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // ddCataloguePositionProductGroup
             // 
-            this.ddCataloguePositionProductGroup.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.ddCataloguePositionProductGroup.DropDownStyle = Telerik.WinControls.RadDropDownStyle.DropDownList;
-            this.ddCataloguePositionProductGroup.Location = new System.Drawing.Point(62, 52);
+            this.ddCataloguePositionProductGroup.Location = new System.Drawing.Point(46, 52);
             this.ddCataloguePositionProductGroup.Name = "ddCataloguePositionProductGroup";
-            this.ddCataloguePositionProductGroup.Size = new System.Drawing.Size(232, 20);
+            this.ddCataloguePositionProductGroup.Size = new System.Drawing.Size(102, 20);
             this.ddCataloguePositionProductGroup.TabIndex = 5;
             this.ddCataloguePositionProductGroup.Text = "";
+            this.ddCataloguePositionProductGroup.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.ddCataloguePositionProductGroup.SelectedIndexChanged += new Telerik.WinControls.UI.Data.PositionChangedEventHandler(this.ddCataloguePositionProductGroup_SelectedIndexChanged);
             // 
             // btCataloguePositionClearProductGroup
             // 
-            this.btCataloguePositionClearProductGroup.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btCataloguePositionClearProductGroup.Location = new System.Drawing.Point(298, 52);
+            this.btCataloguePositionClearProductGroup.Location = new System.Drawing.Point(152, 52);
             this.btCataloguePositionClearProductGroup.Name = "btCataloguePositionClearProductGroup";
             this.btCataloguePositionClearProductGroup.Size = new System.Drawing.Size(24, 20);
             this.btCataloguePositionClearProductGroup.TabIndex = 6;
             this.btCataloguePositionClearProductGroup.Text = "btCataloguePositionClearProductGroup";
+            this.btCataloguePositionClearProductGroup.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btCataloguePositionClearProductGroup.Click += new System.EventHandler(this.btCataloguePositionClearProductGroup_Click);
             // 
             // tbRootPositionsText
             // 
-            this.tbRootPositionsText.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.tbRootPositionsText.IsReadOnly = true;
-            this.tbRootPositionsText.Location = new System.Drawing.Point(4, 78);
+            this.tbRootPositionsText.Location = new System.Drawing.Point(4, 76);
             this.tbRootPositionsText.Multiline = true;
             this.tbRootPositionsText.Name = "tbRootPositionsText";
-            this.tbRootPositionsText.Size = new System.Drawing.Size(136, 108);
+            this.tbRootPositionsText.Size = new System.Drawing.Size(174, 70);
             this.tbRootPositionsText.TabIndex = 7;
             this.tbRootPositionsText.Text = "";
+            this.tbRootPositionsText.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // gbRootPositionCosts
             // 
@@ -1708,117 +1708,117 @@ namespace QuickCalc
             this.gbRootPositionCosts.Controls.Add(this.lRootPositionOtherValue);
             this.gbRootPositionCosts.Controls.Add(this.lRootPositionPriceTotal);
             this.gbRootPositionCosts.Controls.Add(this.lRootPositionPriceTotalValue);
-            this.gbRootPositionCosts.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Right)));
-            this.gbRootPositionCosts.Location = new System.Drawing.Point(144, 74);
+            this.gbRootPositionCosts.Location = new System.Drawing.Point(182, 4);
             this.gbRootPositionCosts.Name = "gbRootPositionCosts";
-            this.gbRootPositionCosts.Size = new System.Drawing.Size(178, 112);
+            this.gbRootPositionCosts.Size = new System.Drawing.Size(140, 142);
             this.gbRootPositionCosts.TabIndex = 8;
             this.gbRootPositionCosts.Text = "gbRootPositionCosts";
+            this.gbRootPositionCosts.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lRootPositionHours
             // 
-            this.lRootPositionHours.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lRootPositionHours.AutoSize = false;
             this.lRootPositionHours.Location = new System.Drawing.Point(6, 18);
             this.lRootPositionHours.Name = "lRootPositionHours";
             this.lRootPositionHours.Size = new System.Drawing.Size(74, 16);
             this.lRootPositionHours.TabIndex = 0;
             this.lRootPositionHours.Text = "lRootPositionHours";
+            this.lRootPositionHours.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lRootPositionMLCalc
             // 
-            this.lRootPositionMLCalc.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lRootPositionMLCalc.AutoSize = false;
             this.lRootPositionMLCalc.Location = new System.Drawing.Point(82, 18);
             this.lRootPositionMLCalc.Name = "lRootPositionMLCalc";
-            this.lRootPositionMLCalc.Size = new System.Drawing.Size(90, 16);
+            this.lRootPositionMLCalc.Size = new System.Drawing.Size(52, 16);
             this.lRootPositionMLCalc.TabIndex = 1;
             this.lRootPositionMLCalc.Text = "lRootPositionMLCalc";
             this.lRootPositionMLCalc.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lRootPositionMLCalc.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lRootPositionML
             // 
-            this.lRootPositionML.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lRootPositionML.AutoSize = false;
             this.lRootPositionML.Location = new System.Drawing.Point(6, 36);
             this.lRootPositionML.Name = "lRootPositionML";
             this.lRootPositionML.Size = new System.Drawing.Size(74, 16);
             this.lRootPositionML.TabIndex = 2;
             this.lRootPositionML.Text = "lRootPositionML";
+            this.lRootPositionML.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lRootPositionMLValue
             // 
-            this.lRootPositionMLValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lRootPositionMLValue.AutoSize = false;
             this.lRootPositionMLValue.Location = new System.Drawing.Point(82, 36);
             this.lRootPositionMLValue.Name = "lRootPositionMLValue";
-            this.lRootPositionMLValue.Size = new System.Drawing.Size(90, 16);
+            this.lRootPositionMLValue.Size = new System.Drawing.Size(52, 16);
             this.lRootPositionMLValue.TabIndex = 3;
             this.lRootPositionMLValue.Text = "lRootPositionMLValue";
             this.lRootPositionMLValue.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lRootPositionMLValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lRootPositionWages
             // 
-            this.lRootPositionWages.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lRootPositionWages.AutoSize = false;
             this.lRootPositionWages.Location = new System.Drawing.Point(6, 54);
             this.lRootPositionWages.Name = "lRootPositionWages";
             this.lRootPositionWages.Size = new System.Drawing.Size(74, 16);
             this.lRootPositionWages.TabIndex = 4;
             this.lRootPositionWages.Text = "lRootPositionWages";
+            this.lRootPositionWages.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lRootPositionWagesValue
             // 
-            this.lRootPositionWagesValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lRootPositionWagesValue.AutoSize = false;
             this.lRootPositionWagesValue.Location = new System.Drawing.Point(82, 54);
             this.lRootPositionWagesValue.Name = "lRootPositionWagesValue";
-            this.lRootPositionWagesValue.Size = new System.Drawing.Size(90, 16);
+            this.lRootPositionWagesValue.Size = new System.Drawing.Size(52, 16);
             this.lRootPositionWagesValue.TabIndex = 5;
             this.lRootPositionWagesValue.Text = "lRootPositionWagesValue";
             this.lRootPositionWagesValue.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lRootPositionWagesValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lRootPositionOther
             // 
-            this.lRootPositionOther.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lRootPositionOther.AutoSize = false;
             this.lRootPositionOther.Location = new System.Drawing.Point(6, 72);
             this.lRootPositionOther.Name = "lRootPositionOther";
             this.lRootPositionOther.Size = new System.Drawing.Size(74, 16);
             this.lRootPositionOther.TabIndex = 6;
             this.lRootPositionOther.Text = "lRootPositionOther";
+            this.lRootPositionOther.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lRootPositionOtherValue
             // 
-            this.lRootPositionOtherValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lRootPositionOtherValue.AutoSize = false;
             this.lRootPositionOtherValue.Location = new System.Drawing.Point(82, 72);
             this.lRootPositionOtherValue.Name = "lRootPositionOtherValue";
-            this.lRootPositionOtherValue.Size = new System.Drawing.Size(90, 16);
+            this.lRootPositionOtherValue.Size = new System.Drawing.Size(52, 16);
             this.lRootPositionOtherValue.TabIndex = 7;
             this.lRootPositionOtherValue.Text = "lRootPositionOtherValue";
             this.lRootPositionOtherValue.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lRootPositionOtherValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lRootPositionPriceTotal
             // 
-            this.lRootPositionPriceTotal.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lRootPositionPriceTotal.AutoSize = false;
             this.lRootPositionPriceTotal.Location = new System.Drawing.Point(6, 90);
             this.lRootPositionPriceTotal.Name = "lRootPositionPriceTotal";
             this.lRootPositionPriceTotal.Size = new System.Drawing.Size(74, 16);
             this.lRootPositionPriceTotal.TabIndex = 8;
             this.lRootPositionPriceTotal.Text = "lRootPositionPriceTotal";
+            this.lRootPositionPriceTotal.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lRootPositionPriceTotalValue
             // 
-            this.lRootPositionPriceTotalValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lRootPositionPriceTotalValue.AutoSize = false;
             this.lRootPositionPriceTotalValue.Location = new System.Drawing.Point(82, 90);
             this.lRootPositionPriceTotalValue.Name = "lRootPositionPriceTotalValue";
-            this.lRootPositionPriceTotalValue.Size = new System.Drawing.Size(90, 16);
+            this.lRootPositionPriceTotalValue.Size = new System.Drawing.Size(52, 16);
             this.lRootPositionPriceTotalValue.TabIndex = 9;
             this.lRootPositionPriceTotalValue.Text = "lRootPositionPriceTotalValue";
             this.lRootPositionPriceTotalValue.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lRootPositionPriceTotalValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // btCataloguePositionAttributes
             // 
@@ -1829,12 +1829,12 @@ namespace QuickCalc
             this.miRootPositionDelete,
             this.miRootPositionsDeleteUnused,
             this.miRootPositionPrint});
-            this.btCataloguePositionAttributes.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btCataloguePositionAttributes.Location = new System.Drawing.Point(4, 4);
             this.btCataloguePositionAttributes.Name = "btCataloguePositionAttributes";
             this.btCataloguePositionAttributes.Size = new System.Drawing.Size(112, 22);
             this.btCataloguePositionAttributes.TabIndex = 0;
             this.btCataloguePositionAttributes.Text = "btCataloguePositionAttributes";
+            this.btCataloguePositionAttributes.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // miRootPositionAttributes
             // 
@@ -1870,12 +1870,12 @@ namespace QuickCalc
             // 
             // btRootPositionChangePosNr
             // 
-            this.btRootPositionChangePosNr.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootPositionChangePosNr.Location = new System.Drawing.Point(4, 28);
             this.btRootPositionChangePosNr.Name = "btRootPositionChangePosNr";
             this.btRootPositionChangePosNr.Size = new System.Drawing.Size(112, 22);
             this.btRootPositionChangePosNr.TabIndex = 1;
             this.btRootPositionChangePosNr.Text = "btRootPositionChangePosNr";
+            this.btRootPositionChangePosNr.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // btRootPositionGrouping
             // 
@@ -1883,12 +1883,12 @@ namespace QuickCalc
             this.miRootPositionGroupToggle,
             this.miRootPositionGroupingCollapseAll,
             this.miRootPositionGroupingExpandAll});
-            this.btRootPositionGrouping.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootPositionGrouping.Location = new System.Drawing.Point(4, 52);
             this.btRootPositionGrouping.Name = "btRootPositionGrouping";
             this.btRootPositionGrouping.Size = new System.Drawing.Size(112, 22);
             this.btRootPositionGrouping.TabIndex = 2;
             this.btRootPositionGrouping.Text = "btRootPositionGrouping";
+            this.btRootPositionGrouping.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // miRootPositionGroupToggle
             // 
@@ -1914,12 +1914,12 @@ namespace QuickCalc
             this.miRootPositionFilterInRoot,
             this.miRootPositionFilterInProject,
             this.miPositionsShowUsedOnly});
-            this.btRootPositionFilter.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootPositionFilter.Location = new System.Drawing.Point(4, 76);
             this.btRootPositionFilter.Name = "btRootPositionFilter";
             this.btRootPositionFilter.Size = new System.Drawing.Size(112, 22);
             this.btRootPositionFilter.TabIndex = 3;
             this.btRootPositionFilter.Text = "btRootPositionFilter";
+            this.btRootPositionFilter.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // miRootPositionFilterInRoot
             // 
@@ -1940,28 +1940,27 @@ namespace QuickCalc
             // 
             // btCataloguePositionDescription
             // 
-            this.btCataloguePositionDescription.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btCataloguePositionDescription.Location = new System.Drawing.Point(4, 100);
             this.btCataloguePositionDescription.Name = "btCataloguePositionDescription";
             this.btCataloguePositionDescription.Size = new System.Drawing.Size(112, 22);
             this.btCataloguePositionDescription.TabIndex = 4;
             this.btCataloguePositionDescription.Text = "btCataloguePositionDescription";
+            this.btCataloguePositionDescription.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btCataloguePositionDescription.Click += new System.EventHandler(this.btCataloguePositionDescription_Click);
             // 
             // gbPositionsSource
             // 
             this.gbPositionsSource.Controls.Add(this.rbShowCataloguePositions);
             this.gbPositionsSource.Controls.Add(this.rbShowProjectPositions);
-            this.gbPositionsSource.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.gbPositionsSource.Location = new System.Drawing.Point(4, 126);
             this.gbPositionsSource.Name = "gbPositionsSource";
             this.gbPositionsSource.Size = new System.Drawing.Size(112, 64);
             this.gbPositionsSource.TabIndex = 5;
             this.gbPositionsSource.Text = "gbPositionsSource";
+            this.gbPositionsSource.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // rbShowCataloguePositions
             // 
-            this.rbShowCataloguePositions.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.rbShowCataloguePositions.AutoSize = false;
             this.rbShowCataloguePositions.Location = new System.Drawing.Point(6, 18);
             this.rbShowCataloguePositions.Name = "rbShowCataloguePositions";
@@ -1969,27 +1968,28 @@ namespace QuickCalc
             this.rbShowCataloguePositions.TabIndex = 0;
             this.rbShowCataloguePositions.Text = "rbShowCataloguePositions";
             this.rbShowCataloguePositions.ToggleState = Telerik.WinControls.Enumerations.ToggleState.On;
+            this.rbShowCataloguePositions.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.rbShowCataloguePositions.ToggleStateChanged += new Telerik.WinControls.UI.StateChangedEventHandler(this.rbShowCataloguePositions_ToggleStateChanged);
             // 
             // rbShowProjectPositions
             // 
-            this.rbShowProjectPositions.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.rbShowProjectPositions.AutoSize = false;
             this.rbShowProjectPositions.Location = new System.Drawing.Point(6, 40);
             this.rbShowProjectPositions.Name = "rbShowProjectPositions";
             this.rbShowProjectPositions.Size = new System.Drawing.Size(100, 18);
             this.rbShowProjectPositions.TabIndex = 1;
             this.rbShowProjectPositions.Text = "rbShowProjectPositions";
+            this.rbShowProjectPositions.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // cbCataloguePositionsSynchronize
             // 
-            this.cbCataloguePositionsSynchronize.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.cbCataloguePositionsSynchronize.AutoSize = false;
             this.cbCataloguePositionsSynchronize.Location = new System.Drawing.Point(4, 196);
             this.cbCataloguePositionsSynchronize.Name = "cbCataloguePositionsSynchronize";
             this.cbCataloguePositionsSynchronize.Size = new System.Drawing.Size(112, 18);
             this.cbCataloguePositionsSynchronize.TabIndex = 6;
             this.cbCataloguePositionsSynchronize.Text = "cbCataloguePositionsSynchronize";
+            this.cbCataloguePositionsSynchronize.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.cbCataloguePositionsSynchronize.ToggleStateChanged += new Telerik.WinControls.UI.StateChangedEventHandler(this.cbCataloguePositionsSynchronize_ToggleStateChanged);
             // 
             // winRootElementPositions
@@ -2070,13 +2070,13 @@ namespace QuickCalc
             // 
             // lRootElementName
             // 
-            this.lRootElementName.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lRootElementName.AutoSize = false;
             this.lRootElementName.Location = new System.Drawing.Point(4, 4);
             this.lRootElementName.Name = "lRootElementName";
             this.lRootElementName.Size = new System.Drawing.Size(318, 18);
             this.lRootElementName.TabIndex = 0;
             this.lRootElementName.Text = "lRootElementName";
+            this.lRootElementName.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // splitContainerRootElementPositions
             // 
@@ -2092,7 +2092,7 @@ namespace QuickCalc
             // 
             this.splitPanel3.Controls.Add(this.gvCatalogueElementPositions);
             this.splitPanel3.Name = "splitPanel3";
-            this.splitPanel3.Size = new System.Drawing.Size(326, 88);
+            this.splitPanel3.Size = new System.Drawing.Size(326, 128);
             this.splitPanel3.TabIndex = 0;
             // 
             // spCatalogueElementPositionsInfo
@@ -2107,9 +2107,9 @@ namespace QuickCalc
             this.spCatalogueElementPositionsInfo.Controls.Add(this.tbRootElementPositionLongText);
             this.spCatalogueElementPositionsInfo.Controls.Add(this.gbRootElementPositionCosts);
             this.spCatalogueElementPositionsInfo.Name = "spCatalogueElementPositionsInfo";
-            this.spCatalogueElementPositionsInfo.Size = new System.Drawing.Size(326, 190);
-            this.spCatalogueElementPositionsInfo.SizeInfo.AbsoluteSize = new System.Drawing.Size(0, 190);
-            this.spCatalogueElementPositionsInfo.SizeInfo.MinimumSize = new System.Drawing.Size(0, 190);
+            this.spCatalogueElementPositionsInfo.Size = new System.Drawing.Size(326, 150);
+            this.spCatalogueElementPositionsInfo.SizeInfo.AbsoluteSize = new System.Drawing.Size(0, 150);
+            this.spCatalogueElementPositionsInfo.SizeInfo.MinimumSize = new System.Drawing.Size(0, 150);
             this.spCatalogueElementPositionsInfo.SizeInfo.SizeMode = Telerik.WinControls.UI.Docking.SplitPanelSizeMode.Absolute;
             this.spCatalogueElementPositionsInfo.TabIndex = 1;
             // 
@@ -2125,7 +2125,7 @@ namespace QuickCalc
             this.gvCatalogueElementPositions.Name = "gvCatalogueElementPositions";
             this.gvCatalogueElementPositions.ReadOnly = true;
             this.gvCatalogueElementPositions.ShowGroupPanel = false;
-            this.gvCatalogueElementPositions.Size = new System.Drawing.Size(326, 88);
+            this.gvCatalogueElementPositions.Size = new System.Drawing.Size(326, 128);
             this.gvCatalogueElementPositions.TabIndex = 0;
             this.gvCatalogueElementPositions.KeyUp += new System.Windows.Forms.KeyEventHandler(this.gvRootElementPositions_KeyUp);
             this.gvCatalogueElementPositions.ContextMenuOpening += new Telerik.WinControls.UI.ContextMenuOpeningEventHandler(this.GridView_ContextMenuOpening);
@@ -2133,84 +2133,84 @@ namespace QuickCalc
             // 
             // lRootElementPositionFactor
             // 
-            this.lRootElementPositionFactor.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lRootElementPositionFactor.AutoSize = false;
             this.lRootElementPositionFactor.Location = new System.Drawing.Point(4, 6);
             this.lRootElementPositionFactor.Name = "lRootElementPositionFactor";
             this.lRootElementPositionFactor.Size = new System.Drawing.Size(56, 18);
             this.lRootElementPositionFactor.TabIndex = 0;
             this.lRootElementPositionFactor.Text = "lRootElementPositionFactor";
+            this.lRootElementPositionFactor.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // tbRootElementPositionFactor
             // 
-            this.tbRootElementPositionFactor.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.tbRootElementPositionFactor.Location = new System.Drawing.Point(62, 2);
             this.tbRootElementPositionFactor.Name = "tbRootElementPositionFactor";
             this.tbRootElementPositionFactor.Size = new System.Drawing.Size(172, 24);
             this.tbRootElementPositionFactor.TabIndex = 1;
+            this.tbRootElementPositionFactor.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.tbRootElementPositionFactor.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.tbRootElementPositionFactor_PropertyChanged);
             this.tbRootElementPositionFactor.KeyUp += new System.Windows.Forms.KeyEventHandler(this.tbRootElementPositionFactor_KeyUp);
             // 
             // btRootElementPositionFactor
             // 
-            this.btRootElementPositionFactor.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootElementPositionFactor.Location = new System.Drawing.Point(238, 2);
             this.btRootElementPositionFactor.Name = "btRootElementPositionFactor";
             this.btRootElementPositionFactor.Size = new System.Drawing.Size(24, 22);
             this.btRootElementPositionFactor.TabIndex = 2;
             this.btRootElementPositionFactor.Text = "btRootElementPositionFactor";
+            this.btRootElementPositionFactor.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootElementPositionFactor.Click += new System.EventHandler(this.btRootElementPositionFactor_Click);
             // 
             // cbCatalogueElementPositionActive
             // 
-            this.cbCatalogueElementPositionActive.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.cbCatalogueElementPositionActive.AutoSize = false;
             this.cbCatalogueElementPositionActive.Location = new System.Drawing.Point(266, 4);
             this.cbCatalogueElementPositionActive.Name = "cbCatalogueElementPositionActive";
             this.cbCatalogueElementPositionActive.Size = new System.Drawing.Size(56, 18);
             this.cbCatalogueElementPositionActive.TabIndex = 3;
             this.cbCatalogueElementPositionActive.Text = "cbCatalogueElementPositionActive";
+            this.cbCatalogueElementPositionActive.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.cbCatalogueElementPositionActive.ToggleStateChanged += new Telerik.WinControls.UI.StateChangedEventHandler(this.cbCatalogueElementPositionActive_ToggleStateChanged);
             // 
             // lRootElementPositionBuildingStep
             // 
-            this.lRootElementPositionBuildingStep.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lRootElementPositionBuildingStep.AutoSize = false;
             this.lRootElementPositionBuildingStep.Location = new System.Drawing.Point(4, 30);
             this.lRootElementPositionBuildingStep.Name = "lRootElementPositionBuildingStep";
-            this.lRootElementPositionBuildingStep.Size = new System.Drawing.Size(150, 18);
+            this.lRootElementPositionBuildingStep.Size = new System.Drawing.Size(174, 18);
             this.lRootElementPositionBuildingStep.TabIndex = 4;
             this.lRootElementPositionBuildingStep.Text = "lRootElementPositionBuildingStep";
+            this.lRootElementPositionBuildingStep.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lCataloguePositionClassification
             // 
-            this.lCataloguePositionClassification.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lCataloguePositionClassification.AutoSize = false;
-            this.lCataloguePositionClassification.Location = new System.Drawing.Point(158, 30);
+            this.lCataloguePositionClassification.Location = new System.Drawing.Point(4, 50);
             this.lCataloguePositionClassification.Name = "lCataloguePositionClassification";
-            this.lCataloguePositionClassification.Size = new System.Drawing.Size(164, 18);
+            this.lCataloguePositionClassification.Size = new System.Drawing.Size(174, 18);
             this.lCataloguePositionClassification.TabIndex = 5;
             this.lCataloguePositionClassification.Text = "lCataloguePositionClassification";
+            this.lCataloguePositionClassification.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lRootElementPositionPriceGroup
             // 
-            this.lRootElementPositionPriceGroup.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lRootElementPositionPriceGroup.AutoSize = false;
-            this.lRootElementPositionPriceGroup.Location = new System.Drawing.Point(4, 50);
+            this.lRootElementPositionPriceGroup.Location = new System.Drawing.Point(4, 70);
             this.lRootElementPositionPriceGroup.Name = "lRootElementPositionPriceGroup";
-            this.lRootElementPositionPriceGroup.Size = new System.Drawing.Size(318, 18);
+            this.lRootElementPositionPriceGroup.Size = new System.Drawing.Size(174, 18);
             this.lRootElementPositionPriceGroup.TabIndex = 6;
             this.lRootElementPositionPriceGroup.Text = "lRootElementPositionPriceGroup";
+            this.lRootElementPositionPriceGroup.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // tbRootElementPositionLongText
             // 
-            this.tbRootElementPositionLongText.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.tbRootElementPositionLongText.Location = new System.Drawing.Point(4, 72);
+            this.tbRootElementPositionLongText.Location = new System.Drawing.Point(4, 92);
             this.tbRootElementPositionLongText.Multiline = true;
             this.tbRootElementPositionLongText.Name = "tbRootElementPositionLongText";
-            this.tbRootElementPositionLongText.Size = new System.Drawing.Size(136, 114);
+            this.tbRootElementPositionLongText.Size = new System.Drawing.Size(174, 54);
             this.tbRootElementPositionLongText.TabIndex = 7;
             this.tbRootElementPositionLongText.Text = "";
+            this.tbRootElementPositionLongText.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.tbRootElementPositionLongText.Leave += new System.EventHandler(this.tbRootElementPositionLongText_Leave);
             // 
             // gbRootElementPositionCosts
@@ -2225,177 +2225,177 @@ namespace QuickCalc
             this.gbRootElementPositionCosts.Controls.Add(this.lRootElementPositionOtherValue);
             this.gbRootElementPositionCosts.Controls.Add(this.lRootElementPositionPriceTotal);
             this.gbRootElementPositionCosts.Controls.Add(this.lRootElementPositionPriceTotalValue);
-            this.gbRootElementPositionCosts.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Right)));
-            this.gbRootElementPositionCosts.Location = new System.Drawing.Point(144, 68);
+            this.gbRootElementPositionCosts.Location = new System.Drawing.Point(182, 28);
             this.gbRootElementPositionCosts.Name = "gbRootElementPositionCosts";
-            this.gbRootElementPositionCosts.Size = new System.Drawing.Size(178, 118);
+            this.gbRootElementPositionCosts.Size = new System.Drawing.Size(140, 118);
             this.gbRootElementPositionCosts.TabIndex = 8;
             this.gbRootElementPositionCosts.Text = "gbRootElementPositionCosts";
+            this.gbRootElementPositionCosts.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lRootElementPositionHours
             // 
-            this.lRootElementPositionHours.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lRootElementPositionHours.AutoSize = false;
             this.lRootElementPositionHours.Location = new System.Drawing.Point(6, 18);
             this.lRootElementPositionHours.Name = "lRootElementPositionHours";
             this.lRootElementPositionHours.Size = new System.Drawing.Size(74, 16);
             this.lRootElementPositionHours.TabIndex = 0;
             this.lRootElementPositionHours.Text = "lRootElementPositionHours";
+            this.lRootElementPositionHours.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lRootElementPositionMLCalc
             // 
-            this.lRootElementPositionMLCalc.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lRootElementPositionMLCalc.AutoSize = false;
             this.lRootElementPositionMLCalc.Location = new System.Drawing.Point(82, 18);
             this.lRootElementPositionMLCalc.Name = "lRootElementPositionMLCalc";
-            this.lRootElementPositionMLCalc.Size = new System.Drawing.Size(90, 16);
+            this.lRootElementPositionMLCalc.Size = new System.Drawing.Size(52, 16);
             this.lRootElementPositionMLCalc.TabIndex = 1;
             this.lRootElementPositionMLCalc.Text = "lRootElementPositionMLCalc";
             this.lRootElementPositionMLCalc.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lRootElementPositionMLCalc.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lRootElementPositionML
             // 
-            this.lRootElementPositionML.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lRootElementPositionML.AutoSize = false;
             this.lRootElementPositionML.Location = new System.Drawing.Point(6, 36);
             this.lRootElementPositionML.Name = "lRootElementPositionML";
             this.lRootElementPositionML.Size = new System.Drawing.Size(74, 16);
             this.lRootElementPositionML.TabIndex = 2;
             this.lRootElementPositionML.Text = "lRootElementPositionML";
+            this.lRootElementPositionML.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lRootElementPositionMLValue
             // 
-            this.lRootElementPositionMLValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lRootElementPositionMLValue.AutoSize = false;
             this.lRootElementPositionMLValue.Location = new System.Drawing.Point(82, 36);
             this.lRootElementPositionMLValue.Name = "lRootElementPositionMLValue";
-            this.lRootElementPositionMLValue.Size = new System.Drawing.Size(90, 16);
+            this.lRootElementPositionMLValue.Size = new System.Drawing.Size(52, 16);
             this.lRootElementPositionMLValue.TabIndex = 3;
             this.lRootElementPositionMLValue.Text = "lRootElementPositionMLValue";
             this.lRootElementPositionMLValue.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lRootElementPositionMLValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lRootElementPositionWages
             // 
-            this.lRootElementPositionWages.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lRootElementPositionWages.AutoSize = false;
             this.lRootElementPositionWages.Location = new System.Drawing.Point(6, 54);
             this.lRootElementPositionWages.Name = "lRootElementPositionWages";
             this.lRootElementPositionWages.Size = new System.Drawing.Size(74, 16);
             this.lRootElementPositionWages.TabIndex = 4;
             this.lRootElementPositionWages.Text = "lRootElementPositionWages";
+            this.lRootElementPositionWages.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lRootElementPositionWagesValue
             // 
-            this.lRootElementPositionWagesValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lRootElementPositionWagesValue.AutoSize = false;
             this.lRootElementPositionWagesValue.Location = new System.Drawing.Point(82, 54);
             this.lRootElementPositionWagesValue.Name = "lRootElementPositionWagesValue";
-            this.lRootElementPositionWagesValue.Size = new System.Drawing.Size(90, 16);
+            this.lRootElementPositionWagesValue.Size = new System.Drawing.Size(52, 16);
             this.lRootElementPositionWagesValue.TabIndex = 5;
             this.lRootElementPositionWagesValue.Text = "lRootElementPositionWagesValue";
             this.lRootElementPositionWagesValue.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lRootElementPositionWagesValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lRootElementPositionOther
             // 
-            this.lRootElementPositionOther.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lRootElementPositionOther.AutoSize = false;
             this.lRootElementPositionOther.Location = new System.Drawing.Point(6, 72);
             this.lRootElementPositionOther.Name = "lRootElementPositionOther";
             this.lRootElementPositionOther.Size = new System.Drawing.Size(74, 16);
             this.lRootElementPositionOther.TabIndex = 6;
             this.lRootElementPositionOther.Text = "lRootElementPositionOther";
+            this.lRootElementPositionOther.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lRootElementPositionOtherValue
             // 
-            this.lRootElementPositionOtherValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lRootElementPositionOtherValue.AutoSize = false;
             this.lRootElementPositionOtherValue.Location = new System.Drawing.Point(82, 72);
             this.lRootElementPositionOtherValue.Name = "lRootElementPositionOtherValue";
-            this.lRootElementPositionOtherValue.Size = new System.Drawing.Size(90, 16);
+            this.lRootElementPositionOtherValue.Size = new System.Drawing.Size(52, 16);
             this.lRootElementPositionOtherValue.TabIndex = 7;
             this.lRootElementPositionOtherValue.Text = "lRootElementPositionOtherValue";
             this.lRootElementPositionOtherValue.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lRootElementPositionOtherValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lRootElementPositionPriceTotal
             // 
-            this.lRootElementPositionPriceTotal.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lRootElementPositionPriceTotal.AutoSize = false;
             this.lRootElementPositionPriceTotal.Location = new System.Drawing.Point(6, 90);
             this.lRootElementPositionPriceTotal.Name = "lRootElementPositionPriceTotal";
             this.lRootElementPositionPriceTotal.Size = new System.Drawing.Size(74, 16);
             this.lRootElementPositionPriceTotal.TabIndex = 8;
             this.lRootElementPositionPriceTotal.Text = "lRootElementPositionPriceTotal";
+            this.lRootElementPositionPriceTotal.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lRootElementPositionPriceTotalValue
             // 
-            this.lRootElementPositionPriceTotalValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lRootElementPositionPriceTotalValue.AutoSize = false;
             this.lRootElementPositionPriceTotalValue.Location = new System.Drawing.Point(82, 90);
             this.lRootElementPositionPriceTotalValue.Name = "lRootElementPositionPriceTotalValue";
-            this.lRootElementPositionPriceTotalValue.Size = new System.Drawing.Size(90, 16);
+            this.lRootElementPositionPriceTotalValue.Size = new System.Drawing.Size(52, 16);
             this.lRootElementPositionPriceTotalValue.TabIndex = 9;
             this.lRootElementPositionPriceTotalValue.Text = "lRootElementPositionPriceTotalValue";
             this.lRootElementPositionPriceTotalValue.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lRootElementPositionPriceTotalValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // btRootElementPositionInsertFromRootPositions
             // 
-            this.btRootElementPositionInsertFromRootPositions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootElementPositionInsertFromRootPositions.Location = new System.Drawing.Point(4, 4);
             this.btRootElementPositionInsertFromRootPositions.Name = "btRootElementPositionInsertFromRootPositions";
             this.btRootElementPositionInsertFromRootPositions.Size = new System.Drawing.Size(112, 22);
             this.btRootElementPositionInsertFromRootPositions.TabIndex = 0;
             this.btRootElementPositionInsertFromRootPositions.Text = "btRootElementPositionInsertFromRootPositions";
+            this.btRootElementPositionInsertFromRootPositions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootElementPositionInsertFromRootPositions.Click += new System.EventHandler(this.btRootElementPositionInsertFromRootPositions_Click);
             // 
             // btRootElementPositionReplace
             // 
-            this.btRootElementPositionReplace.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootElementPositionReplace.Location = new System.Drawing.Point(4, 28);
             this.btRootElementPositionReplace.Name = "btRootElementPositionReplace";
             this.btRootElementPositionReplace.Size = new System.Drawing.Size(112, 22);
             this.btRootElementPositionReplace.TabIndex = 1;
             this.btRootElementPositionReplace.Text = "btRootElementPositionReplace";
+            this.btRootElementPositionReplace.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootElementPositionReplace.Click += new System.EventHandler(this.btRootElementPositionReplace_Click);
             // 
             // btRootElementPositionDelete
             // 
-            this.btRootElementPositionDelete.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootElementPositionDelete.Location = new System.Drawing.Point(4, 52);
             this.btRootElementPositionDelete.Name = "btRootElementPositionDelete";
             this.btRootElementPositionDelete.Size = new System.Drawing.Size(112, 22);
             this.btRootElementPositionDelete.TabIndex = 2;
             this.btRootElementPositionDelete.Text = "btRootElementPositionDelete";
+            this.btRootElementPositionDelete.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btRootElementPositionDelete.Click += new System.EventHandler(this.btRootElementPositionDelete_Click);
             // 
             // btRootElementPositionMoveUp
             // 
-            this.btRootElementPositionMoveUp.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btRootElementPositionMoveUp.Location = new System.Drawing.Point(4, 76);
             this.btRootElementPositionMoveUp.Name = "btRootElementPositionMoveUp";
             this.btRootElementPositionMoveUp.Size = new System.Drawing.Size(54, 22);
             this.btRootElementPositionMoveUp.TabIndex = 3;
             this.btRootElementPositionMoveUp.Text = "btRootElementPositionMoveUp";
+            this.btRootElementPositionMoveUp.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btRootElementPositionMoveUp.Click += new System.EventHandler(this.btRootElementPositionMoveUp_Click);
             // 
             // btRootElementPositionMoveDown
             // 
-            this.btRootElementPositionMoveDown.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btRootElementPositionMoveDown.Location = new System.Drawing.Point(62, 76);
             this.btRootElementPositionMoveDown.Name = "btRootElementPositionMoveDown";
             this.btRootElementPositionMoveDown.Size = new System.Drawing.Size(54, 22);
             this.btRootElementPositionMoveDown.TabIndex = 4;
             this.btRootElementPositionMoveDown.Text = "btRootElementPositionMoveDown";
+            this.btRootElementPositionMoveDown.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btRootElementPositionMoveDown.Click += new System.EventHandler(this.btRootElementPositionMoveDown_Click);
             // 
             // btElePosCatShowHidden
             // 
-            this.btElePosCatShowHidden.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btElePosCatShowHidden.Location = new System.Drawing.Point(4, 100);
             this.btElePosCatShowHidden.Name = "btElePosCatShowHidden";
             this.btElePosCatShowHidden.Size = new System.Drawing.Size(112, 22);
             this.btElePosCatShowHidden.TabIndex = 5;
             this.btElePosCatShowHidden.Text = "btElePosCatShowHidden";
             this.btElePosCatShowHidden.Visible = false;
+            this.btElePosCatShowHidden.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btElePosCatShowHidden.Click += new System.EventHandler(this.btElePosCatShowHidden_Click);
             // 
             // winProjectElements
@@ -2487,23 +2487,23 @@ namespace QuickCalc
             // 
             // tbProjectElementSearch
             // 
-            this.tbProjectElementSearch.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.tbProjectElementSearch.Location = new System.Drawing.Point(4, 4);
             this.tbProjectElementSearch.Name = "tbProjectElementSearch";
             this.tbProjectElementSearch.Size = new System.Drawing.Size(470, 22);
             this.tbProjectElementSearch.TabIndex = 0;
             this.tbProjectElementSearch.Text = "";
+            this.tbProjectElementSearch.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.tbProjectElementSearch.TextChanged += new System.EventHandler(this.tbProjectElementSearch_TextChanged);
             this.tbProjectElementSearch.KeyUp += new System.Windows.Forms.KeyEventHandler(this.tbProjectElementSearch_KeyUp);
             // 
             // btProjectElementsClearSearchBox
             // 
-            this.btProjectElementsClearSearchBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btProjectElementsClearSearchBox.Location = new System.Drawing.Point(478, 4);
             this.btProjectElementsClearSearchBox.Name = "btProjectElementsClearSearchBox";
             this.btProjectElementsClearSearchBox.Size = new System.Drawing.Size(24, 22);
             this.btProjectElementsClearSearchBox.TabIndex = 1;
             this.btProjectElementsClearSearchBox.Text = "";
+            this.btProjectElementsClearSearchBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btProjectElementsClearSearchBox.Click += new System.EventHandler(this.btProjectElementsClearSearchBox_Click);
             // 
             // splitContainerProjectElementsLeft
@@ -2520,7 +2520,7 @@ namespace QuickCalc
             // 
             this.panelPrjElementsGrid.Controls.Add(this.gvProjectElements);
             this.panelPrjElementsGrid.Name = "panelPrjElementsGrid";
-            this.panelPrjElementsGrid.Size = new System.Drawing.Size(506, 114);
+            this.panelPrjElementsGrid.Size = new System.Drawing.Size(506, 134);
             this.panelPrjElementsGrid.TabIndex = 0;
             // 
             // panelPrjElementsInfo
@@ -2534,9 +2534,9 @@ namespace QuickCalc
             this.panelPrjElementsInfo.Controls.Add(this.tbProjectElementText);
             this.panelPrjElementsInfo.Controls.Add(this.gbProjectElementPrice);
             this.panelPrjElementsInfo.Name = "panelPrjElementsInfo";
-            this.panelPrjElementsInfo.Size = new System.Drawing.Size(506, 160);
-            this.panelPrjElementsInfo.SizeInfo.AbsoluteSize = new System.Drawing.Size(0, 160);
-            this.panelPrjElementsInfo.SizeInfo.MinimumSize = new System.Drawing.Size(0, 160);
+            this.panelPrjElementsInfo.Size = new System.Drawing.Size(506, 140);
+            this.panelPrjElementsInfo.SizeInfo.AbsoluteSize = new System.Drawing.Size(0, 140);
+            this.panelPrjElementsInfo.SizeInfo.MinimumSize = new System.Drawing.Size(0, 140);
             this.panelPrjElementsInfo.SizeInfo.SizeMode = Telerik.WinControls.UI.Docking.SplitPanelSizeMode.Absolute;
             this.panelPrjElementsInfo.TabIndex = 1;
             // 
@@ -2552,7 +2552,7 @@ namespace QuickCalc
             this.gvProjectElements.Name = "gvProjectElements";
             this.gvProjectElements.ReadOnly = true;
             this.gvProjectElements.ShowGroupPanel = false;
-            this.gvProjectElements.Size = new System.Drawing.Size(506, 114);
+            this.gvProjectElements.Size = new System.Drawing.Size(506, 134);
             this.gvProjectElements.TabIndex = 0;
             this.gvProjectElements.ViewCellFormatting += new Telerik.WinControls.UI.CellFormattingEventHandler(this.gvProjectElements_ViewCellFormatting);
             this.gvProjectElements.CellFormatting += new Telerik.WinControls.UI.CellFormattingEventHandler(this.gvProjectElements_CellFormatting);
@@ -2572,7 +2572,6 @@ namespace QuickCalc
             // 
             // rbProjectElementTextShown
             // 
-            this.rbProjectElementTextShown.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.rbProjectElementTextShown.AutoSize = false;
             this.rbProjectElementTextShown.Location = new System.Drawing.Point(4, 4);
             this.rbProjectElementTextShown.Name = "rbProjectElementTextShown";
@@ -2580,42 +2579,42 @@ namespace QuickCalc
             this.rbProjectElementTextShown.TabIndex = 0;
             this.rbProjectElementTextShown.Text = "rbProjectElementTextShown";
             this.rbProjectElementTextShown.ToggleState = Telerik.WinControls.Enumerations.ToggleState.On;
+            this.rbProjectElementTextShown.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.rbProjectElementTextShown.ToggleStateChanged += new Telerik.WinControls.UI.StateChangedEventHandler(this.rbProjectElementText_ToggleStateChanged);
             // 
             // rbProjectElementCalcShown
             // 
-            this.rbProjectElementCalcShown.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.rbProjectElementCalcShown.AutoSize = false;
             this.rbProjectElementCalcShown.Location = new System.Drawing.Point(118, 4);
             this.rbProjectElementCalcShown.Name = "rbProjectElementCalcShown";
             this.rbProjectElementCalcShown.Size = new System.Drawing.Size(110, 18);
             this.rbProjectElementCalcShown.TabIndex = 1;
             this.rbProjectElementCalcShown.Text = "rbProjectElementCalcShown";
+            this.rbProjectElementCalcShown.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // cbProjectElementIsOptional
             // 
-            this.cbProjectElementIsOptional.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.cbProjectElementIsOptional.AutoSize = false;
             this.cbProjectElementIsOptional.Location = new System.Drawing.Point(232, 4);
             this.cbProjectElementIsOptional.Name = "cbProjectElementIsOptional";
             this.cbProjectElementIsOptional.Size = new System.Drawing.Size(110, 18);
             this.cbProjectElementIsOptional.TabIndex = 2;
             this.cbProjectElementIsOptional.Text = "cbProjectElementIsOptional";
+            this.cbProjectElementIsOptional.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.cbProjectElementIsOptional.ToggleStateChanged += new Telerik.WinControls.UI.StateChangedEventHandler(this.cbProjectElementIsOptional_ToggleStateChanged);
             // 
             // lProjectElementsSelectedRows
             // 
-            this.lProjectElementsSelectedRows.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lProjectElementsSelectedRows.AutoSize = false;
             this.lProjectElementsSelectedRows.Location = new System.Drawing.Point(4, 24);
             this.lProjectElementsSelectedRows.Name = "lProjectElementsSelectedRows";
             this.lProjectElementsSelectedRows.Size = new System.Drawing.Size(60, 18);
             this.lProjectElementsSelectedRows.TabIndex = 3;
             this.lProjectElementsSelectedRows.Text = "lProjectElementsSelectedRows";
+            this.lProjectElementsSelectedRows.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lProjectElementSelectedAmount
             // 
-            this.lProjectElementSelectedAmount.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lProjectElementSelectedAmount.AutoSize = false;
             this.lProjectElementSelectedAmount.Location = new System.Drawing.Point(66, 24);
             this.lProjectElementSelectedAmount.Name = "lProjectElementSelectedAmount";
@@ -2623,26 +2622,27 @@ namespace QuickCalc
             this.lProjectElementSelectedAmount.TabIndex = 4;
             this.lProjectElementSelectedAmount.Text = "lProjectElementSelectedAmount";
             this.lProjectElementSelectedAmount.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lProjectElementSelectedAmount.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lProjectElementSelectedAmountUnit
             // 
-            this.lProjectElementSelectedAmountUnit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lProjectElementSelectedAmountUnit.AutoSize = false;
             this.lProjectElementSelectedAmountUnit.Location = new System.Drawing.Point(170, 24);
             this.lProjectElementSelectedAmountUnit.Name = "lProjectElementSelectedAmountUnit";
             this.lProjectElementSelectedAmountUnit.Size = new System.Drawing.Size(60, 18);
             this.lProjectElementSelectedAmountUnit.TabIndex = 5;
             this.lProjectElementSelectedAmountUnit.Text = "lProjectElementSelectedAmountUnit";
+            this.lProjectElementSelectedAmountUnit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // tbProjectElementText
             // 
-            this.tbProjectElementText.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.tbProjectElementText.Location = new System.Drawing.Point(4, 46);
             this.tbProjectElementText.Multiline = true;
             this.tbProjectElementText.Name = "tbProjectElementText";
-            this.tbProjectElementText.Size = new System.Drawing.Size(316, 110);
+            this.tbProjectElementText.Size = new System.Drawing.Size(316, 90);
             this.tbProjectElementText.TabIndex = 6;
             this.tbProjectElementText.Text = "";
+            this.tbProjectElementText.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.tbProjectElementText.KeyUp += new System.Windows.Forms.KeyEventHandler(this.tbProjectElementText_KeyUp);
             this.tbProjectElementText.Leave += new System.EventHandler(this.tbProjectElementText_Leave);
             // 
@@ -2658,26 +2658,25 @@ namespace QuickCalc
             this.gbProjectElementPrice.Controls.Add(this.lProjectElementOtherValue);
             this.gbProjectElementPrice.Controls.Add(this.lProjectElementPriceTotal);
             this.gbProjectElementPrice.Controls.Add(this.lProjectElementPriceTotalValue);
-            this.gbProjectElementPrice.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Right)));
-            this.gbProjectElementPrice.Location = new System.Drawing.Point(324, 24);
+            this.gbProjectElementPrice.Location = new System.Drawing.Point(324, 4);
             this.gbProjectElementPrice.Name = "gbProjectElementPrice";
             this.gbProjectElementPrice.Size = new System.Drawing.Size(178, 132);
             this.gbProjectElementPrice.TabIndex = 7;
             this.gbProjectElementPrice.Text = "gbProjectElementPrice";
+            this.gbProjectElementPrice.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lProjectElementHours
             // 
-            this.lProjectElementHours.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lProjectElementHours.AutoSize = false;
             this.lProjectElementHours.Location = new System.Drawing.Point(6, 18);
             this.lProjectElementHours.Name = "lProjectElementHours";
             this.lProjectElementHours.Size = new System.Drawing.Size(74, 16);
             this.lProjectElementHours.TabIndex = 0;
             this.lProjectElementHours.Text = "lProjectElementHours";
+            this.lProjectElementHours.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lProjectElementMLCalc
             // 
-            this.lProjectElementMLCalc.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lProjectElementMLCalc.AutoSize = false;
             this.lProjectElementMLCalc.Location = new System.Drawing.Point(82, 18);
             this.lProjectElementMLCalc.Name = "lProjectElementMLCalc";
@@ -2685,20 +2684,20 @@ namespace QuickCalc
             this.lProjectElementMLCalc.TabIndex = 1;
             this.lProjectElementMLCalc.Text = "lProjectElementMLCalc";
             this.lProjectElementMLCalc.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lProjectElementMLCalc.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lProjectElementML
             // 
-            this.lProjectElementML.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lProjectElementML.AutoSize = false;
             this.lProjectElementML.Location = new System.Drawing.Point(6, 36);
             this.lProjectElementML.Name = "lProjectElementML";
             this.lProjectElementML.Size = new System.Drawing.Size(74, 16);
             this.lProjectElementML.TabIndex = 2;
             this.lProjectElementML.Text = "lProjectElementML";
+            this.lProjectElementML.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lProjectElementMLValue
             // 
-            this.lProjectElementMLValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lProjectElementMLValue.AutoSize = false;
             this.lProjectElementMLValue.Location = new System.Drawing.Point(82, 36);
             this.lProjectElementMLValue.Name = "lProjectElementMLValue";
@@ -2706,20 +2705,20 @@ namespace QuickCalc
             this.lProjectElementMLValue.TabIndex = 3;
             this.lProjectElementMLValue.Text = "lProjectElementMLValue";
             this.lProjectElementMLValue.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lProjectElementMLValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lProjectElementWages
             // 
-            this.lProjectElementWages.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lProjectElementWages.AutoSize = false;
             this.lProjectElementWages.Location = new System.Drawing.Point(6, 54);
             this.lProjectElementWages.Name = "lProjectElementWages";
             this.lProjectElementWages.Size = new System.Drawing.Size(74, 16);
             this.lProjectElementWages.TabIndex = 4;
             this.lProjectElementWages.Text = "lProjectElementWages";
+            this.lProjectElementWages.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lProjectElementWagesValue
             // 
-            this.lProjectElementWagesValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lProjectElementWagesValue.AutoSize = false;
             this.lProjectElementWagesValue.Location = new System.Drawing.Point(82, 54);
             this.lProjectElementWagesValue.Name = "lProjectElementWagesValue";
@@ -2727,20 +2726,20 @@ namespace QuickCalc
             this.lProjectElementWagesValue.TabIndex = 5;
             this.lProjectElementWagesValue.Text = "lProjectElementWagesValue";
             this.lProjectElementWagesValue.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lProjectElementWagesValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lProjectElementOther
             // 
-            this.lProjectElementOther.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lProjectElementOther.AutoSize = false;
             this.lProjectElementOther.Location = new System.Drawing.Point(6, 72);
             this.lProjectElementOther.Name = "lProjectElementOther";
             this.lProjectElementOther.Size = new System.Drawing.Size(74, 16);
             this.lProjectElementOther.TabIndex = 6;
             this.lProjectElementOther.Text = "lProjectElementOther";
+            this.lProjectElementOther.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lProjectElementOtherValue
             // 
-            this.lProjectElementOtherValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lProjectElementOtherValue.AutoSize = false;
             this.lProjectElementOtherValue.Location = new System.Drawing.Point(82, 72);
             this.lProjectElementOtherValue.Name = "lProjectElementOtherValue";
@@ -2748,20 +2747,20 @@ namespace QuickCalc
             this.lProjectElementOtherValue.TabIndex = 7;
             this.lProjectElementOtherValue.Text = "lProjectElementOtherValue";
             this.lProjectElementOtherValue.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lProjectElementOtherValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lProjectElementPriceTotal
             // 
-            this.lProjectElementPriceTotal.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lProjectElementPriceTotal.AutoSize = false;
             this.lProjectElementPriceTotal.Location = new System.Drawing.Point(6, 90);
             this.lProjectElementPriceTotal.Name = "lProjectElementPriceTotal";
             this.lProjectElementPriceTotal.Size = new System.Drawing.Size(74, 16);
             this.lProjectElementPriceTotal.TabIndex = 8;
             this.lProjectElementPriceTotal.Text = "lProjectElementPriceTotal";
+            this.lProjectElementPriceTotal.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lProjectElementPriceTotalValue
             // 
-            this.lProjectElementPriceTotalValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lProjectElementPriceTotalValue.AutoSize = false;
             this.lProjectElementPriceTotalValue.Location = new System.Drawing.Point(82, 90);
             this.lProjectElementPriceTotalValue.Name = "lProjectElementPriceTotalValue";
@@ -2769,6 +2768,7 @@ namespace QuickCalc
             this.lProjectElementPriceTotalValue.TabIndex = 9;
             this.lProjectElementPriceTotalValue.Text = "lProjectElementPriceTotalValue";
             this.lProjectElementPriceTotalValue.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lProjectElementPriceTotalValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // btProjectElementAttributes
             // 
@@ -2776,12 +2776,12 @@ namespace QuickCalc
             this.miProjectElementDuplicate,
             this.miProjectElementReplace,
             this.miProjectElementDelete});
-            this.btProjectElementAttributes.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btProjectElementAttributes.Location = new System.Drawing.Point(4, 4);
             this.btProjectElementAttributes.Name = "btProjectElementAttributes";
             this.btProjectElementAttributes.Size = new System.Drawing.Size(112, 22);
             this.btProjectElementAttributes.TabIndex = 0;
             this.btProjectElementAttributes.Text = "btProjectElementAttributes";
+            this.btProjectElementAttributes.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // miProjectElementDuplicate
             // 
@@ -2811,12 +2811,12 @@ namespace QuickCalc
             this.miProjectElementValueMultiplicator,
             this.miProjectElementReplaceVariableWithValue,
             this.miProjectElementExport});
-            this.btProjectElementEdit.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btProjectElementEdit.Location = new System.Drawing.Point(4, 28);
             this.btProjectElementEdit.Name = "btProjectElementEdit";
             this.btProjectElementEdit.Size = new System.Drawing.Size(112, 22);
             this.btProjectElementEdit.TabIndex = 1;
             this.btProjectElementEdit.Text = "btProjectElementEdit";
+            this.btProjectElementEdit.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // miProjectElementAttributes
             // 
@@ -2865,12 +2865,12 @@ namespace QuickCalc
             this.btProjectElementSync.Items.AddRange(new Telerik.WinControls.RadItem[] {
             this.miProjectElementSync,
             this.miProjectElementSyncWOVariables});
-            this.btProjectElementSync.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btProjectElementSync.Location = new System.Drawing.Point(4, 52);
             this.btProjectElementSync.Name = "btProjectElementSync";
             this.btProjectElementSync.Size = new System.Drawing.Size(112, 22);
             this.btProjectElementSync.TabIndex = 2;
             this.btProjectElementSync.Text = "btProjectElementSync";
+            this.btProjectElementSync.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // miProjectElementSync
             // 
@@ -2890,13 +2890,13 @@ namespace QuickCalc
             this.miProjectElementEditPositions_Add,
             this.miProjectElementEditPositions_Delete,
             this.miProjectElementEditPositions_Replace});
-            this.btProjectElementEditPositions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btProjectElementEditPositions.Location = new System.Drawing.Point(4, 268);
             this.btProjectElementEditPositions.Name = "btProjectElementEditPositions";
             this.btProjectElementEditPositions.Size = new System.Drawing.Size(112, 22);
             this.btProjectElementEditPositions.TabIndex = 3;
             this.btProjectElementEditPositions.Text = "btProjectElementEditPositions";
             this.btProjectElementEditPositions.Visible = false;
+            this.btProjectElementEditPositions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // miProjectElementEditPositions_Add
             // 
@@ -2925,12 +2925,12 @@ namespace QuickCalc
             this.miProjectElementGroupCollapseAll,
             this.miProjectElementGroupExpandAll,
             this.miProjectElementDefaultSorting});
-            this.btProjectElementGrouping.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btProjectElementGrouping.Location = new System.Drawing.Point(4, 76);
             this.btProjectElementGrouping.Name = "btProjectElementGrouping";
             this.btProjectElementGrouping.Size = new System.Drawing.Size(112, 22);
             this.btProjectElementGrouping.TabIndex = 4;
             this.btProjectElementGrouping.Text = "btProjectElementGrouping";
+            this.btProjectElementGrouping.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btProjectElementGrouping.DropDownOpening += new System.EventHandler(this.btProjectElementGrouping_DropDownOpening);
             // 
             // miProjectElementGroupToggleGrouping
@@ -2971,113 +2971,113 @@ namespace QuickCalc
             // 
             // btProjectElementPhoto
             // 
-            this.btProjectElementPhoto.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btProjectElementPhoto.Location = new System.Drawing.Point(4, 100);
             this.btProjectElementPhoto.Name = "btProjectElementPhoto";
             this.btProjectElementPhoto.Size = new System.Drawing.Size(112, 22);
             this.btProjectElementPhoto.TabIndex = 5;
             this.btProjectElementPhoto.Text = "btProjectElementPhoto";
+            this.btProjectElementPhoto.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btProjectElementPhoto.Click += new System.EventHandler(this.btProjectElementPhoto_Click);
             // 
             // btProjectElementDescriptions
             // 
-            this.btProjectElementDescriptions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btProjectElementDescriptions.Location = new System.Drawing.Point(4, 124);
             this.btProjectElementDescriptions.Name = "btProjectElementDescriptions";
             this.btProjectElementDescriptions.Size = new System.Drawing.Size(112, 22);
             this.btProjectElementDescriptions.TabIndex = 6;
             this.btProjectElementDescriptions.Text = "btProjectElementDescriptions";
+            this.btProjectElementDescriptions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btProjectElementDescriptions.Click += new System.EventHandler(this.btProjectElementDescriptions_Click);
             // 
             // btProjectElementDescriptionUpdated
             // 
-            this.btProjectElementDescriptionUpdated.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btProjectElementDescriptionUpdated.Location = new System.Drawing.Point(4, 148);
             this.btProjectElementDescriptionUpdated.Name = "btProjectElementDescriptionUpdated";
             this.btProjectElementDescriptionUpdated.Size = new System.Drawing.Size(112, 22);
             this.btProjectElementDescriptionUpdated.TabIndex = 7;
             this.btProjectElementDescriptionUpdated.Text = "btProjectElementDescriptionUpdated";
             this.btProjectElementDescriptionUpdated.Visible = false;
+            this.btProjectElementDescriptionUpdated.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btProjectElementDescriptionUpdated.Click += new System.EventHandler(this.btProjectElementDescriptionUpdated_Click);
             // 
             // btProjectElementMoveUp
             // 
-            this.btProjectElementMoveUp.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btProjectElementMoveUp.Location = new System.Drawing.Point(4, 172);
             this.btProjectElementMoveUp.Name = "btProjectElementMoveUp";
             this.btProjectElementMoveUp.Size = new System.Drawing.Size(54, 22);
             this.btProjectElementMoveUp.TabIndex = 8;
             this.btProjectElementMoveUp.Text = "btProjectElementMoveUp";
+            this.btProjectElementMoveUp.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btProjectElementMoveUp.Click += new System.EventHandler(this.btProjectElementMoveUp_Click);
             // 
             // btProjectElementMoveDown
             // 
-            this.btProjectElementMoveDown.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btProjectElementMoveDown.Location = new System.Drawing.Point(62, 172);
             this.btProjectElementMoveDown.Name = "btProjectElementMoveDown";
             this.btProjectElementMoveDown.Size = new System.Drawing.Size(54, 22);
             this.btProjectElementMoveDown.TabIndex = 9;
             this.btProjectElementMoveDown.Text = "btProjectElementMoveDown";
+            this.btProjectElementMoveDown.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btProjectElementMoveDown.Click += new System.EventHandler(this.btProjectElementMoveDown_Click);
             // 
             // btProjectElementMoveFirst
             // 
-            this.btProjectElementMoveFirst.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btProjectElementMoveFirst.Location = new System.Drawing.Point(4, 196);
             this.btProjectElementMoveFirst.Name = "btProjectElementMoveFirst";
             this.btProjectElementMoveFirst.Size = new System.Drawing.Size(54, 22);
             this.btProjectElementMoveFirst.TabIndex = 10;
             this.btProjectElementMoveFirst.Text = "btProjectElementMoveFirst";
+            this.btProjectElementMoveFirst.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btProjectElementMoveFirst.Click += new System.EventHandler(this.btProjectElementMoveFirst_Click);
             // 
             // btProjectElementMoveLast
             // 
-            this.btProjectElementMoveLast.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btProjectElementMoveLast.Location = new System.Drawing.Point(62, 196);
             this.btProjectElementMoveLast.Name = "btProjectElementMoveLast";
             this.btProjectElementMoveLast.Size = new System.Drawing.Size(54, 22);
             this.btProjectElementMoveLast.TabIndex = 11;
             this.btProjectElementMoveLast.Text = "btProjectElementMoveLast";
+            this.btProjectElementMoveLast.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btProjectElementMoveLast.Click += new System.EventHandler(this.btProjectElementMoveLast_Click);
             // 
             // btProjectElementMoveToPosition
             // 
-            this.btProjectElementMoveToPosition.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btProjectElementMoveToPosition.Location = new System.Drawing.Point(4, 220);
             this.btProjectElementMoveToPosition.Name = "btProjectElementMoveToPosition";
             this.btProjectElementMoveToPosition.Size = new System.Drawing.Size(54, 22);
             this.btProjectElementMoveToPosition.TabIndex = 12;
             this.btProjectElementMoveToPosition.Text = "btProjectElementMoveToPosition";
+            this.btProjectElementMoveToPosition.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btProjectElementMoveToPosition.Click += new System.EventHandler(this.btProjectElementMoveToPosition_Click);
             // 
             // btProjectElementsMoveToFavorite
             // 
-            this.btProjectElementsMoveToFavorite.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btProjectElementsMoveToFavorite.Location = new System.Drawing.Point(62, 220);
             this.btProjectElementsMoveToFavorite.Name = "btProjectElementsMoveToFavorite";
             this.btProjectElementsMoveToFavorite.Size = new System.Drawing.Size(54, 22);
             this.btProjectElementsMoveToFavorite.TabIndex = 13;
             this.btProjectElementsMoveToFavorite.Text = "btProjectElementsMoveToFavorite";
+            this.btProjectElementsMoveToFavorite.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btProjectElementsMoveToFavorite.Click += new System.EventHandler(this.btProjectElementMoveToFavorite_Click);
             // 
             // btProjectElementsSetFavourite
             // 
-            this.btProjectElementsSetFavourite.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btProjectElementsSetFavourite.Location = new System.Drawing.Point(4, 244);
             this.btProjectElementsSetFavourite.Name = "btProjectElementsSetFavourite";
             this.btProjectElementsSetFavourite.Size = new System.Drawing.Size(54, 22);
             this.btProjectElementsSetFavourite.TabIndex = 14;
             this.btProjectElementsSetFavourite.Text = "btProjectElementsSetFavourite";
+            this.btProjectElementsSetFavourite.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btProjectElementsSetFavourite.Click += new System.EventHandler(this.btProjectElementsSetFavourite_Click);
             // 
             // btProjectElementsGotoFavourite
             // 
-            this.btProjectElementsGotoFavourite.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btProjectElementsGotoFavourite.Location = new System.Drawing.Point(62, 244);
             this.btProjectElementsGotoFavourite.Name = "btProjectElementsGotoFavourite";
             this.btProjectElementsGotoFavourite.Size = new System.Drawing.Size(54, 22);
             this.btProjectElementsGotoFavourite.TabIndex = 15;
             this.btProjectElementsGotoFavourite.Text = "btProjectElementsGotoFavourite";
+            this.btProjectElementsGotoFavourite.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btProjectElementsGotoFavourite.Click += new System.EventHandler(this.btProjectElementsGotoFavourite_Click);
             // 
             // winProjectElementPositions
@@ -3154,7 +3154,7 @@ namespace QuickCalc
             // 
             this.panelPrjElementPositionsGrid.Controls.Add(this.gvProjectElementPositions);
             this.panelPrjElementPositionsGrid.Name = "panelPrjElementPositionsGrid";
-            this.panelPrjElementPositionsGrid.Size = new System.Drawing.Size(506, 118);
+            this.panelPrjElementPositionsGrid.Size = new System.Drawing.Size(506, 138);
             this.panelPrjElementPositionsGrid.TabIndex = 1;
             // 
             // spProjectElementPositionsInfo
@@ -3169,9 +3169,9 @@ namespace QuickCalc
             this.spProjectElementPositionsInfo.Controls.Add(this.tbProjectElementPositionLongText);
             this.spProjectElementPositionsInfo.Controls.Add(this.gbProjectElementPositionPrice);
             this.spProjectElementPositionsInfo.Name = "spProjectElementPositionsInfo";
-            this.spProjectElementPositionsInfo.Size = new System.Drawing.Size(506, 160);
-            this.spProjectElementPositionsInfo.SizeInfo.AbsoluteSize = new System.Drawing.Size(0, 160);
-            this.spProjectElementPositionsInfo.SizeInfo.MinimumSize = new System.Drawing.Size(0, 160);
+            this.spProjectElementPositionsInfo.Size = new System.Drawing.Size(506, 140);
+            this.spProjectElementPositionsInfo.SizeInfo.AbsoluteSize = new System.Drawing.Size(0, 140);
+            this.spProjectElementPositionsInfo.SizeInfo.MinimumSize = new System.Drawing.Size(0, 140);
             this.spProjectElementPositionsInfo.SizeInfo.SizeMode = Telerik.WinControls.UI.Docking.SplitPanelSizeMode.Absolute;
             this.spProjectElementPositionsInfo.TabIndex = 2;
             // 
@@ -3186,17 +3186,16 @@ namespace QuickCalc
             // 
             // lProjectElementName
             // 
-            this.lProjectElementName.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lProjectElementName.AutoSize = false;
             this.lProjectElementName.Location = new System.Drawing.Point(4, 4);
             this.lProjectElementName.Name = "lProjectElementName";
             this.lProjectElementName.Size = new System.Drawing.Size(314, 18);
             this.lProjectElementName.TabIndex = 0;
             this.lProjectElementName.Text = "lProjectElementName";
+            this.lProjectElementName.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lProjectElementFactorInPositionView
             // 
-            this.lProjectElementFactorInPositionView.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.lProjectElementFactorInPositionView.AutoSize = false;
             this.lProjectElementFactorInPositionView.Location = new System.Drawing.Point(322, 4);
             this.lProjectElementFactorInPositionView.Name = "lProjectElementFactorInPositionView";
@@ -3204,6 +3203,7 @@ namespace QuickCalc
             this.lProjectElementFactorInPositionView.TabIndex = 1;
             this.lProjectElementFactorInPositionView.Text = "lProjectElementFactorInPositionView";
             this.lProjectElementFactorInPositionView.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lProjectElementFactorInPositionView.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // gvProjectElementPositions
             // 
@@ -3217,7 +3217,7 @@ namespace QuickCalc
             this.gvProjectElementPositions.Name = "gvProjectElementPositions";
             this.gvProjectElementPositions.ReadOnly = true;
             this.gvProjectElementPositions.ShowGroupPanel = false;
-            this.gvProjectElementPositions.Size = new System.Drawing.Size(506, 118);
+            this.gvProjectElementPositions.Size = new System.Drawing.Size(506, 138);
             this.gvProjectElementPositions.TabIndex = 0;
             this.gvProjectElementPositions.CellFormatting += new Telerik.WinControls.UI.CellFormattingEventHandler(this.gvProjectElementPositions_CellFormatting);
             this.gvProjectElementPositions.RowFormatting += new Telerik.WinControls.UI.RowFormattingEventHandler(this.gvProjectElementPositions_RowFormatting);
@@ -3235,84 +3235,84 @@ namespace QuickCalc
             // 
             // lProjectElementPositionFactor
             // 
-            this.lProjectElementPositionFactor.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lProjectElementPositionFactor.AutoSize = false;
             this.lProjectElementPositionFactor.Location = new System.Drawing.Point(4, 6);
             this.lProjectElementPositionFactor.Name = "lProjectElementPositionFactor";
             this.lProjectElementPositionFactor.Size = new System.Drawing.Size(56, 18);
             this.lProjectElementPositionFactor.TabIndex = 0;
             this.lProjectElementPositionFactor.Text = "lProjectElementPositionFactor";
+            this.lProjectElementPositionFactor.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // tbProjectElementPositionFactor
             // 
-            this.tbProjectElementPositionFactor.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.tbProjectElementPositionFactor.Location = new System.Drawing.Point(62, 2);
             this.tbProjectElementPositionFactor.Name = "tbProjectElementPositionFactor";
-            this.tbProjectElementPositionFactor.Size = new System.Drawing.Size(332, 24);
+            this.tbProjectElementPositionFactor.Size = new System.Drawing.Size(150, 24);
             this.tbProjectElementPositionFactor.TabIndex = 1;
+            this.tbProjectElementPositionFactor.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.tbProjectElementPositionFactor.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.tbProjectElementPositionFactor_PropertyChanged);
             this.tbProjectElementPositionFactor.KeyUp += new System.Windows.Forms.KeyEventHandler(this.tbProjectElementPositionFactor_KeyUp);
             // 
             // btProjectElementPositionFactor
             // 
-            this.btProjectElementPositionFactor.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btProjectElementPositionFactor.Location = new System.Drawing.Point(398, 2);
+            this.btProjectElementPositionFactor.Location = new System.Drawing.Point(216, 2);
             this.btProjectElementPositionFactor.Name = "btProjectElementPositionFactor";
             this.btProjectElementPositionFactor.Size = new System.Drawing.Size(24, 22);
             this.btProjectElementPositionFactor.TabIndex = 2;
             this.btProjectElementPositionFactor.Text = "btProjectElementPositionFactor";
+            this.btProjectElementPositionFactor.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btProjectElementPositionFactor.Click += new System.EventHandler(this.btProjectElementPositionFactor_Click);
             // 
             // cbProjectElementPositionActive
             // 
-            this.cbProjectElementPositionActive.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.cbProjectElementPositionActive.AutoSize = false;
-            this.cbProjectElementPositionActive.Location = new System.Drawing.Point(426, 4);
+            this.cbProjectElementPositionActive.Location = new System.Drawing.Point(244, 4);
             this.cbProjectElementPositionActive.Name = "cbProjectElementPositionActive";
             this.cbProjectElementPositionActive.Size = new System.Drawing.Size(76, 18);
             this.cbProjectElementPositionActive.TabIndex = 3;
             this.cbProjectElementPositionActive.Text = "cbProjectElementPositionActive";
+            this.cbProjectElementPositionActive.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.cbProjectElementPositionActive.ToggleStateChanged += new Telerik.WinControls.UI.StateChangedEventHandler(this.cbProjectElementPositionActive_ToggleStateChanged);
             // 
             // lProjectElementPositionBuildingStep
             // 
-            this.lProjectElementPositionBuildingStep.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lProjectElementPositionBuildingStep.AutoSize = false;
             this.lProjectElementPositionBuildingStep.Location = new System.Drawing.Point(4, 30);
             this.lProjectElementPositionBuildingStep.Name = "lProjectElementPositionBuildingStep";
             this.lProjectElementPositionBuildingStep.Size = new System.Drawing.Size(160, 18);
             this.lProjectElementPositionBuildingStep.TabIndex = 4;
             this.lProjectElementPositionBuildingStep.Text = "lProjectElementPositionBuildingStep";
+            this.lProjectElementPositionBuildingStep.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lProjectElementPositionClassification
             // 
-            this.lProjectElementPositionClassification.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lProjectElementPositionClassification.AutoSize = false;
             this.lProjectElementPositionClassification.Location = new System.Drawing.Point(168, 30);
             this.lProjectElementPositionClassification.Name = "lProjectElementPositionClassification";
-            this.lProjectElementPositionClassification.Size = new System.Drawing.Size(160, 18);
+            this.lProjectElementPositionClassification.Size = new System.Drawing.Size(152, 18);
             this.lProjectElementPositionClassification.TabIndex = 5;
             this.lProjectElementPositionClassification.Text = "lProjectElementPositionClassification";
+            this.lProjectElementPositionClassification.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lProjectElementPositionPriceGroup
             // 
-            this.lProjectElementPositionPriceGroup.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lProjectElementPositionPriceGroup.AutoSize = false;
-            this.lProjectElementPositionPriceGroup.Location = new System.Drawing.Point(332, 30);
+            this.lProjectElementPositionPriceGroup.Location = new System.Drawing.Point(4, 50);
             this.lProjectElementPositionPriceGroup.Name = "lProjectElementPositionPriceGroup";
-            this.lProjectElementPositionPriceGroup.Size = new System.Drawing.Size(170, 18);
+            this.lProjectElementPositionPriceGroup.Size = new System.Drawing.Size(316, 18);
             this.lProjectElementPositionPriceGroup.TabIndex = 6;
             this.lProjectElementPositionPriceGroup.Text = "lProjectElementPositionPriceGroup";
+            this.lProjectElementPositionPriceGroup.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // tbProjectElementPositionLongText
             // 
-            this.tbProjectElementPositionLongText.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.tbProjectElementPositionLongText.Location = new System.Drawing.Point(4, 52);
+            this.tbProjectElementPositionLongText.Location = new System.Drawing.Point(4, 72);
             this.tbProjectElementPositionLongText.Multiline = true;
             this.tbProjectElementPositionLongText.Name = "tbProjectElementPositionLongText";
-            this.tbProjectElementPositionLongText.Size = new System.Drawing.Size(316, 104);
+            this.tbProjectElementPositionLongText.Size = new System.Drawing.Size(316, 64);
             this.tbProjectElementPositionLongText.TabIndex = 7;
             this.tbProjectElementPositionLongText.Text = "";
+            this.tbProjectElementPositionLongText.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.tbProjectElementPositionLongText.KeyUp += new System.Windows.Forms.KeyEventHandler(this.tbProjectElementPositionLongText_KeyUp);
             this.tbProjectElementPositionLongText.Leave += new System.EventHandler(this.tbProjectElementPositionLongText_Leave);
             // 
@@ -3328,26 +3328,25 @@ namespace QuickCalc
             this.gbProjectElementPositionPrice.Controls.Add(this.lProjectElementPositionOtherValue);
             this.gbProjectElementPositionPrice.Controls.Add(this.lProjectElementPositionPriceTotal);
             this.gbProjectElementPositionPrice.Controls.Add(this.lProjectElementPositionPriceTotalValue);
-            this.gbProjectElementPositionPrice.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Right)));
-            this.gbProjectElementPositionPrice.Location = new System.Drawing.Point(324, 48);
+            this.gbProjectElementPositionPrice.Location = new System.Drawing.Point(324, 4);
             this.gbProjectElementPositionPrice.Name = "gbProjectElementPositionPrice";
-            this.gbProjectElementPositionPrice.Size = new System.Drawing.Size(178, 108);
+            this.gbProjectElementPositionPrice.Size = new System.Drawing.Size(178, 132);
             this.gbProjectElementPositionPrice.TabIndex = 8;
             this.gbProjectElementPositionPrice.Text = "gbProjectElementPositionPrice";
+            this.gbProjectElementPositionPrice.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lProjectElementPositionHours
             // 
-            this.lProjectElementPositionHours.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lProjectElementPositionHours.AutoSize = false;
             this.lProjectElementPositionHours.Location = new System.Drawing.Point(6, 18);
             this.lProjectElementPositionHours.Name = "lProjectElementPositionHours";
             this.lProjectElementPositionHours.Size = new System.Drawing.Size(74, 16);
             this.lProjectElementPositionHours.TabIndex = 0;
             this.lProjectElementPositionHours.Text = "lProjectElementPositionHours";
+            this.lProjectElementPositionHours.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lProjectElementPositionMLCalc
             // 
-            this.lProjectElementPositionMLCalc.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lProjectElementPositionMLCalc.AutoSize = false;
             this.lProjectElementPositionMLCalc.Location = new System.Drawing.Point(82, 18);
             this.lProjectElementPositionMLCalc.Name = "lProjectElementPositionMLCalc";
@@ -3355,20 +3354,20 @@ namespace QuickCalc
             this.lProjectElementPositionMLCalc.TabIndex = 1;
             this.lProjectElementPositionMLCalc.Text = "lProjectElementPositionMLCalc";
             this.lProjectElementPositionMLCalc.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lProjectElementPositionMLCalc.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lProjectElementPositionML
             // 
-            this.lProjectElementPositionML.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lProjectElementPositionML.AutoSize = false;
             this.lProjectElementPositionML.Location = new System.Drawing.Point(6, 36);
             this.lProjectElementPositionML.Name = "lProjectElementPositionML";
             this.lProjectElementPositionML.Size = new System.Drawing.Size(74, 16);
             this.lProjectElementPositionML.TabIndex = 2;
             this.lProjectElementPositionML.Text = "lProjectElementPositionML";
+            this.lProjectElementPositionML.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lProjectElementPositionMLValue
             // 
-            this.lProjectElementPositionMLValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lProjectElementPositionMLValue.AutoSize = false;
             this.lProjectElementPositionMLValue.Location = new System.Drawing.Point(82, 36);
             this.lProjectElementPositionMLValue.Name = "lProjectElementPositionMLValue";
@@ -3376,20 +3375,20 @@ namespace QuickCalc
             this.lProjectElementPositionMLValue.TabIndex = 3;
             this.lProjectElementPositionMLValue.Text = "lProjectElementPositionMLValue";
             this.lProjectElementPositionMLValue.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lProjectElementPositionMLValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lProjectElementPositionWages
             // 
-            this.lProjectElementPositionWages.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lProjectElementPositionWages.AutoSize = false;
             this.lProjectElementPositionWages.Location = new System.Drawing.Point(6, 54);
             this.lProjectElementPositionWages.Name = "lProjectElementPositionWages";
             this.lProjectElementPositionWages.Size = new System.Drawing.Size(74, 16);
             this.lProjectElementPositionWages.TabIndex = 4;
             this.lProjectElementPositionWages.Text = "lProjectElementPositionWages";
+            this.lProjectElementPositionWages.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lProjectElementPositionWagesValue
             // 
-            this.lProjectElementPositionWagesValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lProjectElementPositionWagesValue.AutoSize = false;
             this.lProjectElementPositionWagesValue.Location = new System.Drawing.Point(82, 54);
             this.lProjectElementPositionWagesValue.Name = "lProjectElementPositionWagesValue";
@@ -3397,20 +3396,20 @@ namespace QuickCalc
             this.lProjectElementPositionWagesValue.TabIndex = 5;
             this.lProjectElementPositionWagesValue.Text = "lProjectElementPositionWagesValue";
             this.lProjectElementPositionWagesValue.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lProjectElementPositionWagesValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lProjectElementPositionOther
             // 
-            this.lProjectElementPositionOther.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lProjectElementPositionOther.AutoSize = false;
             this.lProjectElementPositionOther.Location = new System.Drawing.Point(6, 72);
             this.lProjectElementPositionOther.Name = "lProjectElementPositionOther";
             this.lProjectElementPositionOther.Size = new System.Drawing.Size(74, 16);
             this.lProjectElementPositionOther.TabIndex = 6;
             this.lProjectElementPositionOther.Text = "lProjectElementPositionOther";
+            this.lProjectElementPositionOther.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lProjectElementPositionOtherValue
             // 
-            this.lProjectElementPositionOtherValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lProjectElementPositionOtherValue.AutoSize = false;
             this.lProjectElementPositionOtherValue.Location = new System.Drawing.Point(82, 72);
             this.lProjectElementPositionOtherValue.Name = "lProjectElementPositionOtherValue";
@@ -3418,20 +3417,20 @@ namespace QuickCalc
             this.lProjectElementPositionOtherValue.TabIndex = 7;
             this.lProjectElementPositionOtherValue.Text = "lProjectElementPositionOtherValue";
             this.lProjectElementPositionOtherValue.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lProjectElementPositionOtherValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lProjectElementPositionPriceTotal
             // 
-            this.lProjectElementPositionPriceTotal.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.lProjectElementPositionPriceTotal.AutoSize = false;
             this.lProjectElementPositionPriceTotal.Location = new System.Drawing.Point(6, 90);
             this.lProjectElementPositionPriceTotal.Name = "lProjectElementPositionPriceTotal";
             this.lProjectElementPositionPriceTotal.Size = new System.Drawing.Size(74, 16);
             this.lProjectElementPositionPriceTotal.TabIndex = 8;
             this.lProjectElementPositionPriceTotal.Text = "lProjectElementPositionPriceTotal";
+            this.lProjectElementPositionPriceTotal.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             // 
             // lProjectElementPositionPriceTotalValue
             // 
-            this.lProjectElementPositionPriceTotalValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lProjectElementPositionPriceTotalValue.AutoSize = false;
             this.lProjectElementPositionPriceTotalValue.Location = new System.Drawing.Point(82, 90);
             this.lProjectElementPositionPriceTotalValue.Name = "lProjectElementPositionPriceTotalValue";
@@ -3439,6 +3438,7 @@ namespace QuickCalc
             this.lProjectElementPositionPriceTotalValue.TabIndex = 9;
             this.lProjectElementPositionPriceTotalValue.Text = "lProjectElementPositionPriceTotalValue";
             this.lProjectElementPositionPriceTotalValue.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
+            this.lProjectElementPositionPriceTotalValue.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // btProjectElementPositionAttributes
             // 
@@ -3446,12 +3446,12 @@ namespace QuickCalc
             this.miProjectElementPositionAttributes,
             this.miProjectElementPositionReplace,
             this.miProjectElementPositionDelete});
-            this.btProjectElementPositionAttributes.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btProjectElementPositionAttributes.Location = new System.Drawing.Point(4, 4);
             this.btProjectElementPositionAttributes.Name = "btProjectElementPositionAttributes";
             this.btProjectElementPositionAttributes.Size = new System.Drawing.Size(112, 22);
             this.btProjectElementPositionAttributes.TabIndex = 0;
             this.btProjectElementPositionAttributes.Text = "btProjectElementPositionAttributes";
+            this.btProjectElementPositionAttributes.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // miProjectElementPositionAttributes
             // 
@@ -3473,53 +3473,53 @@ namespace QuickCalc
             // 
             // btProjectElementPositionInsertRootPosition
             // 
-            this.btProjectElementPositionInsertRootPosition.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btProjectElementPositionInsertRootPosition.Location = new System.Drawing.Point(4, 28);
             this.btProjectElementPositionInsertRootPosition.Name = "btProjectElementPositionInsertRootPosition";
             this.btProjectElementPositionInsertRootPosition.Size = new System.Drawing.Size(112, 22);
             this.btProjectElementPositionInsertRootPosition.TabIndex = 1;
             this.btProjectElementPositionInsertRootPosition.Text = "btProjectElementPositionInsertRootPosition";
+            this.btProjectElementPositionInsertRootPosition.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btProjectElementPositionInsertRootPosition.Click += new System.EventHandler(this.btProjectElementPositionInsertRootPosition_Click);
             // 
             // btProjectElementPositionMoveUp
             // 
-            this.btProjectElementPositionMoveUp.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btProjectElementPositionMoveUp.Location = new System.Drawing.Point(4, 52);
             this.btProjectElementPositionMoveUp.Name = "btProjectElementPositionMoveUp";
             this.btProjectElementPositionMoveUp.Size = new System.Drawing.Size(54, 22);
             this.btProjectElementPositionMoveUp.TabIndex = 2;
             this.btProjectElementPositionMoveUp.Text = "btProjectElementPositionMoveUp";
+            this.btProjectElementPositionMoveUp.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btProjectElementPositionMoveUp.Click += new System.EventHandler(this.btProjectElementPositionMoveUp_Click);
             // 
             // btProjectElementPositionMoveDown
             // 
-            this.btProjectElementPositionMoveDown.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btProjectElementPositionMoveDown.Location = new System.Drawing.Point(62, 52);
             this.btProjectElementPositionMoveDown.Name = "btProjectElementPositionMoveDown";
             this.btProjectElementPositionMoveDown.Size = new System.Drawing.Size(54, 22);
             this.btProjectElementPositionMoveDown.TabIndex = 3;
             this.btProjectElementPositionMoveDown.Text = "btProjectElementPositionMoveDown";
+            this.btProjectElementPositionMoveDown.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.btProjectElementPositionMoveDown.Click += new System.EventHandler(this.btProjectElementPositionMoveDown_Click);
             // 
             // btProjectElementPositionDescriptions
             // 
-            this.btProjectElementPositionDescriptions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btProjectElementPositionDescriptions.Location = new System.Drawing.Point(4, 76);
             this.btProjectElementPositionDescriptions.Name = "btProjectElementPositionDescriptions";
             this.btProjectElementPositionDescriptions.Size = new System.Drawing.Size(112, 22);
             this.btProjectElementPositionDescriptions.TabIndex = 4;
             this.btProjectElementPositionDescriptions.Text = "btProjectElementPositionDescriptions";
+            this.btProjectElementPositionDescriptions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btProjectElementPositionDescriptions.Click += new System.EventHandler(this.btProjectElementPositionDescriptions_Click);
             // 
             // btElePosPrjShowHidden
             // 
-            this.btElePosPrjShowHidden.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btElePosPrjShowHidden.Location = new System.Drawing.Point(4, 100);
             this.btElePosPrjShowHidden.Name = "btElePosPrjShowHidden";
             this.btElePosPrjShowHidden.Size = new System.Drawing.Size(112, 22);
             this.btElePosPrjShowHidden.TabIndex = 5;
             this.btElePosPrjShowHidden.Text = "btElePosPrjShowHidden";
             this.btElePosPrjShowHidden.Visible = false;
+            this.btElePosPrjShowHidden.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btElePosPrjShowHidden.Click += new System.EventHandler(this.btElePosPrjShowHidden_Click);
             // 
             // winProperties
@@ -3572,7 +3572,6 @@ namespace QuickCalc
             // 
             // btDescriptionsAttributes
             // 
-            this.btDescriptionsAttributes.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.btDescriptionsAttributes.Dock = System.Windows.Forms.DockStyle.Top;
             this.btDescriptionsAttributes.Location = new System.Drawing.Point(0, 0);
             this.btDescriptionsAttributes.Name = "btDescriptionsAttributes";
@@ -3610,7 +3609,6 @@ namespace QuickCalc
             // 
             // tbDescriptionTexts
             // 
-            this.tbDescriptionTexts.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.tbDescriptionTexts.IsReadOnly = true;
             this.tbDescriptionTexts.Location = new System.Drawing.Point(4, 4);
             this.tbDescriptionTexts.Multiline = true;
@@ -3618,6 +3616,7 @@ namespace QuickCalc
             this.tbDescriptionTexts.Size = new System.Drawing.Size(308, 191);
             this.tbDescriptionTexts.TabIndex = 1;
             this.tbDescriptionTexts.Text = "";
+            this.tbDescriptionTexts.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // lStatusVersionInfo
             // 
