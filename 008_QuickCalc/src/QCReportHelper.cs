@@ -54,6 +54,14 @@ namespace QuickCalc
             _AllTemplates = new List<QCReport>();
 
             String path = Globals.TheInstance.CommonAppDataDirectory + "\\Templates\\";
+            // On first use the folder gets the templates shipped beside the program.
+            if(!Exists(path))
+                {
+                String[] shipped = GetFiles(Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates"), "*.trdx");
+                CreateDirectory(path);
+                foreach(String f in shipped)
+                    File.Copy(f, path + GetFileName(f));
+                }
             List<String> TemplateFiles = new List<String>();
             // Only the top folder is searched, and only files with the .trdx extension are picked
             // up.

@@ -1,24 +1,38 @@
 // Part of the stand-in for Telerik UI for WinForms (written from the program's calls; no product source was used).
+// The PDF viewer renders no PDF: it keeps the loaded document and shows that it holds one
+// (its page count, read from the page objects where they stand unpacked, and its size).
 using System;
+using System.Drawing;
 using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace Telerik.WinControls.UI
 {
-    /// <summary>A PDF viewer: it keeps the loaded document's bytes and shows a placeholder for them.</summary>
+    /// <summary>A PDF viewer: it keeps the loaded document's bytes and paints a note of what it holds.</summary>
     public class RadPdfViewer : RadControl
     {
-        private readonly Label view = new Label { TextAlign = System.Drawing.ContentAlignment.MiddleCenter };
+        private byte[] document;
+        private int pageCount;
+        private float scaleFactor = 1;
 
         public RadPdfViewer()
         {
-            HostControl(view, false);
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true);
+            BackColor = SystemColors.AppWorkspace;
         }
 
-        private byte[] document;
-        private bool thumbnailsVisible = true;
+        public float ScaleFactor
+        {
+            get => scaleFactor;
+            set
+            {
+                scaleFactor = value;
+                Invalidate();
+            }
+        }
 
-        public float ScaleFactor { get; set; } = 1;
         public float ThumbnailsScaleFactor { get; set; } = 0.15f;
 
         public void LoadDocument(Stream stream)
@@ -28,8 +42,25 @@ namespace Telerik.WinControls.UI
                 stream.CopyTo(buffer);
                 document = buffer.ToArray();
             }
+            // Page objects are "/Type /Page" (the page tree nodes are "/Type /Pages").
+            pageCount = Regex.Matches(Encoding.GetEncoding("ISO-8859-1").GetString(document), @"/Type\s*/Page(?![a-zA-Z])").Count;
+            Invalidate();
         }
 
-        public void HideThumbnails() => thumbnailsVisible = false;
+        public void HideThumbnails()
+        {
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (document == null)
+            {
+                return;
+            }
+            string note = "PDF" + (pageCount > 0 ? ", " + pageCount + " p." : "") + ", " + (document.Length + 1023) / 1024 + " KB, " + Math.Round(scaleFactor * 100) + " %";
+            TextRenderer.DrawText(e.Graphics, note, Font, ClientRectangle, ForeColor,
+                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
+        }
     }
 }

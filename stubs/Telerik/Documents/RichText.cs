@@ -100,10 +100,7 @@ namespace Telerik.WinForms.Documents.FormatProviders.Txt
         {
             using (var box = new RichTextBox())
             {
-                if (!string.IsNullOrEmpty(document.Rtf))
-                {
-                    box.Rtf = document.Rtf;
-                }
+                Telerik.WinControls.UI.RadRichTextBox.LoadRtf(box, document.Rtf);
                 return box.Text;
             }
         }
@@ -249,6 +246,26 @@ namespace Telerik.WinControls.UI
         public RichTextBox TextBox => (RichTextBox)HostedControl;
         public RadRichTextBox ActiveEditor => this;
 
+        /// <summary>
+        /// Shows the RTF in the box (empty RTF clears it). The closing \par of the last paragraph
+        /// ends the text, so the empty line the box's reader makes of it is taken off again.
+        /// </summary>
+        internal static void LoadRtf(RichTextBox box, string rtf)
+        {
+            if (string.IsNullOrEmpty(rtf))
+            {
+                box.Clear();
+                return;
+            }
+            box.Rtf = rtf;
+            if (box.Text.EndsWith("\n"))
+            {
+                box.Select(box.TextLength - 1, 1);
+                box.SelectedText = "";
+                box.Select(0, 0);
+            }
+        }
+
         /// <summary>Changes the font of the selection (the box's font where the selection has none).</summary>
         internal void SetSelectionFont(Func<Font, Font> change)
         {
@@ -311,14 +328,7 @@ namespace Telerik.WinControls.UI
             set
             {
                 document = value ?? new RadDocument();
-                if (string.IsNullOrEmpty(document.Rtf))
-                {
-                    Box.Clear();
-                }
-                else
-                {
-                    Box.Rtf = document.Rtf;
-                }
+                RadRichTextBox.LoadRtf(Box, document.Rtf);
             }
         }
 

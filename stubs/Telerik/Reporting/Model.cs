@@ -21,11 +21,35 @@ namespace Telerik.Reporting.Drawing
 
         public static Unit Point(double value) => new Unit(value, UnitType.Point);
 
-        public override string ToString() => Value.ToString(System.Globalization.CultureInfo.InvariantCulture) + UnitSuffix(Type);
+        private static readonly string[] Suffixes = { "px", "pt", "pc", "in", "mm", "cm", "em", "ex", "%" };
 
-        internal static string UnitSuffix(UnitType type) =>
-            type == UnitType.Pixel ? "px" : type == UnitType.Point ? "pt" : type == UnitType.Pica ? "pc" : type == UnitType.Inch ? "in"
-            : type == UnitType.Mm ? "mm" : type == UnitType.Cm ? "cm" : type == UnitType.Em ? "em" : type == UnitType.Ex ? "ex" : "%";
+        public override string ToString() => Value.ToString(System.Globalization.CultureInfo.InvariantCulture) + Suffixes[(int)Type];
+
+        /// <summary>Reads the form ToString writes, e.g. "10pt" or "2.5cm"; a bare number is points.</summary>
+        internal static Unit Parse(string text)
+        {
+            text = (text ?? "").Trim();
+            int i = Array.FindIndex(Suffixes, s => text.EndsWith(s, StringComparison.OrdinalIgnoreCase));
+            string number = i < 0 ? text : text.Substring(0, text.Length - Suffixes[i].Length);
+            return new Unit(number.Length == 0 ? 0 : double.Parse(number, System.Globalization.CultureInfo.InvariantCulture), i < 0 ? UnitType.Point : (UnitType)i);
+        }
+
+        /// <summary>The length in points (1/72 inch); em and ex count as 12 and 6 points, percent as none.</summary>
+        internal double ToPoints()
+        {
+            switch (Type)
+            {
+                case UnitType.Pixel: return Value * 72 / 96;
+                case UnitType.Pica: return Value * 12;
+                case UnitType.Inch: return Value * 72;
+                case UnitType.Mm: return Value * 72 / 25.4;
+                case UnitType.Cm: return Value * 72 / 2.54;
+                case UnitType.Em: return Value * 12;
+                case UnitType.Ex: return Value * 6;
+                case UnitType.Percent: return 0;
+                default: return Value;
+            }
+        }
     }
 
     public enum BorderType { None, Solid, Dashed, Dotted, Double, Groove, Ridge, Inset, Outset }
@@ -189,9 +213,31 @@ namespace Telerik.Reporting
     {
     }
 
+    /// <summary>Paper size and margins (A4 portrait, 1.5 cm margins unless the report says otherwise) and watermarks.</summary>
     public class PageSettings
     {
         public WatermarkCollection Watermarks { get; } = new WatermarkCollection();
+
+        internal Unit PaperWidth { get; set; } = new Unit(21, UnitType.Cm);
+        internal Unit PaperHeight { get; set; } = new Unit(29.7, UnitType.Cm);
+        internal Unit Margin { get; set; } = new Unit(1.5, UnitType.Cm);
+    }
+
+    /// <summary>
+    /// A text item of a report: its place on the report body and its value, a literal text or an
+    /// expression: "=Fields.A.B" (a property path of the data source; a list on the way gives one
+    /// line per entry) or "=Parameters.Name.Value". Format is a composite format for the value.
+    /// It takes the style of the style rule its StyleName selects, else its own.
+    /// </summary>
+    internal class TextBox : ReportItemBase
+    {
+        public Unit Left { get; set; }
+        public Unit Top { get; set; }
+        public Unit Width { get; set; } = new Unit(5, UnitType.Cm);
+        public Unit Height { get; set; } = new Unit(0.6, UnitType.Cm);
+        public string Value { get; set; } = "";
+        public string Format { get; set; }
+        public string StyleName { get; set; }
     }
 
     /// <summary>A report: items filled from DataSource, with parameters, style sheet and page settings.</summary>
@@ -202,6 +248,8 @@ namespace Telerik.Reporting
         public ReportParameterCollection ReportParameters { get; } = new ReportParameterCollection();
         public StyleSheet StyleSheet { get; } = new StyleSheet();
         public PageSettings PageSettings { get; } = new PageSettings();
+
+        internal Collection<TextBox> Items { get; } = new Collection<TextBox>();
     }
 
     public class ReportSource
