@@ -1,0 +1,24 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace QuickCalc.Tests
+{
+    public class TextEditControlTests
+    {
+        [Fact]
+        public void FormattedRtfComesBackWithItsTextAndBold()
+        {
+            var editor = new TextEditControl { RtfText = @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0\fs24 plain \b bold\b0\par second\par}" };
+            var again = new TextEditControl { RtfText = editor.RtfText };
+
+            Assert.Equal("plain bold\nsecond", again.PlainText);
+            using (var box = new RichTextBox { Rtf = again.RtfText })
+            {
+                box.Select(6, 4);
+                Assert.True(box.SelectionFont.Bold);
+                box.Select(0, 5);
+                Assert.False(box.SelectionFont.Bold);
+            }
+        }
+    }
+}
