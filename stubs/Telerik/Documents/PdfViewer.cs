@@ -37,6 +37,11 @@ namespace Telerik.WinControls.UI
 
         public void LoadDocument(Stream stream)
         {
+            // A PDF is read as a whole (its cross-reference table stands at its end), from the start of the stream.
+            if (stream.CanSeek)
+            {
+                stream.Position = 0;
+            }
             using (var buffer = new MemoryStream())
             {
                 stream.CopyTo(buffer);
