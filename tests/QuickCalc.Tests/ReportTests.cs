@@ -37,7 +37,7 @@ namespace QuickCalc.Tests
                 "<ReportParameter Name=\"Author\" Type=\"String\" Value=\"Jane Roe\" /></ReportParameters><Items>" +
                 "<TextBox Name=\"tbName\" Value=\"=Fields.Name\" /><TextBox Name=\"tbAuthor\" Top=\"1cm\" Value=\"=Parameters.Author.Value\" /></Items></Report>");
             var report = new QCReport(file);
-            report.Report.DataSource = new { Name = "Hall 7" };
+            report.Report.DataSource = new QCDatabase.Entities.Project { Name = "Hall 7" };
 
             var viewer = new ReportViewer { ReportSource = report.ReportSource };
             viewer.RefreshReport();
