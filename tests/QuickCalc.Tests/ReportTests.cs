@@ -1,13 +1,22 @@
 using System.Drawing;
-using System.IO;
+using System.Linq;
+using QCDatabase;
 using Telerik.Reporting.Drawing;
-using Telerik.ReportViewer.WinForms;
+using Telerik.WinControls.UI;
 using Xunit;
+using Entities = QCDatabase.Entities;
 
 namespace QuickCalc.Tests
 {
-    public class ReportTests
+    public class ReportTests : IClassFixture<DatabaseFixture>
     {
+        private readonly QCCurrentData _data;
+
+        public ReportTests(DatabaseFixture fixture)
+        {
+            _data = fixture.Data;
+        }
+
         [Fact]
         public void StyleComesBackFromItsString()
         {
@@ -29,22 +38,41 @@ namespace QuickCalc.Tests
             Assert.Equal(FontStyle.Bold | FontStyle.Italic, back.Font.Style);
         }
 
+        /// <summary>The shipped project report in the preview, filled from the database with the project's print attribute.</summary>
         [Fact]
-        public void ViewerShowsTheTemplateFilledFromTheData()
+        public void PreviewShowsTheProjectReportFilledFromTheDatabase()
         {
-            string file = Path.Combine(Path.GetTempPath(), "QuickCalcTestReport.trdx");
-            File.WriteAllText(file, "<Report Name=\"TestProject\" DocumentName=\"1 Test-Report\"><ReportParameters>" +
-                "<ReportParameter Name=\"Author\" Type=\"String\" Value=\"Jane Roe\" /></ReportParameters><Items>" +
-                "<TextBox Name=\"tbName\" Value=\"=Fields.Name\" /><TextBox Name=\"tbAuthor\" Top=\"1cm\" Value=\"=Parameters.Author.Value\" /></Items></Report>");
-            var report = new QCReport(file);
-            report.Report.DataSource = new QCDatabase.Entities.Project { Name = "Hall 7" };
+            var project = new Entities.Project { Name = "Hall 7", ProjectType = Entities.ProjectTypes.Project };
+            _data.AddEntityToDb(project);
+            var element = new Entities.Element(project) { NameColumn = "Screed" };
+            element.SetProject(project);
+            _data.AddEntityToDb(element);
+            var group = new Entities.LBGroup { LBGroupID = "01" };
+            group.SetProject(project);
+            _data.AddEntityToDb(group);
+            var position = new Entities.Position { PositionNumber = "0110", Name = "Floor" };
+            position.SetProject(project);
+            _data.AddEntityToDb(position);
+            var link = new Entities.ElementHasPosition { Factor = 1 };
+            link.SetProject(project);
+            link.SetElement(element);
+            link.SetPosition(position);
+            _data.AddEntityToDb(link);
+            var author = new Entities.PrintParameter { PrintParameterID = "author", Value = "Jane Roe", ParameterType = Entities.ProjectAttributeType.String };
+            author.SetProject(project);
+            _data.AddEntityToDb(author);
+            _data.LoadProject(project.ProjectID);
 
-            var viewer = new ReportViewer { ReportSource = report.ReportSource };
-            viewer.RefreshReport();
+            using (var dlg = new PreviewDlg(_data))
+            {
+                dlg.Show();
+                dlg.LoadReport("Project_Overview.trdx");
+                ((RadButton)dlg.Controls.Find("btRefreshReport", true).Single()).PerformClick();
 
-            Assert.True(report.IsProjectReport);
-            Assert.Contains("Hall 7", viewer.Text);
-            Assert.Contains("Jane Roe", viewer.Text);
+                Assert.Contains("Hall 7", dlg.qcReportViewer.Text);
+                Assert.Contains("Screed", dlg.qcReportViewer.Text);
+                Assert.Contains("Jane Roe", dlg.qcReportViewer.Text);
+            }
         }
     }
 }
