@@ -52,7 +52,7 @@ namespace QCDBIO
             if (isProject)
             {
                 _WorkProject.InitializeDefaultAttributes("", "QuickCalc", "");
-                _WorkProject.ProjectType = ProjectTypes.PowerCalc;
+                _WorkProject.ProjectType = ProjectTypes.Project;
             }
             else
                 _WorkProject.ProjectType = ProjectTypes.Catalogue;

@@ -15,15 +15,15 @@ namespace QuickCalc
 
     /// <summary>
     /// Edit helpers for elements and their line items. Every entry point refuses changes to a
-    /// locked element in a revision project and shows the locked-element message instead.
+    /// locked element in a catalogue and shows the locked-element message instead.
     /// </summary>
     public static class DbOps
     {
         public static int MoveElementPositionToNewIndex(ElementHasPosition elePos, int newIndex, QCCurrentData curData)
         {
-            // Locked elements in a revision project stay unchanged; the caller gets back the index
+            // Locked elements in a catalogue stay unchanged; the caller gets back the index
             // it asked for, so nothing moves.
-            if (elePos.Project.ProjectType == ProjectTypes.Revision && elePos.Element.IsLocked)
+            if (elePos.Project.ProjectType == ProjectTypes.Catalogue && elePos.Element.IsLocked)
             {
                 RadMessageBox.Show(new Form() { TopMost = true, StartPosition = FormStartPosition.CenterScreen }, Properties.Resources.Text_ElementLocked, Properties.Resources.Title_Info, MessageBoxButtons.OK, RadMessageIcon.Exclamation);
                 return newIndex;
@@ -52,7 +52,7 @@ namespace QuickCalc
             if (elePos.Count == 0) return;
 
             var firstItem = elePos[0];
-            if (firstItem.Project.ProjectType == ProjectTypes.Revision && firstItem.Element.IsLocked)
+            if (firstItem.Project.ProjectType == ProjectTypes.Catalogue && firstItem.Element.IsLocked)
             {
                 RadMessageBox.Show(new Form() { TopMost = true, StartPosition = FormStartPosition.CenterScreen }, Properties.Resources.Text_ElementLocked, Properties.Resources.Title_Info, MessageBoxButtons.OK, RadMessageIcon.Exclamation);
                 return;
@@ -84,7 +84,7 @@ namespace QuickCalc
             if (elePos.Count == 0) return;
 
             var firstItem = elePos[0];
-            if (firstItem.Project.ProjectType == ProjectTypes.Revision && firstItem.Element.IsLocked)
+            if (firstItem.Project.ProjectType == ProjectTypes.Catalogue && firstItem.Element.IsLocked)
             {
                 RadMessageBox.Show(new Form() { TopMost = true, StartPosition = FormStartPosition.CenterScreen }, Properties.Resources.Text_ElementLocked, Properties.Resources.Title_Info, MessageBoxButtons.OK, RadMessageIcon.Exclamation);
                 return;
@@ -139,7 +139,7 @@ namespace QuickCalc
             var ele = elePos[0].Element;
             if (ele == null) return;
 
-            if (ele.Project.ProjectType == ProjectTypes.Revision && ele.IsLocked)
+            if (ele.Project.ProjectType == ProjectTypes.Catalogue && ele.IsLocked)
             {
                 RadMessageBox.Show(new Form() { TopMost = true, StartPosition = FormStartPosition.CenterScreen }, Properties.Resources.Text_ElementLocked, Properties.Resources.Title_Info, MessageBoxButtons.OK, RadMessageIcon.Exclamation);
                 return;
@@ -159,9 +159,9 @@ namespace QuickCalc
             curData.UpdateEntitiesInDb(ele.ElementPositions.ToList());
             curData.UpdateEntityInDb(ele, ele.Project); //Update changed DocumentationNeedsUpdate
 
-            // In revision projects, positions left without any item are kept; otherwise they are
+            // In catalogues, positions left without any item are kept; otherwise they are
             // pruned.
-            if (ele.Project.ProjectType != ProjectTypes.Revision)
+            if (ele.Project.ProjectType != ProjectTypes.Catalogue)
             {
                 curData.CurrentProject.DeleteUnusedPositions(curData, false);
             }
@@ -169,7 +169,7 @@ namespace QuickCalc
 
         public static int MoveElementToNewIndex(Element element, int newIndex, QCCurrentData curData)
         {
-            if (element.Project.ProjectType == ProjectTypes.Revision && element.IsLocked)
+            if (element.Project.ProjectType == ProjectTypes.Catalogue && element.IsLocked)
             {
                 RadMessageBox.Show(new Form() { TopMost = true, StartPosition = FormStartPosition.CenterScreen }, Properties.Resources.Text_ElementLocked, Properties.Resources.Title_Info, MessageBoxButtons.OK, RadMessageIcon.Exclamation);
                 return newIndex;
@@ -187,7 +187,7 @@ namespace QuickCalc
             if (eles[0] == null) return;
 
             var firstItem = eles[0];
-            if (firstItem.Project.ProjectType == ProjectTypes.Revision && firstItem.IsLocked)
+            if (firstItem.Project.ProjectType == ProjectTypes.Catalogue && firstItem.IsLocked)
             {
                 RadMessageBox.Show(new Form() { TopMost = true, StartPosition = FormStartPosition.CenterScreen }, Properties.Resources.Text_ElementLocked, Properties.Resources.Title_Info, MessageBoxButtons.OK, RadMessageIcon.Exclamation);
                 return;
@@ -226,7 +226,7 @@ namespace QuickCalc
             if (eles[0] == null) return;
 
             var firstItem = eles[0];
-            if (firstItem.Project.ProjectType == ProjectTypes.Revision && firstItem.IsLocked)
+            if (firstItem.Project.ProjectType == ProjectTypes.Catalogue && firstItem.IsLocked)
             {
                 RadMessageBox.Show(new Form() { TopMost = true, StartPosition = FormStartPosition.CenterScreen }, Properties.Resources.Text_ElementLocked, Properties.Resources.Title_Info, MessageBoxButtons.OK, RadMessageIcon.Exclamation);
                 return;
@@ -273,7 +273,7 @@ namespace QuickCalc
             {
                 if (element == null)
                     continue;
-                if (element.Project.ProjectType == ProjectTypes.Revision)
+                if (element.Project.ProjectType == ProjectTypes.Catalogue)
                     if (element.IsLocked)
                         continue;
 
@@ -355,7 +355,7 @@ namespace QuickCalc
             {
                 if (element == null)
                     continue;
-                if (element.Project.ProjectType == ProjectTypes.Revision)
+                if (element.Project.ProjectType == ProjectTypes.Catalogue)
                     if (element.IsLocked)
                         continue;
 
@@ -400,7 +400,7 @@ namespace QuickCalc
             {
                 if (element == null)
                     continue;
-                if (element.Project.ProjectType == ProjectTypes.Revision)
+                if (element.Project.ProjectType == ProjectTypes.Catalogue)
                     if (element.IsLocked)
                         continue;
 

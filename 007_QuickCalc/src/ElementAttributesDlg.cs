@@ -67,7 +67,7 @@ namespace QuickCalc
             // Put the Application window back where it was last
             EleDlgRestorer = new WindowRestorer(this, Properties.QuickCalcSettings.Default.ElementAttributesDialogPosition, FormWindowState.Normal);
 
-            if (_element.Project.ProjectType == ProjectTypes.ElementCatalog)
+            if (_element.Project.ProjectType == ProjectTypes.Catalogue)
             {
                 // Children[1] of the status bar element is cast to FillPrimitive; any other
                 // element type there makes this cast throw.
@@ -149,7 +149,7 @@ namespace QuickCalc
 
             // Only catalogs refuse duplicates. The resolved name is compared with other elements'
             // Name; the element itself is excluded by ElementID.
-            if (_element.Project.ProjectType == ProjectTypes.ElementCatalog &&
+            if (_element.Project.ProjectType == ProjectTypes.Catalogue &&
                 _element.Project.Elements
                 .FirstOrDefault(ele => ele.Name == realname && ele.ElementID != _element.ElementID) != null)
             {
@@ -173,7 +173,7 @@ namespace QuickCalc
 
         private void btEditName_Click(object sender, EventArgs e)
         {
-            TextEditDlg dlg = new TextEditDlg(tbShortText.Text, _element.Project.ProjectType == ProjectTypes.ElementCatalog ? Globals.TheInstance.RootThemeColor : Globals.TheInstance.ProjectThemeColor);
+            TextEditDlg dlg = new TextEditDlg(tbShortText.Text, _element.Project.ProjectType == ProjectTypes.Catalogue ? Globals.TheInstance.RootThemeColor : Globals.TheInstance.ProjectThemeColor);
             dlg.Label = Properties.Resources.Title_Name;
             dlg.EnableTextVariables(_element.Project.CurrentData, _element);
             // The edit dialog checks against the raw names of all other elements, excluded by

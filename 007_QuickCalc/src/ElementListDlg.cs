@@ -38,7 +38,7 @@ namespace QuickCalc
                     // The first element's project type decides the strip colour and the visible
                     // columns, so the list is treated as one project's elements. An empty list
                     // leaves the strip colour unchanged.
-                    if (_Elements[0].Project.ProjectType == ProjectTypes.Desktop)
+                    if (_Elements[0].Project.ProjectType == ProjectTypes.Catalogue)
                     {
                         (ssColorStrip.StatusBarElement.Children[1] as FillPrimitive).BackColor = Globals.TheInstance.RootThemeColor;
                         (ssColorStrip.StatusBarElement.Children[1] as FillPrimitive).GradientStyle = Telerik.WinControls.GradientStyles.Solid;
@@ -148,8 +148,8 @@ namespace QuickCalc
             GridViewDataColumn col = new GridViewTextBoxColumn(Properties.Resources.Title_Group);
             col.FieldName = "Group";
             col.MinWidth = col.MaxWidth = col.Width = 80;
-            // The group column is hidden for desktop projects.
-            col.IsVisible = _Elements[0].Project.ProjectType != ProjectTypes.Desktop;
+            // The group column is hidden for catalogues.
+            col.IsVisible = _Elements[0].Project.ProjectType != ProjectTypes.Catalogue;
             gvElements.Columns.Add(col);
 
             col = new GridViewTextBoxColumn("Name");
@@ -160,7 +160,7 @@ namespace QuickCalc
             col.FieldName = "Factor";
             col.Width = col.MinWidth = col.MaxWidth = 55;
             // Factor is shown only for normal projects.
-            col.IsVisible = _Elements[0].Project.ProjectType == ProjectTypes.Normal;
+            col.IsVisible = _Elements[0].Project.ProjectType == ProjectTypes.Project;
             gvElements.Columns.Add(col);
 
             col = new GridViewTextBoxColumn("Unit");

@@ -182,7 +182,7 @@ namespace QuickCalc
 			}
 			(from i in cmPrjMgmt.Items
 			 where i.Text == btLoad.Text
-			 select i).FirstOrDefault().Enabled = (_prjType != ProjectTypes.Template);
+			 select i).FirstOrDefault().Enabled = (_prjType != ProjectTypes.Preset);
 			e.ContextMenu = cmPrjMgmt.DropDown;
 		}
 
@@ -304,7 +304,7 @@ namespace QuickCalc
 			tbSearch.Clear();
 			switch (_prjType)
 			{
-				case ProjectTypes.Template:
+				case ProjectTypes.Preset:
 					SelectedProject = ((gvProjects.Rows.Count > 0) ? (gvProjects.Rows[0].DataBoundItem as Project) : null);
 					btSaveAsPreset.Enabled = false;
 					btLoad.Enabled = false;
@@ -323,7 +323,7 @@ namespace QuickCalc
 					btLoad.Enabled = true;
 					btNewFromPreset.Enabled = false;
 					break;
-				case ProjectTypes.ItemCatalogue:
+				case ProjectTypes.Catalogue:
 					if (_CurData.CurrentCatalogue != null)
 					{
 						SelectedProject = _LoadedProjects.FirstOrDefault((Project p) => p.ProjectID == _CurData.CurrentCatalogue.ProjectID);
@@ -418,7 +418,7 @@ namespace QuickCalc
 				Globals.TheInstance.LogException(ex);
 				return;
 			}
-			if (_prjType == ProjectTypes.ItemCatalogue)
+			if (_prjType == ProjectTypes.Catalogue)
 			{
 				project.InitializeDefaultCategories("", "QuickCalc", "");
 			}
@@ -462,7 +462,7 @@ namespace QuickCalc
 				return;
 			}
 			string newName = SelectedProject.Name + " - ";
-			bool checkCopyElements = targetType == ProjectTypes.ItemCatalogue;
+			bool checkCopyElements = targetType == ProjectTypes.Catalogue;
 			bool checkCopyElementsSetZero = false;
 			bool checkCopyElementsKeepAmountAsText = false;
 			bool checkCopyElementsRemovePictures = false;
@@ -472,7 +472,7 @@ namespace QuickCalc
 			// copy. Every other copy asks only for a name and keeps the defaults, so copies into
 			// or out of templates lose all elements and positions, while catalogue copies keep
 			// theirs.
-			if (targetType == ProjectTypes.Template || _prjType == ProjectTypes.ItemCatalogue || (_prjType == ProjectTypes.Template && targetType == ProjectTypes.Project))
+			if (targetType == ProjectTypes.Preset || _prjType == ProjectTypes.Catalogue || (_prjType == ProjectTypes.Preset && targetType == ProjectTypes.Project))
 			{
 				InputDialog inputDialog = new InputDialog(QuickCalc.Properties.Resources.Title_Name, QuickCalc.Properties.Resources.Title_Name, SelectedProject.Name + " - ");
 				if (inputDialog.ShowDialog(this) == DialogResult.Cancel)
@@ -606,7 +606,7 @@ namespace QuickCalc
 							_CurData.UnloadCurrentProject();
 						}
 						break;
-					case ProjectTypes.ItemCatalogue:
+					case ProjectTypes.Catalogue:
 						if (_CurData.CurrentCatalogue != null && _CurData.CurrentCatalogue.ProjectID == SelectedProject.ProjectID)
 						{
 							_CurData.UnloadCurrentCatalogue();
@@ -621,7 +621,7 @@ namespace QuickCalc
 
 		private void btSaveAsPreset_Click(object sender, EventArgs e)
 		{
-			Duplicate(ProjectTypes.Template);
+			Duplicate(ProjectTypes.Preset);
 		}
 
 		/// <summary>
@@ -643,10 +643,10 @@ namespace QuickCalc
 				case ProjectTypes.Project:
 					saveFileDialog.Filter = "QuickCalc Projekt 2.0 (*.qpz)|*.qpz";
 					break;
-				case ProjectTypes.Template:
+				case ProjectTypes.Preset:
 					saveFileDialog.Filter = "QuickCalc Vorlage 2.0 (*.qvz)|*.qvz";
 					break;
-				case ProjectTypes.ItemCatalogue:
+				case ProjectTypes.Catalogue:
 					saveFileDialog.DefaultExt = ".qsz";
 					saveFileDialog.Filter = "QuickCalc Stamm 2.0 (*.qsz)|*.qsz";
 					break;
@@ -701,10 +701,10 @@ namespace QuickCalc
 						openFileDialog.Filter = "QuickCalc Projekt 2.0 (*.qpz)|*.qpz|QuickCalc Projekt 1.0 (*.qcp)|*.qcp|Powercalc Projekt(*.pcp)|*.pcp";
 					}
 					break;
-				case ProjectTypes.Template:
+				case ProjectTypes.Preset:
 					openFileDialog.Filter = "QuickCalc Vorlage 2.0 (*.qvz)|*.qvz";
 					break;
-				case ProjectTypes.ItemCatalogue:
+				case ProjectTypes.Catalogue:
 					openFileDialog.DefaultExt = ".qsz";
 					if (Environment.Is64BitProcess)
 					{
@@ -835,7 +835,7 @@ namespace QuickCalc
 						}
 						break;
 					}
-				case ProjectTypes.ItemCatalogue:
+				case ProjectTypes.Catalogue:
 					// LastEdit is stamped only after the first save succeeds. A loaded catalogue
 					// with the same ID is then reloaded from the database.
 					if (new RootCatalogueDlg(SelectedProject).ShowDialog(this) == DialogResult.OK && _CurData.UpdateEntityInDb(SelectedProject))
@@ -875,7 +875,7 @@ namespace QuickCalc
 				case ProjectTypes.Project:
 					_CurData.LoadProject(SelectedProject.ProjectID);
 					break;
-				case ProjectTypes.ItemCatalogue:
+				case ProjectTypes.Catalogue:
 					_CurData.LoadCatalogue(SelectedProject.ProjectID);
 					break;
 				default:

@@ -153,7 +153,7 @@ namespace QuickCalc
             // Font size comes from the global grid setting and is applied before the project
             // check, so it is set even when that check returns early.
             e.CellElement.Font = new System.Drawing.Font(e.CellElement.Font.Name, Globals.TheInstance.GridView_FontSize);
-            if (!CheckCurData(QCDatabase.Entities.ProjectTypes.None, false)) return;
+            if (!CheckCurData(QCDatabase.Entities.ProjectTypes.Project, false)) return;
 
             // Cell elements are reused for different rows, so the colour set locally for a
             // previous row is reset before the rules below run.

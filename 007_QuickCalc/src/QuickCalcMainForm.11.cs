@@ -356,7 +356,7 @@ namespace QuickCalc
             }
             gvProjectElementsSelectionChangedHandler(gvProjectElements, null);
 
-            RaiseOnDataChangedHandler(ProjectTypes.alle);
+            RaiseOnDataChangedHandler(ProjectTypes.Project);
         }
 
         private Element ReplaceProjectElementWithCatalogueElement(Element orgElement, Element catElement)

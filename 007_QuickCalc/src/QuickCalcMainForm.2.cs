@@ -40,7 +40,7 @@ namespace QuickCalc
 
       if (ListOfElements.Count ==1)
       {
-        if (ListOfElements[0].Project.ProjectType == ProjectTypes.ElementCatalogue && ListOfElements[0].IsLocked)
+        if (ListOfElements[0].Project.ProjectType == ProjectTypes.Catalogue && ListOfElements[0].IsLocked)
         {
           RadMessageBox.Show(new Form() { TopMost = true, StartPosition = FormStartPosition.CenterScreen }, Properties.Resources.Text_ElementLocked, Properties.Resources.Title_Info, 
             MessageBoxButtons.OK, RadMessageIcon.Exclamation);
@@ -149,7 +149,7 @@ namespace QuickCalc
 
         bool result = true;
 
-        if (dupEle.Project.ProjectType != ProjectTypes.ElementCatalogue)
+        if (dupEle.Project.ProjectType != ProjectTypes.Catalogue)
         {
           // Select element group for new element
           EntityEditDlg_ElementGroup dlg = new EntityEditDlg_ElementGroup(_CurData, eleOriginal.Project)
@@ -201,7 +201,7 @@ namespace QuickCalc
           if (!curData.AddEntityToDb(dupEle, null)) return eleOriginal;
           // SortIndex + 1 places the copy directly below the original, e.g. an original at index 4
           // gives a copy at 5.
-          if (dupEle.Project.ProjectType != ProjectTypes.ElementCatalogue) dupEle.MoveToIndex(eleOriginal.SortIndex+1, curData);
+          if (dupEle.Project.ProjectType != ProjectTypes.Catalogue) dupEle.MoveToIndex(eleOriginal.SortIndex+1, curData);
         }
         else
           dupEle.Delete(curData);
@@ -224,7 +224,7 @@ namespace QuickCalc
       ElementGroup selectedEleGrp = null;
       // The same group is applied to all copies. If the user answers No or cancels the dialog,
       // selectedEleGrp stays null.
-      if (E.Project.ProjectType != ProjectTypes.ElementCatalogue && RadMessageBox.Show(CheckForeGround(), Properties.Resources.Text_ChangeEleGroup, Properties.Resources.Title_Element, MessageBoxButtons.YesNo, RadMessageIcon.Question) == DialogResult.Yes)
+      if (E.Project.ProjectType != ProjectTypes.Catalogue && RadMessageBox.Show(CheckForeGround(), Properties.Resources.Text_ChangeEleGroup, Properties.Resources.Title_Element, MessageBoxButtons.YesNo, RadMessageIcon.Question) == DialogResult.Yes)
       {
         EntityEditDlg_ElementGroup dlg = new EntityEditDlg_ElementGroup(_CurData, E.Project)
         {
@@ -252,12 +252,12 @@ namespace QuickCalc
       {
         // Catalogue copies get a suffix on the name; project copies keep the original name.
         string elePrefix = origEle.NameColumn;
-        if (origEle.Project.ProjectType == ProjectTypes.ElementCatalogue)
+        if (origEle.Project.ProjectType == ProjectTypes.Catalogue)
           elePrefix += Properties.Resources.String_Copy;
 
         // The clone result is not checked for null here, unlike the single-element path.
         Element dupEle = origEle.Clone(origEle.Project, curData, elePrefix, Double.NaN, null, selectedEleGrp, cloneImages, false, false, false, null, null);
-        if (dupEle.Project.ProjectType != ProjectTypes.ElementCatalogue) dupEle.MoveToIndex(origEle.SortIndex + 1, curData);
+        if (dupEle.Project.ProjectType != ProjectTypes.Catalogue) dupEle.MoveToIndex(origEle.SortIndex + 1, curData);
 
         newElements.Add(dupEle);
         progressDlg.Step();

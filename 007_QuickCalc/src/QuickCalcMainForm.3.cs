@@ -63,7 +63,7 @@ namespace QuickCalc
                             gvCataloguePositions.Invoke(gvCataloguePositionsSelectionChangedHandler);
                         }
                         break;
-                    case ProjectTypes.Catalog:
+                    case ProjectTypes.Catalogue:
                         gvCatalogueElementPositions.InvalidateVisibleRows();
                         gvCatalogueElementPositions.Invoke(gvCatalogueElementPositionsSelectionChangedHandler);
                         gvCatalogueElements.InvalidateVisibleRows();
@@ -72,7 +72,7 @@ namespace QuickCalc
                         gvCataloguePositions.Invoke(gvCataloguePositionsSelectionChangedHandler);
                         break;
                 }
-                if (e.ProjectType == ProjectTypes.Catalog)
+                if (e.ProjectType == ProjectTypes.Catalogue)
                 {
                     // Any element change stamps LastEdit on the owning catalogue or project and
                     // writes that stamp back. This write happens while _noSync is still true.
@@ -96,7 +96,7 @@ namespace QuickCalc
                     case ProjectTypes.Project:
                         ApplyProjectChange();
                         break;
-                    case ProjectTypes.Catalog:
+                    case ProjectTypes.Catalogue:
                         ApplyCatalogueChange();
                         break;
                 } 
@@ -137,7 +137,7 @@ namespace QuickCalc
             {
                 Element e;
                 e = null;
-                if ((item as Element).Project.ProjectType == ProjectTypes.Catalog)
+                if ((item as Element).Project.ProjectType == ProjectTypes.Catalogue)
                 {
                     e = GridViewHelper.GetNextDataBoundItemAfterSelection<Element>(gvCatalogueElements);
                     currentCatalogueElement = e;
@@ -155,7 +155,7 @@ namespace QuickCalc
             {
                 ElementHasPosition ehp;
                 ehp = null;
-                if ((item as ElementHasPosition).Project.ProjectType == ProjectTypes.Catalog)
+                if ((item as ElementHasPosition).Project.ProjectType == ProjectTypes.Catalogue)
                 {
                     ehp = GridViewHelper.GetNextDataBoundItemAfterSelection<ElementHasPosition>(gvCatalogueElementPositions);
                     currentCatalogueElementPosition = ehp;
@@ -171,7 +171,7 @@ namespace QuickCalc
             {
                 Position p;
                 p = null;
-                if ((item as Position).Project.ProjectType == ProjectTypes.Catalog)
+                if ((item as Position).Project.ProjectType == ProjectTypes.Catalogue)
                 {
                     // The matching position view has to be switched on and refreshed before the
                     // next row is read, because the grid being read depends on which view is
@@ -209,7 +209,7 @@ namespace QuickCalc
             RadGridView gv = null;
             if (genericElement is Element)
             {
-                if ((genericElement as Element).Project.ProjectType == ProjectTypes.Catalog)
+                if ((genericElement as Element).Project.ProjectType == ProjectTypes.Catalogue)
                 {
                     gv = gvCatalogueElements;
                     // The search box is cleared first so that a filter cannot hide the rows being
@@ -224,7 +224,7 @@ namespace QuickCalc
             }
             else if (genericElement is ElementHasPosition)
             {
-                if ((genericElement as ElementHasPosition).Project.ProjectType == ProjectTypes.Catalog)
+                if ((genericElement as ElementHasPosition).Project.ProjectType == ProjectTypes.Catalogue)
                 {
                     gv = gvCatalogueElementPositions;
                 }
@@ -235,7 +235,7 @@ namespace QuickCalc
             }
             else if (genericElement is Position)
             {
-                if ((genericElement as Position).Project.ProjectType == ProjectTypes.Catalog)
+                if ((genericElement as Position).Project.ProjectType == ProjectTypes.Catalogue)
                 {
                     gv = gvCataloguePositions;
                     tbRootPositionSearch.Clear();

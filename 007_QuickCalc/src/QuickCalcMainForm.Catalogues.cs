@@ -26,7 +26,7 @@ namespace QuickCalc
 		private void miRootElementDelete_Click(object sender, EventArgs e)
 		{
 			UIInitializations.SetSplitButton(btRootElementAttributes, 5);
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -36,7 +36,7 @@ namespace QuickCalc
 		private void miRootElementDuplicate_Click(object sender, EventArgs e)
 		{
 			UIInitializations.SetSplitButton(btRootElementAttributes, 1);
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -62,7 +62,7 @@ namespace QuickCalc
 
 		private void btRootElementDescriptions_Click(object sender, EventArgs e)
 		{
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -81,7 +81,7 @@ namespace QuickCalc
 
 		private void miRootElementsSync_Click(object sender, EventArgs e)
 		{
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -102,7 +102,7 @@ namespace QuickCalc
 
 		private void miRootElementSyncWOVariables_Click(object sender, EventArgs e)
 		{
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -115,7 +115,7 @@ namespace QuickCalc
 
 		private void miRootElementLock_Click(object sender, EventArgs e)
 		{
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -141,7 +141,7 @@ namespace QuickCalc
 		private void miRootElementPrint_Click(object sender, EventArgs e)
 		{
 			UIInitializations.SetSplitButton(btRootElementAttributes, 3);
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -162,7 +162,7 @@ namespace QuickCalc
 
 		private void btRootElementPhoto_Click(object sender, EventArgs e)
 		{
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -175,7 +175,7 @@ namespace QuickCalc
 
 		private void btRootElementDescriptionsEdited_Click(object sender, EventArgs e)
 		{
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -225,7 +225,7 @@ namespace QuickCalc
 
 		private void tbRootElementSearch_TextChanged(object sender, EventArgs e)
 		{
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -376,7 +376,7 @@ namespace QuickCalc
 
 		private void miRootElementEditPositionsAddNew_Click(object sender, EventArgs e)
 		{
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -386,7 +386,7 @@ namespace QuickCalc
 
 		private void miRootElementEditPositionsDelete_Click(object sender, EventArgs e)
 		{
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -421,7 +421,7 @@ namespace QuickCalc
 
 		private void miRootElementEditPositionsReplace_Click(object sender, EventArgs e)
 		{
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -457,7 +457,7 @@ namespace QuickCalc
 				return;
 			if (currentCatalogueElement != null && !_rowSwitching)
 			{
-				if (!CheckCurData(ProjectTypes.Main))
+				if (!CheckCurData(ProjectTypes.Catalogue))
 				{
 					return;
 				}

@@ -436,7 +436,7 @@ namespace QuickCalc
 
         private void btProjectElementPositionDescriptions_Click(object sender, System.EventArgs e)
         {
-            if (!this.CheckCurData(QCDatabase.Entities.ProjectTypes.PROJECT, false))
+            if (!this.CheckCurData(QCDatabase.Entities.ProjectTypes.Project, false))
             {
                 return;
             }
@@ -502,7 +502,7 @@ namespace QuickCalc
             {
                 this.tbDescriptionTexts.Text = "";
                 var images = new System.Collections.Generic.List<QCDatabase.Entities.Image>();
-                if (element.Project.ProjectType == QCDatabase.Entities.ProjectTypes.CATALOG)
+                if (element.Project.ProjectType == QCDatabase.Entities.ProjectTypes.Catalogue)
                 {
                     ((Telerik.WinControls.Primitives.FillPrimitive)this.ssDescriptionOverview.StatusBarElement.Children[1]).BackColor = QuickCalc.Globals.TheInstance.RootThemeColor;
                     ((Telerik.WinControls.Primitives.FillPrimitive)this.ssDescriptionOverview.StatusBarElement.Children[1]).GradientStyle = Telerik.WinControls.GradientStyles.Solid;
@@ -551,7 +551,7 @@ namespace QuickCalc
                 this.tbDescriptionTexts.Text = "";
                 var images = new System.Collections.Generic.List<QCDatabase.Entities.Image>();
 
-                if (position.Project.ProjectType == QCDatabase.Entities.ProjectTypes.CATALOG)
+                if (position.Project.ProjectType == QCDatabase.Entities.ProjectTypes.Catalogue)
                 {
                     ((Telerik.WinControls.Primitives.FillPrimitive)this.ssDescriptionOverview.StatusBarElement.Children[1]).BackColor = QuickCalc.Globals.TheInstance.RootThemeColor;
                     ((Telerik.WinControls.Primitives.FillPrimitive)this.ssDescriptionOverview.StatusBarElement.Children[1]).GradientStyle = Telerik.WinControls.GradientStyles.Solid;

@@ -414,7 +414,7 @@ namespace QuickCalc
             SaveSettings(false);
 
             // Open Form to Edit/Create Projects and/or Catalogues
-            ProjectManagementDlg pmDlg = new ProjectManagementDlg(_CurData, ProjectTypes.User);
+            ProjectManagementDlg pmDlg = new ProjectManagementDlg(_CurData, ProjectTypes.Project);
             pmDlg.ShowDialog(this);
         }
 

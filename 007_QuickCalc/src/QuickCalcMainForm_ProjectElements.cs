@@ -16,7 +16,7 @@ namespace QuickCalc
         {
             UIInitializations.SetSplitButton(this.btProjectElementEdit, 1);
 
-            if (!this.CheckCurData(ProjectTypes.All)) return;
+            if (!this.CheckCurData(ProjectTypes.Project)) return;
 
             EntityEditDlg<ElementGroup> dlg = new EntityEditDlg<ElementGroup>(this._CurData, this._CurData.CurrentProject);
             dlg.ExitOnDoubleClick = true;
@@ -52,7 +52,7 @@ namespace QuickCalc
 
         private void btProjectElementDescriptions_Click(object sender, System.EventArgs e)
         {
-            if (!this.CheckCurData(ProjectTypes.All)) return;
+            if (!this.CheckCurData(ProjectTypes.Project)) return;
 
             // Init window
             if (this._descDialog == null)
@@ -67,7 +67,7 @@ namespace QuickCalc
 
         private void miProjectElementSync_Click(object sender, System.EventArgs e)
         {
-            if (!this.CheckCurData(ProjectTypes.All)) return;
+            if (!this.CheckCurData(ProjectTypes.Project)) return;
             // Ctrl+click switches to the variant that searches by NameColumn in single quotes
             // instead of Name in double quotes.
             if (Control.ModifierKeys == Keys.Control)
@@ -98,7 +98,7 @@ namespace QuickCalc
 
         private void miProjectElementSyncWOVariables_Click(object sender, System.EventArgs e)
         {
-            if (!this.CheckCurData(ProjectTypes.All)) return;
+            if (!this.CheckCurData(ProjectTypes.Project)) return;
 
             if (this.currentProjectElement == null) return;
 
@@ -118,7 +118,7 @@ namespace QuickCalc
 
         private void btProjectElementDescriptionUpdated_Click(object sender, System.EventArgs e)
         {
-            if (!this.CheckCurData(ProjectTypes.All)) return;
+            if (!this.CheckCurData(ProjectTypes.Project)) return;
 
             List<Element> selected = this.gvProjectElements.GetSelectedRowsDataBoundItems<Element>();
             foreach (Element el in selected)
@@ -279,7 +279,7 @@ namespace QuickCalc
 
         private void btProjectElementMoveFirst_Click(object sender, System.EventArgs e)
         {
-            if (!this.CheckCurData(ProjectTypes.All)) return;
+            if (!this.CheckCurData(ProjectTypes.Project)) return;
             if (!this.ProjectElementsSortEnabled()) return;
             if (this.currentProjectElement == null) return;
 
@@ -288,7 +288,7 @@ namespace QuickCalc
 
         private void btProjectElementMoveLast_Click(object sender, System.EventArgs e)
         {
-            if (!this.CheckCurData(ProjectTypes.All)) return;
+            if (!this.CheckCurData(ProjectTypes.Project)) return;
             if (!this.ProjectElementsSortEnabled()) return;
             if (this.currentProjectElement == null) return;
 
@@ -299,7 +299,7 @@ namespace QuickCalc
 
         private void btProjectElementMoveToPosition_Click(object sender, System.EventArgs e)
         {
-            if (!this.CheckCurData(ProjectTypes.All)) return;
+            if (!this.CheckCurData(ProjectTypes.Project)) return;
             if (!this.ProjectElementsSortEnabled()) return;
             if (this.currentProjectElement == null) return;
 
@@ -349,7 +349,7 @@ namespace QuickCalc
 
         private void btProjectElementMoveToFavorite_Click(object sender, System.EventArgs e)
         {
-            if (!this.CheckCurData(ProjectTypes.All)) return;
+            if (!this.CheckCurData(ProjectTypes.Project)) return;
             if (!this.ProjectElementsSortEnabled()) return;
             if (this.currentProjectElement == null) return;
 
@@ -369,7 +369,7 @@ namespace QuickCalc
 
         private void btProjectElementMoveDown_Click(object sender, System.EventArgs e)
         {
-            if (!this.CheckCurData(ProjectTypes.All)) return;
+            if (!this.CheckCurData(ProjectTypes.Project)) return;
             if (!this.ProjectElementsSortEnabled()) return;
             if (this.currentProjectElement == null) return;
 
@@ -386,7 +386,7 @@ namespace QuickCalc
 
         private void btProjectElementMoveUp_Click(object sender, System.EventArgs e)
         {
-            if (!this.CheckCurData(ProjectTypes.All)) return;
+            if (!this.CheckCurData(ProjectTypes.Project)) return;
             if (!ProjectElementsSortEnabled()) return;
             if (this.currentProjectElement == null) return;
 
@@ -399,7 +399,7 @@ namespace QuickCalc
 
         private void rbProjectElementText_ToggleStateChanged(object sender, StateChangedEventArgs args)
         {
-            if (!this.CheckCurData(ProjectTypes.All)) return;
+            if (!this.CheckCurData(ProjectTypes.Project)) return;
             Properties.QuickCalcSettings.Default.MainFormProjectElementsShowCalcString = this.rbProjectElementCalcShown.IsChecked;
             // _rowSwitching suppresses the text refresh while the selected row is changing,
             // because the row-change code fills the box itself.
@@ -408,7 +408,7 @@ namespace QuickCalc
 
         private void tbProjectElementTextUpdate()
         {
-            if (!this.CheckCurData(ProjectTypes.All)) return;
+            if (!this.CheckCurData(ProjectTypes.Project)) return;
             if (this.currentProjectElement == null) return;
 
             if (this.rbProjectElementTextShown.IsChecked)
@@ -434,7 +434,7 @@ namespace QuickCalc
 
         private void tbProjectElementText_Leave(object sender, System.EventArgs e)
         {
-            if (!this.CheckCurData(ProjectTypes.All)) return;
+            if (!this.CheckCurData(ProjectTypes.Project)) return;
             if (this.currentProjectElement == null) return;
 
             var txt = this.tbProjectElementText.Text;
@@ -457,7 +457,7 @@ namespace QuickCalc
             // updates during row changes are ignored so that they do not overwrite other rows.
             if (_rowSwitching == true || !this.cbProjectElementIsOptional.Focused) return;
 
-            if (!this.CheckCurData(ProjectTypes.All)) return;
+            if (!this.CheckCurData(ProjectTypes.Project)) return;
 
             List<Element> items = this.gvProjectElements.GetSelectedRowsDataBoundItems<Element>();
 
@@ -477,7 +477,7 @@ namespace QuickCalc
         #region Tools and Helpers 
         private void AddRootElementsToProject(List<Element> rEleList, int targetIndex, ElementGroup group = null)
         {
-            if (!this.CheckCurData(ProjectTypes.All)) return;
+            if (!this.CheckCurData(ProjectTypes.Project)) return;
             // Adding stops once the project is beyond the licensed element limit, unless
             // activation is confirmed.
             if (this._CurData.CurrentProject.Elements.Count > Globals.TheInstance.Activation.MaxAllowedProjectElements && !Globals.TheInstance.IsActivatedWithDemoMessage()) return;

@@ -8,6 +8,8 @@ namespace QCDatabase.Entities
 		Project,
 		Preset,
 		Catalogue,
-		GeneralData
+		GeneralData,
+		// The scratch project that element exports are cloned into and exported from.
+		Clipboard
 	}
 }
