@@ -7,6 +7,13 @@ namespace QuickCalc
 {
     class AutoSave
     {
+        /// <summary>
+        /// All saves every backup whose interval is due, as the first tick does.
+        /// </summary>
+        internal enum Method { All }
+
+        internal static void DoAutoSave(Method method, QCDatabase.QCCurrentData curData, bool appClosing = false) => DoAutoSave((int)method, curData, appClosing);
+
         internal static void DoAutoSave(int tickCounter, QCDatabase.QCCurrentData curData, bool appClosing = false)
         {
             // With no save directory configured, nothing is saved and no cleanup runs.

@@ -9,7 +9,6 @@ using Telerik.WinControls.UI;
 using QCDatabase;
 using QCDatabase.Entities;
 
-using Globals.QCUtils;
 
 namespace QuickCalc
 {

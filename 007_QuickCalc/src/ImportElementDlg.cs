@@ -215,7 +215,7 @@ namespace QuickCalc
                 if (!cbImportDuplicates.Checked && _cloningFactory.TargetProject.Elements.FirstOrDefault(el => el.Name == ele.Name) != null)
                 {
                     // add entry for duplicate element (no clone performed)
-                    _cloningFactory.ChangeLog.Add(new LogEntry(ele, ItemChange.AlreadyExists));
+                    _cloningFactory.ChangeLog.Add(new QCDatabase.LogEntry(ele, ItemChange.None));
                 }
                 else
                 {

@@ -3,7 +3,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Linq;
 using Telerik.WinControls.UI;
-using QCDatabase.EntitiesController;
 using QCDatabase.Entities;
 using System.Windows.Forms;
 using Telerik.WinControls;

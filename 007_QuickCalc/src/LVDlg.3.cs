@@ -65,8 +65,8 @@ namespace QuickCalc
       {
         List<object> curRow = new List<object>();
         //add pn and description
-        LBGroup currentLBGroup = _CurData.CurrentProject.LBGroups.FirstOrDefault(s => s.LBNumberFull == resultRow.pn);
-        // Falls back to an empty description when the project has no LBGroup whose LBNumberFull
+        LBGroup currentLBGroup = _CurData.CurrentProject.LBGroups.FirstOrDefault(s => s.LBGroupID == resultRow.pn);
+        // Falls back to an empty description when the project has no LBGroup whose LBGroupID
         // matches the prefix.
         string desc = "";
         if (currentLBGroup != null)

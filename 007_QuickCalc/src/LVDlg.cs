@@ -5,19 +5,14 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Telerik.WinControls.UI;
-using QCRadUI = QuickCalc.QCRadUI;
 
-using QuickCalc.DataModifiers;
-using QCAUI5 = QuickCalc.QCAUI5;
 using QCDatabase.Entities;
-using QCDataIOWrapper;
 
 namespace QuickCalc
 {
     ///////////////////////////////////////////////////////////////////////////////////////////////
     public partial class LVDlg : Telerik.WinControls.UI.RadForm
     {
-        public delegate void SelectionRequest();
         public event SelectionRequest OnSelectionRequest;
 
         private WindowRestorer LVDlgRestorer;

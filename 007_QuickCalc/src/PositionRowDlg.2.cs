@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using Globals;
 using QCDatabase;
 using QCDatabase.Entities;
 using Telerik.WinControls;
@@ -71,7 +70,7 @@ namespace QuickCalc
 				if (_catMode)
 				{
 					// change color of coloring stripe
-					(ssPositionColorStrip.StatusBarElement).Children[1].BackColor = Globals.Globals.TheInstance.RootThemeColor;
+					(ssPositionColorStrip.StatusBarElement).Children[1].BackColor = Globals.TheInstance.RootThemeColor;
 					((Telerik.WinControls.Primitives.FillPrimitive)(ssPositionColorStrip.StatusBarElement).Children[1]).GradientStyle =
 						Telerik.WinControls.GradientStyles.Solid;
 					btAdd1Root.Visible = false;
@@ -115,7 +114,7 @@ namespace QuickCalc
 				else
 				{
 					// change color of coloring stripe
-					(ssPositionColorStrip.StatusBarElement).Children[1].BackColor = Globals.Globals.TheInstance.ProjectThemeColor;
+					(ssPositionColorStrip.StatusBarElement).Children[1].BackColor = Globals.TheInstance.ProjectThemeColor;
 					((Telerik.WinControls.Primitives.FillPrimitive)(ssPositionColorStrip.StatusBarElement).Children[1]).GradientStyle =
 						Telerik.WinControls.GradientStyles.Solid;
 					btAdd1Root.Visible = true;

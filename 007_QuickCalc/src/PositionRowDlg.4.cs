@@ -9,8 +9,6 @@ using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Data;
-using Order = QCDatabase.Entities.Order;
-using Globals;
 using Settings = QuickCalc.Properties.QuickCalcSettings;
 
 namespace QuickCalc

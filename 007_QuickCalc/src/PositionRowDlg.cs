@@ -1,4 +1,3 @@
-using Globals;
 using QCRadUI;
 using System;
 using System.ComponentModel;

@@ -156,9 +156,9 @@ namespace QuickCalc
                     edAttrValueDateTime.Value = _Project.GetAttributeDateTimeValue(_CurAttribute.Name);
                     break;
 
-                // Decimal and Integer share one spinner. DecimalPlaces is set before Value so the
+                // Double and Integer share one spinner. DecimalPlaces is set before Value so the
                 // value is shown with the right precision.
-                case ProjectAttributeType.Decimal:
+                case ProjectAttributeType.Double:
                     edAttrValueNumber.Visible = true;
                     edAttrValueNumber.DecimalPlaces = 3;
                     edAttrValueNumber.Value = (decimal)_Project.GetAttributeDoubleValue(_CurAttribute.Name);
@@ -213,7 +213,7 @@ namespace QuickCalc
             if (_CurAttribute == null)
                 return;
 
-            if (_CurAttribute.AttributeType == ProjectAttributeType.Decimal)
+            if (_CurAttribute.AttributeType == ProjectAttributeType.Double)
                 _Project.AddAttribute(_CurAttribute.Name, (double)edAttrValueNumber.Value);
 
             if (_CurAttribute.AttributeType == ProjectAttributeType.Integer)

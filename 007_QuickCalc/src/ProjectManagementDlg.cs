@@ -105,7 +105,7 @@ namespace QuickCalc
 		public ProjectManagementDlg(QCCurrentData curData, ProjectTypes prjType = ProjectTypes.Project)
 		{
 			InitializeComponent();
-			FormExtenstions.LoadToolTips(this, isMainForm: false);
+			FormExtenstions.LoadToolTips(this, false);
 			SetContextMenu();
 			lCurConnectionValue.Text = Globals.TheInstance.QCConnectionDescription;
 			_CurData = curData;
@@ -794,7 +794,7 @@ namespace QuickCalc
 				case ProjectTypes.Project:
 					{
 						Project minimalPrj = null;
-						using (QCData db = new QCData(Globals.TheInstance.GetNewDbConnection(), connectionIsOwned: true))
+						using (QCData db = new QCData(Globals.TheInstance.GetNewDbConnection()))
 						{
 							_CurData.LoadMinimalProjectData(SelectedProject.ProjectID, out minimalPrj, db);
 						}

@@ -565,6 +565,18 @@ namespace QuickCalc
         }
     }
 
+    private void btPrintSettings_Click(object sender, EventArgs e)
+    {
+      // The print attributes are the values of the report's parameters; the dialog saves them when it closes.
+      PrintAttributesDlg dlg = new PrintAttributesDlg(_CurData);
+      dlg.ShowDialog(this);
+      if (ActiveReport != null)
+      {
+        ApplyAttributes();
+        qcReportViewer.RefreshReport();
+      }
+    }
+
     private void btEditWatermark_Click(object sender, EventArgs e)
     {
       WatermarkEditDlg dlg = new WatermarkEditDlg();

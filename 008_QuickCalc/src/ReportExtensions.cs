@@ -12,14 +12,14 @@ namespace QuickCalc
     /// Functions that report expressions can call under the QuickCalc category. They read a project
     /// that is set statically beforehand and keep counters shared by all reports.
     /// </summary>
-    public class ReportExtensions
+    public static class ReportExtensions
         {
         static QCDatabase.Entities.Project _ReportProject;
         /// <summary>
         /// This must be called before rendering. Until it is, the variable and attribute functions
         /// return 0, "" or false.
         /// </summary>
-        internal static void SetProject(QCDatabase.Entities.Project prj)
+        internal static void SetProject(this QCDatabase.Entities.Project prj)
             {
             _ReportProject = prj;
             }

@@ -9,7 +9,6 @@ namespace QCDatabase.Entities
 		Preset,
 		Catalogue,
 		GeneralData,
-		// The scratch project that element exports are cloned into and exported from.
 		Clipboard
 	}
 }
