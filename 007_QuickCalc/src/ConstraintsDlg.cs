@@ -270,6 +270,44 @@ namespace QuickCalc
             UpdateConstraints();
         }
 
+        /// <summary>
+        /// Makes the project's constraints match the step nodes: a checked step of a group has a
+        /// constraint for that pair, an unchecked one has none. Changes are written at once.
+        /// </summary>
+        private void UpdateConstraints()
+        {
+            Project prj = _CurData.CurrentProject;
+            var added = new System.Collections.Generic.List<ProjectConstraint>();
+            var removed = new System.Collections.Generic.List<ProjectConstraint>();
+
+            foreach (RadTreeNode groupNode in tvConstraints.Nodes[0].Nodes)
+            {
+                ElementGroup grp = prj.ElementGroups.First(g => g.ElementGroupID == (string)groupNode.Tag);
+                foreach (RadTreeNode stepNode in groupNode.Nodes)
+                {
+                    BuildingStep step = prj.BuildingSteps.First(s => s.BuildingStepID == (string)stepNode.Tag);
+                    ProjectConstraint con = prj.ProjectConstraints.FirstOrDefault(c => c.Step == step && c.Group == grp);
+                    if (stepNode.Checked && con == null)
+                    {
+                        con = new ProjectConstraint();
+                        con.SetProject(prj);
+                        con.SetElementGroup(grp);
+                        con.SetBuildingStep(step);
+                        added.Add(con);
+                    }
+                    else if (!stepNode.Checked && con != null)
+                    {
+                        removed.Add(con);
+                    }
+                }
+            }
+
+            if (added.Count > 0 && _CurData.AddEntitiesToDb(added))
+                prj.ProjectConstraints.AddRange(added);
+            if (removed.Count > 0 && _CurData.RemoveEntitiesFromDb(removed))
+                prj.ProjectConstraints.RemoveRange(removed);
+        }
+
         private void cbConstraintsActive_ToggleStateChanged(object sender, Telerik.WinControls.UI.StateChangedEventArgs args)
         {
             // Written straight to the project object. It is saved to the database with the

@@ -509,6 +509,43 @@ namespace QuickCalc
 			}
 		}
 
+		/// <summary>
+		/// Writes the unit, building step and additions chosen in the drop-downs into the position
+		/// and saves the position with its price sets; price sets deleted in the dialog leave the
+		/// database too.
+		/// </summary>
+		private void CommitPosition()
+		{
+			if (_workPos == null) return;
+
+			_workPos.SetUnit(ddUnit.SelectedItem?.DataBoundItem as Unit);
+			_workPos.SetBuildingStep(ddBuildingStep.SelectedItem?.DataBoundItem as BuildingStep);
+			_workPos.SetAddWageAverage(ddAddHours.SelectedItem?.DataBoundItem as Addition);
+			_workPos.SetAddWages(ddAddWages.SelectedItem?.DataBoundItem as Addition);
+			_workPos.SetAddOther(ddAddOther.SelectedItem?.DataBoundItem as Addition);
+			_workPos.SetAdd1(ddAdd1.SelectedItem?.DataBoundItem as Addition);
+			_workPos.SetAdd2(ddAdd2.SelectedItem?.DataBoundItem as Addition);
+			_workPos.SetAdd3(ddAdd3.SelectedItem?.DataBoundItem as Addition);
+			_workPos.SetAdd4(ddAdd4.SelectedItem?.DataBoundItem as Addition);
+			_workPos.SetAdd5(ddAdd5.SelectedItem?.DataBoundItem as Addition);
+			_workPos.SetAdd6(ddAdd6.SelectedItem?.DataBoundItem as Addition);
+			_workPos.RefreshCachedValues();
+
+			List<PriceSet> deletedSets;
+			using (QCData db = _CurData.GetNewEditContext(true, false))
+			{
+				Guid posID = _workPos.PositionID;
+				List<Guid> keptIDs = _workPos.PositionsPrices.Select(p => p.PriceSetID).ToList();
+				deletedSets = db.PriceSets.Where(p => p.Position_PositionID == posID && !keptIDs.Contains(p.PriceSetID)).ToList();
+			}
+			if (deletedSets.Count > 0)
+				_CurData.RemoveEntitiesFromDb(deletedSets);
+			if (_workPos.PositionsPrices.Count > 0)
+				_CurData.UpdateEntitiesInDb(_workPos.PositionsPrices.ToList());
+			_CurData.UpdateEntityInDb(_workPos, _prjRow);
+			IsChanged = false;
+		}
+
 		private void btCancel_Click(object sender, EventArgs e)
 		{
 			// Discards the edits by reloading the position and each of its price sets from the
