@@ -248,7 +248,7 @@ namespace QuickCalc
                 // Items of any other type are logged with an empty type label.
                 if (_cloningFactory.ChangeLog[i].Item is Element) element_type = Properties.Resources.Title_Element;
                 else if (_cloningFactory.ChangeLog[i].Item is Position) element_type = Properties.Resources.Title_Position;
-                else if (_cloningFactory.ChangeLog[i].Item is Description) element_type = Properties.Resources.Title_Description;
+                else if (_cloningFactory.ChangeLog[i].Item is QCDatabase.Entities.Description) element_type = Properties.Resources.Title_Description;
                 tbLog.Text += Helpers.GetLocalizedDescription(_cloningFactory.ChangeLog[i].Change) + " - " + element_type + ": " + _cloningFactory.ChangeLog[i].Item.ToString() + Environment.NewLine;
             }
             tbLog.SelectionStart = tbLog.Text.Length;

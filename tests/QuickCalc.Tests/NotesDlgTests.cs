@@ -19,6 +19,8 @@ namespace QuickCalc.Tests
 
         public NotesDlgTests()
         {
+            // as the main window sets it on start
+            Globals.TheInstance.GridView_FontSize = QuickCalc.Properties.QuickCalcSettings.Default.GridView_FontSize;
             for (int i = 0; i < 3; i++)
             {
                 var group = new LBGroup { LBGroupID = "0" + i, LongName = "Group " + i };

@@ -29,7 +29,6 @@ namespace Telerik.WinControls.UI
 
         public GridViewColumn(string fieldName)
         {
-            name = fieldName;
             FieldName = fieldName;
             headerText = fieldName;
         }

@@ -308,7 +308,7 @@ namespace Telerik.WinControls.UI
         public GridViewRowInfo AddNew()
         {
             GridViewDataRowInfo row = NewRow();
-            Add(row);
+            base.Add(row);
             return row;
         }
 
@@ -319,7 +319,7 @@ namespace Telerik.WinControls.UI
             {
                 row.Cells[i].Value = values[i];
             }
-            Add(row);
+            base.Add(row);
             return row;
         }
     }
