@@ -77,7 +77,9 @@ namespace Telerik.WinControls.UI
             Control control = ElementTree?.Control;
             if (control != null)
             {
-                DropDownMenu.Show(control, new Point(0, control.Height));
+                // The menu opens under the element itself, which may be only part of the control.
+                Rectangle bounds = ControlBoundingRectangle;
+                DropDownMenu.Show(control, new Point(bounds.Left, bounds.Bottom));
             }
         }
 
