@@ -133,6 +133,13 @@ namespace Telerik.WinControls.UI
 
         public void SelectAll() => Item.SelectAll();
         public void Clear() => Item.Clear();
+
+        /// <summary>The back colour of the text box element, and so of the native box.</summary>
+        public override Color BackColor
+        {
+            get => Item.HostedControl.BackColor;
+            set => TextBoxElement.BackColor = value;
+        }
     }
 
     public class RadTextBox : RadTextBoxBase
