@@ -74,5 +74,27 @@ namespace QuickCalc.Tests
                 Assert.Contains("Jane Roe", dlg.qcReportViewer.Text);
             }
         }
+
+        /// <summary>A project without LB groups has no range to offer and is previewed whole.</summary>
+        [Fact]
+        public void PreviewShowsAProjectWithoutLBGroups()
+        {
+            var project = new Entities.Project { Name = "Empty hall", ProjectType = Entities.ProjectTypes.Project };
+            _data.AddEntityToDb(project);
+            _data.LoadProject(project.ProjectID);
+
+            using (var dlg = new PreviewDlg(_data))
+            {
+                dlg.Show();
+                dlg.LoadReport("Project_Overview.trdx");
+                var refresh = (RadButton)dlg.Controls.Find("btRefreshReport", true).Single();
+                Assert.False(refresh.ButtonElement.ButtonFillElement.BackColor.IsEmpty);
+                refresh.PerformClick();
+
+                Assert.Contains("Empty hall", dlg.qcReportViewer.Text);
+                // The refresh takes away the highlight that asked for it.
+                Assert.True(refresh.ButtonElement.ButtonFillElement.BackColor.IsEmpty);
+            }
+        }
     }
 }

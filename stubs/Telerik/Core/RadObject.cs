@@ -85,7 +85,8 @@ namespace Telerik.WinControls
 
         public virtual ValueUpdateResult ResetValue(RadProperty property, ValueResetFlags flags)
         {
-            if ((flags & ValueResetFlags.Local) == 0 || !values.TryGetValue(property, out object old))
+            // There are no theme styles here: a value set from code also stands for a style's value.
+            if ((flags & (ValueResetFlags.Local | ValueResetFlags.Style)) == 0 || !values.TryGetValue(property, out object old))
             {
                 return ValueUpdateResult.NotUpdated;
             }

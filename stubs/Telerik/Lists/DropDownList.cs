@@ -479,7 +479,11 @@ namespace Telerik.WinControls.UI
             {
                 old.Dispose();
             }
-            hostPopup.Items.Add(new ToolStripControlHost(panel) { AutoSize = false, Margin = Padding.Empty, Size = panel.Size });
+            ToolStripControlHost host = NativeItems.NewHost(panel);
+            host.AutoSize = false;
+            host.Margin = Padding.Empty;
+            host.Size = panel.Size;
+            hostPopup.Items.Add(host);
             hostPopup.Show(ComboBox.PointToScreen(new Point(0, ComboBox.Height)));
             hostPopup.BeginInvoke((Action)(() => hosted.Invalidate(true)));
             IsPopupOpen = true;
@@ -565,10 +569,11 @@ namespace Telerik.WinControls.UI
         public int MaxDropDownItems { get => ComboBox.MaxDropDownItems; set => ComboBox.MaxDropDownItems = Math.Max(1, value); }
         public bool DropDownAnimationEnabled { get; set; }
 
+        /// <summary>The selected item's place; an index outside the items selects none.</summary>
         public int SelectedIndex
         {
             get => ComboBox.SelectedIndex;
-            set => ComboBox.SelectedIndex = value;
+            set => ComboBox.SelectedIndex = value >= 0 && value < ComboBox.Items.Count ? value : -1;
         }
 
         public RadListDataItem SelectedItem
@@ -612,6 +617,13 @@ namespace Telerik.WinControls.UI
             {
                 ComboBox.DroppedDown = false;
             }
+        }
+
+        // The drop-down of a hosted control goes with the element, and the control with it.
+        protected override void DisposeManagedResources()
+        {
+            hostPopup?.Dispose();
+            base.DisposeManagedResources();
         }
 
         internal override SizeF MeasureOverride(SizeF availableSize)
@@ -677,6 +689,15 @@ namespace Telerik.WinControls.UI
         public int MaxDropDownItems { get => DropDownListElement.MaxDropDownItems; set => DropDownListElement.MaxDropDownItems = value; }
 
         public void CloseDropDown() => DropDownListElement.ClosePopup();
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                DropDownListElement.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 
     /// <summary>A list control over a native ListBox showing its ListElement's Items; binding selects the first row.</summary>
