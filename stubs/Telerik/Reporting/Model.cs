@@ -1,13 +1,15 @@
 // Part of the stand-in for Telerik Reporting (written from the program's calls; no product source was used).
 using System;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Drawing;
 
 namespace Telerik.Reporting.Drawing
 {
     public enum UnitType { Pixel, Point, Pica, Inch, Mm, Cm, Em, Ex, Percent }
 
-    /// <summary>A length with its unit.</summary>
+    /// <summary>A length with its unit; as text e.g. "10pt".</summary>
+    [TypeConverter(typeof(UnitConverter))]
     public struct Unit
     {
         public Unit(double value, UnitType type)
@@ -52,6 +54,15 @@ namespace Telerik.Reporting.Drawing
         }
     }
 
+    /// <summary>Reads and writes a Unit as its text.</summary>
+    public class UnitConverter : TypeConverter
+    {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) => sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+
+        public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value) =>
+            value is string text ? Unit.Parse(text) : base.ConvertFrom(context, culture, value);
+    }
+
     public enum BorderType { None, Solid, Dashed, Dotted, Double, Groove, Ridge, Inset, Outset }
 
     public enum LineStyle { Solid, Dashed, Dotted }
@@ -60,6 +71,7 @@ namespace Telerik.Reporting.Drawing
 
     public enum VerticalAlign { Top, Middle, Bottom }
 
+    [TypeConverter(typeof(ExpandableObjectConverter))]
     public class BorderStyle
     {
         public BorderType Default { get; set; }
@@ -69,6 +81,7 @@ namespace Telerik.Reporting.Drawing
         public BorderType Right { get; set; }
     }
 
+    [TypeConverter(typeof(ExpandableObjectConverter))]
     public class BorderWidth
     {
         public Unit Default { get; set; } = Unit.Point(1);
@@ -78,6 +91,7 @@ namespace Telerik.Reporting.Drawing
         public Unit Right { get; set; } = Unit.Point(1);
     }
 
+    [TypeConverter(typeof(ExpandableObjectConverter))]
     public class BorderColor
     {
         public Color Default { get; set; } = Color.Black;
@@ -87,6 +101,7 @@ namespace Telerik.Reporting.Drawing
         public Color Right { get; set; } = Color.Black;
     }
 
+    [TypeConverter(typeof(ExpandableObjectConverter))]
     public class Padding
     {
         public Unit Top { get; set; }
@@ -95,6 +110,7 @@ namespace Telerik.Reporting.Drawing
         public Unit Right { get; set; }
     }
 
+    [TypeConverter(typeof(ExpandableObjectConverter))]
     public class Font
     {
         public string Name { get; set; } = "Arial";
