@@ -145,7 +145,7 @@ namespace Telerik.WinControls.UI
                 {
                     control.Size = (control.Controls.Count > 0 ? control.Controls[0] : control).PreferredSize + new Size(4, 4);
                 }
-                return new ToolStripControlHost(control);
+                return NativeItems.NewHost(control);
             }
             var native = new ToolStripMenuItem(item.Text, (item as RadButtonItem)?.Image)
             {

@@ -74,7 +74,19 @@ namespace Telerik.WinControls.UI
             {
                 control.Width = width;
             }
-            return new ToolStripControlHost(control);
+            return NewHost(control);
+        }
+
+        /// <summary>
+        /// A host for a control that outlives it: Mono's host disposes its control even from its
+        /// finalizer (on the finalizer thread, racing the control's own buffers), so a host that
+        /// is only dropped must not be finalized. Disposing the host still disposes the control.
+        /// </summary>
+        internal static ToolStripControlHost NewHost(Control control)
+        {
+            var host = new ToolStripControlHost(control);
+            System.GC.SuppressFinalize(host);
+            return host;
         }
 
         private static void FillOnOpening(ToolStripDropDownItem native, RadItemOwnerCollection items)
