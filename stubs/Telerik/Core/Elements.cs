@@ -1,6 +1,7 @@
 // Part of the stand-in for Telerik UI for WinForms (written from the program's calls; no product source was used).
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Telerik.WinControls.Layouts;
 
@@ -222,6 +223,27 @@ namespace Telerik.WinControls.UI.Gauges
         public RadItemOwnerCollection Items { get; }
         public float RangeStart { get; set; }
         public float RangeEnd { get; set; } = 100;
+
+        /// <summary>Each bar runs left to right from zero (or the range's start) to its ValueEnd, as thick as its Width (percent of the height).</summary>
+        internal override void PaintElement(Graphics graphics, Rectangle bounds)
+        {
+            base.PaintElement(graphics, bounds);
+            float range = RangeEnd - RangeStart;
+            if (range <= 0)
+            {
+                return;
+            }
+            Func<float, float> x = value => bounds.X + bounds.Width * (Math.Max(RangeStart, Math.Min(RangeEnd, value)) - RangeStart) / range;
+            foreach (LinearGaugeBar bar in Items.OfType<LinearGaugeBar>())
+            {
+                float from = x(0), to = x(bar.ValueEnd);
+                float height = bar.Width > 0 ? bounds.Height * Math.Min(100, bar.Width) / 100 : bounds.Height;
+                using (var brush = new SolidBrush(bar.BackColor.IsEmpty ? Color.SteelBlue : bar.BackColor))
+                {
+                    graphics.FillRectangle(brush, Math.Min(from, to), bounds.Y + (bounds.Height - height) / 2, Math.Abs(to - from), height);
+                }
+            }
+        }
     }
 
     public class LinearGaugeBar : LightVisualElement
@@ -229,6 +251,7 @@ namespace Telerik.WinControls.UI.Gauges
         public float Offset { get; set; }
         public float Width { get; set; }
         public float Width2 { get; set; }
+        public float ValueEnd { get; set; }
     }
 }
 

@@ -10,6 +10,9 @@ namespace Telerik.WinControls.UI
 
     public enum GridViewAutoSizeColumnsMode { None, Fill }
 
+    /// <summary>Where a pinned column stays while the others scroll sideways.</summary>
+    internal enum PinnedColumnSide { None, Left, Right }
+
     /// <summary>A column of a grid template; a change of how it shows makes the grid lay out again.</summary>
     public class GridViewColumn
     {
@@ -20,6 +23,7 @@ namespace Telerik.WinControls.UI
         private int maxWidth;
         private bool isVisible = true;
         private bool wrapText;
+        private PinnedColumnSide pinned;
         private ContentAlignment headerTextAlignment = ContentAlignment.MiddleCenter;
         private ContentAlignment textAlignment = ContentAlignment.MiddleLeft;
 
@@ -51,6 +55,7 @@ namespace Telerik.WinControls.UI
         public ContentAlignment HeaderTextAlignment { get => headerTextAlignment; set => Set(ref headerTextAlignment, value); }
         public ContentAlignment TextAlignment { get => textAlignment; set => Set(ref textAlignment, value); }
         public BestFitColumnMode AutoSizeMode { get; set; }
+        internal PinnedColumnSide Pinned { get => pinned; set => Set(ref pinned, value); }
         internal GridViewTemplate OwnerTemplate { get; set; }
         public int Index => OwnerTemplate?.Columns.IndexOf(this as GridViewDataColumn) ?? -1;
 

@@ -66,6 +66,13 @@ namespace Telerik.WinControls.UI
         public RadDropDownMenu ContextMenu { get; set; }
 
         public override object GetDataContext() => RowInfo;
+
+        /// <summary>Called once a data cell has its Value and Text; a cell that shows its value otherwise than as text does it here.</summary>
+        protected virtual void SetContentCore(object value)
+        {
+        }
+
+        internal void SetContent() => SetContentCore(Value);
     }
 
     public class GridDataCellElement : GridCellElement
