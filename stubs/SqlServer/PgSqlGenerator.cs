@@ -379,7 +379,8 @@ namespace SqlServerStandIn
                     {
                         var c = left.Cols[i];
                         var name = Name("u");
-                        var rc = right.Cols.FirstOrDefault(x => x.Path == c.Path) ?? right.Cols[i];
+                        // The branches line up by position; their row types may name the columns differently.
+                        var rc = right.Cols[i];
                         ls.Add(la + "." + c.Name + " AS " + name);
                         rs.Add(ra + "." + rc.Name + " AS " + name);
                         rel.Cols.Add(new Col(c.Path, name, c.Type));

@@ -103,6 +103,36 @@ namespace QuickCalc.Tests
         }
 
         [Fact]
+        public void MinimalProjectDataLoadsUnitsVariablesAttributesAndImages()
+        {
+            var project = NewProject(out _, out _, out _);
+            var unit = new Unit { UnitString = "m2" };
+            unit.SetProject(project);
+            _data.AddEntityToDb(unit);
+            var variable = new Variable { VariableName = "a", Value = 1.5 };
+            variable.SetProject(project);
+            _data.AddEntityToDb(variable);
+            var attribute = new ProjectAttribute { Name = "Client" };
+            attribute.SetProject(project);
+            _data.AddEntityToDb(attribute);
+            var image = new Image { Format = "png", ImageData = new byte[] { 1, 2 } };
+            image.SetProject(project);
+            _data.AddEntityToDb(image);
+            var projectImage = new ProjectHasImage();
+            projectImage.SetProject(project);
+            projectImage.SetImage(image);
+            _data.AddEntityToDb(projectImage);
+
+            var loaded = _data.LoadMinimalProjectData(project.ProjectID);
+
+            Assert.Equal("m2", loaded.Units.Single().UnitString);
+            Assert.Equal(1.5, loaded.Variables.Single().Value);
+            Assert.Equal("Client", loaded.ProjectAttributes.Single().Name);
+            Assert.Equal(new byte[] { 1, 2 }, loaded.Images.Single().ImageData);
+            Assert.Same(loaded.Images.Single(), loaded.ProjectImages.Single().Image);
+        }
+
+        [Fact]
         public void CheckDBVersionReadsTheStoredVersion()
         {
             NewProject(out _, out _, out _);
