@@ -9,7 +9,6 @@ using Telerik.WinControls.UI;
 using QCDatabase;
 using QCDatabase.Entities;
 
-using Globals.QCUtils;
 
 namespace QuickCalc
 {
@@ -269,6 +268,44 @@ namespace QuickCalc
 
             // Runs once for every user check change, after the node states are settled.
             UpdateConstraints();
+        }
+
+        /// <summary>
+        /// Makes the project's constraints match the step nodes: a checked step of a group has a
+        /// constraint for that pair, an unchecked one has none. Changes are written at once.
+        /// </summary>
+        private void UpdateConstraints()
+        {
+            Project prj = _CurData.CurrentProject;
+            var added = new System.Collections.Generic.List<ProjectConstraint>();
+            var removed = new System.Collections.Generic.List<ProjectConstraint>();
+
+            foreach (RadTreeNode groupNode in tvConstraints.Nodes[0].Nodes)
+            {
+                ElementGroup grp = prj.ElementGroups.First(g => g.ElementGroupID == (string)groupNode.Tag);
+                foreach (RadTreeNode stepNode in groupNode.Nodes)
+                {
+                    BuildingStep step = prj.BuildingSteps.First(s => s.BuildingStepID == (string)stepNode.Tag);
+                    ProjectConstraint con = prj.ProjectConstraints.FirstOrDefault(c => c.Step == step && c.Group == grp);
+                    if (stepNode.Checked && con == null)
+                    {
+                        con = new ProjectConstraint();
+                        con.SetProject(prj);
+                        con.SetElementGroup(grp);
+                        con.SetBuildingStep(step);
+                        added.Add(con);
+                    }
+                    else if (!stepNode.Checked && con != null)
+                    {
+                        removed.Add(con);
+                    }
+                }
+            }
+
+            if (added.Count > 0 && _CurData.AddEntitiesToDb(added))
+                prj.ProjectConstraints.AddRange(added);
+            if (removed.Count > 0 && _CurData.RemoveEntitiesFromDb(removed))
+                prj.ProjectConstraints.RemoveRange(removed);
         }
 
         private void cbConstraintsActive_ToggleStateChanged(object sender, Telerik.WinControls.UI.StateChangedEventArgs args)

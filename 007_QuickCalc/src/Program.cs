@@ -35,6 +35,11 @@ namespace QuickCalc
                 Thread.CurrentThread.CurrentUICulture = culture;
             }
 
+            // The message boxes' buttons and the docking windows' menus take their texts from the
+            // program's resources.
+            Telerik.WinControls.RadMessageLocalizationProvider.CurrentProvider = new ResourceRadMessageLocalizationProvider();
+            Telerik.WinControls.UI.Localization.RadDockLocalizationProvider.CurrentProvider = new ResourceDockLocalizationProvider();
+
             Application.Run(new QuickCalcMainForm());
 
             if (Globals.RestartRequest)

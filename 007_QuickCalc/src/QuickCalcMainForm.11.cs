@@ -2,7 +2,6 @@ using QCDatabase;
 using QCDatabase.Entities;
 using QCRadUI;
 using QuickCalc.Properties;
-using QuickCalcOutput;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -57,7 +56,7 @@ namespace QuickCalc
             // Caption shows visible rows over all rows, e.g. "3/12" when a filter hides nine rows;
             // the totals are refreshed with it.
             winProjectElements.Text = winProjectElements.Caption = String.Format(Properties.Resources.Title_ProjectElements + " {0}/{1}",
-                    gvProjectElements.GetVisibleRowCount(), gvProjectElements.Rows.Count);
+                    GridViewHelper.GetVisibleRowCount(gvProjectElements), gvProjectElements.Rows.Count);
             UpdateProjectElementCalculation();
         }
 
@@ -356,7 +355,7 @@ namespace QuickCalc
             }
             gvProjectElementsSelectionChangedHandler(gvProjectElements, null);
 
-            RaiseOnDataChangedHandler(ProjectTypes.alle);
+            RaiseOnDataChangedHandler(ProjectTypes.Project);
         }
 
         private Element ReplaceProjectElementWithCatalogueElement(Element orgElement, Element catElement)
@@ -378,7 +377,7 @@ namespace QuickCalc
             {
                 foreach (var img in orgElement.ElementImages)
                 {
-                    result.ElementImages.Add(img.Clone(result));
+                    result.ElementImages.Add(img.Clone(result, _CurData));
                 }
             }
 

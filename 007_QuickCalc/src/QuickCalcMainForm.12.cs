@@ -3,7 +3,6 @@ using QCDatabase;
 using QCDatabase.Entities;
 using QCDBIO;
 using QCRadUI;
-using QuickCalcOutput;
 using RefactorThis.GraphDiff;
 using System;
 using System.Collections.Generic;

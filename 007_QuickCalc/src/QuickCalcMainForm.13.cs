@@ -1,6 +1,5 @@
 #pragma warning disable CS0104                      // Mehrdeutiger Verweis auf das Element "Range".
 using QCDatabase;                                     // Allgemeine Methoden und Erweiterungsmethoden...
-using QCDbIO;                                         // Ein-/Ausgabe der Datenbank.
 using QCDatabase.Entities;
 using System;
 using System.Data;

@@ -1,15 +1,8 @@
 using Newtonsoft.Json;
 using QCDatabase;
-using QCDatabase.DAL;
 using QCDatabase.Entities;
-using QCDatabase.IO;
 using QCRadUI;
-using QuickCalc.Data;
-using QuickCalc.Entities;
 using QuickCalc.Properties;
-using QuickCalcOutput;
-using QuickCalcOutput.Classes;
-using QuickCalcOutput.Forms;
 using RefactorThis.GraphDiff;
 using System;
 using System.Data.Entity;
@@ -148,7 +141,7 @@ namespace QuickCalc
             // Reports are opened with position edit mode switched off before the preview reads the
             // shared data.
             _CurData.PositionEditMode = false;
-            QuickCalcOutput.Forms.PreviewDlg dlg = new QuickCalcOutput.Forms.PreviewDlg(_CurData, true);
+            PreviewDlg dlg = new PreviewDlg(_CurData, true);
             dlg.ShowDialog(CheckForeGround());
         }
 

@@ -1,7 +1,6 @@
 using Telerik.WinControls.UI;
 using System.Drawing.Printing;
 using System.Linq;
-using QC_FeedbackDlg;
 using QCDatabase;
 using QCDatabase.Entities;
 using System;
@@ -26,7 +25,7 @@ namespace QuickCalc
 		private void miRootElementDelete_Click(object sender, EventArgs e)
 		{
 			UIInitializations.SetSplitButton(btRootElementAttributes, 5);
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -36,7 +35,7 @@ namespace QuickCalc
 		private void miRootElementDuplicate_Click(object sender, EventArgs e)
 		{
 			UIInitializations.SetSplitButton(btRootElementAttributes, 1);
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -62,7 +61,7 @@ namespace QuickCalc
 
 		private void btRootElementDescriptions_Click(object sender, EventArgs e)
 		{
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -81,7 +80,7 @@ namespace QuickCalc
 
 		private void miRootElementsSync_Click(object sender, EventArgs e)
 		{
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -102,7 +101,7 @@ namespace QuickCalc
 
 		private void miRootElementSyncWOVariables_Click(object sender, EventArgs e)
 		{
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -115,7 +114,7 @@ namespace QuickCalc
 
 		private void miRootElementLock_Click(object sender, EventArgs e)
 		{
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -141,7 +140,7 @@ namespace QuickCalc
 		private void miRootElementPrint_Click(object sender, EventArgs e)
 		{
 			UIInitializations.SetSplitButton(btRootElementAttributes, 3);
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -162,7 +161,7 @@ namespace QuickCalc
 
 		private void btRootElementPhoto_Click(object sender, EventArgs e)
 		{
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -175,7 +174,7 @@ namespace QuickCalc
 
 		private void btRootElementDescriptionsEdited_Click(object sender, EventArgs e)
 		{
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -225,7 +224,7 @@ namespace QuickCalc
 
 		private void tbRootElementSearch_TextChanged(object sender, EventArgs e)
 		{
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -376,7 +375,7 @@ namespace QuickCalc
 
 		private void miRootElementEditPositionsAddNew_Click(object sender, EventArgs e)
 		{
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -386,7 +385,7 @@ namespace QuickCalc
 
 		private void miRootElementEditPositionsDelete_Click(object sender, EventArgs e)
 		{
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -421,7 +420,7 @@ namespace QuickCalc
 
 		private void miRootElementEditPositionsReplace_Click(object sender, EventArgs e)
 		{
-			if (!CheckCurData(ProjectTypes.Main))
+			if (!CheckCurData(ProjectTypes.Catalogue))
 			{
 				return;
 			}
@@ -457,7 +456,7 @@ namespace QuickCalc
 				return;
 			if (currentCatalogueElement != null && !_rowSwitching)
 			{
-				if (!CheckCurData(ProjectTypes.Main))
+				if (!CheckCurData(ProjectTypes.Catalogue))
 				{
 					return;
 				}

@@ -1,6 +1,7 @@
 namespace QuickCalc
 {
     using System.Linq;
+    using QCDatabase;
     using QCRadUI;
     using Telerik.WinControls.UI;
     using Telerik.WinControls.UI.Docking;
@@ -74,7 +75,7 @@ namespace QuickCalc
 
         private void btProjectElementPositionAttributes_Click(object sender, System.EventArgs e)
         {
-            this.btProjectElementPositionAttributes.SetSplitButton(0);
+            UIInitializations.SetSplitButton(this.btProjectElementPositionAttributes, 0);
             if (this._elePosDialog == null)
             {
                 this._elePosDialog = new PositionRowDlg(this._CurData, true);
@@ -97,7 +98,7 @@ namespace QuickCalc
 
         private void btProjectElementPositionReplace_Click(object sender, System.EventArgs e)
         {
-            this.btProjectElementPositionAttributes.SetSplitButton(1);
+            UIInitializations.SetSplitButton(this.btProjectElementPositionAttributes, 1);
 
             if (this.currentProjectElement == null || this.currentProjectElementPosition == null || this.currentCataloguePosition == null || this.gvProjectElementPositions.SelectedRows.Count != 1)
             {
@@ -155,7 +156,7 @@ namespace QuickCalc
 
         private void btProjectElementPositionDelete_Click(object sender, System.EventArgs e)
         {
-            this.btProjectElementPositionAttributes.SetSplitButton(2);
+            UIInitializations.SetSplitButton(this.btProjectElementPositionAttributes, 2);
 
             if (this.currentProjectElementPosition == null)
             {
@@ -436,7 +437,7 @@ namespace QuickCalc
 
         private void btProjectElementPositionDescriptions_Click(object sender, System.EventArgs e)
         {
-            if (!this.CheckCurData(QCDatabase.Entities.ProjectTypes.PROJECT, false))
+            if (!this.CheckCurData(QCDatabase.Entities.ProjectTypes.Project, false))
             {
                 return;
             }
@@ -502,7 +503,7 @@ namespace QuickCalc
             {
                 this.tbDescriptionTexts.Text = "";
                 var images = new System.Collections.Generic.List<QCDatabase.Entities.Image>();
-                if (element.Project.ProjectType == QCDatabase.Entities.ProjectTypes.CATALOG)
+                if (element.Project.ProjectType == QCDatabase.Entities.ProjectTypes.Catalogue)
                 {
                     ((Telerik.WinControls.Primitives.FillPrimitive)this.ssDescriptionOverview.StatusBarElement.Children[1]).BackColor = QuickCalc.Globals.TheInstance.RootThemeColor;
                     ((Telerik.WinControls.Primitives.FillPrimitive)this.ssDescriptionOverview.StatusBarElement.Children[1]).GradientStyle = Telerik.WinControls.GradientStyles.Solid;
@@ -551,7 +552,7 @@ namespace QuickCalc
                 this.tbDescriptionTexts.Text = "";
                 var images = new System.Collections.Generic.List<QCDatabase.Entities.Image>();
 
-                if (position.Project.ProjectType == QCDatabase.Entities.ProjectTypes.CATALOG)
+                if (position.Project.ProjectType == QCDatabase.Entities.ProjectTypes.Catalogue)
                 {
                     ((Telerik.WinControls.Primitives.FillPrimitive)this.ssDescriptionOverview.StatusBarElement.Children[1]).BackColor = QuickCalc.Globals.TheInstance.RootThemeColor;
                     ((Telerik.WinControls.Primitives.FillPrimitive)this.ssDescriptionOverview.StatusBarElement.Children[1]).GradientStyle = Telerik.WinControls.GradientStyles.Solid;
