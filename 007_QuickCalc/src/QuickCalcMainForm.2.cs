@@ -4,9 +4,6 @@ using QCDatabase;
 using QCDatabase.Dialogs;
 using QCDatabase.Entities;
 using QCRadUI;
-using Globals;
-using QuickCalc.WinClasses;
-using QuickCalcOutput;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -17,12 +14,8 @@ using Telerik.WinControls;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Docking;
-using QCDatabase.DatabaseIO;
-using static QCDatabase.DatabaseIO.ProjectOperations;
 using Telerik.WinControls.UI.Export;
-using static Globals.Types;
 using static QuickCalc.GridViewHelper;
-using static QCDatabase.DatabaseIO.PositionMethodOperations;
 using System.Collections.Generic;
 
 namespace QuickCalc

@@ -1,7 +1,6 @@
 using Telerik.WinControls.UI;
 using System.Drawing.Printing;
 using System.Linq;
-using QC_FeedbackDlg;
 using QCDatabase;
 using QCDatabase.Entities;
 using System;

@@ -10,7 +10,7 @@ namespace QuickCalc
         /// <summary>
         /// A null image keeps the current one, but margins and border are still applied.
         /// </summary>
-        internal static void SetRibbonButtonWithImageFormat(RadButtonElement bt, Image img)
+        internal static void SetRibbonButtonWithImageFormat(RadButtonElement bt, Image img = null)
         {
             if (img != null)
             {
@@ -35,7 +35,7 @@ namespace QuickCalc
             bt.ButtonElement.TextElement.Alignment = ContentAlignment.MiddleCenter;
             bt.ButtonElement.TextElement.TextAlignment = ContentAlignment.MiddleCenter;
         }
-        internal static void SetSplitButton(RadSplitButton bt, int selCommand)
+        internal static void SetSplitButton(RadSplitButton bt, int selCommand = 0)
         {
             // A command index at or past the item count leaves the button and settings unchanged.
             if (bt.Items.Count <= selCommand)
@@ -66,7 +66,7 @@ namespace QuickCalc
                 case "btProjectElementPositionAttributes":
                     Properties.QuickCalcSettings.Default.MainFormProjectElementPositionAttributesButtonCurrentCommand = selCommand;
                     break;
-                case "btRootPositionAttributes":
+                case "btCataloguePositionAttributes":
                     Properties.QuickCalcSettings.Default.MainFormRootPositionAttributesButtonCurrentCommand = selCommand;
                     break;
             }
