@@ -52,6 +52,9 @@ namespace QCDatabase.Entities
             ProjectImages = new ObservableListSource<ProjectHasImage>();
             ProjectConstraints = new ObservableListSource<ProjectConstraint>();
             PriceSets = new ObservableListSource<PriceSet>();
+            PriceGroups = new ObservableListSource<PriceGroup>();
+            ProductGroups = new ObservableListSource<ProductGroup>();
+            PrintParameters = new ObservableListSource<PrintParameter>();
             Flags = new ObservableListSource<Flag>();
 
             // Initialize default properties
