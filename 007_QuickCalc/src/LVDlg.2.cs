@@ -222,7 +222,7 @@ namespace QuickCalc
                 {
                     posSummary.Key.GroupNumber,
                     posSummary.Key.GroupName,
-                    BuildingStep = posSummary.Key.BuildingStepRow.LongText,
+                    BuildingStep = posSummary.Key.BuildingStepRow?.LongText,
                     Classification = posSummary.First().Position.ClassificationWithSortString,
                     PriceSet = posSummary.First().Position.CurrentPriceSetString,
                     PriceSetWanted = posSummary.First().Position.WantedPriceGroupString,

@@ -193,8 +193,8 @@ namespace QuickCalc
         (from posGroups in
            (from p in _AllElePos
             where !p.Element.IsOptional && !p.IsInActive
-            orderby p.Position.BuildingStepRow.BuildingStepID
-            group p by p.Position.BuildingStepRow.BuildingStepID)
+            orderby p.Position.BuildingStepRow?.BuildingStepID
+            group p by p.Position.BuildingStepRow?.BuildingStepID)
          where posGroups.Count() > 0
          select new
          {
@@ -318,7 +318,7 @@ namespace QuickCalc
           // an empty string when no step matches, so the ID itself is never shown.
           if (i == 0)
           {
-            BuildingStep cs = _CurData.CurrentProject.BuildingSteps.FirstOrDefault(s => s.BuildingStepID == row[i].ToString());
+            BuildingStep cs = _CurData.CurrentProject.BuildingSteps.FirstOrDefault(s => s.BuildingStepID == row[i]?.ToString());
             string desc = "";
             if (cs != null)
             {
