@@ -135,7 +135,8 @@ namespace QuickCalc
                             row.IsSelected = true;
                     }
                 }
-                gv.TableElement.VScrollBar.Value = status.ScrollValue;
+                // the list may have shrunk since: scrolled as far as it goes now
+                gv.TableElement.VScrollBar.Value = Math.Min(status.ScrollValue, gv.TableElement.VScrollBar.Maximum);
             }
             finally
             {
