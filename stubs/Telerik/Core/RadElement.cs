@@ -279,7 +279,10 @@ namespace Telerik.WinControls
         }
 
         // Focus and mouse
-        public virtual bool IsFocused => ElementTree?.Control is RadControl c && c.FocusedElement == this;
+        // An item shown outside any control's tree (on a ribbon, a strip or a menu) keeps the focus here.
+        private static RadElement looseFocus;
+
+        public virtual bool IsFocused => ElementTree?.Control is RadControl c ? c.FocusedElement == this : looseFocus == this;
         public virtual bool ContainsFocus => IsFocused || Children.Any(c => c.ContainsFocus);
 
         public virtual bool Focus()
@@ -289,7 +292,8 @@ namespace Telerik.WinControls
                 c.FocusedElement = this;
                 return true;
             }
-            return false;
+            looseFocus = this;
+            return true;
         }
 
         public event EventHandler Click;

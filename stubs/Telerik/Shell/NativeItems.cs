@@ -60,7 +60,8 @@ namespace Telerik.WinControls.UI
                     break;
                 default:
                     native = new ToolStripButton();
-                    native.Click += (s, e) => item.PerformClick();
+                    // a click focuses the item, as on a control
+                    native.Click += (s, e) => { item.Focus(); item.PerformClick(); };
                     break;
             }
             Bind(item, native);

@@ -1,0 +1,278 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using QCDatabase;
+using QCDatabase.Entities;
+using QuickCalc.Properties;
+using Telerik.WinControls;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace QuickCalc.Tests
+{
+    /// <summary>Projects, catalogues and their master data, from the main window's ribbon.</summary>
+    [Collection("MainForm")]
+    public class ProjectJobTests
+    {
+        private readonly MainFormFixture _main;
+        private static int _names;
+
+        public ProjectJobTests(MainFormFixture main) => _main = main;
+
+        private static T Find<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+
+        private static void Click(Control form, string button) => Find<RadButton>(form, button).PerformClick();
+
+        // A click on a ribbon item, which focuses it first.
+        private static void Click(RadItem item)
+        {
+            item.Focus();
+            item.PerformClick();
+        }
+
+        // Runs the action while every form of type T it opens is answered in turn.
+        private static void AnswerAll<T>(Action<T> answer, Action action) where T : Form
+        {
+            var answered = new HashSet<Form>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var dlg = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !answered.Contains(f));
+                    if (dlg == null) return;
+                    answered.Add(dlg);
+                    answer(dlg);
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        // Gives a name where the dialog proposes none and confirms.
+        private static void Input(InputDialog input)
+        {
+            if (input.Value == "")
+                Find<RadTextBox>(input, "tbValue").Text = "N" + ++_names;
+            Click(input, "btOK");
+        }
+
+        private QCData Db() => _main.Data.GetNewEditContext(true, false);
+
+        private static int Count(IEnumerable<Project> projects, string name) => projects.Count(p => p.Name == name);
+
+        [Fact]
+        public void ManagesProjectsAndPresets()
+        {
+            string name = _main.Data.CurrentProject.Name, copy = "Copy " + Guid.NewGuid(), preset = "Preset " + Guid.NewGuid(), fromPreset = "From " + Guid.NewGuid();
+            MainFormFixture.WithDialog<ProjectManagementDlg>(dlg =>
+            {
+                var grid = Find<RadGridView>(dlg, "gvProjects");
+                Find<RadTextBox>(dlg, "tbSearch").Text = name.Substring(8) + " " + name.Substring(0, 7);
+                Assert.Equal(name, ((Project)grid.ChildRows.Single().DataBoundItem).Name);
+                Click(dlg, "btClearSearch");
+
+                MainFormFixture.WithDialog<ProjectDuplicatDlg>(d => { d.tbName.Text = copy; Click(d, "btOK"); }, () => Click(dlg, "btDuplicate"));
+                Assert.Equal(copy, dlg.SelectedProject.Name);
+                AnswerAll<InputDialog>(i => { Find<RadTextBox>(i, "tbValue").Text = preset; Click(i, "btOK"); }, () => Click(dlg, "btSaveAsPreset"));
+                Assert.Equal(ProjectTypes.Preset, dlg.SelectedProject.ProjectType);
+                AnswerAll<InputDialog>(i => { Find<RadTextBox>(i, "tbValue").Text = fromPreset; Click(i, "btOK"); }, () => Click(dlg, "btNewFromPreset"));
+                Assert.Equal(fromPreset, dlg.SelectedProject.Name);
+
+                int box = 0;
+                AnswerAll<RadMessageBoxForm>(m => Click(m, box++ == 0 ? "radMessageBoxButtonYes" : "radMessageBoxButtonNo"), () => Click(dlg, "btDelete"));
+                Click(dlg, "btClose");
+            }, () => _main.Call("btManagePrjCat_Click", null, null));
+
+            using (var db = Db())
+            {
+                Assert.Equal(1, Count(db.Projects.Where(p => p.ProjectType == ProjectTypes.Project), copy));
+                Assert.Equal(1, Count(db.Projects.Where(p => p.ProjectType == ProjectTypes.Preset), preset));
+                Assert.Equal(0, Count(db.Projects, fromPreset));
+            }
+        }
+        [Fact]
+        public void LoadingAProjectRebindsTheWindow()
+        {
+            var before = _main.Data.CurrentProject.ProjectID;
+            var other = new Project { Name = "Other " + Guid.NewGuid(), ProjectType = ProjectTypes.Project };
+            _main.Data.AddEntityToDb(other);
+            try
+            {
+                MainFormFixture.WithDialog<ProjectManagementDlg>(dlg =>
+                {
+                    dlg.SelectedProject = other;
+                    Click(dlg, "btLoad");
+                    Click(dlg, "btClose");
+                }, () => _main.Call("btManagePrjCat_Click", null, null));
+
+                Assert.Equal(other.ProjectID, _main.Data.CurrentProject.ProjectID);
+                Assert.Same(_main.Data.CurrentProject.Elements, _main.Field<RadGridView>("gvProjectElements").DataSource);
+                Assert.Equal(other.ProjectID.ToString(), QuickCalcSettings.Default.LastUsedProject);
+            }
+            finally
+            {
+                _main.Data.LoadProject(before);
+            }
+            Assert.Same(_main.Data.CurrentProject.Elements, _main.Field<RadGridView>("gvProjectElements").DataSource);
+        }
+
+        [Fact]
+        public void ProjectPropertiesAndAttributesAreStored()
+        {
+            var project = _main.Data.CurrentProject;
+            var attribute = project.AddAttribute("Client " + Guid.NewGuid(), "", ProjectAttributeType.String);
+            _main.Data.AddEntityToDb(attribute);
+            string longName = "Long " + Guid.NewGuid(), value = "Value " + Guid.NewGuid();
+
+            MainFormFixture.WithDialog<ProjectDlg>(dlg =>
+            {
+                var tb = Find<RadTextBox>(dlg, "tbLongName");
+                tb.Focus();
+                tb.Text = longName;
+                MainFormFixture.WithDialog<ProjectAdditionalDetailDlg>(details =>
+                {
+                    var grid = Find<RadGridView>(details, "gvPrjAttributes");
+                    grid.CurrentRow = grid.Rows.Single(r => r.DataBoundItem == attribute);
+                    Find<RadTextBox>(details, "edAttrValueString").Text = value;
+                    Click(details, "btOK");
+                }, () => Click(dlg, "btAttributes"));
+                Find<RadButton>(dlg, "btOK").Focus();
+                Click(dlg, "btOK");
+            }, () => _main.Call("BtProjectProperties_Click", null, null));
+
+            using (var db = Db())
+            {
+                Assert.Equal(longName, db.Projects.Single(p => p.ProjectID == project.ProjectID).LongName);
+                Assert.Equal(value, db.ProjectAttributes.Single(a => a.ProjectAttributeID == attribute.ProjectAttributeID).ValueString);
+            }
+        }
+
+        [Fact]
+        public void CataloguePropertiesAreStored()
+        {
+            string description = "Description " + Guid.NewGuid();
+            MainFormFixture.WithDialog<RootCatalogueDlg>(dlg =>
+            {
+                var tb = Find<RadTextBox>(dlg, "tbDescription");
+                tb.Focus();
+                tb.Text = description;
+                Find<RadButton>(dlg, "btOK").Focus();
+                Click(dlg, "btOK");
+            }, () => _main.Call("btRootCatalogueProperties_Click", null, null));
+
+            var id = _main.Data.CurrentCatalogue.ProjectID;
+            using (var db = Db())
+                Assert.Equal(description, db.Projects.Single(p => p.ProjectID == id).Description);
+        }
+
+        [Fact]
+        public void DiscountAndConstraintsAreStoredAndShown()
+        {
+            var project = _main.Data.CurrentProject;
+            var discount = _main.Field<RadTextBoxElement>("tbProjectDiscountValue");
+            discount.Focus();
+            discount.Text = "-10";
+            Click(_main.Field<RadCheckBoxElement>("cbShowPriceTotalWithDiscount"));
+            Click(_main.Field<RadCheckBoxElement>("cbProjectContraintsActive"));
+            try
+            {
+                using (var db = Db())
+                {
+                    var stored = db.Projects.Single(p => p.ProjectID == project.ProjectID);
+                    Assert.Equal(-10, stored.Discount);
+                    Assert.True(stored.UseDiscount);
+                    Assert.True(stored.ConstraintsActive);
+                }
+                Assert.Equal(Resources.Status_ConstraintsActive, _main.Field<RadLabelElement>("lConstraintsActive").Text);
+                Assert.Equal(project.ProjectSumInclAddWithDiscount.ToString("N2") + " " + project.CurrencyUnitShort, _main.Field<RadTextBoxElement>("tbSumPriceTotal").Text);
+            }
+            finally
+            {
+                Click(_main.Field<RadCheckBoxElement>("cbShowPriceTotalWithDiscount"));
+                Click(_main.Field<RadCheckBoxElement>("cbProjectContraintsActive"));
+            }
+            Assert.False(project.ConstraintsActive || project.UseDiscount);
+        }
+
+        // Opens a master data editor with its ribbon handler, adds an entry and closes it.
+        private void Adds<T>(string handler, Project project, Func<QCData, Guid, int> stored) where T : Form
+        {
+            int count;
+            using (var db = Db())
+                count = stored(db, project.ProjectID);
+            MainFormFixture.WithDialog<T>(dlg =>
+            {
+                AnswerAll<InputDialog>(Input, () => Click(dlg, "btNewEntity"));
+                Click(dlg, "btClose");
+            }, () => _main.Call(handler, null, null));
+            Assert.False(Application.OpenForms.OfType<T>().Any());
+            using (var db = Db())
+                Assert.Equal(count + 1, stored(db, project.ProjectID));
+        }
+
+        private Project Catalogue => _main.Data.CurrentCatalogue;
+        private Project Project => _main.Data.CurrentProject;
+
+        [Fact]
+        public void AdditionsAreAdded()
+        {
+            Adds<EntityEditDlg_Addition>("btEditAdditionsRoot_Click", Catalogue, (db, id) => db.Additions.Count(x => x.ProjectID == id));
+            Adds<EntityEditDlg_Addition>("btEditAdditionsProject_Click", Project, (db, id) => db.Additions.Count(x => x.ProjectID == id));
+        }
+
+        [Fact]
+        public void BuildingStepsAreAdded()
+        {
+            Adds<EntityEditDlg_BuildingStep>("btEditBuildingstepsRoot_Click", Catalogue, (db, id) => db.BuildingSteps.Count(x => x.ProjectID == id));
+            Adds<EntityEditDlg_BuildingStep>("btEditBuildingstepsProject_Click", Project, (db, id) => db.BuildingSteps.Count(x => x.ProjectID == id));
+        }
+
+        [Fact]
+        public void LBGroupsAreAdded()
+        {
+            Adds<EntityEditDlg_LBGroup>("btEditLBGroupsRoot_Click", Catalogue, (db, id) => db.LBGroups.Count(x => x.ProjectID == id));
+            Adds<EntityEditDlg_LBGroup>("btEditLBGroupsProject_Click", Project, (db, id) => db.LBGroups.Count(x => x.ProjectID == id));
+        }
+
+        [Fact]
+        public void UnitsAreAdded()
+        {
+            Adds<EntityEditDlg_Unit>("btEditUnitsCatalogue_Click", Catalogue, (db, id) => db.Units.Count(x => x.ProjectID == id));
+            Adds<EntityEditDlg_Unit>("btEditUnitsProject_Click", Project, (db, id) => db.Units.Count(x => x.ProjectID == id));
+        }
+
+        [Fact]
+        public void PositionClassificationsAreAdded()
+        {
+            Adds<EntityEditDlg_PositionClassification>("btEditClassificationsCatalogue_Click", Catalogue, (db, id) => db.PositionClassifications.Count(x => x.ProjectID == id));
+            Adds<EntityEditDlg_PositionClassification>("rbEditClassificationsProject_Click", Project, (db, id) => db.PositionClassifications.Count(x => x.ProjectID == id));
+        }
+
+        [Fact]
+        public void FlagsAreAdded()
+        {
+            Adds<EntityEditDlg_Flag>("btEditFlagsCatalogue_Click", Catalogue, (db, id) => db.Flags.Count(x => x.ProjectID == id));
+        }
+
+        [Fact]
+        public void PriceGroupsAreAdded()
+        {
+            Adds<EntityEditDlg_PriceGroup>("btEditPriceGroupsCatalogue_Click", Catalogue, (db, id) => db.PriceGroups.Count(x => x.ProjectID == id));
+            Adds<EntityEditDlg_PriceGroup>("btEditPriceGroupsProject_Click", Project, (db, id) => db.PriceGroups.Count(x => x.ProjectID == id));
+        }
+
+        [Fact]
+        public void ProductGroupsAreAdded()
+        {
+            Adds<EntityEditDlg_ProductGroup>("btEditProductGroupsCatalogue_Click", Catalogue, (db, id) => db.ProductGroups.Count(x => x.ProjectID == id));
+            Adds<EntityEditDlg_ProductGroup>("btEditProductGroupsProject_Click", Project, (db, id) => db.ProductGroups.Count(x => x.ProjectID == id));
+        }
+
+        [Fact]
+        public void ElementGroupsAreAdded()
+        {
+            Adds<EntityEditDlg_ElementGroup>("btEditGroupsProject_Click", Project, (db, id) => db.ElementGroups.Count(x => x.ProjectID == id));
+        }
+    }
+}
