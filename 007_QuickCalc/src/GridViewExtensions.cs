@@ -135,7 +135,8 @@ namespace QuickCalc
                             row.IsSelected = true;
                     }
                 }
-                gv.TableElement.VScrollBar.Value = status.ScrollValue;
+                // the grid may hold fewer rows now than when its status was kept
+                gv.TableElement.VScrollBar.Value = Math.Min(status.ScrollValue, gv.TableElement.VScrollBar.Maximum);
             }
             finally
             {

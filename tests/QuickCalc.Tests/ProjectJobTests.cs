@@ -92,27 +92,35 @@ namespace QuickCalc.Tests
             }
         }
         [Fact]
-        public void LoadingAProjectRebindsTheWindow()
+        public void LoadingAProjectOrCatalogueRebindsTheWindow()
         {
-            var before = _main.Data.CurrentProject.ProjectID;
-            var other = new Project { Name = "Other " + Guid.NewGuid(), ProjectType = ProjectTypes.Project };
-            _main.Data.AddEntityToDb(other);
+            Guid project = _main.Data.CurrentProject.ProjectID, catalogue = _main.Data.CurrentCatalogue.ProjectID;
+            var otherProject = new Project { Name = "Other " + Guid.NewGuid(), ProjectType = ProjectTypes.Project };
+            var otherCatalogue = new Project { Name = "Other " + Guid.NewGuid(), ProjectType = ProjectTypes.Catalogue };
+            _main.Data.AddEntityToDb(otherProject);
+            _main.Data.AddEntityToDb(otherCatalogue);
             try
             {
                 MainFormFixture.WithDialog<ProjectManagementDlg>(dlg =>
                 {
-                    dlg.SelectedProject = other;
+                    dlg.SelectedProject = otherProject;
+                    Click(dlg, "btLoad");
+                    Find<RadDropDownList>(dlg, "ddProjectTypeSelect").SelectedIndex = (int)ProjectTypes.Catalogue;
+                    dlg.SelectedProject = otherCatalogue;
                     Click(dlg, "btLoad");
                     Click(dlg, "btClose");
                 }, () => _main.Call("btManagePrjCat_Click", null, null));
 
-                Assert.Equal(other.ProjectID, _main.Data.CurrentProject.ProjectID);
+                Assert.Equal(otherProject.ProjectID, _main.Data.CurrentProject.ProjectID);
                 Assert.Same(_main.Data.CurrentProject.Elements, _main.Field<RadGridView>("gvProjectElements").DataSource);
-                Assert.Equal(other.ProjectID.ToString(), QuickCalcSettings.Default.LastUsedProject);
+                Assert.Equal(otherProject.ProjectID.ToString(), QuickCalcSettings.Default.LastUsedProject);
+                Assert.Equal(otherCatalogue.ProjectID, _main.Data.CurrentCatalogue.ProjectID);
+                Assert.Same(_main.Data.CurrentCatalogue.Positions, _main.Field<RadGridView>("gvCataloguePositions").DataSource);
             }
             finally
             {
-                _main.Data.LoadProject(before);
+                _main.Data.LoadProject(project);
+                _main.Data.LoadCatalogue(catalogue);
             }
             Assert.Same(_main.Data.CurrentProject.Elements, _main.Field<RadGridView>("gvProjectElements").DataSource);
         }
@@ -170,6 +178,7 @@ namespace QuickCalc.Tests
         public void DiscountAndConstraintsAreStoredAndShown()
         {
             var project = _main.Data.CurrentProject;
+            _main.Form.Activate();
             var discount = _main.Field<RadTextBoxElement>("tbProjectDiscountValue");
             discount.Focus();
             discount.Text = "-10";
@@ -195,7 +204,8 @@ namespace QuickCalc.Tests
             Assert.False(project.ConstraintsActive || project.UseDiscount);
         }
 
-        // Opens a master data editor with its ribbon handler, adds an entry and closes it.
+        // Opens a master data editor with its ribbon handler, adds two entries, renames and
+        // deletes the second and closes it.
         private void Adds<T>(string handler, Project project, Func<QCData, Guid, int> stored) where T : Form
         {
             int count;
@@ -204,6 +214,9 @@ namespace QuickCalc.Tests
             MainFormFixture.WithDialog<T>(dlg =>
             {
                 AnswerAll<InputDialog>(Input, () => Click(dlg, "btNewEntity"));
+                AnswerAll<InputDialog>(Input, () => Click(dlg, "btNewEntity"));
+                AnswerAll<InputDialog>(i => { Find<RadTextBox>(i, "tbValue").Text = "R" + ++_names; Click(i, "btOK"); }, () => Click(dlg, "btRenameElementGroup"));
+                AnswerAll<RadMessageBoxForm>(m => Click(m, "radMessageBoxButtonYes"), () => Click(dlg, "btDeleteElementGroup"));
                 Click(dlg, "btClose");
             }, () => _main.Call(handler, null, null));
             Assert.False(Application.OpenForms.OfType<T>().Any());
