@@ -287,5 +287,62 @@ namespace QuickCalc.Tests
         {
             Adds<EntityEditDlg_ElementGroup>("btEditGroupsProject_Click", Project, (db, id) => db.ElementGroups.Count(x => x.ProjectID == id));
         }
+        [Fact]
+        public void CopyKeepsTheAmountsAsTextWhenItSetsThemToZero()
+        {
+            var project = new Project { Name = "Amounts " + Guid.NewGuid(), ProjectType = ProjectTypes.Project };
+            _main.Data.AddEntityToDb(project);
+            var element = new Element(project) { NameColumn = "Wall", FactorString = "2", Factor = 2 };
+            element.SetProject(project);
+            _main.Data.AddEntityToDb(element);
+            string copy = "Copy " + Guid.NewGuid();
+
+            MainFormFixture.WithDialog<ProjectManagementDlg>(dlg =>
+            {
+                dlg.SelectedProject = project;
+                MainFormFixture.WithDialog<ProjectDuplicatDlg>(d =>
+                {
+                    d.tbName.Text = copy;
+                    d.cbCopyElementsSetZero.Checked = d.cbCopyElementsKeepAmountAsText.Checked = true;
+                    Click(d, "btOK");
+                }, () => Click(dlg, "btDuplicate"));
+                Click(dlg, "btClose");
+            }, () => _main.Call("btManagePrjCat_Click", null, null));
+
+            using (var db = Db())
+            {
+                var id = db.Projects.Single(p => p.Name == copy).ProjectID;
+                var copied = db.Elements.Single(e => e.ProjectID == id);
+                Assert.Equal(0, copied.Factor);
+                Assert.Equal("0 [2]", copied.FactorString);
+            }
+        }
+
+        [Fact]
+        public void DeletingTheLoadedProjectEmptiesTheWindow()
+        {
+            var before = _main.Data.CurrentProject.ProjectID;
+            var project = new Project { Name = "Loaded " + Guid.NewGuid(), ProjectType = ProjectTypes.Project };
+            _main.Data.AddEntityToDb(project);
+            _main.Data.LoadProject(project.ProjectID);
+            try
+            {
+                MainFormFixture.WithDialog<ProjectManagementDlg>(dlg =>
+                {
+                    int box = 0;
+                    AnswerAll<RadMessageBoxForm>(m => Click(m, box++ == 0 ? "radMessageBoxButtonYes" : "radMessageBoxButtonNo"), () => Click(dlg, "btDelete"));
+                    Assert.Null(_main.Data.CurrentProject);
+                    Assert.Null(_main.Field<RadGridView>("gvProjectElements").DataSource);
+                    // no project is loaded: Cancel on the warning closes the list all the same
+                    AnswerAll<RadMessageBoxForm>(m => Click(m, "radMessageBoxButtonCancel"), () => Click(dlg, "btClose"));
+                }, () => _main.Call("btManagePrjCat_Click", null, null));
+                using (var db = Db())
+                    Assert.False(db.Projects.Any(p => p.ProjectID == project.ProjectID));
+            }
+            finally
+            {
+                _main.Data.LoadProject(before);
+            }
+        }
     }
 }
