@@ -344,5 +344,38 @@ namespace QuickCalc.Tests
                 _main.Data.LoadProject(before);
             }
         }
+        // Answers a file dialog of the system with the given file.
+        private static void ChooseFile(string file, Action action) => AnswerAll<Form>(f =>
+        {
+            if (f.GetType().Assembly != typeof(Form).Assembly) return;
+            AllControls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+            ((Button)f.AcceptButton).PerformClick();
+        }, action);
+
+        private static IEnumerable<Control> AllControls(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(AllControls(x)));
+
+        [Fact]
+        public void ClassificationsGoFromTheCatalogueToTheProjectByFile()
+        {
+            var classification = new PositionClassification { SortString = "99", ShortText = "Exported " + Guid.NewGuid() };
+            classification.SetProject(Catalogue);
+            Catalogue.PositionClassifications.Add(classification);
+            _main.Data.AddEntityToDb(classification);
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".qcpc");
+
+            MainFormFixture.WithDialog<EntityEditDlg_PositionClassification>(dlg =>
+            {
+                ChooseFile(file, () => Click(dlg, "btExport"));
+                Click(dlg, "btClose");
+            }, () => _main.Call("btEditClassificationsCatalogue_Click", null, null));
+            MainFormFixture.WithDialog<EntityEditDlg_PositionClassification>(dlg =>
+            {
+                AnswerAll<RadMessageBoxForm>(m => Click(m, "radMessageBoxButtonYes"), () => ChooseFile(file, () => Click(dlg, "btImport")));
+                Click(dlg, "btClose");
+            }, () => _main.Call("rbEditClassificationsProject_Click", null, null));
+
+            using (var db = Db())
+                Assert.Equal(Project.ProjectID, db.PositionClassifications.Single(c => c.ShortText == classification.ShortText && c.ProjectID != Catalogue.ProjectID).ProjectID);
+        }
     }
 }
