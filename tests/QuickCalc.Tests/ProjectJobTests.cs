@@ -377,5 +377,38 @@ namespace QuickCalc.Tests
             using (var db = Db())
                 Assert.Equal(Project.ProjectID, db.PositionClassifications.Single(c => c.ShortText == classification.ShortText && c.ProjectID != Catalogue.ProjectID).ProjectID);
         }
+        [Fact]
+        public void ProjectTakesTheCatalogueLBGroupsAndGivesThemAPriceGroup()
+        {
+            var group = new LBGroup { LBGroupID = "77", LongName = "Catalogue " + Guid.NewGuid() };
+            group.SetProject(Catalogue);
+            Catalogue.LBGroups.Add(group);
+            _main.Data.AddEntityToDb(group);
+
+            QuickCalcSettings.Default.App_UsePriceGroups = true;
+            try
+            {
+                MainFormFixture.WithDialog<EntityEditDlg_LBGroup>(dlg =>
+                {
+                    AnswerAll<RadMessageBoxForm>(m => Click(m, "radMessageBoxButtonYes"), () => Click(dlg, "btCopyFromCatalogue"));
+                    var grid = Find<RadGridView>(dlg, "gvEntity");
+                    grid.CurrentRow = grid.Rows.Single(r => ((LBGroup)r.DataBoundItem).LBGroupID == "77");
+                    var priceGroups = Find<RadDropDownList>(dlg, "ddPriceGroup");
+                    priceGroups.Focus();
+                    priceGroups.SelectedIndex = priceGroups.Items.Count - 1;
+                    Click(dlg, "btClose");
+                }, () => _main.Call("btEditLBGroupsProject_Click", null, null));
+            }
+            finally
+            {
+                QuickCalcSettings.Default.App_UsePriceGroups = false;
+            }
+
+            var copy = Project.LBGroups.Single(l => l.LBGroupID == "77");
+            Assert.Equal(group.LongName, copy.LongName);
+            Assert.NotNull(copy.PriceGroup);
+            using (var db = Db())
+                Assert.Equal(copy.PriceGroup.PriceGroupID, db.LBGroups.Single(l => l.ProjectID == copy.ProjectID && l.LBGroupID == "77").PriceGroup_PriceGroupID);
+        }
     }
 }
