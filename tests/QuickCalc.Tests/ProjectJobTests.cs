@@ -91,6 +91,7 @@ namespace QuickCalc.Tests
                 Assert.Equal(0, Count(db.Projects, fromPreset));
             }
         }
+
         [Fact]
         public void LoadingAProjectOrCatalogueRebindsTheWindow()
         {
@@ -228,65 +229,66 @@ namespace QuickCalc.Tests
         private Project Project => _main.Data.CurrentProject;
 
         [Fact]
-        public void AdditionsAreAdded()
+        public void AdditionsAreEdited()
         {
             Adds<EntityEditDlg_Addition>("btEditAdditionsRoot_Click", Catalogue, (db, id) => db.Additions.Count(x => x.ProjectID == id));
             Adds<EntityEditDlg_Addition>("btEditAdditionsProject_Click", Project, (db, id) => db.Additions.Count(x => x.ProjectID == id));
         }
 
         [Fact]
-        public void BuildingStepsAreAdded()
+        public void BuildingStepsAreEdited()
         {
             Adds<EntityEditDlg_BuildingStep>("btEditBuildingstepsRoot_Click", Catalogue, (db, id) => db.BuildingSteps.Count(x => x.ProjectID == id));
             Adds<EntityEditDlg_BuildingStep>("btEditBuildingstepsProject_Click", Project, (db, id) => db.BuildingSteps.Count(x => x.ProjectID == id));
         }
 
         [Fact]
-        public void LBGroupsAreAdded()
+        public void LBGroupsAreEdited()
         {
             Adds<EntityEditDlg_LBGroup>("btEditLBGroupsRoot_Click", Catalogue, (db, id) => db.LBGroups.Count(x => x.ProjectID == id));
             Adds<EntityEditDlg_LBGroup>("btEditLBGroupsProject_Click", Project, (db, id) => db.LBGroups.Count(x => x.ProjectID == id));
         }
 
         [Fact]
-        public void UnitsAreAdded()
+        public void UnitsAreEdited()
         {
             Adds<EntityEditDlg_Unit>("btEditUnitsCatalogue_Click", Catalogue, (db, id) => db.Units.Count(x => x.ProjectID == id));
             Adds<EntityEditDlg_Unit>("btEditUnitsProject_Click", Project, (db, id) => db.Units.Count(x => x.ProjectID == id));
         }
 
         [Fact]
-        public void PositionClassificationsAreAdded()
+        public void PositionClassificationsAreEdited()
         {
             Adds<EntityEditDlg_PositionClassification>("btEditClassificationsCatalogue_Click", Catalogue, (db, id) => db.PositionClassifications.Count(x => x.ProjectID == id));
             Adds<EntityEditDlg_PositionClassification>("rbEditClassificationsProject_Click", Project, (db, id) => db.PositionClassifications.Count(x => x.ProjectID == id));
         }
 
         [Fact]
-        public void FlagsAreAdded()
+        public void FlagsAreEdited()
         {
             Adds<EntityEditDlg_Flag>("btEditFlagsCatalogue_Click", Catalogue, (db, id) => db.Flags.Count(x => x.ProjectID == id));
         }
 
         [Fact]
-        public void PriceGroupsAreAdded()
+        public void PriceGroupsAreEdited()
         {
             Adds<EntityEditDlg_PriceGroup>("btEditPriceGroupsCatalogue_Click", Catalogue, (db, id) => db.PriceGroups.Count(x => x.ProjectID == id));
             Adds<EntityEditDlg_PriceGroup>("btEditPriceGroupsProject_Click", Project, (db, id) => db.PriceGroups.Count(x => x.ProjectID == id));
         }
 
         [Fact]
-        public void ProductGroupsAreAdded()
+        public void ProductGroupsAreEdited()
         {
             Adds<EntityEditDlg_ProductGroup>("btEditProductGroupsCatalogue_Click", Catalogue, (db, id) => db.ProductGroups.Count(x => x.ProjectID == id));
             Adds<EntityEditDlg_ProductGroup>("btEditProductGroupsProject_Click", Project, (db, id) => db.ProductGroups.Count(x => x.ProjectID == id));
         }
 
         [Fact]
-        public void ElementGroupsAreAdded()
+        public void ElementGroupsAreEdited()
         {
             Adds<EntityEditDlg_ElementGroup>("btEditGroupsProject_Click", Project, (db, id) => db.ElementGroups.Count(x => x.ProjectID == id));
         }
+
         [Fact]
         public void CopyKeepsTheAmountsAsTextWhenItSetsThemToZero()
         {
@@ -344,6 +346,7 @@ namespace QuickCalc.Tests
                 _main.Data.LoadProject(before);
             }
         }
+
         // Answers a file dialog of the system with the given file.
         private static void ChooseFile(string file, Action action) => AnswerAll<Form>(f =>
         {
@@ -377,6 +380,7 @@ namespace QuickCalc.Tests
             using (var db = Db())
                 Assert.Equal(Project.ProjectID, db.PositionClassifications.Single(c => c.ShortText == classification.ShortText && c.ProjectID != Catalogue.ProjectID).ProjectID);
         }
+
         [Fact]
         public void ProjectTakesTheCatalogueLBGroupsAndGivesThemAPriceGroup()
         {
