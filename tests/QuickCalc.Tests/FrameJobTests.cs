@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -260,6 +261,102 @@ namespace QuickCalc.Tests
                 _main.Data.PositionEditMode = old;
             }
             Assert.Equal(old ? Resources.Text_PositionEditMode_Active : Resources.Text_PositionEditMode_Inctive, label.Text);
+        }
+
+        private static void AnswerEveryDialog(DialogResult result, Action<Form> prepare, Action action)
+        {
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var dlg in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                    {
+                        prepare(dlg);
+                        dlg.DialogResult = result;
+                    }
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        private static void Mouse(Control panel, string what, Point at) =>
+            panel.GetType().GetMethod(what, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(panel, new object[] { new MouseEventArgs(MouseButtons.Left, what == "OnMouseDown" ? 1 : 0, at.X, at.Y, 0) });
+
+        [Fact]
+        public void CatalogueElementDraggedOntoTheProjectBecomesAProjectElement()
+        {
+            // the licence page the start opens covers the windows until it is closed
+            var backstage = _main.Field<RadRibbonBarBackstageView>("qcBackStage");
+            if (backstage.IsShown) backstage.HidePopup();
+            string name = "Door " + Guid.NewGuid();
+            var group = new ElementGroup { ElementGroupID = "D" + DateTime.Now.Second % 10, Description = "Doors" };
+            group.SetProject(_main.Data.CurrentProject);
+            _main.Data.AddEntityToDb(group);
+            var ele = AddElement(_main.Data.CurrentCatalogue, name);
+            _main.Call("LoadLastUsedDBEntries");
+            Application.DoEvents();
+
+            var source = _main.Field<RadGridView>("gvCatalogueElements");
+            var target = _main.Field<RadGridView>("gvProjectElements");
+            var row = source.Rows.First(r => (r.DataBoundItem as Element)?.ElementID == ele.ElementID);
+            source.CurrentRow = row;
+            row.IsSelected = true;
+            source.TableElement.EnsureRowVisible(row);
+            Application.DoEvents();
+            var rowElement = source.TableElement.VisualRows.First(r => r.RowInfo == row);
+            Control panel = source.Controls.Cast<Control>().First(c => c.GetType().Name == "GridViewPanel");
+            Control targetPanel = target.Controls.Cast<Control>().First(c => c.GetType().Name == "GridViewPanel");
+            var from = new Point(rowElement.Bounds.X + 60, rowElement.Bounds.Y + rowElement.Bounds.Height / 2);
+            var to = source.PointToClient(targetPanel.PointToScreen(new Point(targetPanel.Width / 2, targetPanel.Height - 5)));
+
+            AnswerEveryDialog(DialogResult.OK, dlg =>
+            {
+                // the user picks the project's group
+                if (dlg is QuickCalc.EntityEditDlg_ElementGroup groups)
+                    groups.SelectedEntity = _main.Data.CurrentProject.ElementGroups.First(g => g.ElementGroupID == group.ElementGroupID);
+            }, () =>
+            {
+                Mouse(panel, "OnMouseDown", from);
+                Mouse(panel, "OnMouseMove", new Point(from.X + 20, from.Y + 20));
+                Mouse(panel, "OnMouseMove", to);
+                Mouse(panel, "OnMouseUp", to);
+            });
+
+            Assert.Contains(_main.Data.CurrentProject.Elements, e => e.Name == name);
+            Assert.Contains(target.Rows, r => (r.DataBoundItem as Element)?.Name == name);
+        }
+
+        [Fact]
+        public void F4TakesTheFactorOfThePositionAbove()
+        {
+            var prj = _main.Data.CurrentProject;
+            var ele = AddElement(prj, "Column " + Guid.NewGuid());
+            foreach (var factor in new[] { 2.5, 7.0 })
+            {
+                var position = new Position { PositionNumber = "F4-" + factor, Name = "Concrete" };
+                position.SetProject(prj);
+                _main.Data.AddEntityToDb(position);
+                var link = new ElementHasPosition { Factor = factor, FactorString = factor.ToString(), SortIndex = (int)factor };
+                link.SetProject(prj);
+                link.SetElement(ele);
+                link.SetPosition(position);
+                _main.Data.AddEntityToDb(link);
+            }
+            _main.Call("LoadLastUsedDBEntries");
+            var elements = _main.Field<RadGridView>("gvProjectElements");
+            elements.CurrentRow = elements.Rows.First(r => (r.DataBoundItem as Element)?.ElementID == ele.ElementID);
+            Application.DoEvents();
+            var positions = _main.Field<RadGridView>("gvProjectElementPositions");
+            Assert.Equal(2, positions.ChildRows.Count);
+            positions.CurrentRow = positions.ChildRows[1];
+            Application.DoEvents();
+
+            _main.Call("gvProjectElementPositions_KeyUp", positions, new KeyEventArgs(Keys.F4));
+
+            var changed = (ElementHasPosition)positions.ChildRows[1].DataBoundItem;
+            Assert.Equal(((ElementHasPosition)positions.ChildRows[0].DataBoundItem).Factor, changed.Factor);
         }
 
         [Fact]
