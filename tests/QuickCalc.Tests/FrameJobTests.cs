@@ -101,6 +101,49 @@ namespace QuickCalc.Tests
         }
 
         [Fact]
+        public void StartFallsBackToTheFirstCatalogueWhenTheLastOneIsGone()
+        {
+            string last = QuickCalcSettings.Default.LastUsedRootCatalogue;
+            try
+            {
+                QuickCalcSettings.Default.LastUsedRootCatalogue = Guid.NewGuid().ToString();
+                _main.Call("LoadLastUsedDBEntries");
+                Assert.Equal(_main.Data.GetAllProjects(ProjectTypes.Catalogue).First().ProjectID, _main.Data.CurrentCatalogue.ProjectID);
+            }
+            finally
+            {
+                QuickCalcSettings.Default.LastUsedRootCatalogue = last;
+                _main.Call("LoadLastUsedDBEntries");
+            }
+            Assert.Equal(last, _main.Data.CurrentCatalogue.ProjectID.ToString());
+        }
+
+        [Fact]
+        public void PropertiesWindowOpensOnceForANewProgramVersion()
+        {
+            var properties = _main.Field<ToolWindow>("winProperties");
+            int old = QuickCalcSettings.Default.ConfigVersion;
+            try
+            {
+                properties.Hide();
+                QuickCalcSettings.Default.ConfigVersion = 0;
+                _main.Call("CheckForUpdatedSettings");
+                Assert.NotEqual(DockState.Hidden, properties.DockState);
+
+                properties.Hide();
+                _main.Call("CheckForUpdatedSettings");
+                Assert.Equal(DockState.Hidden, properties.DockState);
+                Assert.True(new QuickCalcSettings().ConfigVersion > 0);
+            }
+            finally
+            {
+                QuickCalcSettings.Default.ConfigVersion = old;
+                QuickCalcSettings.Default.Save();
+                properties.Show();
+            }
+        }
+
+        [Fact]
         public void AutoSaveSettingsFromTheSettingsPageSaveProjectAndCatalogueOnExit()
         {
             var settings = _main.Field<SettingsCtrl>("QCSettings");
