@@ -232,6 +232,7 @@ namespace QuickCalc {
 			( ( FillPrimitive ) ssRootPositionsColorStrip.StatusBarElement.Children[ 1 ] ).GradientStyle = GradientStyles.Solid;
 
 			// Load Windows in Visible Window menu
+			btChooseVisibleWindows.Items.Clear();
 			foreach ( DockWindow crtWindow in dockMain.DockWindows ) {
 				// Only ToolWindow entries get a menu item, because IsWindowVisible takes a
 				// ToolWindow. Document windows are never listed, so they cannot be hidden from
@@ -388,8 +389,7 @@ namespace QuickCalc {
 				// The theme name is applied even when it matches none of the branches above.
 				ThemeResolutionService.ApplicationThemeName = themeName;
 				// SetupInterface runs again because a theme change can reset the button images and
-				// the colour strip fill. Each call also appends another set of window items to
-				// btChooseVisibleWindows and another click handler per item.
+				// the colour strip fill; it also rebuilds the window items of btChooseVisibleWindows.
 				SetupInterface();
 				// The theme choice is only stored in memory here. It is written to disk by the
 				// next Settings Save, for example in SaveSettings.

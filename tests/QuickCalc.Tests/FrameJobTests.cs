@@ -228,6 +228,9 @@ namespace QuickCalc.Tests
             _main.Call("btThemeQC_Click", null, null);
             Assert.Equal("QuickCalcDark", ThemeResolutionService.ApplicationThemeName);
             Assert.Equal("QuickCalcDark", QuickCalcSettings.Default.ApplicationTheme);
+            // the window menu lists each tool window once after every theme change
+            var menu = _main.Field<RadSplitButtonElement>("btChooseVisibleWindows");
+            Assert.Single(menu.Items, i => "winProperties".Equals(i.Tag));
         }
 
         [Fact]
