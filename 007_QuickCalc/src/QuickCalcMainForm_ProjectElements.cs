@@ -510,7 +510,7 @@ namespace QuickCalc
 
                 this.Cursor = Globals.QCWaitCursor;
                 // Create new element, get variables and display
-                newElement = qEle.Clone(this._CurData.CurrentProject, this._CurData, newFactor: 1, newFactorString: "1", newEleGroup: this._LastUsedEleGroup);
+                newElement = qEle.Clone(this._CurData.CurrentProject, this._CurData, newFactor: 1, newFactorString: "1", newEleGroup: this._LastUsedEleGroup, raiseChangedEvents: false);
 
                 if (newElement == null)
                 {
@@ -583,7 +583,7 @@ namespace QuickCalc
                     // Add the selected element(s)
                     foreach (Element el in rEleList)
                     {
-                        newElement = el.Clone(this._CurData.CurrentProject, this._CurData, newFactor: nfactor, newFactorString: nfactorString, newEleGroup: this._LastUsedEleGroup);
+                        newElement = el.Clone(this._CurData.CurrentProject, this._CurData, newFactor: nfactor, newFactorString: nfactorString, newEleGroup: this._LastUsedEleGroup, raiseChangedEvents: false);
                         if (newElement != null)
                         {
                             // MoveToIndex returns the next free index, so consecutive clones are

@@ -20,7 +20,7 @@ namespace QuickCalc.Tests
         }
 
         // Runs the action and answers the modal windows it opens, one answer each, in order.
-        private static void Answer(Action action, params Action<Form>[] answers)
+        internal static void Answer(Action action, params Action<Form>[] answers)
         {
             var queue = new Queue<Action<Form>>(answers);
             Form answered = null;
@@ -38,7 +38,7 @@ namespace QuickCalc.Tests
             }
         }
 
-        private static void Click(Form form, string button) => ((RadButton)form.Controls.Find(button, true).Single()).PerformClick();
+        internal static void Click(Form form, string button) => ((RadButton)form.Controls.Find(button, true).Single()).PerformClick();
 
         private bool Stored(Unit unit)
         {
