@@ -83,19 +83,34 @@ namespace QuickCalc.Tests
 
         private static void Yes(Form box) => Click(box, "radMessageBoxButtonYes");
 
+        // Drags the current row of a catalogue grid onto the project's elements.
+        private void DropOnProject(string grid, params Action<Form>[] answers)
+        {
+            var source = Grid(grid);
+            ((QCGridBehavior)source.GridBehavior).SelectedRows.Add(source.CurrentRow);
+            var dragged = source.TableElement.VisualRows.First(r => r.RowInfo == source.CurrentRow);
+            var drop = new RadDropEventArgs(new SnapshotDragItem(dragged), Grid("gvProjectElements").TableElement);
+            Answer(() => _main.Call("DragDropService_PreviewDragDrop", null, drop), answers);
+        }
+
+        private Description NewDescription(Project prj, string text)
+        {
+            var desc = new Description { DescriptionID = Guid.NewGuid().ToString().Substring(0, 8), Name = text, LongText = text, MatchText = text };
+            desc.SetProject(prj);
+            prj.Descriptions.Add(desc);
+            _main.Data.AddEntityToDb(desc);
+            return desc;
+        }
+
         [Fact]
         public void CatalogueElementDroppedOnTheProjectComesInWithGroupAndQuantity()
         {
             var source = NewElement(Cat, "Wall " + Guid.NewGuid(), "1");
-            var catalogue = Grid("gvCatalogueElements");
-            catalogue.RefreshKeepScrollPos();
+            Grid("gvCatalogueElements").RefreshKeepScrollPos();
             _main.Call("set_currentCatalogueElement", source);
-            ((QCGridBehavior)catalogue.GridBehavior).SelectedRows.Add(catalogue.CurrentRow);
-            var dragged = catalogue.TableElement.VisualRows.First(r => r.RowInfo == catalogue.CurrentRow);
-            var drop = new RadDropEventArgs(new SnapshotDragItem(dragged), Grid("gvProjectElements").TableElement);
             var group = Group("B");
 
-            Answer(() => _main.Call("DragDropService_PreviewDragDrop", null, drop),
+            DropOnProject("gvCatalogueElements",
                 dlg => { ((EntityEditDlg_ElementGroup)dlg).SelectedEntity = group; Click(dlg, "btClose"); },
                 dlg => Calc(dlg, "2*3"));
 
@@ -209,6 +224,105 @@ namespace QuickCalc.Tests
 
             Assert.Null(Stored(ele));
             Assert.DoesNotContain(ele, Prj.Elements);
+        }
+
+        [Fact]
+        public void CataloguePositionDroppedOnTheProjectBecomesAnElement()
+        {
+            var position = new Position { PositionNumber = "01." + Guid.NewGuid().ToString().Substring(0, 4), Name = "Render" };
+            position.SetProject(Cat);
+            Cat.Positions.Add(position);
+            _main.Data.AddEntityToDb(position);
+            Grid("gvCataloguePositions").RefreshKeepScrollPos();
+            Grid("gvCataloguePositions").CurrentRow = Grid("gvCataloguePositions").Rows.Single(r => r.DataBoundItem == position);
+
+            DropOnProject("gvCataloguePositions", dlg => Click(dlg, "btClose"), dlg => Calc(dlg, "7"), dlg => Click(dlg, "radMessageBoxButtonOK"));
+
+            var added = Prj.Elements.Single(e => e.NameColumn == "Render");
+            Assert.Equal(7, Stored(added).Factor);
+            Assert.Equal(position.PositionNumber, added.ElementPositions.Single().Position.PositionNumber);
+            Assert.NotSame(position, added.ElementPositions.Single().Position);
+        }
+
+        [Fact]
+        public void ReplaceByCatalogueElementKeepsTheQuantity()
+        {
+            var source = NewElement(Cat, "Brick wall " + Guid.NewGuid(), "1");
+            Grid("gvCatalogueElements").RefreshKeepScrollPos();
+            _main.Call("set_currentCatalogueElement", source);
+            var old = Current("Wood wall", "5*2");
+
+            Answer(() => _main.Call("btProjectElementReplace_Click", null, null), Yes);
+
+            Assert.Null(Stored(old));
+            var replaced = Prj.Elements.Single(e => e.NameColumn == source.NameColumn);
+            Assert.Equal(10, Stored(replaced).Factor);
+            Assert.Equal(old.SortIndex, Stored(replaced).SortIndex);
+            Cat.Elements.Remove(source);
+            source.Delete(_main.Data);
+        }
+
+        [Fact]
+        public void ImageOfTheProjectIsAssignedToTheElement()
+        {
+            var image = new QCDatabase.Entities.Image { Description = "Detail", Format = "png", ImageData = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8DwHwAFBQIAX8jx0gAAAABJRU5ErkJggg=="), CreationTime = DateTime.Now };
+            image.SetProject(Prj);
+            Prj.Images.Add(image);
+            _main.Data.AddEntityToDb(image);
+            var ele = Current("Facade", "1");
+
+            Answer(() => _main.Call("btProjectElementPhoto_Click", null, null), dlg =>
+            {
+                var available = (RadListView)dlg.Controls.Find("lvAvailableImages", true).Single();
+                available.SelectedItem = available.Items.Single(i => i.DataBoundItem == image);
+                Click(dlg, "btAddImageToAssigned");
+                Click(dlg, "btClose");
+            });
+
+            Assert.Same(image, ele.ElementImages.Single().Image);
+            using (var db = _main.Data.GetNewEditContext(true, false))
+                Assert.Single(db.ElementImages.Where(i => i.Element_ElementID == ele.ElementID));
+        }
+
+        [Fact]
+        public void DescriptionsWindowAssignsADescriptionToTheElement()
+        {
+            var desc = NewDescription(Prj, "Primer and two coats");
+            var ele = Current("Paint", "1");
+
+            _main.Call("btProjectElementDescriptions_Click", null, null);
+            var dlg = _main.Field<DescriptionEditDlg>("_descDialog");
+            var available = (RadGridView)dlg.Controls.Find("gvAvailableDescriptions", true).Single();
+            available.CurrentRow = available.Rows.Single(r => r.DataBoundItem == desc);
+            Click(dlg, "btAddDesc");
+            dlg.Visible = false;
+
+            Assert.Same(ele, dlg.CurrentElementRow);
+            Assert.Same(desc, ele.ElementDescriptions.Single().Description);
+            using (var db = _main.Data.GetNewEditContext(true, false))
+                Assert.Single(db.ItemDescriptions.Where(d => d.Parent_ItemID == ele.ElementID));
+        }
+
+        [Fact]
+        public void DescriptionOverviewShowsTheTextsOfTheSelectedElement()
+        {
+            var desc = NewDescription(Prj, "Sand and cement");
+            var ele = NewElement(Prj, "Screed", "1");
+            var link = new ItemHasDescription();
+            link.SetProject(Prj);
+            link.SetParent(ele);
+            link.SetDescription(desc);
+            _main.Data.AddEntityToDb(link);
+            Prj.ItemDescriptions.Add(link);
+            var overview = _main.Field<Telerik.WinControls.UI.Docking.ToolWindow>("winDescriptionOverview");
+            var state = overview.DockState;
+            overview.DockState = Telerik.WinControls.UI.Docking.DockState.AutoHide;
+
+            Grid("gvProjectElements").RefreshKeepScrollPos();
+            _main.Call("set_currentProjectElement", ele);
+            overview.DockState = state;
+
+            Assert.StartsWith("Sand and cement", _main.Field<Control>("tbDescriptionTexts").Text);
         }
 
         [Fact]
