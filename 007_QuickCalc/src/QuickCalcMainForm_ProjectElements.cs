@@ -586,9 +586,9 @@ namespace QuickCalc
                         newElement = el.Clone(this._CurData.CurrentProject, this._CurData, newFactor: nfactor, newFactorString: nfactorString, newEleGroup: this._LastUsedEleGroup, raiseChangedEvents: false);
                         if (newElement != null)
                         {
-                            // MoveToIndex returns the next free index, so consecutive clones are
-                            // inserted in their selection order rather than all at the same spot.
-                            targetIndex = newElement.MoveToIndex(targetIndex, this._CurData);
+                            // The next clone goes below the index this one landed at, so
+                            // consecutive clones keep their selection order.
+                            targetIndex = newElement.MoveToIndex(targetIndex, this._CurData) + 1;
                             newElementList.Add(newElement);
 
                             if (newElement.GetVariables().Count() > 0)

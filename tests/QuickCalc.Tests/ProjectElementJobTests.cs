@@ -83,13 +83,18 @@ namespace QuickCalc.Tests
 
         private static void Yes(Form box) => Click(box, "radMessageBoxButtonYes");
 
-        // Drags the current row of a catalogue grid onto the project's elements.
-        private void DropOnProject(string grid, params Action<Form>[] answers)
+        // Drags the selected rows of a catalogue grid onto the project's elements (onto the row of
+        // dropOn, else below the rows).
+        private void DropOnProject(string grid, Element dropOn, params Action<Form>[] answers)
         {
             var source = Grid(grid);
-            ((QCGridBehavior)source.GridBehavior).SelectedRows.Add(source.CurrentRow);
+            var dragRows = ((QCGridBehavior)source.GridBehavior).SelectedRows;
+            dragRows.Clear();
+            dragRows.AddRange(source.SelectedRows);
             var dragged = source.TableElement.VisualRows.First(r => r.RowInfo == source.CurrentRow);
-            var drop = new RadDropEventArgs(new SnapshotDragItem(dragged), Grid("gvProjectElements").TableElement);
+            var target = Grid("gvProjectElements").TableElement;
+            var drop = new RadDropEventArgs(new SnapshotDragItem(dragged), dropOn == null ? target
+                : target.VisualRows.First(r => r.RowInfo.DataBoundItem == dropOn).Children.OfType<GridCellElement>().First());
             Answer(() => _main.Call("DragDropService_PreviewDragDrop", null, drop), answers);
         }
 
@@ -110,7 +115,7 @@ namespace QuickCalc.Tests
             _main.Call("set_currentCatalogueElement", source);
             var group = Group("B");
 
-            DropOnProject("gvCatalogueElements",
+            DropOnProject("gvCatalogueElements", null,
                 dlg => { ((EntityEditDlg_ElementGroup)dlg).SelectedEntity = group; Click(dlg, "btClose"); },
                 dlg => Calc(dlg, "2*3"));
 
@@ -227,6 +232,30 @@ namespace QuickCalc.Tests
         }
 
         [Fact]
+        public void CatalogueElementsDroppedOnARowComeInFrontOfItInTheirOrder()
+        {
+            Current("Base", "1");
+            var target = Current("Top", "1");
+            var first = NewElement(Cat, "Kerb " + Guid.NewGuid(), "1");
+            var second = NewElement(Cat, "Gully " + Guid.NewGuid(), "1");
+            var catalogue = Grid("gvCatalogueElements");
+            catalogue.RefreshKeepScrollPos();
+            _main.Call("set_currentCatalogueElement", first);
+            catalogue.Rows.Single(r => r.DataBoundItem == second).IsSelected = true;
+
+            DropOnProject("gvCatalogueElements", target, dlg => Click(dlg, "btClose"), dlg => Calc(dlg, "4"));
+
+            var names = Prj.Elements.OrderBy(e => Stored(e).SortIndex).Select(e => e.NameColumn);
+            Assert.Equal(new[] { "Base", first.NameColumn, second.NameColumn, "Top" }, names);
+            Assert.Equal(new[] { 1, 2, 3, 4 }, Prj.Elements.Select(e => e.SortIndex).OrderBy(i => i));
+            foreach (var ele in new[] { first, second })
+            {
+                Cat.Elements.Remove(ele);
+                ele.Delete(_main.Data);
+            }
+        }
+
+        [Fact]
         public void CataloguePositionDroppedOnTheProjectBecomesAnElement()
         {
             var position = new Position { PositionNumber = "01." + Guid.NewGuid().ToString().Substring(0, 4), Name = "Render" };
@@ -235,8 +264,9 @@ namespace QuickCalc.Tests
             _main.Data.AddEntityToDb(position);
             Grid("gvCataloguePositions").RefreshKeepScrollPos();
             Grid("gvCataloguePositions").CurrentRow = Grid("gvCataloguePositions").Rows.Single(r => r.DataBoundItem == position);
+            Grid("gvCataloguePositions").CurrentRow.IsSelected = true;
 
-            DropOnProject("gvCataloguePositions", dlg => Click(dlg, "btClose"), dlg => Calc(dlg, "7"), dlg => Click(dlg, "radMessageBoxButtonOK"));
+            DropOnProject("gvCataloguePositions", null, dlg => Click(dlg, "btClose"), dlg => Calc(dlg, "7"), dlg => Click(dlg, "radMessageBoxButtonOK"));
 
             var added = Prj.Elements.Single(e => e.NameColumn == "Render");
             Assert.Equal(7, Stored(added).Factor);
