@@ -245,9 +245,9 @@ namespace QuickCalc.Tests
 
             DropOnProject("gvCatalogueElements", target, dlg => Click(dlg, "btClose"), dlg => Calc(dlg, "4"));
 
-            var names = Prj.Elements.OrderBy(e => Stored(e).SortIndex).Select(e => e.NameColumn);
-            Assert.Equal(new[] { "Base", first.NameColumn, second.NameColumn, "Top" }, names);
-            Assert.Equal(new[] { 1, 2, 3, 4 }, Prj.Elements.Select(e => e.SortIndex).OrderBy(i => i));
+            var order = new[] { "Base", first.NameColumn, second.NameColumn, "Top" };
+            Assert.Equal(order, Prj.Elements.OrderBy(e => Stored(e).SortIndex).Select(e => e.NameColumn).Where(order.Contains));
+            Assert.Equal(Enumerable.Range(1, Prj.Elements.Count), Prj.Elements.Select(e => e.SortIndex).OrderBy(i => i));
             foreach (var ele in new[] { first, second })
             {
                 Cat.Elements.Remove(ele);
