@@ -510,7 +510,7 @@ namespace QuickCalc
 
                 this.Cursor = Globals.QCWaitCursor;
                 // Create new element, get variables and display
-                newElement = qEle.Clone(this._CurData.CurrentProject, this._CurData, newFactor: 1, newFactorString: "1", newEleGroup: this._LastUsedEleGroup);
+                newElement = qEle.Clone(this._CurData.CurrentProject, this._CurData, newFactor: 1, newFactorString: "1", newEleGroup: this._LastUsedEleGroup, raiseChangedEvents: false);
 
                 if (newElement == null)
                 {
@@ -583,12 +583,12 @@ namespace QuickCalc
                     // Add the selected element(s)
                     foreach (Element el in rEleList)
                     {
-                        newElement = el.Clone(this._CurData.CurrentProject, this._CurData, newFactor: nfactor, newFactorString: nfactorString, newEleGroup: this._LastUsedEleGroup);
+                        newElement = el.Clone(this._CurData.CurrentProject, this._CurData, newFactor: nfactor, newFactorString: nfactorString, newEleGroup: this._LastUsedEleGroup, raiseChangedEvents: false);
                         if (newElement != null)
                         {
-                            // MoveToIndex returns the next free index, so consecutive clones are
-                            // inserted in their selection order rather than all at the same spot.
-                            targetIndex = newElement.MoveToIndex(targetIndex, this._CurData);
+                            // The next clone goes below the index this one landed at, so
+                            // consecutive clones keep their selection order.
+                            targetIndex = newElement.MoveToIndex(targetIndex, this._CurData) + 1;
                             newElementList.Add(newElement);
 
                             if (newElement.GetVariables().Count() > 0)
