@@ -1,0 +1,351 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using QCDatabase;
+using QCDatabase.Dialogs;
+using QCDatabase.Entities;
+using Telerik.WinControls;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace QuickCalc.Tests
+{
+    /// <summary>The catalogue's elements and positions, as the main window's buttons and menus work on them.</summary>
+    [Collection("MainForm")]
+    public class CatalogueJobTests
+    {
+        private readonly MainFormFixture _main;
+
+        public CatalogueJobTests(MainFormFixture main) => _main = main;
+
+        private Project Catalogue => _main.Data.CurrentCatalogue;
+
+        private RadGridView Elements => _main.Field<RadGridView>("gvCatalogueElements");
+
+        private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
+
+        private static void Click(Control parent, string name) => Find<RadButton>(parent, name).PerformClick();
+
+        // Runs the action while every form of type T it opens is answered in turn.
+        private static void AnswerAll<T>(Action<T> answer, Action action, Func<T, bool> which = null) where T : Form
+        {
+            var answered = new HashSet<Form>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var dlg = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !answered.Contains(f) && (which == null || which(f)));
+                    if (dlg == null) return;
+                    answered.Add(dlg);
+                    answer(dlg);
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        private static object Member(object owner, string name)
+        {
+            for (var type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                var field = type.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                if (field != null) return field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        // Runs the action while the file dialogs it opens are answered with the path.
+        private static void ChooseFile(string path, Action action)
+        {
+            AnswerAll<Form>(form =>
+            {
+                var dialog = Member(form, "owner");
+                ((Control)Member(dialog, "fileNameComboBox")).Text = path;
+                ((Button)Member(dialog, "openSaveButton")).PerformClick();
+            }, action, form => form.GetType().Namespace == "System.Windows.Forms");
+        }
+
+        private static void Yes(RadMessageBoxForm box) => Click(box, "radMessageBoxButtonYes");
+
+        private static string NewName(string what) => what + " " + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        /// <summary>A catalogue element, stored and made the current one of the window.</summary>
+        private Element AddElement(string name)
+        {
+            var element = new Element(Catalogue) { NameColumn = name };
+            element.SetProject(Catalogue);
+            Catalogue.Elements.Add(element);
+            _main.Data.AddEntityToDb(element);
+            Select(element);
+            return element;
+        }
+
+        private void Select(params Element[] elements)
+        {
+            _main.Field<Control>("tbRootElementSearch").Text = "";
+            Elements.ClearSelection();
+            foreach (var row in Elements.Rows.Where(r => elements.Contains(r.DataBoundItem)))
+            {
+                Elements.CurrentRow = row;
+                row.IsSelected = true;
+            }
+            Application.DoEvents();
+        }
+
+        private Position AddPosition(string number)
+        {
+            var position = new Position { PositionNumber = number, Name = "Pos " + number };
+            position.SetProject(Catalogue);
+            Catalogue.Positions.Add(position);
+            _main.Data.AddEntityToDb(position);
+            return position;
+        }
+
+        private ElementHasPosition Link(Element element, Position position, double factor)
+        {
+            var link = new ElementHasPosition { Factor = factor, FactorString = factor.ToString() };
+            link.SetProject(Catalogue);
+            link.SetElement(element);
+            link.SetPosition(position);
+            element.ElementPositions.Add(link);
+            Catalogue.ElementPositions.Add(link);
+            _main.Data.AddEntityToDb(link);
+            return link;
+        }
+
+        private Element Stored(Element element)
+        {
+            using (var db = _main.Data.GetNewEditContext(true, false))
+                return db.Elements.SingleOrDefault(e => e.ElementID == element.ElementID);
+        }
+
+        [Fact]
+        public void NewElementIsStoredAndBecomesCurrent()
+        {
+            string name = NewName("Wall");
+            MainFormFixture.WithDialog<ElementAttributesDlg>(dlg =>
+            {
+                Find<RadTextBox>(dlg, "tbShortText").Text = name;
+                Click(dlg, "btOK");
+            }, () => _main.Call("miRootElementCreateNew_Click", null, null));
+
+            var element = Catalogue.Elements.Single(e => e.Name == name);
+            Assert.Same(element, Elements.CurrentRow.DataBoundItem);
+            Assert.Equal(name, Stored(element).NameColumn);
+        }
+
+        [Fact]
+        public void AttributesOfTheCurrentElementAreSaved()
+        {
+            var element = AddElement(NewName("Slab"));
+            string name = NewName("Ceiling");
+            MainFormFixture.WithDialog<ElementAttributesDlg>(dlg =>
+            {
+                Find<RadTextBox>(dlg, "tbShortText").Text = name;
+                Find<RadTextBox>(dlg, "tbLongText").Text = "note";
+                Click(dlg, "btOK");
+            }, () => _main.Call("miRootElementAttributes_Click", null, null));
+
+            Assert.Equal(name, Stored(element).NameColumn);
+            Assert.Equal("note", Stored(element).NoteColumn);
+        }
+
+        [Fact]
+        public void DuplicateTakesTheNameGivenAndThePositions()
+        {
+            var element = AddElement(NewName("Roof"));
+            Link(element, AddPosition(NewName("R")), 2);
+            string name = NewName("Roof copy");
+            AnswerAll<TextEditDlg>(dlg =>
+            {
+                dlg.EditText = name;
+                Click(dlg, "btOK");
+            }, () => _main.Call("miRootElementDuplicate_Click", null, null));
+
+            var copy = Catalogue.Elements.Single(e => e.Name == name);
+            Assert.Same(copy, Elements.CurrentRow.DataBoundItem);
+            Assert.Equal(2, Stored(copy) == null ? 0 : copy.ElementPositions.Single().Factor);
+        }
+
+        [Fact]
+        public void DeleteRemovesTheElementButNotALockedOne()
+        {
+            var element = AddElement(NewName("Door"));
+            _main.Call("miRootElementLock_Click", null, null);
+            Assert.True(Stored(element).IsLocked);
+            AnswerAll<RadMessageBoxForm>(box => Click(box, "radMessageBoxButtonOK"), () => _main.Call("miRootElementDelete_Click", null, null));
+            Assert.NotNull(Stored(element));
+
+            _main.Call("miRootElementLock_Click", null, null);
+            Assert.False(Stored(element).IsLocked);
+            AnswerAll<RadMessageBoxForm>(Yes, () => _main.Call("miRootElementDelete_Click", null, null));
+            Assert.Null(Stored(element));
+            Assert.DoesNotContain(element, Catalogue.Elements);
+        }
+
+        [Fact]
+        public void ElementSheetShowsTheSelectedElement()
+        {
+            string name = NewName("Window");
+            AddElement(name);
+            string shown = null;
+            MainFormFixture.WithDialog<PreviewDlg>(dlg =>
+            {
+                Click(dlg, "btRefreshReport");
+                shown = dlg.qcReportViewer.Text;
+                dlg.Close();
+            }, () => _main.Call("miRootElementPrint_Click", null, null));
+
+            Assert.Contains(name, shown);
+        }
+
+        [Fact]
+        public void ExportedElementIsImportedIntoTheCatalogue()
+        {
+            string name = NewName("Export");
+            var element = AddElement(name);
+            Link(element, AddPosition(NewName("E")), 3);
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), name + ".qce");
+            AnswerAll<RadMessageBoxForm>(box => Click(box, "radMessageBoxButtonOK"),
+                () => ChooseFile(file, () => _main.Call("miRootElementExport_Click", null, null)));
+            Assert.True(System.IO.File.Exists(file));
+
+            ChooseFile(file, () => MainFormFixture.WithDialog<ImportElementDlg>(dlg =>
+            {
+                Click(dlg, "btStartImport");
+                Click(dlg, "btClose");
+            }, () => _main.Call("btCatalogueImportElements_Click", null, null)));
+
+            var copies = Catalogue.Elements.Where(e => e.Name == name).ToList();
+            Assert.Equal(2, copies.Count);
+            Assert.All(copies, e => Assert.Equal(3, e.ElementPositions.Single().Factor));
+            System.IO.File.Delete(file);
+        }
+
+        [Fact]
+        public void SearchFiltersAndSyncSearchesTheProject()
+        {
+            string name = NewName("Stair");
+            var element = AddElement(name);
+            AddElement(NewName("Other"));
+            var search = _main.Field<Control>("tbRootElementSearch");
+            search.Text = name;
+            Assert.Same(element, Elements.ChildRows.Single().DataBoundItem);
+            Assert.Same(element, Elements.CurrentRow.DataBoundItem);
+
+            _main.Call("miRootElementsSync_Click", null, null);
+            Assert.Equal("\"" + name + "\"", _main.Field<Control>("tbProjectElementSearch").Text);
+            _main.Field<Control>("tbProjectElementSearch").Text = "";
+
+            _main.Call("btRootElementClearSearchBox_Click", null, null);
+            Assert.Equal(Catalogue.Elements.Count, Elements.ChildRows.Count);
+        }
+
+        [Fact]
+        public void GroupingTogglesOnAndOff()
+        {
+            AddElement(NewName("Group"));
+            _main.Call("btRootElementGroup_Click", null, null);
+            Assert.NotEmpty(Elements.GroupDescriptors);
+            _main.Call("btRootElementGroup_Click", null, null);
+            Assert.Empty(Elements.GroupDescriptors);
+        }
+
+        [Fact]
+        public void FlagIsCleared()
+        {
+            var flag = new Flag { Name = NewName("Flag") };
+            flag.SetProject(Catalogue);
+            Catalogue.Flags.Add(flag);
+            _main.Data.AddEntityToDb(flag);
+            var element = AddElement(NewName("Flagged"));
+            element.SetFlag(flag);
+            _main.Data.SaveElementFlags(flag, new List<Element> { element }, Catalogue);
+            Assert.Equal(flag.FlagID, Stored(element).FlagRow_FlagID);
+
+            _main.Call("btCatalogueElementClearFlag_Click", null, null);
+            Assert.Null(Stored(element).FlagRow_FlagID);
+            Assert.Null(element.FlagRow);
+        }
+
+        [Fact]
+        public void InfoPanelEditsAndDocumentationMarkAreSaved()
+        {
+            var element = AddElement(NewName("Info"));
+            var text = _main.Field<Control>("tbRootElementLongText");
+            text.Text = "long text";
+            _main.Call("tbRootElementLongText_Leave", null, null);
+            Assert.Equal("long text", Stored(element).NoteColumn);
+            Assert.True(Stored(element).DocumentationNeedsUpdate);
+
+            _main.Call("btRootElementDescriptionsEdited_Click", null, null);
+            Assert.False(Stored(element).DocumentationNeedsUpdate);
+        }
+
+        [Fact]
+        public void PositionSearchEditsThePositionInAllFoundElements()
+        {
+            var old = AddPosition(NewName("Old"));
+            var replacement = AddPosition(NewName("New"));
+            var first = AddElement(NewName("First"));
+            var second = AddElement(NewName("Second"));
+            Link(first, old, 1);
+            Link(second, old, 1);
+
+            _main.Field<Control>("tbRootElementSearch").Text = "#" + old.PositionNumber;
+            Assert.Equal(2, Elements.SelectedRows.Count);
+            _main.Field<RadGridView>("gvCataloguePositions").CurrentRow = _main.Field<RadGridView>("gvCataloguePositions").Rows.Single(r => r.DataBoundItem == replacement);
+            AnswerAll<RadMessageBoxForm>(Yes, () => _main.Call("miRootElementEditPositionsReplace_Click", null, null));
+
+            Assert.All(new[] { first, second }, e => Assert.Equal(replacement.PositionID, e.ElementPositions.Single().Position.PositionID));
+            Assert.Equal(2, Elements.ChildRows.Count);
+            _main.Field<Control>("tbRootElementSearch").Text = "";
+        }
+
+        [Fact]
+        public void ElementPositionsAreInsertedMovedAndDeleted()
+        {
+            var element = AddElement(NewName("Column"));
+            var a = AddPosition(NewName("A"));
+            var b = AddPosition(NewName("B"));
+            var positions = _main.Field<RadGridView>("gvCataloguePositions");
+            foreach (var pos in new[] { a, b })
+            {
+                positions.CurrentRow = positions.Rows.Single(r => r.DataBoundItem == pos);
+                _main.Call("btRootElementPositionInsertFromRootPositions_Click", null, null);
+            }
+            // each goes in before the current one
+            Assert.Equal(new[] { b.PositionID, a.PositionID }, element.ElementPositions.OrderBy(p => p.SortIndex).Select(p => p.Position.PositionID));
+
+            _main.Call("btRootElementPositionMoveDown_Click", null, null);
+            Assert.Equal(new[] { a.PositionID, b.PositionID }, element.ElementPositions.OrderBy(p => p.SortIndex).Select(p => p.Position.PositionID));
+
+            AnswerAll<RadMessageBoxForm>(Yes, () => _main.Call("btRootElementPositionDelete_Click", null, null));
+            Assert.Single(element.ElementPositions);
+        }
+
+        [Fact]
+        public void PositionSearchFiltersThePositionsWindow()
+        {
+            var pos = AddPosition(NewName("Find"));
+            AddPosition(NewName("Other"));
+            var positions = _main.Field<RadGridView>("gvCataloguePositions");
+            _main.Field<Control>("tbRootPositionSearch").Text = pos.PositionNumber;
+            Assert.Same(pos, positions.ChildRows.Single().DataBoundItem);
+            _main.Call("btRootPositionClearSearchBox_Click", null, null);
+            Assert.Equal(Catalogue.Positions.Count, positions.ChildRows.Count);
+        }
+
+        [Fact]
+        public void UnusedPositionsAreDeleted()
+        {
+            var used = AddPosition(NewName("Used"));
+            var unused = AddPosition(NewName("Unused"));
+            Link(AddElement(NewName("User")), used, 1);
+            AnswerAll<RadMessageBoxForm>(Yes, () => _main.Call("miRootPositionsDeleteUnused_Click", null, null));
+            Assert.Contains(used, Catalogue.Positions);
+            Assert.DoesNotContain(unused, Catalogue.Positions);
+        }
+    }
+}
