@@ -284,23 +284,36 @@ namespace QuickCalc.Tests
         }
 
         [Fact]
-        public void PositionSearchEditsThePositionInAllFoundElements()
+        public void PositionSearchEditsThePositionsOfAllFoundElements()
         {
             var old = AddPosition(NewName("Old"));
+            var extra = AddPosition(NewName("Extra"));
             var replacement = AddPosition(NewName("New"));
             var first = AddElement(NewName("First"));
             var second = AddElement(NewName("Second"));
             Link(first, old, 1);
             Link(second, old, 1);
-
-            _main.Field<Control>("tbRootElementSearch").Text = "#" + old.PositionNumber;
+            var positions = _main.Field<RadGridView>("gvCataloguePositions");
+            var search = _main.Field<Control>("tbRootElementSearch");
+            search.Text = "#" + old.PositionNumber;
             Assert.Equal(2, Elements.SelectedRows.Count);
-            _main.Field<RadGridView>("gvCataloguePositions").CurrentRow = _main.Field<RadGridView>("gvCataloguePositions").Rows.Single(r => r.DataBoundItem == replacement);
-            AnswerAll<RadMessageBoxForm>(Yes, () => _main.Call("miRootElementEditPositionsReplace_Click", null, null));
 
-            Assert.All(new[] { first, second }, e => Assert.Equal(replacement.PositionID, e.ElementPositions.Single().Position.PositionID));
+            positions.CurrentRow = positions.Rows.Single(r => r.DataBoundItem == extra);
+            AnswerAll<RadMessageBoxForm>(Yes, () => MainFormFixture.WithDialog<CalcMassDlg>(dlg =>
+            {
+                Find<Control>(dlg, "tbCalcString").Text = "2*2";
+                Click(dlg, "btOK");
+            }, () => _main.Call("miRootElementEditPositionsAddNew_Click", null, null)));
+            Assert.All(new[] { first, second }, e => Assert.Equal(4, e.ElementPositions.Single(p => p.Position.PositionID == extra.PositionID).Factor));
+
+            positions.CurrentRow = positions.Rows.Single(r => r.DataBoundItem == replacement);
+            AnswerAll<RadMessageBoxForm>(Yes, () => _main.Call("miRootElementEditPositionsReplace_Click", null, null));
+            Assert.All(new[] { first, second }, e => Assert.Contains(e.ElementPositions, p => p.Position.PositionID == replacement.PositionID));
             Assert.Equal(2, Elements.ChildRows.Count);
-            _main.Field<Control>("tbRootElementSearch").Text = "";
+
+            AnswerAll<RadMessageBoxForm>(Yes, () => _main.Call("miRootElementEditPositionsDelete_Click", null, null));
+            Assert.All(new[] { first, second }, e => Assert.Equal(extra.PositionID, e.ElementPositions.Single().Position.PositionID));
+            search.Text = "";
         }
 
         [Fact]
@@ -335,6 +348,35 @@ namespace QuickCalc.Tests
             Assert.Same(pos, positions.ChildRows.Single().DataBoundItem);
             _main.Call("btRootPositionClearSearchBox_Click", null, null);
             Assert.Equal(Catalogue.Positions.Count, positions.ChildRows.Count);
+        }
+
+        [Fact]
+        public void PositionsAreImportedFromAWorkbook()
+        {
+            string number = NewName("X");
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), number + ".xlsx");
+            using (var package = new OfficeOpenXml.ExcelPackage(new System.IO.FileInfo(file)))
+            {
+                package.Workbook.Worksheets.Add("Positions").Cells["A1"].LoadFromArrays(new[]
+                {
+                    new object[] { "Nr", "Text" },
+                    new object[] { number, "Plaster" },
+                });
+                package.Save();
+            }
+            ChooseFile(file, () => MainFormFixture.WithDialog<ImportPositionsDlg>(dlg =>
+            {
+                Click(dlg, "btAssignToTarget");
+                Click(dlg, "btAssignToTarget");
+                Find<RadCheckBox>(dlg, "cbImportNewPos").Checked = true;
+                AnswerAll<RadMessageBoxForm>(box => Click(box, "radMessageBoxButtonOK"), () => Click(dlg, "btStartImport"));
+                Click(dlg, "btClose");
+            }, () => _main.Call("btSyncPositions_Click", null, null)));
+
+            var position = Catalogue.Positions.Single(p => p.PositionNumber == number.ToUpper());
+            Assert.Equal("Plaster", position.Name);
+            Assert.Contains(_main.Field<RadGridView>("gvCataloguePositions").Rows, r => r.DataBoundItem == position);
+            System.IO.File.Delete(file);
         }
 
         [Fact]
