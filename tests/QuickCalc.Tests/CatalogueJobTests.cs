@@ -334,8 +334,25 @@ namespace QuickCalc.Tests
             _main.Call("btRootElementPositionMoveDown_Click", null, null);
             Assert.Equal(new[] { a.PositionID, b.PositionID }, element.ElementPositions.OrderBy(p => p.SortIndex).Select(p => p.Position.PositionID));
 
+            var elementPositions = _main.Field<RadGridView>("gvCatalogueElementPositions");
+            var current = (ElementHasPosition)elementPositions.CurrentRow.DataBoundItem;
+            Assert.Equal(b.PositionID, current.Position.PositionID);
+            MainFormFixture.WithDialog<CalcMassDlg>(dlg =>
+            {
+                Find<Control>(dlg, "tbCalcString").Text = "3*2";
+                Click(dlg, "btOK");
+            }, () => _main.Call("btRootElementPositionFactor_Click", null, null));
+            using (var db = _main.Data.GetNewEditContext(true, false))
+                Assert.Equal(6, db.ElementPositions.Single(ep => ep.ElementHasPositionID == current.ElementHasPositionID).Factor);
+
+            var c = AddPosition(NewName("C"));
+            positions.CurrentRow = positions.Rows.Single(r => r.DataBoundItem == c);
+            elementPositions.CurrentRow = elementPositions.Rows.Single(r => r.DataBoundItem == current);
+            AnswerAll<RadMessageBoxForm>(Yes, () => _main.Call("btRootElementPositionReplace_Click", null, null));
+            Assert.Equal(c.PositionID, current.Position.PositionID);
+
             AnswerAll<RadMessageBoxForm>(Yes, () => _main.Call("btRootElementPositionDelete_Click", null, null));
-            Assert.Single(element.ElementPositions);
+            Assert.Equal(a.PositionID, element.ElementPositions.Single().Position.PositionID);
         }
 
         [Fact]
@@ -380,7 +397,7 @@ namespace QuickCalc.Tests
         }
 
         [Fact]
-        public void UnusedPositionsAreDeleted()
+        public void PositionMaintenance()
         {
             var used = AddPosition(NewName("Used"));
             var unused = AddPosition(NewName("Unused"));
@@ -388,6 +405,22 @@ namespace QuickCalc.Tests
             AnswerAll<RadMessageBoxForm>(Yes, () => _main.Call("miRootPositionsDeleteUnused_Click", null, null));
             Assert.Contains(used, Catalogue.Positions);
             Assert.DoesNotContain(unused, Catalogue.Positions);
+
+            var positions = _main.Field<RadGridView>("gvCataloguePositions");
+            positions.CurrentRow = positions.Rows.Single(r => r.DataBoundItem == used);
+            _main.Call("miRootPositionFilterInRoot_Click", null, null);
+            Assert.Equal("#" + used.PositionNumber, _main.Field<Control>("tbRootElementSearch").Text);
+            _main.Field<Control>("tbRootElementSearch").Text = "";
+
+            _main.Call("miRootPositionGroupToggle_Click", null, null);
+            Assert.NotEmpty(positions.GroupDescriptors);
+            _main.Call("miRootPositionGroupToggle_Click", null, null);
+            Assert.Empty(positions.GroupDescriptors);
+
+            _main.Field<RadRadioButton>("rbShowProjectPositions").IsChecked = true;
+            Assert.Same(_main.Data.CurrentProject.Positions, positions.DataSource);
+            _main.Field<RadRadioButton>("rbShowCataloguePositions").IsChecked = true;
+            Assert.Same(Catalogue.Positions, positions.DataSource);
         }
     }
 }
