@@ -165,7 +165,8 @@ namespace QuickCalc.Tests
 
             var copy = Catalogue.Elements.Single(e => e.Name == name);
             Assert.Same(copy, Elements.CurrentRow.DataBoundItem);
-            Assert.Equal(2, Stored(copy) == null ? 0 : copy.ElementPositions.Single().Factor);
+            Assert.Equal(name, Stored(copy).NameColumn);
+            Assert.Equal(2, copy.ElementPositions.Single().Factor);
         }
 
         [Fact]
