@@ -85,11 +85,9 @@ namespace QuickCalc.Tests
         {
             _main.Field<Control>("tbRootElementSearch").Text = "";
             Elements.ClearSelection();
-            foreach (var row in Elements.Rows.Where(r => elements.Contains(r.DataBoundItem)))
-            {
-                Elements.CurrentRow = row;
-                row.IsSelected = true;
-            }
+            var rows = Elements.Rows.Where(r => elements.Contains(r.DataBoundItem)).ToList();
+            Elements.CurrentRow = rows[0];
+            rows.ForEach(r => r.IsSelected = true);
             Application.DoEvents();
         }
 
@@ -167,6 +165,21 @@ namespace QuickCalc.Tests
             Assert.Same(copy, Elements.CurrentRow.DataBoundItem);
             Assert.Equal(name, Stored(copy).NameColumn);
             Assert.Equal(2, copy.ElementPositions.Single().Factor);
+        }
+
+        [Fact]
+        public void SeveralElementsAreDuplicatedAndDeletedTogether()
+        {
+            var originals = new[] { AddElement(NewName("Beam")), AddElement(NewName("Post")) };
+            Select(originals);
+            _main.Call("miRootElementDuplicate_Click", null, null);
+
+            var copies = originals.Select(o => Catalogue.Elements.Single(e => e.Name == o.Name + Properties.Resources.String_Copy)).ToArray();
+            Assert.All(copies, c => Assert.NotNull(Stored(c)));
+            Assert.Equal(2, Elements.SelectedRows.Count);
+            AnswerAll<RadMessageBoxForm>(Yes, () => _main.Call("miRootElementDelete_Click", null, null));
+            Assert.All(copies, c => Assert.Null(Stored(c)));
+            Assert.All(originals, o => Assert.NotNull(Stored(o)));
         }
 
         [Fact]

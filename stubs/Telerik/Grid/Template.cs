@@ -372,7 +372,9 @@ namespace Telerik.WinControls.UI
                 return;
             }
             int position = currencyManager.List.IndexOf(currentRow.DataBoundItem);
-            if (position >= 0 && position != currencyManager.Position)
+            // While the list reports a removal to the grid first, the manager's position can still
+            // point past the end; it moves on when the manager gets the change.
+            if (position >= 0 && position != currencyManager.Position && currencyManager.Position < currencyManager.Count)
             {
                 syncingPosition = true;
                 try
