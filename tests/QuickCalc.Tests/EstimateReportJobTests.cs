@@ -1,0 +1,367 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using QCDatabase.Entities;
+using QuickCalc.Properties;
+using Telerik.WinControls;
+using Telerik.WinControls.Data;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace QuickCalc.Tests
+{
+    /// <summary>The estimate, its side windows, the reports and the exports, as the main window opens them.</summary>
+    [Collection("MainForm")]
+    public class EstimateReportJobTests
+    {
+        private readonly MainFormFixture _main;
+
+        public EstimateReportJobTests(MainFormFixture main) => _main = main;
+
+        private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
+
+        private static void Click(Control parent, string name) => Find<RadButton>(parent, name).PerformClick();
+
+        /// <summary>A click on a button of the backstage, which is not on screen.</summary>
+        private void ClickInSettings(string button) =>
+            typeof(SettingsCtrl).GetMethod(button + "_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(_main.Field<SettingsCtrl>("QCSettings"), new object[] { null, EventArgs.Empty });
+
+        /// <summary>
+        /// Runs the action while a timer answers every form of type T that shows up, each one once
+        /// (dialogs opened in turn, or from within another dialog).
+        /// </summary>
+        private static void Answering<T>(Action<T> answer, Action action) where T : Form
+        {
+            var answered = new System.Collections.Generic.HashSet<Form>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var dlg = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !answered.Contains(f));
+                    if (dlg == null) return;
+                    answered.Add(dlg);
+                    answer(dlg);
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        /// <summary>Closes the message boxes the action shows and returns their captions.</summary>
+        private static string MessagesOf(Action action)
+        {
+            string captions = "";
+            Answering<RadMessageBoxForm>(box =>
+            {
+                captions += box.Text + ";";
+                box.Close();
+            }, action);
+            return captions;
+        }
+
+        /// <summary>An element with one position (without building step) in the window's project.</summary>
+        private Element AddElementWithPosition(string number)
+        {
+            var data = _main.Data;
+            var project = data.CurrentProject;
+            var element = new Element(project) { NameColumn = "Wall " + number, Factor = 2 };
+            element.SetProject(project);
+            data.AddEntityToDb(element);
+            var position = new Position { PositionNumber = number, Name = "Brick " + number };
+            position.SetProject(project);
+            data.AddEntityToDb(position);
+            var link = new ElementHasPosition { Factor = 3 };
+            link.SetProject(project);
+            link.SetElement(element);
+            link.SetPosition(position);
+            data.AddEntityToDb(link);
+            data.LoadProject(project.ProjectID);
+            return data.CurrentProject.Elements.Single(e => e.ElementID == element.ElementID);
+        }
+
+        [Fact]
+        public void EstimateListsTheProjectsPositionsUnderANewBuildingStep()
+        {
+            AddElementWithPosition("0201");
+            bool modal = QuickCalcSettings.Default.LVDialogOpenModal;
+            QuickCalcSettings.Default.LVDialogOpenModal = true;
+            try
+            {
+                string listed = null;
+                MainFormFixture.WithDialog<LVDlg>(dlg =>
+                {
+                    listed = string.Join("|", Find<RadGridView>(dlg, "gvLV").Rows.Select(r => r.Cells["LBPosNumber"].Value));
+                    dlg.Close();
+                }, () => _main.Call("btOpenEstimate_Click", null, null));
+
+                Assert.Contains("0201", listed);
+                Assert.All(_main.Data.CurrentProject.Positions, p => Assert.NotNull(p.BuildingStepRow));
+            }
+            finally
+            {
+                QuickCalcSettings.Default.LVDialogOpenModal = modal;
+            }
+        }
+
+        [Fact]
+        public void ConstraintsDialogSetsTheWindowsConstraintFlag()
+        {
+            MainFormFixture.WithDialog<ConstraintsDlg>(dlg =>
+            {
+                _main.Data.CurrentProject.ConstraintsActive = !_main.Data.CurrentProject.ConstraintsActive;
+                dlg.Close();
+            }, () => _main.Call("btPrjConstraintsRibbonBar_Click", null, null));
+
+            Assert.Equal(_main.Data.CurrentProject.ConstraintsActive, _main.Field<RadCheckBoxElement>("cbProjectContraintsActive").Checked);
+        }
+
+        [Fact]
+        public void NotesAndCheckListWindowsToggle()
+        {
+            _main.Call("btOpenNotes_Click", null, null);
+            _main.Call("btOpenCheckList_Click", null, null);
+            var notes = _main.Field<NotesDlg>("_noteDialog");
+            var checkList = _main.Field<CheckListDlg>("_chkListDlg");
+            Assert.True(notes.Visible);
+            Assert.True(checkList.Visible);
+
+            Click(checkList, "btAdd");
+            Assert.Contains(_main.Data.CurrentProject.CheckListItems, c => c.Subject == checkList.Text);
+
+            _main.Call("btOpenNotes_Click", null, null);
+            _main.Call("btOpenCheckList_Click", null, null);
+            Assert.False(notes.Visible);
+            Assert.False(checkList.Visible);
+        }
+
+        [Fact]
+        public void ReportPreviewTakesWatermarkAndStyles()
+        {
+            string watermark = QuickCalcSettings.Default.WatermarkDefinition;
+            string text = null, styleID = null;
+            Telerik.Reporting.TextWatermark mark = null;
+            try
+            {
+                MainFormFixture.WithDialog<PreviewDlg>(dlg =>
+                {
+                    dlg.LoadReport("Project_Overview.trdx");
+                    Click(dlg, "btRefreshReport");
+                    text = dlg.qcReportViewer.Text;
+
+                    MainFormFixture.WithDialog<WatermarkEditDlg>(edit =>
+                    {
+                        Find<RadRadioButton>(edit, "rbText").IsChecked = true;
+                        Find<RadTextBoxControl>(edit, "tbText").Text = "DRAFT";
+                        Click(edit, "btOK");
+                    }, () => Click(dlg, "btEditWatermark"));
+                    Find<RadCheckBox>(dlg, "cbWatermark").Checked = true;
+                    mark = dlg.ActiveReport.Report.PageSettings.Watermarks.OfType<Telerik.Reporting.TextWatermark>().Single();
+
+                    MainFormFixture.WithDialog<PrintSettingsDlg>(styles =>
+                    {
+                        var list = Find<RadListControl>(styles, "ddStyles");
+                        list.SelectedIndex = 0;
+                        styleID = ((PrintStyle)list.SelectedItem.DataBoundItem).PrintStyleID;
+                        Find<RadColorBox>(styles, "cbColor").Value = System.Drawing.Color.Navy;
+                        Click(styles, "btOK");
+                    }, () => Click(dlg, "btPrintStyles"));
+                    dlg.Close();
+                }, () => _main.Call("btOpenReports_Click", null, null));
+            }
+            finally
+            {
+                QuickCalcSettings.Default.WatermarkDefinition = watermark;
+            }
+
+            Assert.Contains(_main.Data.CurrentProject.Name, text);
+            Assert.Equal("DRAFT", mark.Text);
+            using (var db = _main.Data.GetNewEditContext(true, false))
+                Assert.Equal(System.Drawing.Color.Navy, QCReportHelper.StringToReportStyle(db.PrintStyles.AsEnumerable().Single(p => p.PrintStyleID == styleID).StyleString).Color);
+        }
+
+        [Fact]
+        public void PrintAttributesAreStoredWithTheProject()
+        {
+            MainFormFixture.WithDialog<PrintAttributesDlg>(dlg =>
+            {
+                var grid = Find<RadGridView>(dlg, "gvParameters");
+                grid.CurrentRow = grid.Rows.First(r => ((PrintParameter)r.DataBoundItem).ParameterType == ProjectAttributeType.String);
+                Find<RadTextBox>(dlg, "edValueString").Text = "Jane Roe";
+                dlg.Close();
+            }, () => ClickInSettings("btOpenPrintAttributes"));
+
+            using (var db = _main.Data.GetNewEditContext(true, false))
+                Assert.Contains(db.PrintParameters.Where(p => p.ProjectID == _main.Data.CurrentProject.ProjectID), p => p.Value == "Jane Roe");
+        }
+
+        [Fact]
+        public void PrintStylesOpenFromTheSettings()
+        {
+            int listed = -1;
+            MainFormFixture.WithDialog<PrintSettingsDlg>(dlg =>
+            {
+                listed = Find<RadListControl>(dlg, "ddStyles").Items.Count;
+                dlg.Close();
+            }, () => ClickInSettings("btOpenPrintStyles"));
+
+            Assert.Equal(_main.Data.PrintStyles.Count, listed);
+        }
+
+        [Fact]
+        public void ValueFormulaRelationRecalculatesThePrices()
+        {
+            var position = AddElementWithPosition("0601").ElementPositions.Single().Position;
+            position.PriceOtherFactorString = "2*5";
+            position.PriceOther = 1;
+            _main.Data.UpdateEntityInDb(position);
+
+            MainFormFixture.WithDialog<CalcStringValueRelationDlg>(dlg => Click(dlg, "btOK"),
+                () => _main.Call("btChangeValueCalcStringRelationShip_Click", null, null));
+
+            using (var db = _main.Data.GetNewEditContext(true, false))
+                Assert.Equal(10, db.Positions.Where(p => p.ProjectID == position.ProjectID).AsEnumerable().Single(p => p.PositionID == position.PositionID).PriceOther);
+        }
+
+        [Fact]
+        public void ConditionAddedToAnElementPositionIsStored()
+        {
+            var element = AddElementWithPosition("0701");
+            var variable = new Variable { VariableName = "H", Value = 3 };
+            variable.SetProject(_main.Data.CurrentProject);
+            variable.SetParentItem(element);
+            _main.Data.CurrentProject.Variables.Add(variable);
+            _main.Data.AddEntityToDb(variable);
+            element.RefreshVariableList();
+            var link = element.ElementPositions.Single();
+            // the element chosen elsewhere, then its position clicked in the element's positions
+            _main.Call("OnExternalSelectionRequest", null, new QCDatabase.QCSelectionEventArgs(new System.Collections.Generic.List<QCDatabase.QCDbItem> { element }));
+            var positions = _main.Field<RadGridView>("gvProjectElementPositions");
+            positions.Focus();
+            positions.CurrentRow = positions.Rows.Single(r => r.DataBoundItem == link);
+            _main.Call("gvProjectElementPositions_SelectionChanged", positions, EventArgs.Empty);
+            var grid = Find<RadPropertyGrid>(_main.Field<ElementCtrl>("elePropCtrl"), "pgElement");
+            grid.SelectedGridItem = grid.Items["Conditions"];
+            Assert.True(grid.BeginEdit());
+            var select = ((RadElement)grid.ActiveEditor.EditorElement).Children[2].Children.OfType<RadButtonElement>().Single(b => b.Name == "defaultButton");
+
+            MainFormFixture.WithDialog<QCDatabase.Dialogs.VarConditionsDlg>(dlg =>
+            {
+                Find<RadDropDownList>(dlg, "ddVariable").SelectedIndex = 0;
+                Click(dlg, "btAddCondition");
+                Click(dlg, "btClose");
+            }, () => select.PerformClick());
+
+            using (var db = _main.Data.GetNewEditContext(true, false))
+                Assert.True(db.ElementPositions.Where(ep => ep.ProjectID == link.ProjectID).AsEnumerable().Single(ep => ep.ElementHasPositionID == link.ElementHasPositionID).UseConditions);
+        }
+
+        [Fact]
+        public void FilterShowsOnlyTheElementsPositions()
+        {
+            var element = AddElementWithPosition("0301");
+            var grid = _main.Field<RadGridView>("gvProjectElements");
+            var item = new RadMenuItem { Tag = grid };
+            foreach (var row in grid.Rows)
+                row.IsSelected = row.DataBoundItem == element;
+
+            _main.Call("cmd_FilterElementPositionsInPositionTable", item, null);
+
+            var filter = (CompositeFilterDescriptor)_main.Field<RadGridView>("gvCataloguePositions").FilterDescriptors.Single();
+            Assert.Equal("0301", filter.FilterDescriptors.Cast<FilterDescriptor>().Single().Value);
+        }
+    
+        [Fact]
+        public void ExcelExportOfTheEstimateIsRefusedInTheDemo()
+        {
+            AddElementWithPosition("0801");
+            _main.Call("btOpenEstimate_Click", null, null);
+            var lv = _main.Field<LVDlg>("lvDlg");
+            try
+            {
+                Assert.True(lv.Visible);
+                string shown = MessagesOf(() => Click(lv, "btExportLV"));
+
+                Assert.Equal(Resources.Title_Info + ";", shown);
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is FileDialog || f.GetType().Name.Contains("FileDialog"));
+            }
+            finally
+            {
+                lv.Hide();
+            }
+        }
+
+        [Fact]
+        public void ProjectExportIsRefusedInTheDemo()
+        {
+            string shown = null;
+            MainFormFixture.WithDialog<ProjectManagementDlg>(dlg =>
+            {
+                shown = MessagesOf(() => Click(dlg, "btExport"));
+                dlg.Close();
+            }, () => _main.Call("btManagePrjCat_Click", null, null));
+
+            Assert.Equal(Resources.Title_Info + ";", shown);
+        }
+
+        [Fact]
+        public void VariableAddedInTheDialogBelongsToTheProject()
+        {
+            string name = "V" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var inputs = new System.Collections.Generic.Queue<string>(new[] { name, "Height" });
+            Answering<InputDialog>(input =>
+            {
+                Find<Control>(input, "tbValue").Text = inputs.Dequeue();
+                Click(input, "btOK");
+            }, () => Answering<CalcMassDlg>(calc =>
+            {
+                Find<Control>(calc, "tbCalcString").Text = "2*3";
+                ((IButtonControl)Find<Control>(calc, "btOK")).PerformClick();
+            }, () => MainFormFixture.WithDialog<VariablesDlg>(dlg =>
+            {
+                var vars = Find<VarMgmtCtrl>(dlg, "varCtrl");
+                ((RadMenuItem)typeof(VarMgmtCtrl).GetField("btAddVar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(vars)).PerformClick();
+                Click(dlg, "btClose");
+            }, () => _main.Call("btEditVariables_Click", null, null))));
+
+            using (var db = _main.Data.GetNewEditContext(true, false))
+                Assert.Equal(6, db.Variables.Where(v => v.ProjectID == _main.Data.CurrentProject.ProjectID).AsEnumerable().Single(v => v.VariableName == name).Value);
+        }
+
+        [Fact]
+        public void ElementChosenElsewhereShowsInThePropertiesWindow()
+        {
+            var element = AddElementWithPosition("0401");
+
+            _main.Call("OnExternalSelectionRequest", null, new QCDatabase.QCSelectionEventArgs(new System.Collections.Generic.List<QCDatabase.QCDbItem> { element }));
+
+            Assert.Equal(new[] { element }, _main.Field<ElementCtrl>("elePropCtrl").CurrentItems);
+        }
+
+        [Fact]
+        public void UnusedElementVariableIsRemoved()
+        {
+            var element = AddElementWithPosition("0501");
+            var link = element.ElementPositions.Single();
+            link.FactorString = "{L}*3";
+            _main.Data.UpdateEntityInDb(link);
+            foreach (string name in new[] { "L", "U" })
+            {
+                var variable = new Variable { VariableName = name, Value = 1 };
+                variable.SetProject(_main.Data.CurrentProject);
+                variable.SetParentItem(element);
+                _main.Data.CurrentProject.Variables.Add(variable);
+                _main.Data.AddEntityToDb(variable);
+            }
+            element.RefreshVariableList();
+            var grid = _main.Field<RadGridView>("gvProjectElements");
+            foreach (var row in grid.Rows)
+                row.IsSelected = row.DataBoundItem == element;
+
+            Answering<RadMessageBoxForm>(box => box.DialogResult = DialogResult.Yes,
+                () => _main.Call("cmd_RemoveUnusedElementVariables", new RadMenuItem { Tag = grid }, null));
+
+            using (var db = _main.Data.GetNewEditContext(true, false))
+                Assert.Equal(new[] { "L" }, db.Variables.Where(v => v.ProjectID == element.ProjectID).AsEnumerable().Where(v => v.ParentID == element.ElementID).Select(v => v.VariableName));
+        }
+    }
+}
