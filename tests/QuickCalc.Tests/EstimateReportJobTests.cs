@@ -59,6 +59,28 @@ namespace QuickCalc.Tests
             return captions;
         }
 
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+
+        /// <summary>Runs the action while a timer answers the file dialog it opens with the given file.</summary>
+        private static void ChoosingFile(string file, Action action)
+        {
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !(f is RadForm) && f.AcceptButton is Button);
+                    if (dlg == null) return;
+                    timer.Stop();
+                    // the file name box: the one combo box that takes typing
+                    Descendants(dlg).OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                    dlg.AcceptButton.PerformClick();
+                };
+                timer.Start();
+                action();
+            }
+        }
+
         /// <summary>An element with one position (without building step) in the window's project.</summary>
         private Element AddElementWithPosition(string number)
         {
@@ -362,6 +384,41 @@ namespace QuickCalc.Tests
 
             using (var db = _main.Data.GetNewEditContext(true, false))
                 Assert.Equal(new[] { "L" }, db.Variables.Where(v => v.ProjectID == element.ProjectID).AsEnumerable().Where(v => v.ParentID == element.ElementID).Select(v => v.VariableName));
+        }
+    
+        [Fact]
+        public void ProjectFileIsImportedUnderANewName()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".qpz");
+            Assert.True(QCDBIO.IOXML.ExportProjectToXML(_main.Data.CurrentProject, file, _main.Data.ConnectionString));
+            string name = "Imported " + Guid.NewGuid();
+
+            MainFormFixture.WithDialog<ProjectManagementDlg>(dlg =>
+            {
+                Answering<RadMessageBoxForm>(box => box.DialogResult = DialogResult.OK,
+                    () => Answering<InputDialog>(input =>
+                    {
+                        Find<Control>(input, "tbValue").Text = name;
+                        Click(input, "btOK");
+                    }, () => ChoosingFile(file, () => Click(dlg, "btImport"))));
+                dlg.Close();
+            }, () => _main.Call("btManagePrjCat_Click", null, null));
+
+            using (var db = _main.Data.GetNewEditContext(true, false))
+                Assert.Single(db.Projects.Where(p => p.Name == name));
+        }
+
+        [Fact]
+        public void RevuPasteIsNotOfferedInTheDemo()
+        {
+            bool? offered = null;
+            MainFormFixture.WithDialog<CalcMassDlg>(dlg =>
+            {
+                offered = Find<Control>(dlg, "btPasteExternal").Visible;
+                dlg.Close();
+            }, () => _main.Call("miProjectElementValueMultiplicator_Click", null, null));
+
+            Assert.False(offered);
         }
     }
 }
