@@ -135,7 +135,8 @@ namespace QuickCalc
                             row.IsSelected = true;
                     }
                 }
-                gv.TableElement.VScrollBar.Value = status.ScrollValue;
+                // The grid may reach less far now (fewer rows, not laid out yet).
+                gv.TableElement.VScrollBar.Value = Math.Min(status.ScrollValue, gv.TableElement.VScrollBar.Maximum);
             }
             finally
             {

@@ -420,5 +420,49 @@ namespace QuickCalc.Tests
 
             Assert.False(offered);
         }
+    
+        [Fact]
+        public void ExportedElementIsImportedIntoTheCatalogue()
+        {
+            var element = AddElementWithPosition("0901");
+            element.NameColumn = "Wall " + Guid.NewGuid();
+            _main.Data.UpdateEntityInDb(element);
+            var grid = _main.Field<RadGridView>("gvProjectElements");
+            foreach (var row in grid.Rows)
+                row.IsSelected = row.DataBoundItem == element;
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".qce");
+
+            Answering<RadMessageBoxForm>(box => box.Close(),
+                () => ChoosingFile(file, () => _main.Call("miProjectElementExport_Click", null, null)));
+            MainFormFixture.WithDialog<ImportElementDlg>(dlg =>
+            {
+                Click(dlg, "btStartImport");
+                dlg.Close();
+            }, () => ChoosingFile(file, () => _main.Call("btCatalogueImportElements_Click", null, null)));
+
+            using (var db = _main.Data.GetNewEditContext(true, false))
+                Assert.Single(db.Elements.Where(e => e.ProjectID == _main.Data.CurrentCatalogue.ProjectID && e.NameColumn == element.NameColumn));
+        }
+    
+        /// <summary>The project list left scrolled to its end opens again, though it reaches less far before it is shown.</summary>
+        [Fact]
+        public void ProjectListOpensAgainAfterItWasScrolledToItsEnd()
+        {
+            MainFormFixture.WithDialog<ProjectManagementDlg>(dlg =>
+            {
+                var scroll = Find<RadGridView>(dlg, "gvProjects").TableElement.VScrollBar;
+                scroll.Value = scroll.Maximum;
+                dlg.Close();
+            }, () => _main.Call("btManagePrjCat_Click", null, null));
+            bool opened = false;
+
+            MainFormFixture.WithDialog<ProjectManagementDlg>(dlg =>
+            {
+                opened = true;
+                dlg.Close();
+            }, () => _main.Call("btManagePrjCat_Click", null, null));
+
+            Assert.True(opened);
+        }
     }
 }
