@@ -126,15 +126,25 @@ namespace QuickCalc.Tests
         }
 
         [Fact]
-        public void ConstraintsDialogSetsTheWindowsConstraintFlag()
+        public void ConstraintsSwitchedOnInTheDialogShowInTheWindow()
         {
-            MainFormFixture.WithDialog<ConstraintsDlg>(dlg =>
+            var active = _main.Field<RadCheckBoxElement>("cbProjectContraintsActive");
+            try
             {
-                _main.Data.CurrentProject.ConstraintsActive = !_main.Data.CurrentProject.ConstraintsActive;
-                dlg.Close();
-            }, () => _main.Call("btPrjConstraintsRibbonBar_Click", null, null));
+                MainFormFixture.WithDialog<ConstraintsDlg>(dlg =>
+                {
+                    Find<RadCheckBox>(dlg, "cbConstraintsActive").Checked = true;
+                    Click(dlg, "btOK");
+                }, () => _main.Call("btPrjConstraintsRibbonBar_Click", null, null));
 
-            Assert.Equal(_main.Data.CurrentProject.ConstraintsActive, _main.Field<RadCheckBoxElement>("cbProjectContraintsActive").Checked);
+                Assert.True(active.Checked);
+                using (var db = _main.Data.GetNewEditContext(true, false))
+                    Assert.True(db.Projects.Find(_main.Data.CurrentProject.ProjectID).ConstraintsActive);
+            }
+            finally
+            {
+                active.Checked = false;
+            }
         }
 
         [Fact]
