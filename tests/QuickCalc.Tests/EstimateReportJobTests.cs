@@ -102,9 +102,9 @@ namespace QuickCalc.Tests
         }
 
         [Fact]
-        public void EstimateListsTheProjectsPositionsUnderANewBuildingStep()
+        public void EstimateListsThePositionsAndLeadsToTheirElements()
         {
-            AddElementWithPosition("0201");
+            var element = AddElementWithPosition("0201");
             bool modal = QuickCalcSettings.Default.LVDialogOpenModal;
             QuickCalcSettings.Default.LVDialogOpenModal = true;
             try
@@ -112,12 +112,19 @@ namespace QuickCalc.Tests
                 string listed = null;
                 MainFormFixture.WithDialog<LVDlg>(dlg =>
                 {
-                    listed = string.Join("|", Find<RadGridView>(dlg, "gvLV").Rows.Select(r => r.Cells["LBPosNumber"].Value));
-                    dlg.Close();
+                    var list = Find<RadGridView>(dlg, "gvLV");
+                    listed = string.Join("|", list.Rows.Select(r => r.Cells["LBPosNumber"].Value));
+                    // the position's elements, one of them picked by a double click: it is selected in the main window
+                    list.CurrentRow = list.Rows.First(r => (string)r.Cells["LBPosNumber"].Value == "0201");
+                    MainFormFixture.WithDialog<ElementDetailsListDlg>(details =>
+                        typeof(ElementDetailsListDlg).GetMethod("GvElements_CellDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(details, new object[] { null, null }),
+                        () => Click(dlg, "btEstimatesShowPositionInfo"));
+                    if (dlg.Visible) dlg.Close();
                 }, () => _main.Call("btOpenEstimate_Click", null, null));
 
                 Assert.Contains("0201", listed);
                 Assert.All(_main.Data.CurrentProject.Positions, p => Assert.NotNull(p.BuildingStepRow));
+                Assert.Same(element, _main.Field<RadGridView>("gvProjectElements").CurrentRow.DataBoundItem);
             }
             finally
             {
