@@ -542,8 +542,10 @@ namespace QuickCalc
 				_CurData.RemoveEntitiesFromDb(deletedSets);
 			if (_workPos.PositionsPrices.Count > 0)
 				_CurData.UpdateEntitiesInDb(_workPos.PositionsPrices.ToList());
-			_CurData.UpdateEntityInDb(_workPos, _prjRow);
+			// Cleared before the save, whose data-changed event lets the main window switch this
+			// dialog to its current position again.
 			IsChanged = false;
+			_CurData.UpdateEntityInDb(_workPos, _prjRow);
 		}
 
 		private void btCancel_Click(object sender, EventArgs e)

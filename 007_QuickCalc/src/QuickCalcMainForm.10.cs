@@ -340,7 +340,7 @@ namespace QuickCalc
                 // With the active-only option on, the IsActive filter is only applied while the
                 // elements window is active. It is removed when an inactive position is being
                 // worked on in the positions or properties window, so that position stays visible.
-                if (Properties.QuickCalcSettings.Default.ElePos_OnlyShowActive_Catalogue)
+                if (Properties.QuickCalcSettings.Default.ElePos_OnlyShowActive_Project)
                 {
                     if (dockMain.ActiveWindow == winProjectElementPositions && currentProjectElementPosition.IsInActive)
                     {

@@ -249,7 +249,7 @@ namespace QuickCalc
 			nameCd.LogicalOperator = FilterLogicalOperator.And;
 			foreach (var tt in toSearch)
 			{
-				if(searchFactor == true && tt.StartsWith("?") == false)
+				if(searchFactor == false || tt.StartsWith("?") == false)
 					nameCd.FilterDescriptors.Add(new FilterDescriptor("Name", FilterOperator.Contains, tt));
 			}
 			if (nameCd.FilterDescriptors.Count() > 0)
@@ -262,7 +262,7 @@ namespace QuickCalc
 				noteCd.LogicalOperator = FilterLogicalOperator.And;
 				foreach (var tt in toSearch)
 				{
-					if (searchFactor == true && tt.StartsWith("?") == false)
+					if (searchFactor == false || tt.StartsWith("?") == false)
 						noteCd.FilterDescriptors.Add(new FilterDescriptor("Note", FilterOperator.Contains, tt));
 				}
 				if (noteCd.FilterDescriptors.Count() > 0)
