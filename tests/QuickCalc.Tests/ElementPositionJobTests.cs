@@ -68,7 +68,7 @@ namespace QuickCalc.Tests
         private Position AddCataloguePosition(string number)
         {
             var data = _main.Data;
-            var position = new Position { PositionNumber = number, Name = number.ToLower() };
+            var position = new Position { PositionNumber = number, Name = "catalogue " + number };
             position.SetProject(data.CurrentCatalogue);
             data.AddEntityToDb(position);
             _cataloguePositions.Add(position);
@@ -191,9 +191,9 @@ namespace QuickCalc.Tests
             text.Text = "rough plaster";
             _main.Call("tbProjectElementText_Leave", null, null);
 
-            var optional = Control<RadCheckBox>("cbProjectElementIsOptional");
-            _main.Form.Activate();
-            optional.Focus();
+            // the element's context menu holds the window's check box
+            var optional = _main.Field<RadContextMenu>("cmProjectElements").Items.OfType<RadMenuHostItem>().Select(i => i.HostedControl).OfType<RadCheckBox>()
+                .Single(c => c.Text == Control<RadCheckBox>("cbProjectElementIsOptional").Text);
             optional.Checked = true;
 
             var stored = Stored(db => db.Elements.Where(e => e.ElementID == element.ElementID)).Single();
@@ -357,6 +357,62 @@ namespace QuickCalc.Tests
 
             Assert.Equal("#NUM2", Control<RadTextBox>("tbProjectElementSearch").Text);
             Assert.Equal(new[] { elements[1] }, Shown());
+        }
+        [Fact]
+        public void QuotedSearchMatchesWholeNamesAndPositionSearchWholeNumbers()
+        {
+            AddElements("qwall", "qwallpaper");
+            var search = Control<RadTextBox>("tbProjectElementSearch");
+
+            search.Text = "\"qwall\"";
+            Assert.Equal(new[] { "qwall" }, Shown().Select(e => e.Name));
+
+            search.Text = "#QWALL";
+            Assert.Equal(new[] { "qwall" }, Shown().Select(e => e.Name));
+            search.Clear();
+        }
+
+        [Fact]
+        public void ReplacedPositionTakesANewFactorWhenTheOldIsNotKept()
+        {
+            var elements = AddElements("newf1");
+            AddCataloguePosition("NEWFCAT");
+            Control<RadTextBox>("tbProjectElementSearch").Text = "#NEWF1";
+            Elements.SelectAll();
+
+            Answering(() => _main.Call("miProjectElementEditPositions_Replace_Click", null, null), Yes, No, Calculator("5"));
+
+            var link = StoredLinks(elements[0]).Single();
+            Assert.Equal("NEWFCAT", link.Position.PositionNumber);
+            Assert.Equal(5, link.Factor);
+        }
+
+        [Fact]
+        public void CataloguePositionOfTheSameNumberReplacesTheProjectPosition()
+        {
+            var element = AddElements("same1")[0];
+            AddCataloguePosition("SAME1");
+            Answering(() => _main.Call("btProjectElementPositionReplace_Click", null, null), Yes);
+
+            var position = Stored(db => db.Positions.Where(p => p.ProjectID == element.ProjectID && p.PositionNumber == "SAME1")).Single();
+            Assert.Equal("catalogue SAME1", position.Name);
+            Assert.Equal(position.PositionID, StoredLinks(element).Single().Position.PositionID);
+        }
+
+        [Fact]
+        public void DeactivationLeavesOtherElementsWhenTheChoiceIsCancelled()
+        {
+            var elements = AddElements("can1", "can2");
+            Current = elements[1];
+            AddCataloguePosition("CAN1");
+            _main.Call("btProjectElementPositionInsertRootPosition_Click", null, null);
+            Current = elements[0];
+
+            Answering(() => Control<RadCheckBox>("cbProjectElementPositionActive").Checked = false,
+                (typeof(ElementListDlg), f => f.DialogResult = DialogResult.Cancel));
+
+            Assert.True(StoredLinks(elements[0]).Single().PosInActive);
+            Assert.False(StoredLinks(elements[1]).Single(ep => ep.Position.PositionNumber == "CAN1").PosInActive);
         }
     }
 }
