@@ -297,18 +297,25 @@ namespace QuickCalc.Tests
             Assert.Equal(new[] { "INS1", "INSCAT" }, StoredLinks(element).Select(ep => ep.Position.PositionNumber));
         }
 
+        /// <summary>
+        /// Two elements (name1, name2) of which the second uses the first one's position too; the
+        /// first one's position is deactivated, the choice of the other elements answered.
+        /// </summary>
+        private Element[] DeactivateSharedPosition(string name, Action<Form> choice)
+        {
+            var elements = AddElements(name + "1", name + "2");
+            Current = elements[1];
+            AddCataloguePosition(name.ToUpper() + "1");
+            _main.Call("btProjectElementPositionInsertRootPosition_Click", null, null);
+            Current = elements[0];
+            Answering(() => Control<RadCheckBox>("cbProjectElementPositionActive").Checked = false, (typeof(ElementListDlg), choice));
+            return elements;
+        }
+
         [Fact]
         public void ElementPositionDeactivatedHereAndInTheChosenElements()
         {
-            var elements = AddElements("act1", "act2");
-            // the second element uses the first one's position too
-            Current = elements[1];
-            AddCataloguePosition("ACT1");
-            _main.Call("btProjectElementPositionInsertRootPosition_Click", null, null);
-            Current = elements[0];
-
-            Answering(() => Control<RadCheckBox>("cbProjectElementPositionActive").Checked = false,
-                (typeof(ElementListDlg), f => ((IButtonControl)f.Controls.Find("btOK", true)[0]).PerformClick()));
+            var elements = DeactivateSharedPosition("act", f => ((IButtonControl)f.Controls.Find("btOK", true)[0]).PerformClick());
 
             Assert.True(StoredLinks(elements[0]).Single().PosInActive);
             Assert.True(StoredLinks(elements[1]).Single(ep => ep.Position.PositionNumber == "ACT1").PosInActive);
@@ -402,14 +409,7 @@ namespace QuickCalc.Tests
         [Fact]
         public void DeactivationLeavesOtherElementsWhenTheChoiceIsCancelled()
         {
-            var elements = AddElements("can1", "can2");
-            Current = elements[1];
-            AddCataloguePosition("CAN1");
-            _main.Call("btProjectElementPositionInsertRootPosition_Click", null, null);
-            Current = elements[0];
-
-            Answering(() => Control<RadCheckBox>("cbProjectElementPositionActive").Checked = false,
-                (typeof(ElementListDlg), f => f.DialogResult = DialogResult.Cancel));
+            var elements = DeactivateSharedPosition("can", f => f.DialogResult = DialogResult.Cancel);
 
             Assert.True(StoredLinks(elements[0]).Single().PosInActive);
             Assert.False(StoredLinks(elements[1]).Single(ep => ep.Position.PositionNumber == "CAN1").PosInActive);
