@@ -266,6 +266,18 @@ namespace QuickCalc.Tests
         }
 
         [Fact]
+        public void F5TakesTheFactorOfTheNextElementPosition()
+        {
+            var element = AddElements("next1")[0];
+            AddCataloguePosition("NEXTCAT");
+            _main.Call("btProjectElementPositionInsertRootPosition_Click", null, null);
+
+            _main.Call("gvProjectElementPositions_KeyUp", null, new KeyEventArgs(Keys.F5));
+
+            Assert.Equal(new[] { "2", "2" }, StoredLinks(element).Select(ep => ep.FactorString));
+        }
+
+        [Fact]
         public void ElementPositionReplacedByTheCataloguePosition()
         {
             var element = AddElements("rep1")[0];
