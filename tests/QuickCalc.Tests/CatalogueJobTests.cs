@@ -13,7 +13,7 @@ namespace QuickCalc.Tests
 {
     /// <summary>The catalogue's elements and positions, as the main window's buttons and menus work on them.</summary>
     [Collection("MainForm")]
-    public class CatalogueJobTests
+    public class CatalogueJobTests : IClassFixture<MainFormFixture>
     {
         private readonly MainFormFixture _main;
 

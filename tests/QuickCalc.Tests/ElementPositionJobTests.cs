@@ -15,7 +15,7 @@ namespace QuickCalc.Tests
     /// handlers on elements the test adds to the window's project (and takes out again).
     /// </summary>
     [Collection("MainForm")]
-    public class ElementPositionJobTests : IDisposable
+    public class ElementPositionJobTests : IClassFixture<MainFormFixture>, IDisposable
     {
         private readonly MainFormFixture _main;
         private readonly List<Guid> _added = new List<Guid>();

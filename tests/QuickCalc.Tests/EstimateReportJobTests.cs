@@ -12,7 +12,7 @@ namespace QuickCalc.Tests
 {
     /// <summary>The estimate, its side windows, the reports and the exports, as the main window opens them.</summary>
     [Collection("MainForm")]
-    public class EstimateReportJobTests
+    public class EstimateReportJobTests : IClassFixture<MainFormFixture>
     {
         private readonly MainFormFixture _main;
 

@@ -15,7 +15,7 @@ namespace QuickCalc.Tests
 {
     /// <summary>The main window's frame: start, database, settings, layout, themes, language and menus.</summary>
     [Collection("MainForm")]
-    public class FrameJobTests
+    public class FrameJobTests : IClassFixture<MainFormFixture>
     {
         private readonly MainFormFixture _main;
 
@@ -103,12 +103,14 @@ namespace QuickCalc.Tests
         [Fact]
         public void StartFallsBackToTheFirstCatalogueWhenTheLastOneIsGone()
         {
-            string last = QuickCalcSettings.Default.LastUsedRootCatalogue;
+            string last = _main.Data.CurrentCatalogue.ProjectID.ToString();
             try
             {
                 QuickCalcSettings.Default.LastUsedRootCatalogue = Guid.NewGuid().ToString();
+                // the first as the database gives them now (loading one stores it again)
+                var first = _main.Data.GetAllProjects(ProjectTypes.Catalogue).First().ProjectID;
                 _main.Call("LoadLastUsedDBEntries");
-                Assert.Equal(_main.Data.GetAllProjects(ProjectTypes.Catalogue).First().ProjectID, _main.Data.CurrentCatalogue.ProjectID);
+                Assert.Equal(first, _main.Data.CurrentCatalogue.ProjectID);
             }
             finally
             {

@@ -85,10 +85,10 @@ namespace QuickCalc.Tests
     }
 
     [CollectionDefinition("MainForm")]
-    public class MainFormCollection : ICollectionFixture<MainFormFixture> { }
+    public class MainFormCollection { }
 
     [Collection("MainForm")]
-    public class MainFormTests
+    public class MainFormTests : IClassFixture<MainFormFixture>
     {
         private readonly MainFormFixture _main;
 

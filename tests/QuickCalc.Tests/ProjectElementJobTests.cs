@@ -17,7 +17,7 @@ namespace QuickCalc.Tests
     /// fixture's project; the elements a test makes are deleted after it (the demo allows few).
     /// </summary>
     [Collection("MainForm")]
-    public class ProjectElementJobTests : IDisposable
+    public class ProjectElementJobTests : IClassFixture<MainFormFixture>, IDisposable
     {
         private readonly MainFormFixture _main;
         private readonly List<Element> _before;

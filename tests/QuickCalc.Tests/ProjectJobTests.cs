@@ -13,7 +13,7 @@ namespace QuickCalc.Tests
 {
     /// <summary>Projects, catalogues and their master data, from the main window's ribbon.</summary>
     [Collection("MainForm")]
-    public class ProjectJobTests
+    public class ProjectJobTests : IClassFixture<MainFormFixture>
     {
         private readonly MainFormFixture _main;
         private static int _names;
