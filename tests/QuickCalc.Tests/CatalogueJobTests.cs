@@ -8,6 +8,7 @@ using QCDatabase.Entities;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Xunit;
+using static QuickCalc.Tests.MainFormFixture;
 
 namespace QuickCalc.Tests
 {
@@ -22,49 +23,6 @@ namespace QuickCalc.Tests
         private Project Catalogue => _main.Data.CurrentCatalogue;
 
         private RadGridView Elements => _main.Field<RadGridView>("gvCatalogueElements");
-
-        private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
-
-        private static void Click(Control parent, string name) => Find<RadButton>(parent, name).PerformClick();
-
-        // Runs the action while every form of type T it opens is answered in turn.
-        private static void AnswerAll<T>(Action<T> answer, Action action, Func<T, bool> which = null) where T : Form
-        {
-            var answered = new HashSet<Form>();
-            using (var timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    var dlg = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !answered.Contains(f) && (which == null || which(f)));
-                    if (dlg == null) return;
-                    answered.Add(dlg);
-                    answer(dlg);
-                };
-                timer.Start();
-                action();
-            }
-        }
-
-        private static object Member(object owner, string name)
-        {
-            for (var type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                var field = type.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-                if (field != null) return field.GetValue(owner);
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
-        }
-
-        // Runs the action while the file dialogs it opens are answered with the path.
-        private static void ChooseFile(string path, Action action)
-        {
-            AnswerAll<Form>(form =>
-            {
-                var dialog = Member(form, "owner");
-                ((Control)Member(dialog, "fileNameComboBox")).Text = path;
-                ((Button)Member(dialog, "openSaveButton")).PerformClick();
-            }, action, form => form.GetType().Namespace == "System.Windows.Forms");
-        }
 
         private static void Yes(RadMessageBoxForm box) => Click(box, "radMessageBoxButtonYes");
 

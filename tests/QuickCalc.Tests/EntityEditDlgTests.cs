@@ -6,6 +6,7 @@ using QCDatabase;
 using QCDatabase.Entities;
 using Telerik.WinControls.UI;
 using Xunit;
+using static QuickCalc.Tests.MainFormFixture;
 
 namespace QuickCalc.Tests
 {
@@ -37,8 +38,6 @@ namespace QuickCalc.Tests
                 action();
             }
         }
-
-        internal static void Click(Form form, string button) => ((RadButton)form.Controls.Find(button, true).Single()).PerformClick();
 
         private bool Stored(Unit unit)
         {

@@ -7,6 +7,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
 using Xunit;
+using static QuickCalc.Tests.MainFormFixture;
 
 namespace QuickCalc.Tests
 {
@@ -18,67 +19,20 @@ namespace QuickCalc.Tests
 
         public EstimateReportJobTests(MainFormFixture main) => _main = main;
 
-        private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
-
-        private static void Click(Control parent, string name) => Find<RadButton>(parent, name).PerformClick();
-
         /// <summary>A click on a button of the backstage, which is not on screen.</summary>
         private void ClickInSettings(string button) =>
             typeof(SettingsCtrl).GetMethod(button + "_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(_main.Field<SettingsCtrl>("QCSettings"), new object[] { null, EventArgs.Empty });
-
-        /// <summary>
-        /// Runs the action while a timer answers every form of type T that shows up, each one once
-        /// (dialogs opened in turn, or from within another dialog).
-        /// </summary>
-        private static void Answering<T>(Action<T> answer, Action action) where T : Form
-        {
-            var answered = new System.Collections.Generic.HashSet<Form>();
-            using (var timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    var dlg = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !answered.Contains(f));
-                    if (dlg == null) return;
-                    answered.Add(dlg);
-                    answer(dlg);
-                };
-                timer.Start();
-                action();
-            }
-        }
 
         /// <summary>Closes the message boxes the action shows and returns their captions.</summary>
         private static string MessagesOf(Action action)
         {
             string captions = "";
-            Answering<RadMessageBoxForm>(box =>
+            AnswerAll<RadMessageBoxForm>(box =>
             {
                 captions += box.Text + ";";
                 box.Close();
             }, action);
             return captions;
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
-
-        /// <summary>Runs the action while a timer answers the file dialog it opens with the given file.</summary>
-        private static void ChoosingFile(string file, Action action)
-        {
-            using (var timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !(f is RadForm) && f.AcceptButton is Button);
-                    if (dlg == null) return;
-                    timer.Stop();
-                    // the file name box: the one combo box that takes typing
-                    Descendants(dlg).OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                    dlg.AcceptButton.PerformClick();
-                };
-                timer.Start();
-                action();
-            }
         }
 
         /// <summary>An element with one position (without building step) in the window's project.</summary>
@@ -347,11 +301,11 @@ namespace QuickCalc.Tests
         {
             string name = "V" + Guid.NewGuid().ToString("N").Substring(0, 6);
             var inputs = new System.Collections.Generic.Queue<string>(new[] { name, "Height" });
-            Answering<InputDialog>(input =>
+            AnswerAll<InputDialog>(input =>
             {
                 Find<Control>(input, "tbValue").Text = inputs.Dequeue();
                 Click(input, "btOK");
-            }, () => Answering<CalcMassDlg>(calc =>
+            }, () => AnswerAll<CalcMassDlg>(calc =>
             {
                 Find<Control>(calc, "tbCalcString").Text = "2*3";
                 ((IButtonControl)Find<Control>(calc, "btOK")).PerformClick();
@@ -396,7 +350,7 @@ namespace QuickCalc.Tests
             foreach (var row in grid.Rows)
                 row.IsSelected = row.DataBoundItem == element;
 
-            Answering<RadMessageBoxForm>(box => box.DialogResult = DialogResult.Yes,
+            AnswerAll<RadMessageBoxForm>(box => box.DialogResult = DialogResult.Yes,
                 () => _main.Call("cmd_RemoveUnusedElementVariables", new RadMenuItem { Tag = grid }, null));
 
             using (var db = _main.Data.GetNewEditContext(true, false))
@@ -412,12 +366,12 @@ namespace QuickCalc.Tests
 
             MainFormFixture.WithDialog<ProjectManagementDlg>(dlg =>
             {
-                Answering<RadMessageBoxForm>(box => box.DialogResult = DialogResult.OK,
-                    () => Answering<InputDialog>(input =>
+                AnswerAll<RadMessageBoxForm>(box => box.DialogResult = DialogResult.OK,
+                    () => AnswerAll<InputDialog>(input =>
                     {
                         Find<Control>(input, "tbValue").Text = name;
                         Click(input, "btOK");
-                    }, () => ChoosingFile(file, () => Click(dlg, "btImport"))));
+                    }, () => ChooseFile(file, () => Click(dlg, "btImport"))));
                 dlg.Close();
             }, () => _main.Call("btManagePrjCat_Click", null, null));
 
@@ -449,13 +403,13 @@ namespace QuickCalc.Tests
                 row.IsSelected = row.DataBoundItem == element;
             string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".qce");
 
-            Answering<RadMessageBoxForm>(box => box.Close(),
-                () => ChoosingFile(file, () => _main.Call("miProjectElementExport_Click", null, null)));
+            AnswerAll<RadMessageBoxForm>(box => box.Close(),
+                () => ChooseFile(file, () => _main.Call("miProjectElementExport_Click", null, null)));
             MainFormFixture.WithDialog<ImportElementDlg>(dlg =>
             {
                 Click(dlg, "btStartImport");
                 dlg.Close();
-            }, () => ChoosingFile(file, () => _main.Call("btCatalogueImportElements_Click", null, null)));
+            }, () => ChooseFile(file, () => _main.Call("btCatalogueImportElements_Click", null, null)));
 
             using (var db = _main.Data.GetNewEditContext(true, false))
                 Assert.Single(db.Elements.Where(e => e.ProjectID == _main.Data.CurrentCatalogue.ProjectID && e.NameColumn == element.NameColumn));

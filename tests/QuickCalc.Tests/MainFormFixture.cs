@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using QCDatabase;
 using QCDatabase.Entities;
 using QuickCalc.Properties;
+using Telerik.WinControls;
+using Telerik.WinControls.UI;
 using Xunit;
 
 namespace QuickCalc.Tests
@@ -77,6 +80,49 @@ namespace QuickCalc.Tests
                 action();
             }
         }
+
+        public static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
+
+        public static void Click(Control parent, string name) => Find<RadButton>(parent, name).PerformClick();
+
+        /// <summary>A click on a ribbon item, which focuses it first.</summary>
+        public static void Click(RadItem item)
+        {
+            item.Focus();
+            item.PerformClick();
+        }
+
+        public static IEnumerable<Control> Descendants(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+
+        /// <summary>
+        /// Runs the action while a timer answers every form of type T that shows up (and that
+        /// which takes), each one once, in turn.
+        /// </summary>
+        public static void AnswerAll<T>(Action<T> answer, Action action, Func<T, bool> which = null) where T : Form
+        {
+            var answered = new HashSet<Form>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var dlg = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !answered.Contains(f) && (which == null || which(f)));
+                    if (dlg == null) return;
+                    answered.Add(dlg);
+                    answer(dlg);
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        /// <summary>Runs the action while the file dialogs it opens are answered with the file.</summary>
+        public static void ChooseFile(string file, Action action) => AnswerAll<Form>(dlg =>
+        {
+            // the file name box: the one combo box that takes typing
+            Descendants(dlg).OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+            dlg.AcceptButton.PerformClick();
+        }, action, f => !(f is RadForm) && f.AcceptButton is Button);
 
         public void Dispose()
         {

@@ -9,6 +9,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Xunit;
 using static QuickCalc.Tests.EntityEditDlgTests;
+using static QuickCalc.Tests.MainFormFixture;
 
 namespace QuickCalc.Tests
 {

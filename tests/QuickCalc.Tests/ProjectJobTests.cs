@@ -8,6 +8,7 @@ using QuickCalc.Properties;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Xunit;
+using static QuickCalc.Tests.MainFormFixture;
 
 namespace QuickCalc.Tests
 {
@@ -19,35 +20,6 @@ namespace QuickCalc.Tests
         private static int _names;
 
         public ProjectJobTests(MainFormFixture main) => _main = main;
-
-        private static T Find<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
-
-        private static void Click(Control form, string button) => Find<RadButton>(form, button).PerformClick();
-
-        // A click on a ribbon item, which focuses it first.
-        private static void Click(RadItem item)
-        {
-            item.Focus();
-            item.PerformClick();
-        }
-
-        // Runs the action while every form of type T it opens is answered in turn.
-        private static void AnswerAll<T>(Action<T> answer, Action action) where T : Form
-        {
-            var answered = new HashSet<Form>();
-            using (var timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    var dlg = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !answered.Contains(f));
-                    if (dlg == null) return;
-                    answered.Add(dlg);
-                    answer(dlg);
-                };
-                timer.Start();
-                action();
-            }
-        }
 
         // Gives a name where the dialog proposes none and confirms.
         private static void Input(InputDialog input)
@@ -346,16 +318,6 @@ namespace QuickCalc.Tests
                 _main.Data.LoadProject(before);
             }
         }
-
-        // Answers a file dialog of the system with the given file.
-        private static void ChooseFile(string file, Action action) => AnswerAll<Form>(f =>
-        {
-            if (f.GetType().Assembly != typeof(Form).Assembly) return;
-            AllControls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-            ((Button)f.AcceptButton).PerformClick();
-        }, action);
-
-        private static IEnumerable<Control> AllControls(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(AllControls(x)));
 
         [Fact]
         public void ClassificationsGoFromTheCatalogueToTheProjectByFile()
