@@ -61,6 +61,10 @@ namespace QuickCalc
             _CommonAppDataDirectory = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\PRISATRO\\QuickCalc\\" + ProgramVersion.Major + "." + Branch + "\\";
             _AppDataDirectory = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\PRISATRO\\QuickCalc\\" + ProgramVersion.Major + "." + Branch + "\\";
             if (!Directory.Exists(_CommonAppDataDirectory)) Directory.CreateDirectory(_CommonAppDataDirectory);
+            // A shared folder without the defaults of new projects gets the ones shipped beside the
+            // program.
+            if (!File.Exists(_CommonAppDataDirectory + "Defaults.xml"))
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Defaults.xml"), _CommonAppDataDirectory + "Defaults.xml");
             // Migration runs only on the start that creates the per-user folder, so settings from
             // 1.0 or 2.0 are copied once.
             if (!Directory.Exists(_AppDataDirectory))
