@@ -1,4 +1,5 @@
 using System;
+using System.Data.Entity;
 using System.Linq;
 using System.Windows.Forms;
 using QCDatabase;
@@ -15,7 +16,7 @@ namespace QuickCalc.Tests
         public ProjectManagementDlgTests(DatabaseFixture fixture) => _data = fixture.Data;
 
         [Fact]
-        public void NewProjectIsStored()
+        public void NewProjectIsStoredWithTheDefaults()
         {
             string name = "New " + Guid.NewGuid();
             // as the main window sets it on start
@@ -38,7 +39,13 @@ namespace QuickCalc.Tests
             }
 
             using (var db = _data.GetNewEditContext(true, false))
-                Assert.Equal(ProjectTypes.Project, db.Projects.Single(p => p.Name == name).ProjectType);
+            {
+                var project = db.Projects.Single(p => p.Name == name);
+                Assert.Equal(ProjectTypes.Project, project.ProjectType);
+                // the defaults of Defaults.xml in the shared folder
+                Assert.Equal("False", db.ProjectAttributes.Single(a => a.ProjectID == project.ProjectID && a.Name == "GreenRoof").Value);
+                Assert.Equal("m²", db.Variables.Include(v => v.UnitRow).Where(v => v.ProjectID == project.ProjectID).ToList().Single(v => v.VariableName == "NFL").UnitRow.UnitString);
+            }
         }
     }
 }
