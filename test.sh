@@ -12,7 +12,10 @@ trap qc_db_stop EXIT
 # The tests keep the program's settings, folders and log in a fresh folder of their own.
 rm -rf .test-home
 export XDG_CONFIG_HOME="$PWD/.test-home/config" XDG_DATA_HOME="$PWD/.test-home/data"
-runner="$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
+# The runner runs from the tests' folder, so that this is the program's startup folder (where it
+# starts the remote-support stand-in from).
+cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* tests/QuickCalc.Tests/bin/Debug/net48/ || exit 1
+runner=tests/QuickCalc.Tests/bin/Debug/net48/xunit.console.exe
 xvfb-run -a -s "-screen 0 1600x1000x24" mono "$runner" tests/QuickCalc.Tests/bin/Debug/net48/QuickCalc.Tests.dll \
     -noshadow "$@" 2>&1 | tee .test-output.txt
 rc=${PIPESTATUS[0]}

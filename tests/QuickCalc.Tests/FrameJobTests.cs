@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -291,6 +292,25 @@ namespace QuickCalc.Tests
             _main.Form.Cursor = Cursors.WaitCursor;
             _main.Call("radButtonElement10_Click", null, null);
             Assert.Equal(Cursors.Default, _main.Form.Cursor);
+        }
+
+        [Fact]
+        public void RemoteSupportButtonStartsTheRemoteSupportProgram()
+        {
+            MainFormFixture.Click(_main.Field<RadItem>("btStartOnlineSupport"));
+
+            // Mono runs it: its file shows in the command line of the process
+            Process started = null;
+            for (int i = 0; i < 50 && started == null; i++, System.Threading.Thread.Sleep(100))
+                started = Process.GetProcesses().FirstOrDefault(p => CommandLine(p).Contains("TeamViewerQS_evviVan.exe"));
+            Assert.NotNull(started);
+            started.Kill();
+        }
+
+        private static string CommandLine(Process p)
+        {
+            try { return File.ReadAllText("/proc/" + p.Id + "/cmdline"); }
+            catch (IOException) { return ""; }
         }
 
         [Fact]
