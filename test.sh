@@ -1,14 +1,16 @@
 #!/bin/bash
-# Builds everything, starts the test database, runs the tests under Mono in xvfb and stops the
-# database again. Last line: "N passed, N failed"; exit code: the runner's.
+# Builds everything, starts the test database and the update-server stand-in, runs the tests under
+# Mono in xvfb and stops both again. Last line: "N passed, N failed"; exit code: the runner's.
 set -o pipefail
 cd "$(dirname "$0")"
 . ./db.sh
+. stubs/UpdateServer/server.sh
 export MONO_IOMAP=all
 dotnet build QuickCalc.sln -c Debug -nologo -v q || exit 1
 stubs/Win32/build.sh bin/Debug/net48 tests/QuickCalc.Tests/bin/Debug/net48 || exit 1
 qc_db_start QuickCalcTest || { echo "0 passed, 1 failed"; exit 1; }
-trap qc_db_stop EXIT
+trap 'qc_db_stop; qc_updates_stop' EXIT
+qc_updates_start || { echo "0 passed, 1 failed"; exit 1; }
 # The tests keep the program's settings, folders and log in a fresh folder of their own.
 rm -rf .test-home
 export XDG_CONFIG_HOME="$PWD/.test-home/config" XDG_DATA_HOME="$PWD/.test-home/data"

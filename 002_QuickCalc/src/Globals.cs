@@ -36,8 +36,8 @@ namespace QuickCalc
         private UpdateInfo _QCUpdateInfo;
         #endregion
 
-        public const string UpdateInfoRemoteFileInternal = "https://updates.example/fileadmin/Download/Internal3.0/build.inf";
-        public const string UpdateInfoRemoteFileRelease = "https://updates.example/fileadmin/Download/Release3.0/build.inf";
+        public static string UpdateInfoRemoteFileInternal => Settings.Default.UpdateServer + "/fileadmin/Download/Internal3.0/build.inf";
+        public static string UpdateInfoRemoteFileRelease => Settings.Default.UpdateServer + "/fileadmin/Download/Release3.0/build.inf";
         public static Cursor QCWaitCursor;
 
         #region Constructors
@@ -309,7 +309,7 @@ namespace QuickCalc
                 {
                     var logConnectionString = new SqlConnectionStringBuilder(QCConnectionString);
                     logConnectionString.Remove("Password");
-                    var u = new Uri($@"https://updates.example/activation/logexception.php?key={Helpers.EncodeHTML(_Activation.SerialNumber)}&version={Helpers.EncodeHTML(ProgramVersion.ToString())}&constring={Helpers.EncodeHTML(logConnectionString.ConnectionString)}&message={Helpers.EncodeHTML(origDescription)}&exception={Helpers.EncodeHTML(description)}");
+                    var u = new Uri($@"{Settings.Default.UpdateServer}/activation/logexception.php?key={Helpers.EncodeHTML(_Activation.SerialNumber)}&version={Helpers.EncodeHTML(ProgramVersion.ToString())}&constring={Helpers.EncodeHTML(logConnectionString.ConnectionString)}&message={Helpers.EncodeHTML(origDescription)}&exception={Helpers.EncodeHTML(description)}");
                     var res = GetWebResponseString(u, 3000);
                 }
                 catch (Exception ex)

@@ -28,6 +28,9 @@ namespace QuickCalc {
             this.btDownload.Enabled = updateInfo.IsUpdateAvailable;
             if (updateInfo.IsUpdateAvailable)
                 this.lUpdateStatus.Text = Properties.Resources.Text_UpdateAvailableToInstall;
+            else if (updateInfo.RemoteVersion == new Version(0, 0, 0, 0))
+                // the check failed: CheckForUpdates leaves the version at zero
+                this.lUpdateStatus.Text = Properties.Resources.Title_Error;
         }
 
         /// <summary>

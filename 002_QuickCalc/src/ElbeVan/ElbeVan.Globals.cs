@@ -28,11 +28,11 @@ namespace ElbeVan
                 if (Globals.TheInstance.Activation.VersionType == QCActivation.QuickCalcVersions.BetaVersion &&
                     Properties.ElbeVanSettings.Default.App_ShowBetaUpdates)
                 {
-                    return "https://updates.example/fileadmin/Download/Internal3.0/build.inf";
+                    return QuickCalc.Properties.QuickCalcSettings.Default.UpdateServer + "/fileadmin/Download/Internal3.0/build.inf";
                 }
                 else
                 {
-                    return "https://updates.example/fileadmin/Download/Release3.0/build.inf";
+                    return QuickCalc.Properties.QuickCalcSettings.Default.UpdateServer + "/fileadmin/Download/Release3.0/build.inf";
                 }
             }
         }
