@@ -406,7 +406,7 @@ namespace QuickCalc
                 elepos.SetPosition(eleosIt.FindOrClone(this._CurData.CurrentProject, this._CurData));
                 ele.ElementPositions.Add(elepos);
                 this._CurData.CurrentProject.ElementPositions.Add(elepos);
-                this._CurData.AddEntityToDb<QCDatabase.Entities.ElementHasPosition>(elepos, null);
+                this._CurData.AddEntityToDb<QCDatabase.Entities.ElementHasPosition>(elepos, this._CurData.CurrentProject);
                 elepos.MoveToIndex(insertIndex, this._CurData);
                 newItem = elepos;
             }

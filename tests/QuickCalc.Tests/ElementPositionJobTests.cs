@@ -289,6 +289,17 @@ namespace QuickCalc.Tests
         }
 
         [Fact]
+        public void InsertedCataloguePositionShowsTheNewProjectTotal()
+        {
+            AddElements("tot1");
+            AddCataloguePosition("TOTCAT").Price1_Default = 7;
+            _main.Call("btProjectElementPositionInsertRootPosition_Click", null, null);
+
+            var project = _main.Data.CurrentProject;
+            Assert.Equal(project.ProjectSumInclAdd.ToString("N2") + " " + project.CurrencyUnitShort, _main.Field<RadLabelElement>("lStatusProjectTotal").Text);
+        }
+
+        [Fact]
         public void ElementPositionDeleted()
         {
             var element = AddElements("del1")[0];
