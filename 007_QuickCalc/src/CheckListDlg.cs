@@ -185,8 +185,9 @@ namespace QuickCalc
                 Resources.Title_Delete, MessageBoxButtons.YesNo, RadMessageIcon.Question) == DialogResult.No)
                 return;
 
+            CheckListItem item = currentItem;
             _CurData.CurrentProject.CheckListItems.Remove(currentItem);
-            _CurData.RemoveEntityFromDb(currentItem, _CurData.CurrentProject);
+            _CurData.RemoveEntityFromDb(item, _CurData.CurrentProject);
 
             SelectItem(null);
         }

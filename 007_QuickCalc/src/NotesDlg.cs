@@ -276,12 +276,13 @@ namespace QuickCalc
             Guid idAferDelete = gvNotes.GetRowAfterCurrent(true)?.DataBoundItem is Note curNote ?
                         curNote.NoteID : Guid.Empty;
 
+            Note note = currentNote;
             // ToList takes a copy of the images before they are removed, so the note's own
             // collection is not enumerated while it changes.
             _CurData.CurrentProject.NoteImages.RemoveRange(currentNote.NoteImages.ToList());
             _CurData.CurrentProject.Notes.Remove(currentNote);
-            _CurData.RemoveEntitiesFromDb(currentNote.NoteImages.ToList());
-            _CurData.RemoveEntityFromDb(currentNote, _CurProject);
+            _CurData.RemoveEntitiesFromDb(note.NoteImages.ToList());
+            _CurData.RemoveEntityFromDb(note, _CurProject);
 
             UpdateGridView(idAferDelete);
         }

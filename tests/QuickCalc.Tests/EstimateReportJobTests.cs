@@ -128,6 +128,27 @@ namespace QuickCalc.Tests
         }
 
         [Fact]
+        public void CheckListDeleteRemovesTheSelectedItem()
+        {
+            _main.Call("btOpenCheckList_Click", null, null);
+            var checkList = _main.Field<CheckListDlg>("_chkListDlg");
+            var grid = Find<RadGridView>(checkList, "gvCheckList");
+            var added = Enumerable.Range(0, 3).Select(i =>
+            {
+                Click(checkList, "btAdd");
+                return ((CheckListItem)grid.CurrentRow.DataBoundItem).CheckListItemID;
+            }).ToList();
+
+            grid.CurrentRow = grid.Rows.Single(r => ((CheckListItem)r.DataBoundItem).CheckListItemID == added[0]);
+            AnswerAll<RadMessageBoxForm>(box => Click(box, "radMessageBoxButtonYes"), () => Click(checkList, "btDelete"));
+            _main.Call("btOpenCheckList_Click", null, null);
+
+            using (var db = _main.Data.GetNewEditContext(true, false))
+                Assert.Equal(added.Skip(1).OrderBy(id => id), db.CheckListItems.Where(c => added.Contains(c.CheckListItemID)).Select(c => c.CheckListItemID).ToList().OrderBy(id => id));
+            Assert.DoesNotContain(grid.Rows, r => ((CheckListItem)r.DataBoundItem).CheckListItemID == added[0]);
+        }
+
+        [Fact]
         public void ReportPreviewTakesWatermarkAndStyles()
         {
             string watermark = QuickCalcSettings.Default.WatermarkDefinition;

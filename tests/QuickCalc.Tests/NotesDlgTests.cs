@@ -4,21 +4,27 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using QCDatabase;
 using QCDatabase.Entities;
 using Telerik.WinControls.UI;
 using Xunit;
 
 namespace QuickCalc.Tests
 {
-    /// <summary>The notes window on a project in memory: the note's pictures and its load group.</summary>
-    public class NotesDlgTests : IDisposable
+    /// <summary>
+    /// The notes window on a project in memory: the note's pictures and its load group; and on a
+    /// project in the test database: a note's delete.
+    /// </summary>
+    public class NotesDlgTests : IDisposable, IClassFixture<DatabaseFixture>
     {
         private readonly Project project = new Project { Name = "Notes" };
         private readonly Note note = new Note { Subject = "Roof", Text = "Check the roof" };
         private readonly NotesDlg dlg;
+        private readonly QCCurrentData data;
 
-        public NotesDlgTests()
+        public NotesDlgTests(DatabaseFixture database)
         {
+            data = database.Data;
             // as the main window sets it on start
             Globals.TheInstance.GridView_FontSize = QuickCalc.Properties.QuickCalcSettings.Default.GridView_FontSize;
             for (int i = 0; i < 3; i++)
@@ -73,6 +79,31 @@ namespace QuickCalc.Tests
             groups.SelectedIndex = 2;
             Assert.Equal("02", groups.SelectedValue);
             Assert.Same(project.LBGroups[2], note.LBGroupRow);
+        }
+
+        [Fact]
+        public void DeleteRemovesTheSelectedNoteFromTheDatabase()
+        {
+            var stored = new Project { Name = "Notes " + Guid.NewGuid(), ProjectType = ProjectTypes.Project };
+            data.AddEntityToDb(stored);
+            foreach (var subject in new[] { "Order bricks", "Ask client about doors" })
+            {
+                var added = new Note { Subject = subject };
+                added.SetProject(stored);
+                data.AddEntityToDb(added);
+            }
+            data.LoadProject(stored.ProjectID);
+            using (var notes = new NotesDlg(data))
+            {
+                notes.Show();
+                var grid = MainFormFixture.Find<RadGridView>(notes, "gvNotes");
+                grid.CurrentRow = grid.Rows.Single(r => ((Note)r.DataBoundItem).Subject == "Order bricks");
+                MainFormFixture.AnswerAll<RadMessageBoxForm>(box => MainFormFixture.Click(box, "radMessageBoxButtonYes"),
+                    () => MainFormFixture.Click(notes, "btDeleteNote"));
+            }
+
+            using (var db = data.GetNewEditContext(true, false))
+                Assert.Equal(new[] { "Ask client about doors" }, db.Notes.Where(n => n.ProjectID == stored.ProjectID).Select(n => n.Subject).ToArray());
         }
     }
 }
