@@ -32,7 +32,7 @@ namespace QuickCalc
             tbLog.IsReadOnly = true;
             ddElementGroup.Enabled = false;
             ddFlagElements.DropDownStyle = ddFlagPositions.DropDownStyle = ddElementGroup.DropDownStyle = Telerik.WinControls.RadDropDownStyle.DropDownList;
-            ddElementGroup.DataSource = _currData.CurrentProject.ElementGroups;
+            ddElementGroup.DataSource = _currData.CurrentProject?.ElementGroups;
             // Fills the flag lists for the default target (catalogue, as set in the designer).
             ToggleTarget();
             // Opens the file chooser at once, so the dialog starts with a file whenever the user
@@ -238,10 +238,8 @@ namespace QuickCalc
         /// <param name="e"></param>
         private void ChangeLog_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
-            // The box's line count serves as the index of the next log entry to show, so each
-            // entry must add exactly one line. Nothing else may be written to the box while
-            // cloning runs, or entries get skipped.
-            for (int i = tbLog.Lines.Length; i < _cloningFactory.ChangeLog.Count; i++)
+            // The event gives the index of the first new log entry; each entry adds one line.
+            for (int i = e.NewStartingIndex; i < _cloningFactory.ChangeLog.Count; i++)
             {
                 // note that the changelog is of type LogEntry (and not of a specific type)
                 string element_type = "";

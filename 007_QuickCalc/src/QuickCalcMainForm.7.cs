@@ -309,13 +309,11 @@ namespace QuickCalc
             dlg.DefaultExt = ".xls";
             dlg.AddExtension = true;
             dlg.Filter = "Excel(*.xls)|*.xls;*.xlsx";
-            // BeginUpdate is called before the file dialog. Cancelling returns without the
-            // matching EndUpdate, so the grid stays in update mode.
-            gvCataloguePositions.BeginUpdateKeepScrollPos();
 
             if (dlg.ShowDialog(CheckForeGround()) == DialogResult.Cancel)
                 return;
 
+            gvCataloguePositions.BeginUpdateKeepScrollPos();
             ImportPositionsDlg syncDlg = new ImportPositionsDlg(_CurData, dlg.FileName);
             syncDlg.ShowDialog(CheckForeGround());
 

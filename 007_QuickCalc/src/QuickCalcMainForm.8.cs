@@ -272,10 +272,8 @@ namespace QuickCalc
                     ddRootElementUnit.Enabled     = !currentCatalogueElement.IsLocked;
 
                     ddCatalogueElementFlag.SelectedValue = currentCatalogueElement.FlagRow;
-                    if(currentCatalogueElement.CategoryRow != null)
-                        ddRootElementCategory.Text = currentCatalogueElement.Category;
-                    if (currentCatalogueElement.UnitRow != null)
-                        ddRootElementUnit.Text = currentCatalogueElement.Unit;
+                    ddRootElementCategory.Text = currentCatalogueElement.Category;
+                    ddRootElementUnit.Text = currentCatalogueElement.Unit;
 
                     // Set pic button
                     if (currentCatalogueElement.ElementImages?.Count > 0)

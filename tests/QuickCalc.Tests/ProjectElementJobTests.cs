@@ -335,6 +335,24 @@ namespace QuickCalc.Tests
         }
 
         [Fact]
+        public void NewDescriptionIsSavedWithoutABuildingStep()
+        {
+            Current("Plaster", "1");
+            Assert.Empty(Prj.BuildingSteps);
+
+            _main.Call("btProjectElementDescriptions_Click", null, null);
+            var dlg = _main.Field<DescriptionEditDlg>("_descDialog");
+            Click(dlg, "btEditNew");
+            var desc = (Description)Find<RadGridView>(dlg, "gvAvailableDescriptions").CurrentRow.DataBoundItem;
+            Find<RadTextBox>(dlg, "tbEditText").Text = "Lime plaster, two coats";
+            Click(dlg, "btSaveEdit");
+            dlg.Visible = false;
+
+            using (var db = _main.Data.GetNewEditContext(true, false))
+                Assert.Equal("Lime plaster, two coats", db.Descriptions.Single(d => d.DescriptionID == desc.DescriptionID && d.ProjectID == Prj.ProjectID).LongText);
+        }
+
+        [Fact]
         public void DescriptionOverviewShowsTheTextsOfTheSelectedElement()
         {
             var desc = NewDescription(Prj, "Sand and cement");

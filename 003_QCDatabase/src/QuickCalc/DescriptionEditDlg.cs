@@ -37,8 +37,8 @@ namespace QuickCalc
                 _currentElementPositionRow = null;
                 SwitchMode(false);
                 _catMode = _currentElementRow.Project.ProjectType == ProjectTypes.Catalogue;
-                rbAvProject.Enabled = rbAvProject.IsChecked = !_catMode;
                 rbAvCatalogue.IsChecked = _catMode;
+                rbAvProject.Enabled = rbAvProject.IsChecked = !_catMode;
                 pvDescriptions.SelectedPage = pageElementDescriptions;
                 UpdateDialog();                
             }
@@ -61,8 +61,8 @@ namespace QuickCalc
                 _currentElementRow = null;
                 SwitchMode(true);
                 _catMode = _currentElementPositionRow.Project.ProjectType == ProjectTypes.Catalogue;
-                rbAvProject.Enabled = rbAvProject.IsChecked = !_catMode;
                 rbAvCatalogue.IsChecked = _catMode;
+                rbAvProject.Enabled = rbAvProject.IsChecked = !_catMode;
                 pvDescriptions.SelectedPage = pageElementDescriptions;
                 UpdateDialog();                
             }
@@ -1101,7 +1101,7 @@ namespace QuickCalc
             Cursor = Globals.QCWaitCursor;
             gvAssignedDescriptions.BeginUpdate();
             gvAvailableDescriptions.BeginUpdate();
-            _curAVDesc.SetBuildingStep(ddEditBuildingStep.SelectedItem.DataBoundItem as BuildingStep);
+            _curAVDesc.SetBuildingStep(ddEditBuildingStep.SelectedItem?.DataBoundItem as BuildingStep);
             _curAVDesc.UseFormattedText = false;
             _curAVDesc.LongText = tbEditText.Text;
             _CurData.UpdateEntityInDb<Description>(_curAVDesc);
