@@ -334,6 +334,24 @@ namespace QuickCalc.Tests
         }
 
         [Fact]
+        public void ActiveBoxKeepsTheChosenPositionSoTwoClicksActOnIt()
+        {
+            var element = AddElements("keep1")[0];
+            AddCataloguePosition("KEEPCAT");
+            _main.Call("btProjectElementPositionInsertRootPosition_Click", null, null);
+            ElementPositions.Focus();
+            var chosen = ElementPositions.ChildRows[1];
+            ElementPositions.CurrentRow = chosen;
+            var active = Control<RadCheckBox>("cbProjectElementPositionActive");
+
+            active.Checked = !active.Checked;
+            Assert.Same(chosen, ElementPositions.CurrentRow);
+            active.Checked = !active.Checked;
+
+            Assert.All(StoredLinks(element), ep => Assert.False(ep.PosInActive));
+        }
+
+        [Fact]
         public void PositionLongTextEditedInline()
         {
             var element = AddElements("long1")[0];

@@ -179,10 +179,12 @@ namespace Telerik.WinControls.UI
             get => dataSource;
             set
             {
+                // The same source set again keeps its rows, their current row and selection.
+                bool newSource = value != dataSource;
                 Unbind();
                 dataSource = value;
                 Bind();
-                ReadItems(true);
+                ReadItems(newSource);
             }
         }
 
