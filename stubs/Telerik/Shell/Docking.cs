@@ -697,15 +697,17 @@ namespace Telerik.WinControls.UI.Docking
 
         internal void Activate(DockWindow window)
         {
+            // The window comes to the front also when it is the active one already (a layout
+            // loaded since, or another tab selected, may have put it behind).
+            if (window?.TabStrip != null)
+            {
+                window.TabStrip.SelectedTab = window;
+            }
             if (window == activeWindow)
             {
                 return;
             }
             activeWindow = window;
-            if (window?.TabStrip != null)
-            {
-                window.TabStrip.SelectedTab = window;
-            }
             foreach (DockTabStrip strip in Strips(this))
             {
                 strip.UpdateBars();
@@ -935,6 +937,10 @@ namespace Telerik.WinControls.UI.Docking
                 case "ToolTabStrip":
                 case "DocumentTabStrip":
                     var strip = element.Name.LocalName == "ToolTabStrip" ? (DockTabStrip)new ToolTabStrip() : new DocumentTabStrip();
+                    // Panels get their native windows before windows and panels go in: Mono puts a
+                    // moved control's native window under its new parent only where that has one
+                    // (else a window behind another tab stays unseen when it comes to the front).
+                    strip.CreateControl();
                     foreach (XElement child in element.Elements("Window"))
                     {
                         if (windows.TryGetValue((string)child.Attribute("Name") ?? "", out DockWindow window) && window.Parent == null)
@@ -949,6 +955,7 @@ namespace Telerik.WinControls.UI.Docking
                     break;
                 default:
                     var container = element.Name.LocalName == "DocumentContainer" ? new DocumentContainer() : (RadSplitContainer)new DockSplitContainer();
+                    container.CreateControl();
                     container.Orientation = ParseEnum(element.Attribute("Orientation"), Orientation.Vertical);
                     foreach (XElement child in element.Elements())
                     {
