@@ -254,10 +254,10 @@ namespace QuickCalc {
                 // passed as the second argument when the item was built in SetupInterface.
                 // Renaming a dock window therefore stays in step as long as both sides read Name.
                 if ( ( ( RadMenuItem ) sender ).Tag.Equals( crtWindow.Name ) ) {
-                    // Only Hidden counts as closed. Any other dock state, such as docked, floating
-                    // or auto-hide, is treated as visible, so a click hides it and clears the
-                    // check mark.
-                    if ( crtWindow.DockState == DockState.Hidden ) {
+                    // The same test as the check mark: a window that is hidden or behind another
+                    // tab is shown and brought to the front; a visible one (docked in front,
+                    // floating or auto-hide) is hidden and its check mark cleared.
+                    if ( !IsWindowVisible( crtWindow as ToolWindow ) ) {
                         crtWindow.Show();
                         (sender as RadMenuItem).IsChecked = true;
                     } else {

@@ -58,6 +58,10 @@ namespace QuickCalc
 
         private void dockMain_SelectedTabChanged(object sender, SelectedTabChangedEventArgs e)
         {
+            // The window menu ticks the windows shown in front of their tabs, as when it was built.
+            foreach (RadMenuItem item in btChooseVisibleWindows.Items)
+                foreach (DockWindow win in dockMain.DockWindows)
+                    if (item.Tag.Equals(win.Name)) item.IsChecked = IsWindowVisible(win as ToolWindow);
         }
 
         /// <summary>

@@ -211,10 +211,11 @@ namespace Telerik.WinControls.UI.Docking
             }
         }
 
-        /// <summary>Keeps a shown window selected, shows only it, and lays the dock out again.</summary>
+        /// <summary>Keeps a shown window selected (SelectedTabChanged when that is another), shows only it, and lays the dock out again.</summary>
         internal void UpdateTabs()
         {
             List<DockWindow> shown = ShownWindows;
+            TabPanel old = selectedTab;
             if (!shown.Contains(selectedTab))
             {
                 selectedTab = shown.FirstOrDefault();
@@ -226,6 +227,10 @@ namespace Telerik.WinControls.UI.Docking
             PerformLayout();
             UpdateBars();
             (DockManager as Control ?? Parent)?.PerformLayout();
+            if (selectedTab != old)
+            {
+                DockManager?.OnSelectedTabChanged(new SelectedTabChangedEventArgs());
+            }
         }
 
         internal void UpdateBars()
@@ -881,7 +886,7 @@ namespace Telerik.WinControls.UI.Docking
             }
         }
 
-        /// <summary>Rebuilds the layout from SaveToXml's format; windows it does not name are hidden.</summary>
+        /// <summary>Rebuilds the layout from SaveToXml's format (the tabs shown change: SelectedTabChanged); windows it does not name are hidden.</summary>
         public virtual void LoadFromXml(TextReader reader)
         {
             XElement root = XDocument.Load(reader).Root;
@@ -927,6 +932,7 @@ namespace Telerik.WinControls.UI.Docking
                 Activate(null);
             }
             PerformLayout();
+            OnSelectedTabChanged(new SelectedTabChangedEventArgs());
         }
 
         private static SplitPanel Load(XElement element, Dictionary<string, DockWindow> windows)
