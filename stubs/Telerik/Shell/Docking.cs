@@ -211,10 +211,11 @@ namespace Telerik.WinControls.UI.Docking
             }
         }
 
-        /// <summary>Keeps a shown window selected, shows only it, and lays the dock out again.</summary>
+        /// <summary>Keeps a shown window selected (SelectedTabChanged when that is another), shows only it, and lays the dock out again.</summary>
         internal void UpdateTabs()
         {
             List<DockWindow> shown = ShownWindows;
+            TabPanel old = selectedTab;
             if (!shown.Contains(selectedTab))
             {
                 selectedTab = shown.FirstOrDefault();
@@ -226,6 +227,10 @@ namespace Telerik.WinControls.UI.Docking
             PerformLayout();
             UpdateBars();
             (DockManager as Control ?? Parent)?.PerformLayout();
+            if (selectedTab != old)
+            {
+                DockManager?.OnSelectedTabChanged(new SelectedTabChangedEventArgs());
+            }
         }
 
         internal void UpdateBars()
@@ -697,15 +702,17 @@ namespace Telerik.WinControls.UI.Docking
 
         internal void Activate(DockWindow window)
         {
+            // The window comes to the front also when it is the active one already (a layout
+            // loaded since, or another tab selected, may have put it behind).
+            if (window?.TabStrip != null)
+            {
+                window.TabStrip.SelectedTab = window;
+            }
             if (window == activeWindow)
             {
                 return;
             }
             activeWindow = window;
-            if (window?.TabStrip != null)
-            {
-                window.TabStrip.SelectedTab = window;
-            }
             foreach (DockTabStrip strip in Strips(this))
             {
                 strip.UpdateBars();
@@ -879,7 +886,7 @@ namespace Telerik.WinControls.UI.Docking
             }
         }
 
-        /// <summary>Rebuilds the layout from SaveToXml's format; windows it does not name are hidden.</summary>
+        /// <summary>Rebuilds the layout from SaveToXml's format (the tabs shown change: SelectedTabChanged); windows it does not name are hidden.</summary>
         public virtual void LoadFromXml(TextReader reader)
         {
             XElement root = XDocument.Load(reader).Root;
@@ -925,6 +932,7 @@ namespace Telerik.WinControls.UI.Docking
                 Activate(null);
             }
             PerformLayout();
+            OnSelectedTabChanged(new SelectedTabChangedEventArgs());
         }
 
         private static SplitPanel Load(XElement element, Dictionary<string, DockWindow> windows)
@@ -935,6 +943,10 @@ namespace Telerik.WinControls.UI.Docking
                 case "ToolTabStrip":
                 case "DocumentTabStrip":
                     var strip = element.Name.LocalName == "ToolTabStrip" ? (DockTabStrip)new ToolTabStrip() : new DocumentTabStrip();
+                    // Panels get their native windows before windows and panels go in: Mono puts a
+                    // moved control's native window under its new parent only where that has one
+                    // (else a window behind another tab stays unseen when it comes to the front).
+                    strip.CreateControl();
                     foreach (XElement child in element.Elements("Window"))
                     {
                         if (windows.TryGetValue((string)child.Attribute("Name") ?? "", out DockWindow window) && window.Parent == null)
@@ -949,6 +961,7 @@ namespace Telerik.WinControls.UI.Docking
                     break;
                 default:
                     var container = element.Name.LocalName == "DocumentContainer" ? new DocumentContainer() : (RadSplitContainer)new DockSplitContainer();
+                    container.CreateControl();
                     container.Orientation = ParseEnum(element.Attribute("Orientation"), Orientation.Vertical);
                     foreach (XElement child in element.Elements())
                     {
