@@ -510,25 +510,13 @@ namespace QuickCalc
 		}
 
 		/// <summary>
-		/// Writes the unit, building step and additions chosen in the drop-downs into the position
-		/// and saves the position with its price sets; price sets deleted in the dialog leave the
-		/// database too.
+		/// Saves the position, which holds every choice since it was made, with its price sets;
+		/// price sets deleted in the dialog leave the database too.
 		/// </summary>
 		private void CommitPosition()
 		{
 			if (_workPos == null) return;
 
-			_workPos.SetUnit(ddUnit.SelectedItem?.DataBoundItem as Unit);
-			_workPos.SetBuildingStep(ddBuildingStep.SelectedItem?.DataBoundItem as BuildingStep);
-			_workPos.SetAddWageAverage(ddAddHours.SelectedItem?.DataBoundItem as Addition);
-			_workPos.SetAddWages(ddAddWages.SelectedItem?.DataBoundItem as Addition);
-			_workPos.SetAddOther(ddAddOther.SelectedItem?.DataBoundItem as Addition);
-			_workPos.SetAdd1(ddAdd1.SelectedItem?.DataBoundItem as Addition);
-			_workPos.SetAdd2(ddAdd2.SelectedItem?.DataBoundItem as Addition);
-			_workPos.SetAdd3(ddAdd3.SelectedItem?.DataBoundItem as Addition);
-			_workPos.SetAdd4(ddAdd4.SelectedItem?.DataBoundItem as Addition);
-			_workPos.SetAdd5(ddAdd5.SelectedItem?.DataBoundItem as Addition);
-			_workPos.SetAdd6(ddAdd6.SelectedItem?.DataBoundItem as Addition);
 			_workPos.RefreshCachedValues();
 
 			List<PriceSet> deletedSets;
@@ -596,6 +584,20 @@ namespace QuickCalc
 
 		private void AddSelectionChanged(object sender, Telerik.WinControls.UI.Data.PositionChangedEventArgs e)
 		{
+			// Written into the position when chosen, so that a reload of the dialog keeps the
+			// choice; selections made while loading are the position's own.
+			if (_initDone)
+			{
+				_workPos.SetAddWageAverage(ddAddHours.SelectedItem?.DataBoundItem as Addition);
+				_workPos.SetAddWages(ddAddWages.SelectedItem?.DataBoundItem as Addition);
+				_workPos.SetAddOther(ddAddOther.SelectedItem?.DataBoundItem as Addition);
+				_workPos.SetAdd1(ddAdd1.SelectedItem?.DataBoundItem as Addition);
+				_workPos.SetAdd2(ddAdd2.SelectedItem?.DataBoundItem as Addition);
+				_workPos.SetAdd3(ddAdd3.SelectedItem?.DataBoundItem as Addition);
+				_workPos.SetAdd4(ddAdd4.SelectedItem?.DataBoundItem as Addition);
+				_workPos.SetAdd5(ddAdd5.SelectedItem?.DataBoundItem as Addition);
+				_workPos.SetAdd6(ddAdd6.SelectedItem?.DataBoundItem as Addition);
+			}
 			RecalcValues();
 		}
 

@@ -525,6 +525,9 @@ namespace QuickCalc
 
         private void ddBuildingStep_SelectedIndexChanged(object sender, PositionChangedEventArgs e)
         {
+            // Written into the position when chosen, so that a reload of the dialog keeps it.
+            if (_initDone)
+                _workPos.SetBuildingStep(ddBuildingStep.SelectedItem?.DataBoundItem as BuildingStep);
             // Like the name box, only a selection made by the user counts as a change.
             if (ddBuildingStep.Focused)
             {

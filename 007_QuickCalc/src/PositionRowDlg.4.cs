@@ -118,6 +118,9 @@ namespace QuickCalc
 
         private void ddUnit_SelectedIndexChanged(object sender, Telerik.WinControls.UI.Data.PositionChangedEventArgs e)
         {
+            // Written into the position when chosen, so that a reload of the dialog keeps it.
+            if (_initDone)
+                _workPos.SetUnit(ddUnit.SelectedItem?.DataBoundItem as Unit);
             // Reruns the name handler with null arguments.
             tbName_TextChanged(null, null);
             // Changes made by code while filling the form have no focus and do not mark the dialog

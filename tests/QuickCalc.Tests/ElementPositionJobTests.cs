@@ -255,6 +255,35 @@ namespace QuickCalc.Tests
         }
 
         [Fact]
+        public void PositionAttributesKeepTheUnitChosenBeforeTheProductGroup()
+        {
+            var prj = _main.Data.CurrentProject;
+            var unit = new Unit { UnitString = "order" };
+            unit.SetProject(prj);
+            _main.Data.AddEntityToDb(unit);
+            var group = new ProductGroup { ShortName = "PNT", Name = "Paints" };
+            group.SetProject(prj);
+            _main.Data.AddEntityToDb(group);
+            var element = AddElements("order1")[0];
+            _main.Call("btProjectElementPositionAttributes_Click", null, null);
+            var dlg = _main.Field<PositionRowDlg>("_elePosDialog");
+            foreach (var (box, text) in new[] { ("ddUnit", "order"), ("ddProductGroup", "PNT Paints") })
+            {
+                // the user's choice; the product group's reloads the dialog from the position
+                var choice = MainFormFixture.Find<RadDropDownList>(dlg, box);
+                choice.Focus();
+                choice.SelectedIndex = choice.Items.IndexOf(choice.Items.Single(i => i.Text == text));
+            }
+            var ok = MainFormFixture.Find<RadButton>(dlg, "btOK");
+            ok.Focus();
+            Answering(() => ok.PerformClick());
+
+            var stored = StoredLinks(element).Single().Position;
+            Assert.Equal(unit.UnitID, stored.UnitRow_UnitID);
+            Assert.Equal(group.ProductGroupID, stored.ProductGroup_ProductGroupID);
+        }
+
+        [Fact]
         public void ElementPositionFactorFromTheCalculator()
         {
             var element = AddElements("fac1")[0];
