@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
@@ -9,15 +10,17 @@ using QCDatabase.Entities;
 namespace QuickCalc
 {
     /// <summary>
-    /// Edits the given project in place, the counterpart of RootCatalogueDlg for projects: its
-    /// fields are data-bound, the price-group choice is written on OK, and the buttons open the
-    /// project's attributes, images and variables. The callers save the project's own fields;
-    /// the attributes, which their dialog changes in memory, are saved here when it closes.
+    /// Edits the given project, the counterpart of RootCatalogueDlg for projects: its fields are
+    /// data-bound and, with the price-group choice, written into the project only on OK, so a
+    /// caller's save after Cancel stores the project as it was; the buttons open the project's
+    /// attributes, images and variables. The callers save the project's own fields; the
+    /// attributes, which their dialog changes in memory, are saved here when it closes.
     /// </summary>
     public partial class ProjectDlg : RadForm
     {
         private QCCurrentData _CurData;
         private Project _Project;
+        private readonly List<Binding> _bindings = new List<Binding>();
 
         public ProjectDlg(QCCurrentData curData, Project prj, bool isMainForm)
         {
@@ -55,11 +58,13 @@ namespace QuickCalc
         private void Bind(Control control, string controlProperty, string projectProperty)
         {
             control.DataBindings.Clear();
-            control.DataBindings.Add(controlProperty, _Project, projectProperty);
+            _bindings.Add(control.DataBindings.Add(controlProperty, _Project, projectProperty, false, DataSourceUpdateMode.Never));
         }
 
         private void btOK_Click(object sender, EventArgs e)
         {
+            foreach (Binding binding in _bindings)
+                binding.WriteValue();
             // This choice is not data-bound, so this is the only place it reaches the project.
             _Project.UseProductGroups = rbPriceGroupsOnProductGroups.IsChecked;
         }

@@ -130,6 +130,26 @@ namespace QuickCalc.Tests
         }
 
         [Fact]
+        public void ProjectPropertiesCancelledLeaveTheProject()
+        {
+            var project = _main.Data.CurrentProject;
+            string name = project.Name, status = _main.Field<RadLabelElement>("lStatusCurrentProject").Text;
+
+            MainFormFixture.WithDialog<ProjectDlg>(dlg =>
+            {
+                var tb = Find<RadTextBox>(dlg, "tbName");
+                tb.Focus();
+                tb.Text = "Renamed " + Guid.NewGuid();
+                Find<RadButton>(dlg, "btCancel").Focus();
+                Click(dlg, "btCancel");
+            }, () => _main.Call("BtProjectProperties_Click", null, null));
+
+            using (var db = Db())
+                Assert.Equal(name, db.Projects.Single(p => p.ProjectID == project.ProjectID).Name);
+            Assert.Equal(status, _main.Field<RadLabelElement>("lStatusCurrentProject").Text);
+        }
+
+        [Fact]
         public void CataloguePropertiesAreStored()
         {
             string description = "Description " + Guid.NewGuid();
