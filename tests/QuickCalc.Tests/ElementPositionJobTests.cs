@@ -307,14 +307,23 @@ namespace QuickCalc.Tests
         }
 
         [Fact]
-        public void ElementPositionReplacedByTheCataloguePosition()
+        public void ThirdElementPositionReplacedByACataloguePositionOfAnotherNumber()
         {
-            var element = AddElements("rep1")[0];
-            AddCataloguePosition("REPCAT");
+            var element = AddElements("rep3")[0];
+            AddCataloguePosition("REP3B");
+            _main.Call("btProjectElementPositionInsertRootPosition_Click", null, null);
+            AddCataloguePosition("REP3C");
+            _main.Call("btProjectElementPositionInsertRootPosition_Click", null, null);
+            AddCataloguePosition("REP3NEW").Price1_Default = 5;
+            SetProp("currentProjectElementPosition", element.ElementPositions.OrderBy(ep => ep.SortIndex).Last());
+            var replaced = ((ElementHasPosition)Prop("currentProjectElementPosition")).Position.PositionNumber;
+
             Answering(() => _main.Call("btProjectElementPositionReplace_Click", null, null), Yes);
 
-            Assert.Equal("REPCAT", StoredLinks(element).Single().Position.PositionNumber);
-            Assert.Empty(Stored(db => db.Positions.Where(p => p.PositionNumber == "REP1")));
+            Assert.Contains(StoredLinks(element), ep => ep.Position.PositionNumber == "REP3NEW");
+            Assert.Empty(Stored(db => db.Positions.Where(p => p.ProjectID == element.ProjectID && p.PositionNumber == replaced)));
+            var project = _main.Data.CurrentProject;
+            Assert.Equal(project.ProjectSumInclAdd.ToString("N2") + " " + project.CurrencyUnitShort, _main.Field<RadLabelElement>("lStatusProjectTotal").Text);
         }
 
         [Fact]
