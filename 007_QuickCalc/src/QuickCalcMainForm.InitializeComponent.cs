@@ -787,7 +787,6 @@ namespace QuickCalc
             this.lPositionEditMode,
             this.commandBarSeparator1,
             this.lStatusSaving,
-            this.radButtonElement1,
             this.commandBarButton1,
             this.commandBarButton2});
             this.ssMainForm.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -1846,16 +1845,19 @@ namespace QuickCalc
             // 
             this.miRootPositionNew.Name = "miRootPositionNew";
             this.miRootPositionNew.Text = "miRootPositionNew";
+            this.miRootPositionNew.Click += new System.EventHandler(this.miRootPositionNew_Click);
             // 
             // miRootPositionDuplicate
             // 
             this.miRootPositionDuplicate.Name = "miRootPositionDuplicate";
             this.miRootPositionDuplicate.Text = "miRootPositionDuplicate";
+            this.miRootPositionDuplicate.Click += new System.EventHandler(this.miRootPositionDuplicate_Click);
             // 
             // miRootPositionDelete
             // 
             this.miRootPositionDelete.Name = "miRootPositionDelete";
             this.miRootPositionDelete.Text = "miRootPositionDelete";
+            this.miRootPositionDelete.Click += new System.EventHandler(this.miRootPositionDelete_Click);
             // 
             // miRootPositionsDeleteUnused
             // 
@@ -1867,6 +1869,7 @@ namespace QuickCalc
             // 
             this.miRootPositionPrint.Name = "miRootPositionPrint";
             this.miRootPositionPrint.Text = "miRootPositionPrint";
+            this.miRootPositionPrint.Click += new System.EventHandler(this.miRootPositionPrint_Click);
             // 
             // btRootPositionChangePosNr
             // 
@@ -1875,6 +1878,7 @@ namespace QuickCalc
             this.btRootPositionChangePosNr.Size = new System.Drawing.Size(112, 22);
             this.btRootPositionChangePosNr.TabIndex = 1;
             this.btRootPositionChangePosNr.Text = "btRootPositionChangePosNr";
+            this.btRootPositionChangePosNr.Click += new System.EventHandler(this.btRootPositionChangePosNr_Click);
             this.btRootPositionChangePosNr.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // btRootPositionGrouping
@@ -1937,6 +1941,7 @@ namespace QuickCalc
             // 
             this.miPositionsShowUsedOnly.Name = "miPositionsShowUsedOnly";
             this.miPositionsShowUsedOnly.Text = "miPositionsShowUsedOnly";
+            this.miPositionsShowUsedOnly.Click += new System.EventHandler(this.miPositionsShowUsedOnly_Click);
             // 
             // btCataloguePositionDescription
             // 
@@ -3688,7 +3693,6 @@ namespace QuickCalc
             // radButtonElement1
             // 
             this.radButtonElement1.Name = "radButtonElement1";
-            this.radButtonElement1.Text = "radButtonElement1";
             // 
             // commandBarButton1
             // 
@@ -3736,17 +3740,15 @@ namespace QuickCalc
             // 
             this.btManageProjects.Name = "btManageProjects";
             this.btManageProjects.Text = "btManageProjects";
+            this.btManageProjects.Click += new System.EventHandler(this.btManagePrjCat_Click);
             // 
             // radRibbonBarButtonGroup7
             // 
-            this.radRibbonBarButtonGroup7.Items.AddRange(new Telerik.WinControls.RadItem[] {
-            this.radButtonElement7});
             this.radRibbonBarButtonGroup7.Name = "radRibbonBarButtonGroup7";
             // 
             // radButtonElement7
             // 
             this.radButtonElement7.Name = "radButtonElement7";
-            this.radButtonElement7.Text = "radButtonElement7";
             // 
             // rbGroupOffer_Project
             // 

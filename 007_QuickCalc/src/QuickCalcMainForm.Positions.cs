@@ -149,8 +149,13 @@ namespace QuickCalc
         {
             UIInitializations.SetSplitButton(btCataloguePositionAttributes, 0);
             if (currentCataloguePosition == null) return;
+            ShowPositionDialog(currentCataloguePosition);
+        }
+
+        private void ShowPositionDialog(Position pos)
+        {
             GetElePosDialog();
-            _elePosDialog.SwitchPosition(currentCataloguePosition);
+            _elePosDialog.SwitchPosition(pos);
             _elePosDialog.Show();
             _elePosDialog.Focus();
         }
@@ -172,6 +177,128 @@ namespace QuickCalc
             gvCataloguePositions.RefreshKeepScrollPos();
             SetCataloguePositionsWinCaption();
             Cursor = Cursors.Default;
+        }
+
+        /// <summary>
+        /// A new position of the shown list, numbered as the user asks, opened in the position
+        /// dialog. Its OK stores it; its Cancel takes a position without name or unit out again.
+        /// </summary>
+        private void miRootPositionNew_Click(object sender, EventArgs e)
+        {
+            UIInitializations.SetSplitButton(btCataloguePositionAttributes, 1);
+            if (_PositionDisplayProject == null) return;
+            string number = AskFreePositionNumber(Resources.Title_LBPosNumber, Resources.Text_NewLBPosNr, "", "");
+            if (number == null) return;
+
+            Position pos = new Position { PositionNumber = number };
+            pos.SetProject(_PositionDisplayProject);
+            _PositionDisplayProject.Positions.Add(pos);
+            currentCataloguePosition = pos;
+            SetCataloguePositionsWinCaption();
+            ShowPositionDialog(pos);
+        }
+
+        private void miRootPositionDuplicate_Click(object sender, EventArgs e)
+        {
+            UIInitializations.SetSplitButton(btCataloguePositionAttributes, 2);
+            Position pos = currentCataloguePosition;
+            if (pos == null) return;
+            string number = AskFreePositionNumber(Resources.Title_LBPosNumber, Resources.Text_NewLBPosNr, pos.PositionNumber, "");
+            if (number == null) return;
+            // The copy gets its own prices, descriptions and images.
+            currentCataloguePosition = pos.FindOrClone(_PositionDisplayProject, _CurData, duplicate: true, newPosNumber: number);
+            SetCataloguePositionsWinCaption();
+        }
+
+        /// <summary>
+        /// Deletes the selected positions after a question; those that an element uses stay.
+        /// </summary>
+        private void miRootPositionDelete_Click(object sender, EventArgs e)
+        {
+            UIInitializations.SetSplitButton(btCataloguePositionAttributes, 3);
+            List<Position> positions = gvCataloguePositions.GetSelectedRowsDataBoundItems<Position>();
+            if (_PositionDisplayProject == null || positions.Count == 0) return;
+            if (RadMessageBox.Show(CheckForeGround(), string.Format(Resources.Text_ReallyDeleteMultiple, positions.Count), Resources.Title_Delete,
+                MessageBoxButtons.YesNo, RadMessageIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No) return;
+
+            List<Position> used = positions.Where(p => p.UsageCount > 0).ToList();
+            if (used.Count > 0)
+                RadMessageBox.Show(CheckForeGround(), string.Join(Environment.NewLine, used.Select(p => string.Format(Resources.Text_PositionInElementCantDelete, p))),
+                    Resources.Title_Delete, MessageBoxButtons.OK, RadMessageIcon.Exclamation);
+            positions = positions.Except(used).ToList();
+
+            // Price sets go before their positions, as when unused positions are deleted.
+            Project prj = _PositionDisplayProject;
+            List<PriceSet> priceSets = prj.PriceSets.Where(ps => positions.Contains(ps.Position)).ToList();
+            prj.PriceSets.RemoveRange(priceSets);
+            prj.Positions.RemoveRange(positions);
+            _CurData.RemoveEntitiesFromDb(priceSets);
+            _CurData.RemoveEntitiesFromDb(positions);
+            gvCataloguePositions.RefreshKeepScrollPos();
+            SetCataloguePositionsWinCaption();
+        }
+
+        /// <summary>
+        /// The positions report of the catalogue in the preview, which the demo does not print.
+        /// </summary>
+        private void miRootPositionPrint_Click(object sender, EventArgs e)
+        {
+            UIInitializations.SetSplitButton(btCataloguePositionAttributes, 5);
+            if (!CheckCurData(ProjectTypes.Catalogue)) return;
+            PreviewDlg previewDlg = new PreviewDlg(_CurData, false);
+            previewDlg.LoadReport("Root_Positions.trdx");
+            previewDlg.ShowDialog(CheckForeGround());
+        }
+
+        /// <summary>
+        /// Gives the current position another number; the element positions show it at once.
+        /// </summary>
+        private void btRootPositionChangePosNr_Click(object sender, EventArgs e)
+        {
+            Position pos = currentCataloguePosition;
+            if (pos == null) return;
+            string number = AskFreePositionNumber(Resources.Title_Rename, Resources.Text_Rename, pos.PositionNumber, string.Format(Resources.Text_PosUsedInElementCount, pos.UsageCount));
+            if (number == null) return;
+
+            pos.PositionNumber = number;
+            _CurData.SaveEntityValueChange(pos, _PositionDisplayProject, c => new Position { PositionNumber = number });
+            gvCataloguePositions.InvalidateSelectedRows();
+            gvCatalogueElementPositions.InvalidateVisibleRows();
+            gvProjectElementPositions.InvalidateVisibleRows();
+        }
+
+        /// <summary>
+        /// Asks for a position number, upper-cased as the imports store numbers. A number that the
+        /// shown list already holds, in any case, is refused. Null when cancelled or refused.
+        /// </summary>
+        private string AskFreePositionNumber(string caption, string prompt, string number, string info)
+        {
+            InputDialog dlg = new InputDialog(caption, prompt, number, info, 40);
+            if (dlg.ShowDialog(CheckForeGround()) != DialogResult.OK) return null;
+            number = dlg.Value.ToUpper();
+            if (_PositionDisplayProject.Positions.Any(p => string.Equals(p.PositionNumber, number, StringComparison.OrdinalIgnoreCase)))
+            {
+                RadMessageBox.Show(CheckForeGround(), string.Format(Resources.Text_CantChangeLBPosNrUse, number), Resources.Title_Info, MessageBoxButtons.OK, RadMessageIcon.Exclamation);
+                return null;
+            }
+            return number;
+        }
+
+        /// <summary>
+        /// Filters the positions to those that elements of the shown catalogue or project use, or
+        /// shows all again.
+        /// </summary>
+        private void miPositionsShowUsedOnly_Click(object sender, EventArgs e)
+        {
+            if (_PositionDisplayProject == null) return;
+            miPositionsShowUsedOnly.IsChecked = !miPositionsShowUsedOnly.IsChecked;
+            if (miPositionsShowUsedOnly.IsChecked)
+            {
+                Positions_SetFilterFromElementPositions(_PositionDisplayProject.Elements.ToList());
+                return;
+            }
+            gvCataloguePositions.FilterDescriptors.Clear();
+            SetCataloguePositionsWinCaption();
         }
 
         private void miRootPositionGroupToggle_Click(object sender, EventArgs e)

@@ -76,6 +76,20 @@ namespace QuickCalc.Tests
                 return db.Elements.SingleOrDefault(e => e.ElementID == element.ElementID);
         }
 
+        private Position Stored(Position position)
+        {
+            using (var db = _main.Data.GetNewEditContext(true, false))
+                return db.Positions.SingleOrDefault(p => p.PositionID == position.PositionID);
+        }
+
+        private RadGridView Positions => _main.Field<RadGridView>("gvCataloguePositions");
+
+        private static Action<InputDialog> Number(string number) => input =>
+        {
+            Find<RadTextBox>(input, "tbValue").Text = number;
+            Click(input, "btOK");
+        };
+
         [Fact]
         public void NewElementIsStoredAndBecomesCurrent()
         {
@@ -393,6 +407,77 @@ namespace QuickCalc.Tests
             Assert.Same(_main.Data.CurrentProject.Positions, positions.DataSource);
             _main.Field<RadRadioButton>("rbShowCataloguePositions").IsChecked = true;
             Assert.Same(Catalogue.Positions, positions.DataSource);
+        }
+
+        [Fact]
+        public void NewPositionTakesTheNumberGivenAndIsStoredByThePositionDialog()
+        {
+            var unit = new Unit { UnitString = NewName("m") };
+            unit.SetProject(Catalogue);
+            Catalogue.Units.Add(unit);
+            _main.Data.AddEntityToDb(unit);
+            string number = NewName("n");
+            MainFormFixture.WithDialog(Number(number), () => _main.Call("miRootPositionNew_Click", null, null));
+            var position = Catalogue.Positions.Single(p => p.PositionNumber == number.ToUpper());
+            Assert.Same(position, Positions.CurrentRow.DataBoundItem);
+
+            var dlg = _main.Field<PositionRowDlg>("_elePosDialog");
+            Find<RadTextBox>(dlg, "tbName").Text = "Render";
+            var units = Find<RadDropDownList>(dlg, "ddUnit");
+            units.SelectedIndex = units.Items.IndexOf(units.Items.Single(i => i.Text == unit.UnitString));
+            Click(dlg, "btOK");
+            Assert.Equal("Render", Stored(position).NameColumn);
+        }
+
+        [Fact]
+        public void DuplicateIsAStoredCopyUnderTheNumberGiven()
+        {
+            var source = AddPosition(NewName("D"));
+            Positions.CurrentRow = Positions.Rows.Single(r => r.DataBoundItem == source);
+            string number = NewName("D");
+            MainFormFixture.WithDialog(Number(number), () => _main.Call("miRootPositionDuplicate_Click", null, null));
+
+            var copy = (Position)Positions.CurrentRow.DataBoundItem;
+            Assert.NotEqual(source.PositionID, copy.PositionID);
+            Assert.Equal(number.ToUpper(), Stored(copy).PositionNumber);
+            Assert.Equal(source.Name, Stored(copy).NameColumn);
+        }
+
+        [Fact]
+        public void DeleteKeepsThePositionsThatAnElementUses()
+        {
+            var used = AddPosition(NewName("Used"));
+            var unused = AddPosition(NewName("Unused"));
+            Link(AddElement(NewName("User")), used, 1);
+            Positions.ClearSelection();
+            var rows = Positions.Rows.Where(r => r.DataBoundItem == used || r.DataBoundItem == unused).ToList();
+            Positions.CurrentRow = rows[0];
+            rows.ForEach(r => r.IsSelected = true);
+            // Yes to the question, OK to the refusal
+            AnswerAll<RadMessageBoxForm>(box => Descendants(box).OfType<RadButton>().First(b => b.DialogResult == DialogResult.Yes || b.DialogResult == DialogResult.OK).PerformClick(),
+                () => _main.Call("miRootPositionDelete_Click", null, null));
+
+            Assert.Contains(used, Catalogue.Positions);
+            Assert.NotNull(Stored(used));
+            Assert.DoesNotContain(unused, Catalogue.Positions);
+            Assert.Null(Stored(unused));
+        }
+
+        [Fact]
+        public void ChangePosNrRenumbersThePositionOfTheElementsButNotToATakenNumber()
+        {
+            var taken = AddPosition(NewName("T"));
+            var position = AddPosition(NewName("C"));
+            Link(AddElement(NewName("Wall")), position, 1);
+            Positions.CurrentRow = Positions.Rows.Single(r => r.DataBoundItem == position);
+            string number = NewName("C").ToUpper();
+            MainFormFixture.WithDialog(Number(number), () => _main.Call("btRootPositionChangePosNr_Click", null, null));
+            Assert.Equal(number, Stored(position).PositionNumber);
+            Assert.Equal(number, _main.Field<RadGridView>("gvCatalogueElementPositions").Rows.Single().Cells["PositionNumber"].Value);
+
+            AnswerAll<RadMessageBoxForm>(box => Click(box, "radMessageBoxButtonOK"),
+                () => MainFormFixture.WithDialog(Number(taken.PositionNumber), () => _main.Call("btRootPositionChangePosNr_Click", null, null)));
+            Assert.Equal(number, Stored(position).PositionNumber);
         }
     }
 }
