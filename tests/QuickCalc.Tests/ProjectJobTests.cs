@@ -130,6 +130,34 @@ namespace QuickCalc.Tests
         }
 
         [Fact]
+        public void DateAttributeWithNoDateTakesAPickedDate()
+        {
+            var project = _main.Data.CurrentProject;
+            // as a new project's DeliveryDate: a date attribute with no value yet
+            var attribute = project.AddAttribute("DeliveryDate " + Guid.NewGuid(), "", ProjectAttributeType.DateTime);
+            _main.Data.AddEntityToDb(attribute);
+            var date = new DateTime(2026, 5, 1);
+
+            MainFormFixture.WithDialog<ProjectDlg>(dlg =>
+            {
+                MainFormFixture.WithDialog<ProjectAdditionalDetailDlg>(details =>
+                {
+                    var grid = Find<RadGridView>(details, "gvPrjAttributes");
+                    grid.CurrentRow = grid.Rows.Single(r => r.DataBoundItem == attribute);
+                    var editor = Find<RadDateTimePicker>(details, "edAttrValueDateTime");
+                    Assert.Equal(DateTime.MinValue, editor.Value);
+                    editor.Controls.OfType<DateTimePicker>().Single().Value = date;
+                    Click(details, "btOK");
+                }, () => Click(dlg, "btAttributes"));
+                Find<RadButton>(dlg, "btOK").Focus();
+                Click(dlg, "btOK");
+            }, () => _main.Call("BtProjectProperties_Click", null, null));
+
+            using (var db = Db())
+                Assert.Equal(date, DateTime.Parse(db.ProjectAttributes.Single(a => a.ProjectAttributeID == attribute.ProjectAttributeID).Value));
+        }
+
+        [Fact]
         public void ProjectPropertiesCancelledLeaveTheProject()
         {
             var project = _main.Data.CurrentProject;

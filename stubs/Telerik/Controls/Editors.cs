@@ -33,22 +33,62 @@ namespace Telerik.WinControls.UI
         public int DecimalPlaces { get => spin.DecimalPlaces; set => spin.DecimalPlaces = value; }
     }
 
-    /// <summary>A date editor over a native DateTimePicker.</summary>
+    /// <summary>A date editor over a native DateTimePicker. A value the native picker can't hold
+    /// (DateTime.MinValue for no date) is kept here and shown as no date until a date is set or picked.</summary>
     public class RadDateTimePicker : RadEditorControl
     {
         private readonly DateTimePicker picker = new DateTimePicker();
+        private DateTime? held;
+        private DateTimePickerFormat format;
 
         public RadDateTimePicker()
         {
             HostControl(picker);
-            picker.ValueChanged += (s, e) => OnValueChanged(e);
+            picker.ValueChanged += (s, e) => { Release(); OnValueChanged(e); };
         }
 
         public event EventHandler ValueChanged;
 
         protected virtual void OnValueChanged(EventArgs e) => ValueChanged?.Invoke(this, e);
 
-        public DateTime Value { get => picker.Value; set => picker.Value = value; }
+        public DateTime Value
+        {
+            get => held ?? picker.Value;
+            set
+            {
+                DateTime old = Value;
+                if (value >= picker.MinDate && value <= picker.MaxDate)
+                {
+                    Release();
+                    if (picker.Value != value)
+                    {
+                        picker.Value = value;
+                        return;
+                    }
+                }
+                else
+                {
+                    if (held == null)
+                    {
+                        format = picker.Format;
+                        picker.CustomFormat = " ";
+                        picker.Format = DateTimePickerFormat.Custom;
+                    }
+                    held = value;
+                }
+                if (old != value)
+                    OnValueChanged(EventArgs.Empty);
+            }
+        }
+
+        /// <summary>Shows the native picker's date again in place of a held value.</summary>
+        private void Release()
+        {
+            if (held == null)
+                return;
+            held = null;
+            picker.Format = format;
+        }
 
         /// <summary>The date as text; text that is no date is ignored.</summary>
         public override string Text
@@ -56,7 +96,11 @@ namespace Telerik.WinControls.UI
             get => base.Text;
             set { if (DateTime.TryParse(value, out DateTime date)) Value = date; }
         }
-        public DateTimePickerFormat Format { get => picker.Format; set => picker.Format = value; }
+        public DateTimePickerFormat Format
+        {
+            get => held == null ? picker.Format : format;
+            set { if (held == null) picker.Format = value; else format = value; }
+        }
     }
 
     /// <summary>A progress bar: the part Value1 is of Minimum..Maximum filled, Text written over it.</summary>
