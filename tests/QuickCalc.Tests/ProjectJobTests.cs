@@ -106,21 +106,12 @@ namespace QuickCalc.Tests
             _main.Data.AddEntityToDb(attribute);
             string longName = "Long " + Guid.NewGuid(), value = "Value " + Guid.NewGuid();
 
-            MainFormFixture.WithDialog<ProjectDlg>(dlg =>
+            EditInProjectProperties(dlg =>
             {
                 var tb = Find<RadTextBox>(dlg, "tbLongName");
                 tb.Focus();
                 tb.Text = longName;
-                MainFormFixture.WithDialog<ProjectAdditionalDetailDlg>(details =>
-                {
-                    var grid = Find<RadGridView>(details, "gvPrjAttributes");
-                    grid.CurrentRow = grid.Rows.Single(r => r.DataBoundItem == attribute);
-                    Find<RadTextBox>(details, "edAttrValueString").Text = value;
-                    Click(details, "btOK");
-                }, () => Click(dlg, "btAttributes"));
-                Find<RadButton>(dlg, "btOK").Focus();
-                Click(dlg, "btOK");
-            }, () => _main.Call("BtProjectProperties_Click", null, null));
+            }, attribute, details => Find<RadTextBox>(details, "edAttrValueString").Text = value);
 
             using (var db = Db())
             {
@@ -138,23 +129,37 @@ namespace QuickCalc.Tests
             _main.Data.AddEntityToDb(attribute);
             var date = new DateTime(2026, 5, 1);
 
+            EditInProjectProperties(dlg => { }, attribute, details =>
+            {
+                var editor = Find<RadDateTimePicker>(details, "edAttrValueDateTime");
+                Assert.Equal(DateTime.MinValue, editor.Value);
+                editor.Controls.OfType<DateTimePicker>().Single().Value = date;
+            });
+
+            using (var db = Db())
+                Assert.Equal(date, DateTime.Parse(db.ProjectAttributes.Single(a => a.ProjectAttributeID == attribute.ProjectAttributeID).Value));
+        }
+
+        /// <summary>
+        /// The project properties from the ribbon, where <paramref name="edit"/> runs, then their
+        /// attributes dialog with the attribute selected, where <paramref name="editAttribute"/>
+        /// runs; OK in both.
+        /// </summary>
+        private void EditInProjectProperties(Action<ProjectDlg> edit, ProjectAttribute attribute, Action<ProjectAdditionalDetailDlg> editAttribute)
+        {
             MainFormFixture.WithDialog<ProjectDlg>(dlg =>
             {
+                edit(dlg);
                 MainFormFixture.WithDialog<ProjectAdditionalDetailDlg>(details =>
                 {
                     var grid = Find<RadGridView>(details, "gvPrjAttributes");
                     grid.CurrentRow = grid.Rows.Single(r => r.DataBoundItem == attribute);
-                    var editor = Find<RadDateTimePicker>(details, "edAttrValueDateTime");
-                    Assert.Equal(DateTime.MinValue, editor.Value);
-                    editor.Controls.OfType<DateTimePicker>().Single().Value = date;
+                    editAttribute(details);
                     Click(details, "btOK");
                 }, () => Click(dlg, "btAttributes"));
                 Find<RadButton>(dlg, "btOK").Focus();
                 Click(dlg, "btOK");
             }, () => _main.Call("BtProjectProperties_Click", null, null));
-
-            using (var db = Db())
-                Assert.Equal(date, DateTime.Parse(db.ProjectAttributes.Single(a => a.ProjectAttributeID == attribute.ProjectAttributeID).Value));
         }
 
         [Fact]
