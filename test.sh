@@ -15,13 +15,14 @@ qc_updates_start || { echo "0 passed, 1 failed"; exit 1; }
 rm -rf .test-home
 export XDG_CONFIG_HOME="$PWD/.test-home/config" XDG_DATA_HOME="$PWD/.test-home/data"
 # The runner runs from the tests' folder, so that this is the program's startup folder (where it
-# starts the remote-support stand-in from).
+# starts the remote-support stand-in from). Each test's start and end is printed; a run that hangs
+# prints every thread's stack (Mono does on SIGQUIT) after 30 minutes and is stopped.
 cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* tests/QuickCalc.Tests/bin/Debug/net48/ || exit 1
 runner=tests/QuickCalc.Tests/bin/Debug/net48/xunit.console.exe
-xvfb-run -a -s "-screen 0 1600x1000x24" mono "$runner" tests/QuickCalc.Tests/bin/Debug/net48/QuickCalc.Tests.dll \
-    -noshadow "$@" 2>&1 | tee .test-output.txt
+xvfb-run -a -s "-screen 0 1600x1000x24" timeout -s QUIT -k 60 1800 mono "$runner" tests/QuickCalc.Tests/bin/Debug/net48/QuickCalc.Tests.dll \
+    -noshadow -verbose "$@" 2>&1 | tee .test-output.txt
 rc=${PIPESTATUS[0]}
-totals=$(grep -E "Total: [0-9]+" .test-output.txt | tail -1)
+totals=$(grep -a -E "Total: [0-9]+" .test-output.txt | tail -1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$totals")
 failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$totals")
 errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$totals")
