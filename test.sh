@@ -28,6 +28,7 @@ failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$totals")
 errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$totals")
 skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$totals")
 total=${total:-0}; failed=${failed:-0}; errors=${errors:-0}; skipped=${skipped:-0}
+passed=$((total - failed - skipped))
 [ "$rc" != 0 ] && [ "$failed" = 0 ] && failed=1
-echo "$((total - failed - skipped)) passed, $((failed + errors)) failed"
+echo "$passed passed, $((failed + errors)) failed"
 exit $rc

@@ -36,10 +36,10 @@ namespace QuickCalc.Tests
                     Assert.True(pathEnabled && !serverEnabled);
                     Assert.True(dlg.DBChanged);
                 }
-                settings.Reload();
-                Assert.True(settings.DBinFile);
-                Assert.Equal("/tmp/quickcalc.mdf", settings.DBFilePath);
-                Assert.Equal("/tmp/quickcalc.mdf", settings.PrevConnStrings[0]);
+                var saved = MainFormFixture.SavedSettings();
+                Assert.True(saved.DBinFile);
+                Assert.Equal("/tmp/quickcalc.mdf", saved.DBFilePath);
+                Assert.Equal("/tmp/quickcalc.mdf", saved.PrevConnStrings[0]);
             }
             finally
             {

@@ -136,7 +136,7 @@ namespace QuickCalc.Tests
                 properties.Hide();
                 _main.Call("CheckForUpdatedSettings");
                 Assert.Equal(DockState.Hidden, properties.DockState);
-                Assert.True(new QuickCalcSettings().ConfigVersion > 0);
+                Assert.True(MainFormFixture.SavedSettings().ConfigVersion > 0);
             }
             finally
             {
@@ -188,7 +188,7 @@ namespace QuickCalc.Tests
             try
             {
                 _main.Call("SaveSettings", false);
-                Assert.Equal(_main.Data.CurrentProject.ProjectID.ToString(), new QuickCalcSettings().LastUsedProject);
+                Assert.Equal(_main.Data.CurrentProject.ProjectID.ToString(), MainFormFixture.SavedSettings().LastUsedProject);
                 properties.Show();
                 // as the next start's Load reads it
                 dock.LoadFromXml(Globals.TheInstance.LayoutSaveFile);
@@ -211,7 +211,7 @@ namespace QuickCalc.Tests
                 priceBoxes.Checked = !old;
                 _main.Call("BackstageControl_BackstageViewClosed", null, EventArgs.Empty);
                 Assert.Equal(!old, _main.Field<Control>("gbRootElementCosts").Visible);
-                Assert.Equal(!old, new QuickCalcSettings().MainFormShowPriceColums);
+                Assert.Equal(!old, MainFormFixture.SavedSettings().MainFormShowPriceColums);
             }
             finally
             {
@@ -243,11 +243,11 @@ namespace QuickCalc.Tests
             try
             {
                 Answer(DialogResult.No, () => _main.Call("btLanguageGreek_Click", null, null));
-                Assert.Equal("el-EL", new QuickCalcSettings().ApplicationLanguage);
+                Assert.Equal("el-EL", MainFormFixture.SavedSettings().ApplicationLanguage);
                 Assert.False(Globals.RestartRequest);
 
                 Answer(DialogResult.Cancel, () => _main.Call("btLangaugeGerman_Click", null, null));
-                Assert.Equal("el-EL", new QuickCalcSettings().ApplicationLanguage);
+                Assert.Equal("el-EL", MainFormFixture.SavedSettings().ApplicationLanguage);
                 Assert.True(_main.Form.Visible);
             }
             finally
@@ -267,7 +267,7 @@ namespace QuickCalc.Tests
             _main.Call("btResetUILayout_Click", null, null);
 
             Assert.NotEqual(DockState.Hidden, _main.Field<ToolWindow>("winRootElements").DockState);
-            Assert.Equal("", new QuickCalcSettings().SplitSizes);
+            Assert.Equal("", MainFormFixture.SavedSettings().SplitSizes);
         }
 
         [Fact]

@@ -124,6 +124,22 @@ namespace QuickCalc.Tests
             dlg.AcceptButton.PerformClick();
         }, action, f => !(f is RadForm) && f.AcceptButton is Button);
 
+        /// <summary>
+        /// The settings as saved in the file, read into a new instance. The program's finalizers
+        /// save the file on their own thread under the settings' save lock, so it is read under
+        /// that lock too: a read while they write fails with a sharing violation.
+        /// </summary>
+        public static QuickCalcSettings SavedSettings()
+        {
+            lock (typeof(QuickCalcSettings).GetField("_saveLock", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))
+            {
+                var settings = new QuickCalcSettings();
+                // the first read loads every setting
+                _ = settings.ConfigVersion;
+                return settings;
+            }
+        }
+
         public void Dispose()
         {
             Form.Dispose();

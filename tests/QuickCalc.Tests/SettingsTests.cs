@@ -17,7 +17,7 @@ namespace QuickCalc.Tests
                 settings.MainFormPosition = new Rectangle(10, 20, 300, 200);
                 settings.Save();
 
-                var reloaded = new QuickCalcSettings();
+                var reloaded = MainFormFixture.SavedSettings();
                 Assert.Equal(new Rectangle(10, 20, 300, 200), reloaded.MainFormPosition);
                 Assert.Equal(connectionString, reloaded.DbConnectionString);
             }
