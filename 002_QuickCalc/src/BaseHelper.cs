@@ -5,7 +5,8 @@ namespace QuickCalc
 {
     /// <summary>
     /// Holds the conversion table for length, area and volume and looks up the factor between two
-    /// units; any pair not listed gives 1, so the value passes through unchanged.
+    /// units; a unit not in the table or a pair of different dimensions gives 1, so the value passes
+    /// through unchanged.
     /// </summary>
     public static class CalcHelper
 	{
@@ -70,7 +71,16 @@ namespace QuickCalc
                 return 1/conv.Multiplicator;
             }
 
-            // Pairs such as "cm" to "mm" or mixed dimensions match neither direction and return 1.
+            // Pairs such as "cm" to "mm" go through their shared base unit: 1000/100 = 10.
+            UnitConverter src = ConverterList.FirstOrDefault(c => c.TargetUnit == sourceUnit);
+            UnitConverter tgt = src == null ? null : ConverterList.FirstOrDefault(c => c.SourceUnit == src.SourceUnit && c.TargetUnit == targetUnit);
+
+            if (tgt != null)
+            {
+                return tgt.Multiplicator / src.Multiplicator;
+            }
+
+            // Mixed dimensions share no base unit and return 1.
             return 1;
         }
     }
