@@ -53,21 +53,23 @@ namespace QuickCalc
         {
             // Only the active mode's controls are enabled. Both text boxes are read-only, so their
             // text comes only from the buttons or the list.
-            tbConnString.Enabled = false;
-            btSetupSQL.Enabled = false;
-            tbDBPath.Enabled = true;
-            btChooseDBFile.Enabled = true;
-            btNewDBFile.Enabled = true;
+            bool inFile = rbDBinFile.IsChecked;
+            tbConnString.Enabled = !inFile;
+            btSetupSQL.Enabled = !inFile;
+            tbDBPath.Enabled = inFile;
+            btChooseDBFile.Enabled = inFile;
+            btNewDBFile.Enabled = inFile;
         }
 
         //---------------------------------------------------------------------------------------------------------------------
         private void rbDBinServer_ToggleStateChanged(object sender, Telerik.WinControls.UI.StateChangedEventArgs args)
         {
-            tbConnString.Enabled = true;
-            btSetupSQL.Enabled = true;
-            tbDBPath.Enabled = false;
-            btChooseDBFile.Enabled = false;
-            btNewDBFile.Enabled = false;
+            bool inServer = rbDBinServer.IsChecked;
+            tbConnString.Enabled = inServer;
+            btSetupSQL.Enabled = inServer;
+            tbDBPath.Enabled = !inServer;
+            btChooseDBFile.Enabled = !inServer;
+            btNewDBFile.Enabled = !inServer;
         }
 
         //---------------------------------------------------------------------------------------------------------------------
