@@ -84,8 +84,8 @@ namespace QuickCalc
                 // current folder is 2.0.
                 if (Directory.Exists(prevPath) && prevPath != _AppDataDirectory)
                 {
-                    File.Copy(prevPath + "config.xml", _AppDataDirectory + "config.xml");
-                    File.Copy(prevPath + "layout.xml", _AppDataDirectory + "layout.xml");
+                    File.Copy(prevPath + "config.xml", _AppDataDirectory + "config.xml", true);
+                    File.Copy(prevPath + "layout.xml", _AppDataDirectory + "layout.xml", true);
                 }
             }
 
@@ -438,12 +438,12 @@ namespace QuickCalc
 
             string DataBaseFile = Settings.Default.DBFilePath;
             // E.g. "D:\Data\qcdb.mdf" at version 5 gives "D:\Data\qcdb_Backup_v5.mdf". Without a
-            // version, the current date is used in the culture's short format.
+            // version, the current date is used in the form yyyy-MM-dd.
             var DBBackupFile = Path.GetDirectoryName(DataBaseFile) + "\\" + Path.GetFileNameWithoutExtension(DataBaseFile) + "_Backup";
             if (dbVersion.HasValue)
                 DBBackupFile += "_v" + dbVersion.GetValueOrDefault();
             else
-                DBBackupFile += "_" + DateTime.Now.ToShortDateString();
+                DBBackupFile += "_" + DateTime.Now.ToString("yyyy-MM-dd");
             DBBackupFile += Path.GetExtension(DataBaseFile);
             // One previous backup with the same name survives as ".bak".
             if (File.Exists(DBBackupFile))
