@@ -62,14 +62,14 @@ namespace QuickCalc
         private void TextEditControl_Load(object sender, EventArgs e)
         {
             InstalledFontCollection installedFontCollection = new InstalledFontCollection();
-            List<string> fonts = new List<string>();
+            List<System.Drawing.FontFamily> fonts = new List<System.Drawing.FontFamily>();
             foreach (System.Drawing.FontFamily font in installedFontCollection.Families)
             {
                 // Fonts lacking any of regular, italic, bold or strikeout are left out of the
                 // list.
                 if (font.IsStyleAvailable(System.Drawing.FontStyle.Regular) && font.IsStyleAvailable(System.Drawing.FontStyle.Italic) && font.IsStyleAvailable(System.Drawing.FontStyle.Bold) && font.IsStyleAvailable(System.Drawing.FontStyle.Strikeout))
                 {
-                    fonts.Add(font.Name);
+                    fonts.Add(font);
                 }
             }
             this.ddFont.ValueMember = "Name";
@@ -136,7 +136,7 @@ namespace QuickCalc
                     fontSizes.Insert(index, units);
                 }
 
-                this.ddFontSize.SelectedValue = units;
+                this.EnsureFontSize(units.ToString());
             }
 
             FontWeight? fontWeight = helper.GetFontWeightOfSpanStyle();
@@ -214,8 +214,10 @@ namespace QuickCalc
             this.ddFontSize.Items.Add("22");
             this.ddFontSize.Items.Add("24");
 
-            // Index 4 is "12", the size shown before any style is read.
+            // Index 4 is "12", the size shown before any style is read; it is not applied to the text.
+            this.stylesInitializing = true;
             this.ddFontSize.SelectedIndex = 4;
+            this.stylesInitializing = false;
         }
 
         public string RtfText
@@ -294,20 +296,39 @@ namespace QuickCalc
 
         private void ddFontSize_TextChanged(object sender, EventArgs e)
         {
+            if (this.stylesInitializing)
+            {
+                return;
+            }
+
             ChangeFontSizeCommand command = new ChangeFontSizeCommand(this.rtBox.RichTextBoxElement.ActiveEditor);
-            // Runs on every text change of the size box and applies its selected text to the
-            // active editor.
-            command.Execute(this.ddFontSize.SelectedText, true);
+            // Runs on every text change of the size box and applies the size in its text, taken
+            // as points, to the active editor.
+            double size;
+            if (double.TryParse(this.ddFontSize.Text, out size))
+            {
+                command.Execute(Unit.PointToDip(size), true);
+            }
         }
 
         private void ddFont_SelectedIndexChanged(object sender, Telerik.WinControls.UI.Data.PositionChangedEventArgs e)
         {
+            if (this.stylesInitializing)
+            {
+                return;
+            }
+
             ChangeFontFamilyCommand command = new ChangeFontFamilyCommand(this.rtBox.RichTextBoxElement.ActiveEditor);
-            command.Execute(this.ddFont.SelectedText, true);
+            command.Execute(this.ddFont.SelectedValue, true);
         }
 
         private void btList_ToggleStateChanged(object sender, Telerik.WinControls.UI.StateChangedEventArgs args)
         {
+            if (this.stylesInitializing)
+            {
+                return;
+            }
+
             ToggleBulletsCommand command = new ToggleBulletsCommand(this.rtBox.RichTextBoxElement.ActiveEditor);
             command.Execute();
         }

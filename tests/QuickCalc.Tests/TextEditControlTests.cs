@@ -1,4 +1,7 @@
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Telerik.WinControls.UI;
 using Xunit;
 
 namespace QuickCalc.Tests
@@ -19,6 +22,18 @@ namespace QuickCalc.Tests
                 box.Select(0, 5);
                 Assert.False(box.SelectionFont.Bold);
             }
+        }
+
+        /// <summary>A font size typed into the size box is applied to the selected text.</summary>
+        [Fact]
+        public void TypedFontSizeIsAppliedToTheSelection()
+        {
+            var editor = new TextEditControl { RtfText = @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0\fs24 text\par}" };
+            var box = ((RadRichTextEditor)editor.Controls.Find("rtBox", true).Single()).RichTextBoxElement.TextBox;
+            box.SelectAll();
+            var size = (CommandBarDropDownList)typeof(TextEditControl).GetField("ddFontSize", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
+            size.Text = "20";
+            Assert.Equal(20f, box.SelectionFont.SizeInPoints);
         }
     }
 }

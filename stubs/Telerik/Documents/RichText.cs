@@ -33,7 +33,7 @@ namespace Telerik.WinForms.Documents.Model
     public static class Unit
     {
         public static double DipToPoint(double value) => value * 72 / 96;
-        internal static double PointToDip(double value) => value * 96 / 72;
+        public static double PointToDip(double value) => value * 96 / 72;
     }
 }
 
@@ -135,7 +135,7 @@ namespace Telerik.WinForms.Documents.RichTextBoxCommands
         protected abstract void ExecuteOverride(object parameter);
     }
 
-    /// <summary>Sets the font size (in points) of the selection.</summary>
+    /// <summary>Sets the font size (in device-independent pixels, as the span styles give it) of the selection.</summary>
     public class ChangeFontSizeCommand : RichTextBoxCommandBase
     {
         public ChangeFontSizeCommand(Telerik.WinControls.UI.RadRichTextBox editor) : base(editor)
@@ -146,7 +146,7 @@ namespace Telerik.WinForms.Documents.RichTextBoxCommands
         {
             if (float.TryParse(Convert.ToString(parameter), out float size) && size > 0)
             {
-                Editor.SetSelectionFont(f => new Font(f.FontFamily, size, f.Style));
+                Editor.SetSelectionFont(f => new Font(f.FontFamily, (float)Unit.DipToPoint(size), f.Style));
             }
         }
     }
