@@ -117,6 +117,7 @@ namespace QCDatabase.Controls
 				case "m":
 					rbValue.CheckState = System.Windows.Forms.CheckState.Checked;
 					cbOnlyIfTrue.Checked = true;
+					cbIncludeUnit.Checked = option == "v";
 					break;
 			}
 
