@@ -42,5 +42,24 @@ namespace QuickCalc.Tests
                 Thread.CurrentThread.CurrentCulture = culture;
             }
         }
+
+        /// <summary>Removing the unused variables of an element keeps a variable its note shows and removes one nothing uses.</summary>
+        [Fact]
+        public void VariableUsedOnlyInTheNoteIsKept()
+        {
+            var prj = new Project();
+            var ele = new Element(prj) { NoteColumn = "Length {Len:N2}" };
+            var len = new Variable { VariableName = "Len", Value = 3 };
+            var spare = new Variable { VariableName = "Spare", Value = 1 };
+            foreach (var v in new[] { len, spare })
+            {
+                v.SetProject(prj);
+                v.SetParentItem(ele);
+                prj.Variables.Add(v);
+            }
+
+            ele.RemoveUnusedVariables();
+            Assert.Equal(new[] { len }, ele.GetVariables());
+        }
     }
 }

@@ -756,10 +756,12 @@ namespace QCDatabase.Entities
         }
         public bool VariableUsedInText(Variable var)
         {
-            // Checks the "{name:" formatted form and the plain "{name}" form in the name and long
-            // text. Notes are not checked.
+            // Checks the "{name:" formatted form and the plain "{name}" form in the name, long
+            // text and note.
             return (NameColumn.Contains("{" + var.VariableName + ":")) ||
                     (LongTextColumn.Contains("{" + var.VariableName + ":")) ||
+                    (NoteColumn != null && NoteColumn.Contains("{" + var.VariableName + ":")) ||
+                    (NoteColumn != null && NoteColumn.Contains("{" + var.VariableName + "}")) ||
                     (NameColumn.Contains("{" + var.VariableName + "}")) ||
                     (LongTextColumn.Contains("{" + var.VariableName + "}"));
         }
@@ -835,8 +837,8 @@ namespace QCDatabase.Entities
         public Variable AddVariable(Variable templateVar)
         {
             bool isNew = false;
-            // The name match is case-sensitive, while the variable cache keys are lower case.
-            Variable var = GetVariables().FirstOrDefault(v => v.VariableName == templateVar.VariableName);
+            // The name match ignores case, like the lower-case variable cache keys.
+            Variable var = GetVariables().FirstOrDefault(v => v.VariableName.ToLower() == templateVar.VariableName.ToLower());
             if (var == null)
             {
                 isNew = true;
@@ -865,9 +867,9 @@ namespace QCDatabase.Entities
         }
         public void RemoveUnusedVariables()
         {
-            // Reads the cached dictionary directly, so it throws if the cache was never built.
+            // Reads the cached dictionary, building it first if needed.
             // Removal from the project does not change this dictionary, so the loop can go on.
-            foreach (var v in _VariableDictionary.Values)
+            foreach (var v in VariableDictionary.Values)
             {
                 if (VariableUsedAnywhere(v)) continue;
                 Project.Variables.Remove(v);

@@ -194,12 +194,12 @@ namespace QCDatabase.Entities
 		
 		public void SetElement(Element element)
 		{
-            // Rebinds each condition's variable by name to the new element's variables; a name not
-            // found there leaves the variable null.
+            // Rebinds each condition's variable by name, ignoring case, to the new element's
+            // variables; a name not found there leaves the variable null.
             foreach (var vc in ConditionsList)
             {
                 if(vc.Variable != null)
-                vc.Variable = element.GetVariables().FirstOrDefault(v => v.VariableName == vc.Variable.VariableName);
+                vc.Variable = element.GetVariables().FirstOrDefault(v => v.VariableName.ToLower() == vc.Variable.VariableName.ToLower());
                 UpdateCondition(vc, false);
             }
 
