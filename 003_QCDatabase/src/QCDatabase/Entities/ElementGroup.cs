@@ -128,7 +128,7 @@ namespace QCDatabase.Entities
         /// </summary>
         /// <param name="ForeignKeyBase">Basisname des Foreign-Keys (z.B. Elementname für die Spalte Element_ElementID, Element_ProjectID</param>
         /// /// <returns></returns>
-        public override string GetForeignSQL(string ForeignKeyBase = "GroupyRow")
+        public override string GetForeignSQL(string ForeignKeyBase = "GroupRow")
         {
             // The string key is escaped by doubling single quotes so that it stays a single SQL
             // literal; a null ID yields an empty literal.
