@@ -61,5 +61,18 @@ namespace QuickCalc.Tests
             ele.RemoveUnusedVariables();
             Assert.Equal(new[] { len }, ele.GetVariables());
         }
+
+        /// <summary>Setting a project variable again, under any case of its name, changes its one value and the lookup cache.</summary>
+        [Fact]
+        public void AddVariableSetsTheValueOfAnExistingProjectVariable()
+        {
+            var prj = new Project();
+            prj.AddVariable("NFL", 100);
+            prj.AddVariable("NFL", 250);
+            Assert.Equal(250, prj.VariableList["nfl"]);
+            prj.AddVariable("nfl", 300);
+            Assert.Single(prj.GetVariables());
+            Assert.Equal(300, prj.VariableList["nfl"]);
+        }
     }
 }

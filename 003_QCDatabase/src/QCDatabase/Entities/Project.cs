@@ -673,8 +673,7 @@ namespace QCDatabase.Entities
                             var.SetProject(this);
                             var.VariableName = varName;
                             // Adding the variable here rebuilds the cache before Value is set
-                            // further down. VariableList then holds this variable's value from
-                            // before the update until it is refreshed.
+                            // further down, so the cache is rebuilt again once the value is set.
                             Variables.Add(var);
                         }
                         if (varNode.Attributes["Type"] != null && varNode.Attributes["Type"].Value.ToLower().Equals("system"))
@@ -700,6 +699,7 @@ namespace QCDatabase.Entities
                             Double.TryParse(varSubNode.InnerText, out val);
                             var.Value = val;
                             var.ValueString = val.ToString();
+                            RefreshVariableList();
                         }
                     }
                 }
@@ -863,8 +863,8 @@ namespace QCDatabase.Entities
         {
             // Check if variable present
             isNewVar = false;
-            // This lookup is case-sensitive, while GetVariable compares lower-cased names.
-            Variable newVar = Variables.FirstOrDefault(v => v.VariableName == varName && v.ProjectID == this.ProjectID && v.ParentType == VariableType.Project);
+            // Like GetVariable, the lookup compares lower-cased names.
+            Variable newVar = Variables.FirstOrDefault(v => v.VariableName.ToLower() == varName.ToLower() && v.ProjectID == this.ProjectID && v.ParentType == VariableType.Project);
 
             if (newVar == null)
             {
@@ -879,12 +879,14 @@ namespace QCDatabase.Entities
             }
 
             // Value is set before the Add below, so the cache rebuild fired by Add captures the
-            // new value. For an existing variable there is no Add, so VariableList keeps the old
-            // number until it is refreshed.
+            // new value. For an existing variable there is no Add, so the cache is rebuilt
+            // directly.
             newVar.Value = val;
             newVar.ValueString = val.ToString();
             if (isNewVar)
                 Variables.Add(newVar);
+            else
+                RefreshVariableList();
 
             return newVar;
         }
