@@ -201,7 +201,7 @@ namespace QCDatabase.Entities
                 }
                 // The formula is HTML-encoded first, so the tags inserted afterwards are not
                 // escaped. Bracketed comments are coloured, and line breaks become br tags.
-                return WebUtility.HtmlEncode(ValueString)
+                return WebUtility.HtmlEncode(ValueString ?? "")
                 .Replace("[", $"<font color=\"{QuickCalc.Helpers.ColorToHTML(QuickCalc.Properties.QuickCalcSettings.Default.ReportColorComment)}\">[")
                 .Replace("]", "]</font>")
                 .Replace(Environment.NewLine, "<br />");
