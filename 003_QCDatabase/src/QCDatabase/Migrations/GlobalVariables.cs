@@ -27,8 +27,9 @@ namespace QCDatabase.Migrations
 		{
 			DropIndex("dbo.Variables", "IX_GlobalVariable");
 			DropPrimaryKey("dbo.Variables");
-			AlterColumn("dbo.Variables", "VariableID", c => c.String(nullable: false, maxLength: 25));
+			AlterColumn("dbo.Variables", "VariableID", c => c.String(nullable: false, maxLength: 36));
             Sql("UPDATE dbo.Variables SET VariableID = VariableName WHERE VariableName IS NOT NULL");
+			AlterColumn("dbo.Variables", "VariableID", c => c.String(nullable: false, maxLength: 25));
 			DropColumn("dbo.Variables", "ParentID");
 			DropColumn("dbo.Variables", "VariableName");
             DropColumn("dbo.Variables", "ParentType");
