@@ -16,7 +16,7 @@ namespace QCDatabase.Migrations
                     {
                         PositionHasImageID = c.Guid(nullable: false),
                         Image_ImageID = c.Guid(nullable: false),
-                        ProjectID = c.Int(nullable: false),
+                        ProjectID = c.Guid(nullable: false),
                         Image_ProjectID = c.Guid(nullable: false),
                         Position_PositionID = c.Guid(nullable: false),
                         Position_ProjectID = c.Guid(nullable: false),
