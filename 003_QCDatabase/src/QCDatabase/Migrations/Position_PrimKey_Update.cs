@@ -233,6 +233,9 @@ namespace QCDatabase.Migrations
             // this step fail.
             AlterColumn("dbo.Positions", "PositionNumber", c => c.String(nullable: false, maxLength: 128));
             AlterColumn("dbo.PriceSets", "Position_PositionID", c => c.String(nullable: false, maxLength: 128));
+            // Put the position numbers back into the link columns while PositionID still exists.
+            Sql("UPDATE EP SET EP.Position_PositionID = P.PositionNumber FROM dbo.ElementHasPositions as EP INNER JOIN dbo.Positions as P ON CONVERT(uniqueidentifier, EP.Position_PositionID) = P.PositionID AND EP.Position_ProjectID = P.ProjectID");
+            Sql("UPDATE PS SET PS.Position_PositionID = P.PositionNumber FROM dbo.PriceSets as PS INNER JOIN dbo.Positions as P ON CONVERT(uniqueidentifier, PS.Position_PositionID) = P.PositionID AND PS.Position_ProjectID = P.ProjectID");
             // Dropping this column discards every generated PositionID value.
             DropColumn("dbo.Positions", "PositionID");
             DropColumn("dbo.Projects", "DBVersion");
