@@ -22,7 +22,7 @@ namespace QCDatabase
         // This class returns a BindingList instance whenever
         // GetList() is called.
         private IBindingList _bindingList;
-        public bool AllowNotifications { get { return _suppressNotification; } }
+        public bool AllowNotifications { get { return !_suppressNotification; } }
 
         //from ObservableCollection
         protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
