@@ -279,7 +279,12 @@ namespace QCDatabase
                 // The batch update runs in the database immediately, outside the change tracker
                 // and SaveChanges. Tracked copies of these rows keep their old values. Returns the
                 // affected row count, or -1 on failure.
-                result = Set<T>().AsQueryable().Where(x => entities.Contains(x)).Update(updateFactory);
+                int count = 0;
+                foreach (var entity in entities)
+                {
+                    count += Set<T>().AsQueryable().Where(this.CreateKeyPredicateExpression(this, entity)).Update(updateFactory);
+                }
+                result = count;
                 return result;
             }
             catch (Exception ex)
@@ -322,7 +327,7 @@ namespace QCDatabase
         {
             // If no row matches, the source is null. Each property copy then fails and is logged
             // separately, and the entity stays unchanged. The method always returns true.
-            CopyPropertiesFromTo(Set<T>().AsQueryable().Where(this.CreateKeyPredicateExpression(this, entity)).FirstOrDefault(), entity);
+            CopyPropertiesFromTo(Set<T>().AsNoTracking().Where(this.CreateKeyPredicateExpression(this, entity)).FirstOrDefault(), entity);
             return true;
         }
 
@@ -330,7 +335,7 @@ namespace QCDatabase
         {
             // If no row matches, itemInDB is null and EntityEquals throws when reading its
             // properties.
-            var itemInDB = Set<T>().AsQueryable().Where(this.CreateKeyPredicateExpression(this, entity)).FirstOrDefault();
+            var itemInDB = Set<T>().AsNoTracking().Where(this.CreateKeyPredicateExpression(this, entity)).FirstOrDefault();
             return !EntityEquals(entity, itemInDB);
         }
 
