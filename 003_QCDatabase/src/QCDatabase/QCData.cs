@@ -1,6 +1,7 @@
 using System.Data.Entity;
 using System.Collections.Generic;
 using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Infrastructure;
 using System.Linq;
 using System.Linq.Expressions;
 using System;
@@ -221,7 +222,7 @@ namespace QCDatabase
                 SaveChanges();
                 return true;
             }
-            catch (OptimisticConcurrencyException)
+            catch (DbUpdateConcurrencyException)
             {
 
                 return false;
@@ -249,9 +250,9 @@ namespace QCDatabase
                     {
                         sToValue = "";
                     }
-                    // n.Equals(entity) must be translatable by Z.EntityFramework.Plus into SQL for
-                    // the batch update to run.
-                    res = set.Where(n => n != null && n.Equals(entity)).Update(p => new T { }.SetPropertyValue(propertyName, sToValue));
+                    // The row is matched by its key so that Z.EntityFramework.Plus can translate
+                    // the filter into SQL for the batch update.
+                    res = set.Where(KeyPredicate(entity)).Update(PropertySetter<T>(propertyName, sToValue));
                 }
                 else if (fromValue is int || toValue is int)
                 {
@@ -259,9 +260,9 @@ namespace QCDatabase
                     {
                         return false;
                     }
-                    int iFromValue = (int)fromValue;
+                    int? iFromValue = (int?)fromValue;
                     int iToValue = (int)toValue;
-                    res = set.Where(n => n != null && n.Equals(entity)).Update(p => new T { }.SetPropertyValue(propertyName, iToValue));
+                    res = set.Where(KeyPredicate(entity)).Update(PropertySetter<T>(propertyName, iToValue));
                 }
                 else if (fromValue is float || toValue is float)
                 {
@@ -269,9 +270,9 @@ namespace QCDatabase
                     {
                         return false;
                     }
-                    float fFromValue = (float)fromValue;
+                    float? fFromValue = (float?)fromValue;
                     float fToValue = (float)toValue;
-                    res = set.Where(n => n != null && n.Equals(entity)).Update(p => new T { }.SetPropertyValue(propertyName, fToValue));
+                    res = set.Where(KeyPredicate(entity)).Update(PropertySetter<T>(propertyName, fToValue));
                 }
                 else if (fromValue is double || toValue is double)
                 {
@@ -279,9 +280,9 @@ namespace QCDatabase
                     {
                         return false;
                     }
-                    double dFromValue = (double)fromValue;
+                    double? dFromValue = (double?)fromValue;
                     double dToValue = (double)toValue;
-                    res = set.Where(n => n != null && n.Equals(entity)).Update(p => new T { }.SetPropertyValue(propertyName, dToValue));
+                    res = set.Where(KeyPredicate(entity)).Update(PropertySetter<T>(propertyName, dToValue));
                 }
                 else if (fromValue is bool || toValue is bool)
                 {
@@ -289,9 +290,9 @@ namespace QCDatabase
                     {
                         return false;
                     }
-                    bool bFromValue = (bool)fromValue;
+                    bool? bFromValue = (bool?)fromValue;
                     bool bToValue = (bool)toValue;
-                    res = set.Where(n => n != null && n.Equals(entity)).Update(p => new T { }.SetPropertyValue(propertyName, bToValue));
+                    res = set.Where(KeyPredicate(entity)).Update(PropertySetter<T>(propertyName, bToValue));
                 }
                 else if (fromValue is DateTime || toValue is DateTime)
                 {
@@ -299,9 +300,9 @@ namespace QCDatabase
                     {
                         return false;
                     }
-                    DateTime dtFromValue = (DateTime)fromValue;
+                    DateTime? dtFromValue = (DateTime?)fromValue;
                     DateTime dtToValue = (DateTime)toValue;
-                    res = set.Where(n => n != null && n.Equals(entity)).Update(p => new T { }.SetPropertyValue(propertyName, dtToValue));
+                    res = set.Where(KeyPredicate(entity)).Update(PropertySetter<T>(propertyName, dtToValue));
                 }
                 else
                 {
@@ -319,7 +320,7 @@ namespace QCDatabase
             {
                 // The factory sets no properties, so this update lists no columns and changes no
                 // values; the result is only whether exactly one row matched.
-                var res = set.Where(n => n != null && n.Equals(entity)).Update(p => new T { });
+                var res = set.Where(KeyPredicate(entity)).Update(p => new T { });
                 return res == 1;
             }
         }
@@ -332,7 +333,7 @@ namespace QCDatabase
             {
                 foreach (var entity in entities)
                 {
-                    count += set.Where(n => n != null && n.Equals(entity)).Update(updateFactory);
+                    count += set.Where(KeyPredicate(entity)).Update(updateFactory);
                 }
             }
             return count;
@@ -361,7 +362,7 @@ namespace QCDatabase
             var set = GetDbSet<T>();
             {
                 // Delete runs immediately in the database, without waiting for SaveChanges.
-                res = set.Where(n => n != null && n.Equals(entity)).Delete();
+                res = set.Where(KeyPredicate(entity)).Delete();
             }
             return res;
         }
@@ -388,9 +389,9 @@ namespace QCDatabase
         public bool IsEntityInDbDifferent<T>(T entity) where T : QCDbItem, new()
         {
             var set = GetDbSet<T>();
-            // Find returns the tracked instance if one exists, so a tracked copy is compared with
-            // itself and not with the database row.
-            var entry = set.Find(entity.UID) as T;
+            // For a tracked entity the values are read from the database, because Find would
+            // return the tracked instance itself.
+            var entry = FindDbVersion(set, entity);
             if (entry != null)
             {
                 return !entity.IsEquivalent(entry);
@@ -401,7 +402,7 @@ namespace QCDatabase
         public bool RefreshEntityFromDb<T>(T entity, bool recursive = true) where T : QCDbItem, new()
         {
             var set = GetDbSet<T>();
-            var entry = set.Find(entity.UID) as T;
+            var entry = FindDbVersion(set, entity);
             if (entry != null)
             {
                 if (!entity.IsEquivalent(entry))
@@ -419,6 +420,39 @@ namespace QCDatabase
         public int ExecuteSQL(string sql)
         {
             return Database.ExecuteSqlCommand(sql);
+        }
+
+        private T FindDbVersion<T>(DbSet<T> set, T entity) where T : QCDbItem, new()
+        {
+            var dbEntry = Entry(entity);
+            if (dbEntry.State == EntityState.Detached)
+            {
+                return set.Find(entity.UID) as T;
+            }
+            var dbValues = dbEntry.GetDatabaseValues();
+            return dbValues == null ? null : dbValues.ToObject() as T;
+        }
+
+        private Expression<Func<T, bool>> KeyPredicate<T>(T entity) where T : class
+        {
+            var keyNames = ((IObjectContextAdapter)this).ObjectContext.CreateObjectSet<T>().EntitySet.ElementType.KeyMembers.Select(k => k.Name);
+            var n = Expression.Parameter(typeof(T), "n");
+            Expression body = null;
+            foreach (var name in keyNames)
+            {
+                var prop = typeof(T).GetProperty(name);
+                var eq = Expression.Equal(Expression.Property(n, prop), Expression.Constant(prop.GetValue(entity), prop.PropertyType));
+                body = body == null ? eq : Expression.AndAlso(body, eq);
+            }
+            return Expression.Lambda<Func<T, bool>>(body, n);
+        }
+
+        private static Expression<Func<T, T>> PropertySetter<T>(string propertyName, object value) where T : class, new()
+        {
+            var prop = typeof(T).GetProperty(propertyName);
+            var p = Expression.Parameter(typeof(T), "p");
+            var init = Expression.MemberInit(Expression.New(typeof(T)), Expression.Bind(prop, Expression.Constant(value, prop.PropertyType)));
+            return Expression.Lambda<Func<T, T>>(init, p);
         }
 
     }
