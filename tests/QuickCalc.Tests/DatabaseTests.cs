@@ -132,6 +132,26 @@ namespace QuickCalc.Tests
             Assert.Same(loaded.Images.Single(), loaded.ProjectImages.Single().Image);
         }
 
+        /// <summary>Removing a project's unused images keeps an image that a position shows.</summary>
+        [Fact]
+        public void RemoveUnusedImagesKeepsAnImageUsedByAPosition()
+        {
+            var project = NewProject(out _, out var position, out _);
+            var image = new Image { Format = "png", ImageData = new byte[] { 1, 2 } };
+            image.SetProject(project);
+            _data.AddEntityToDb(image);
+            var link = new PositionHasImage();
+            link.SetProject(project);
+            link.SetPosition(position);
+            link.SetImage(image);
+            _data.AddEntityToDb(link);
+
+            project.RemoveUnusedImagesSQL(_data);
+
+            using (var db = _data.GetNewEditContext(true, false))
+                Assert.True(db.Images.Any(i => i.ImageID == image.ImageID));
+        }
+
         [Fact]
         public void CheckDBVersionReadsTheStoredVersion()
         {

@@ -988,7 +988,16 @@ namespace QCDatabase
         {
             var id = targetPosition.PositionID;
             var targetProject = targetPosition.Project;
-            targetPosition = pos.ShallowCopy();
+            foreach (PropertyInfo p in typeof(Position).GetProperties(BindingFlags.Instance | BindingFlags.Public))
+            {
+                // The target keeps its project; [NotMapped] properties only lead to the mapped
+                // columns or to the current price set, whose price sets are cloned below.
+                if (!p.CanRead || !p.CanWrite || p.GetIndexParameters().Length > 0 || p.Name == nameof(Position.ProjectID) ||
+                    p.IsDefined(typeof(System.ComponentModel.DataAnnotations.Schema.NotMappedAttribute), true)) continue;
+                Type t = Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
+                if (t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(decimal) || t == typeof(DateTime) || t == typeof(Guid))
+                    p.SetValue(targetPosition, p.GetValue(pos));
+            }
             targetPosition.PositionID = id;
             targetPosition.SetAdd1(pos.Add1Row.FindOrClone(targetProject, curData));
             targetPosition.SetAdd2(pos.Add2Row.FindOrClone(targetProject, curData));
@@ -1002,6 +1011,7 @@ namespace QCDatabase
             targetPosition.SetBuildingStep(pos.BuildingStepRow.FindOrClone(targetProject, curData));
             targetPosition.SetClassification(pos.ClassificationRow.FindOrClone(targetProject, curData));
             targetPosition.SetUnit(pos.UnitRow.FindOrClone(targetProject, curData));
+            targetPosition.SetProductGroup(pos.ProductGroup.FindOrClone(targetProject, curData));
             targetPosition.SetFlag(pos.FlagRow.FindOrClone(targetProject, curData));
             targetPosition.PositionsPrices = new ObservableListSource<PriceSet>();
             foreach (PriceSet ps in pos.PositionsPrices)
@@ -1603,8 +1613,8 @@ namespace QCDatabase
             }
         }
         /// <summary>
-        /// Deletes the project's images that no element, project, description or note link refers
-        /// to.
+        /// Deletes the project's images that no element, project, description, note or position link
+        /// refers to.
         /// </summary>
         public static void RemoveUnusedImagesSQL(this Project prj, QCCurrentData curData)
         {
@@ -1615,6 +1625,7 @@ namespace QCDatabase
                 sqlCommand += string.Format(" AND ImageID NOT IN (SELECT Image_ImageID FROM ProjectHasImages WHERE ProjectID='{0}')", prj.ProjectID);
                 sqlCommand += string.Format(" AND ImageID NOT IN (SELECT Image_ImageID FROM DescriptionHasImages WHERE ProjectID='{0}')", prj.ProjectID);
                 sqlCommand += string.Format(" AND ImageID NOT IN (SELECT Image_ImageID FROM NoteHasImages WHERE ProjectID='{0}')", prj.ProjectID);
+                sqlCommand += string.Format(" AND ImageID NOT IN (SELECT Image_ImageID FROM PositionHasImages WHERE ProjectID='{0}')", prj.ProjectID);
                 context.ExecuteSQL(sqlCommand);
             }
         }
