@@ -21,7 +21,7 @@ namespace QCDatabase
 
         public Guid VarConditionID { get; private set; }
         public Variable Variable { get { return _Variable; } set { _Variable = value; } }
-        public string VariableName { get; private set; }
+        public string VariableName { get { return _VariableName; } private set { _VariableName = value; } }
 
         public Comparator Comparator { get { return _Comparator; } set { _Comparator = value; } }
         public double Value { get { return _Value; } set { _Value = value; } }
