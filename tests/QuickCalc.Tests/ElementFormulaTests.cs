@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
+using QCDatabase;
 using QCDatabase.Entities;
 using Xunit;
 
@@ -73,6 +75,23 @@ namespace QuickCalc.Tests
             prj.AddVariable("nfl", 300);
             Assert.Single(prj.GetVariables());
             Assert.Equal(300, prj.VariableList["nfl"]);
+        }
+
+        /// <summary>A lower-case unit placeholder shows the number with the given decimals.</summary>
+        [Fact]
+        public void LowerCaseUnitFormatShowsTheNumber()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            try
+            {
+                var len = new Variable { VariableName = "Len", Value = 12.5 };
+                Assert.Equal("12.50", "{Len:u2}".FormatWithVariables(new Dictionary<string, Variable> { ["len"] = len }));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }

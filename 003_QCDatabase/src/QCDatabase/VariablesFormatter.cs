@@ -63,7 +63,7 @@ namespace QCDatabase
                         return variable.ValueBoolean ? QuickCalc.Properties.Resources.String_True : QuickCalc.Properties.Resources.String_False;
                     // Swaps U for N so the number is formatted as N with the same precision, for
                     // example "U2" gives "12.50" followed by the unit, with no space.
-                    return HandleOtherFormats(format.Replace('U', 'N'), value) + variable.Unit;
+                    return HandleOtherFormats("N" + format.Substring(1), value) + variable.Unit;
 
                 // Return "True" text when boolean is true, otherwise empty
                 case "V":
