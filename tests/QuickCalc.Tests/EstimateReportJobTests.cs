@@ -239,15 +239,40 @@ namespace QuickCalc.Tests
         [Fact]
         public void ConditionAddedToAnElementPositionIsStored()
         {
-            var element = AddElementWithPosition("0701");
-            var variable = new Variable { VariableName = "H", Value = 3 };
+            var link = EditConditions("0701", new Variable { VariableName = "H", Value = 3 }, (dlg, variable) =>
+            {
+                Find<RadDropDownList>(dlg, "ddVariable").SelectedIndex = 0;
+                Click(dlg, "btAddCondition");
+            });
+
+            using (var db = _main.Data.GetNewEditContext(true, false))
+                Assert.True(db.ElementPositions.Where(ep => ep.ProjectID == link.ProjectID).AsEnumerable().Single(ep => ep.ElementHasPositionID == link.ElementHasPositionID).UseConditions);
+        }
+
+        /// <summary>A condition on a variable whose formula has an equals sign in its comment is stored as written.</summary>
+        [Fact]
+        public void ConditionOnAVariableWithAnEqualsSignInItsFormulaIsStored()
+        {
+            // as a double click on the variable adds it
+            var link = EditConditions("0702", new Variable { VariableName = "H", Value = 3, ValueString = "3 [H = 3 m]" },
+                (dlg, variable) => Find<QCDatabase.Controls.VarConditionsCtrl>(dlg, "varCondCtrl").AddCondition(variable));
+
+            using (var db = _main.Data.GetNewEditContext(true, false))
+                Assert.EndsWith("|3 [H = 3 m]|H", db.ElementPositions.Where(ep => ep.ProjectID == link.ProjectID).AsEnumerable().Single(ep => ep.ElementHasPositionID == link.ElementHasPositionID).Conditions);
+        }
+
+        // A new element with one position and the element variable, the element chosen elsewhere and its
+        // position clicked in the element's positions; the conditions dialog of the position's property
+        // grid, where add runs before it is closed. Gives the element's position.
+        private ElementHasPosition EditConditions(string positionNumber, Variable variable, Action<QCDatabase.Dialogs.VarConditionsDlg, Variable> add)
+        {
+            var element = AddElementWithPosition(positionNumber);
             variable.SetProject(_main.Data.CurrentProject);
             variable.SetParentItem(element);
             _main.Data.CurrentProject.Variables.Add(variable);
             _main.Data.AddEntityToDb(variable);
             element.RefreshVariableList();
             var link = element.ElementPositions.Single();
-            // the element chosen elsewhere, then its position clicked in the element's positions
             _main.Call("OnExternalSelectionRequest", null, new QCDatabase.QCSelectionEventArgs(new System.Collections.Generic.List<QCDatabase.QCDbItem> { element }));
             var positions = _main.Field<RadGridView>("gvProjectElementPositions");
             positions.Focus();
@@ -260,13 +285,10 @@ namespace QuickCalc.Tests
 
             MainFormFixture.WithDialog<QCDatabase.Dialogs.VarConditionsDlg>(dlg =>
             {
-                Find<RadDropDownList>(dlg, "ddVariable").SelectedIndex = 0;
-                Click(dlg, "btAddCondition");
+                add(dlg, variable);
                 Click(dlg, "btClose");
             }, () => select.PerformClick());
-
-            using (var db = _main.Data.GetNewEditContext(true, false))
-                Assert.True(db.ElementPositions.Where(ep => ep.ProjectID == link.ProjectID).AsEnumerable().Single(ep => ep.ElementHasPositionID == link.ElementHasPositionID).UseConditions);
+            return link;
         }
 
         [Fact]

@@ -2123,7 +2123,7 @@ namespace QuickCalc
                         return;
                 }
 
-                SaveChanges(null, element.Tag.ToString(), "Flagrow_FlagID=null, FlagRow_ProjectID=null");
+                SaveChanges(null, element.Tag.ToString(), "ClassificationRow_PositionClassificationID=null, ClassificationRow_ProjectID=null");
             }
 
             if (element.Tag.ToString() == "BuildingStepRow")
@@ -2718,7 +2718,7 @@ namespace QuickCalc
             {
                 SQLString = SQLString + name + " = '" + (GetStringValue(change) ?? "").Replace("'", "''") + "' ";
             }
-            else if (newValue is string cv && cv.Contains("="))
+            else if (newValue is string cv && cv.Contains("=") && (name.EndsWith("Row") || name == "ProductGroup"))
             {
                 SQLString += cv;
             }
