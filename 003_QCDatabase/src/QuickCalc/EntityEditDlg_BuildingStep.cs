@@ -195,6 +195,7 @@ namespace QuickCalc
                 SelectedEntity.LongText = dlg.Value;
                 _CurData.UpdateEntityInDb(SelectedEntity, null);
                 gvEntity.InvalidateSelectedRows();
+                gvEntity.EndUpdateKeepScrollPos();
             }
         }
 
