@@ -271,6 +271,8 @@ namespace QuickCalc
 				_CurProject.LBGroups.Add(newentity);
 				_CurData.AddEntityToDb(newentity);
 
+                gvEntity.EndUpdateKeepScrollPos();
+
                 btClose.Enabled = gvEntity.ChildRows.Count > 0;
 
                 gvEntity.InvalidateVisibleRows();
