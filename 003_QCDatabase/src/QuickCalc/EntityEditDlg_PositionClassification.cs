@@ -418,7 +418,8 @@ namespace QuickCalc
                 }
                 tvClasses.FilterDescriptors.Add(filter);
             }
-            tvClasses.Filter = tbSearch.Text;
+            if (string.IsNullOrWhiteSpace(tbSearch.Text))
+                tvClasses.Filter = tbSearch.Text;
             tvClasses.SelectedNode?.EnsureVisible();
         }
 
