@@ -85,9 +85,9 @@ namespace QuickCalc
                 image = (Data.DataBoundItem as Entities.NoteHasImage).Image;
             }
 
-            // With no image found the method returns early, so the caption keeps whatever text the
-            // reused item showed before.
+            // With no image found the caption is cleared and the method returns early.
             if (image == null) {
+                textElement.Text = "";
                 imageElement.Image = Properties.Resources.no.GetThumbnailImage(98, 80, () => false, System.IntPtr.Zero);
                 return;
             }
