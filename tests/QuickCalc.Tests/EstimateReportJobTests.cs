@@ -363,6 +363,71 @@ namespace QuickCalc.Tests
                 Assert.Equal(6, db.Variables.Where(v => v.ProjectID == _main.Data.CurrentProject.ProjectID).AsEnumerable().Single(v => v.VariableName == name).Value);
         }
 
+        /// <summary>A project yes/no variable switched off in the variables window stores 0, and the elements whose formula uses it are recalculated.</summary>
+        [Fact]
+        public void ProjectYesNoVariableSwitchedOffStoresZeroAndRecalculatesItsElements()
+        {
+            var element = AddElementWithPosition("1001");
+            var project = _main.Data.CurrentProject;
+            string suffix = Guid.NewGuid().ToString("N").Substring(0, 6), number = "N" + suffix, flag = "B" + suffix;
+            foreach (var variable in new[] { new Variable { VariableName = number, Value = 5, ValueString = "5" }, new Variable { VariableName = flag, IsBooleanVariable = true, ValueBoolean = true, Value = 1, ValueString = "1" } })
+            {
+                variable.SetProject(project);
+                variable.SetParentItem(project);
+                project.Variables.Add(variable);
+                _main.Data.AddEntityToDb(variable);
+            }
+            element.FactorString = "2*{" + flag + "}";
+            element.CalculateFactor();
+
+            MainFormFixture.WithDialog<VariablesDlg>(dlg =>
+            {
+                var vars = Find<VarMgmtCtrl>(dlg, "varCtrl");
+                // a number variable chosen first fills the value box
+                vars.SelectVar(number);
+                vars.SelectVar(flag);
+                vars.EditCurrentVariable();
+                Click(dlg, "btClose");
+            }, () => _main.Call("btEditVariables_Click", null, null));
+
+            using (var db = _main.Data.GetNewEditContext(true, false))
+            {
+                Assert.Equal(0, db.Variables.Where(v => v.ProjectID == project.ProjectID).AsEnumerable().Single(v => v.VariableName == flag).Value);
+                Assert.Equal(0, db.Elements.Where(e => e.ProjectID == project.ProjectID).AsEnumerable().Single(e => e.ElementID == element.ElementID).Factor);
+            }
+        }
+
+        /// <summary>An element's yes/no variable switched on switches the others of its category off, to the value 0.</summary>
+        [Fact]
+        public void ElementYesNoVariableSwitchedOnSwitchesTheOthersOfItsCategoryOff()
+        {
+            var element = AddElementWithPosition("1101");
+            foreach (var (name, on) in new[] { ("Flat", false), ("Pitched", true) })
+            {
+                var variable = new Variable { VariableName = name, Category = "Roof", IsBooleanVariable = true, ValueBoolean = on, Value = on ? 1 : 0 };
+                variable.SetProject(_main.Data.CurrentProject);
+                variable.SetParentItem(element);
+                _main.Data.CurrentProject.Variables.Add(variable);
+                _main.Data.AddEntityToDb(variable);
+            }
+            element.RefreshVariableList();
+
+            using (var dlg = new VariablesDlg(element, _main.Data, element.Name))
+            {
+                dlg.Show();
+                var vars = Find<VarMgmtCtrl>(dlg, "varCtrl");
+                vars.SelectVar("Flat");
+                AnswerAll<RadMessageBoxForm>(box => Click(box, "radMessageBoxButtonYes"), () => vars.EditCurrentVariable());
+            }
+
+            using (var db = _main.Data.GetNewEditContext(true, false))
+            {
+                var pitched = db.Variables.Where(v => v.ProjectID == element.ProjectID).AsEnumerable().Single(v => v.ParentID == element.ElementID && v.VariableName == "Pitched");
+                Assert.False(pitched.ValueBoolean);
+                Assert.Equal(0, pitched.Value);
+            }
+        }
+
         [Fact]
         public void ElementChosenElsewhereShowsInThePropertiesWindow()
         {

@@ -1350,8 +1350,9 @@ namespace QuickCalc
                 }
                 return;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                RadMessageBox.Show(ex.Message);
                 return;
             }
             finally
@@ -1366,6 +1367,7 @@ namespace QuickCalc
 
         private void ToogleBooleanStatus(bool isTrue)
         {
+            double previousValue = CurrentVariable.Value;
             CurrentVariable.ValueBoolean = isTrue;
             // Value mirrors the flag as 1.0 or 0.0 so formulas that use the variable see a number.
             // ValueString holds the same number as text.
@@ -1394,6 +1396,8 @@ namespace QuickCalc
                         foreach (var otherVar in otherTrueBooles)
                         {
                             otherVar.ValueBoolean = false;
+                            otherVar.Value = 0.0;
+                            otherVar.ValueString = otherVar.Value.ToString();
                             CurrentData.UpdateEntityInDb<Variable>(otherVar, null);
                             OnVarChanged?.Invoke(otherVar, new VarEventArgs(otherVar));
                         }
@@ -1404,7 +1408,17 @@ namespace QuickCalc
             this.gvVariables.InvalidateVisibleRows();
             // Runs the value-changed path so dependent factors and positions are recalculated with
             // the new 1.0/0.0 value. The handler reads neither sender nor e, so a null e is fine.
+            // The text box is loaded with the new value first, because the handler reads from it.
+            bool wasInitActive = initActive;
+            initActive = true;
+            tbValue.Value = CurrentVariable.Value;
+            tbValue.CalcString = CurrentVariable.ValueString;
+            initActive = wasInitActive;
+            // In project mode the handler recalculates the factors only when the text box differs
+            // from the variable's value, so the value from before the toggle is put back for it.
+            CurrentVariable.Value = previousValue;
             tbValue_PropertyChanged(tbValue, null);
+            CurrentVariable.Value = tbValue.Value;
         }
 
 
