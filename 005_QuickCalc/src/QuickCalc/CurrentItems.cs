@@ -212,14 +212,14 @@ namespace QuickCalc
 
         /// <summary>
         /// This is the project counterpart of the catalogue position update. Surcharges and BML are
-        /// looked up with the row's own PROJNR and AVANR. Only POS_MINPREIS also filters KEVERSION
+        /// looked up with the row's own PROJNR and AVANR. Both BML lookups also filter KEVERSION
         /// by KEVERSION.
         /// </summary>
         public int UpdateKELEPOSPricesSQL_Intern(string projNR, string avaNR, string keVersion, List<string> posList = null)
         {
             string sql = "UPDATE KELEPOS SET " +
                                 "POS_MINPREIS_PROJEKT = POS_MIN_LO*(1+DLookup(\"[MENGEIST]\", \"VAPRKW\", \"[PROJNR]='\" & PROJNR & \"' AND [AVANR]='\" & AVANR & \"' AND [ART]='94' AND [KWID]='\" &  POS_KGRP_LO & \"'\")/100)" +
-                                "* DLookup(\"[BML]\", \"KEVERSION\",  \"[PROJNR]='\" & PROJNR & \"' AND [AVANR]='\" & AVANR & \"'\")" +
+                                "* DLookup(\"[BML]\", \"KEVERSION\",  \"[PROJNR]='\" & PROJNR & \"' AND [AVANR]='\" & AVANR & \"' AND [KEVERSION]='\" & KEVERSION & \"'\")" +
                                 "+ POS_MIN_SO*(1+DLookup(\"[MENGEIST]\", \"VAPRKW\", \"[PROJNR]='\" & PROJNR & \"' AND [AVANR]='\" & AVANR & \"' AND [ART]='94' AND [KWID]='\" &  POS_KGRP_SO & \"'\")/100)" +
                                 "+ POS_MIN_SO1*(1+DLookup(\"[MENGEIST]\", \"VAPRKW\", \"[PROJNR]='\" & PROJNR & \"' AND [AVANR]='\" & AVANR & \"' AND [ART]='94' AND [KWID]='\" &  POS_KGRP_SO1 & \"'\")/100)" +
                                 "+ POS_MIN_SO2*(1+DLookup(\"[MENGEIST]\", \"VAPRKW\", \"[PROJNR]='\" & PROJNR & \"' AND [AVANR]='\" & AVANR & \"' AND [ART]='94' AND [KWID]='\" &  POS_KGRP_SO2 & \"'\")/100)" +
@@ -518,11 +518,11 @@ namespace QuickCalc
             string posNR = e.Row.POS_NR;
             // The row being deleted is still counted, so "< 2" means no other row uses this
             // POS_NR.
-            if (ProjectData.KELEPOS.Count(p => p.POS_NR == posNR) < 2)
+            if (ProjectData.KELEPOS.Count(p => p.RowState != DataRowState.Deleted && p.POS_NR == posNR) < 2)
             {
                 try
                 {
-                    ABKData.KELEPOSRow lbrow = ProjectBaseData.KELEPOS.FirstOrDefault(p => p.POS_NR == posNR);
+                    ABKData.KELEPOSRow lbrow = ProjectBaseData.KELEPOS.FirstOrDefault(p => p.RowState != DataRowState.Deleted && p.POS_NR == posNR);
                     if (lbrow != null) lbrow.Delete();
                 }
                 catch { }
