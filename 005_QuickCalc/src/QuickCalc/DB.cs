@@ -82,16 +82,16 @@ namespace QuickCalc {
         const string _PresetProjectAVA = "QC\\VORLAGE";
         Project _PresetProject;
         /// <summary>
-        /// With overwrite false the method always returns straight after loading the preset,
-        /// because a constructor result is never null. Only the overwrite path deletes the stored
-        /// preset, rebuilds it and seeds the standard variables.
+        /// With overwrite false the method returns straight after loading the preset when one is
+        /// already stored. Otherwise it deletes any stored preset, rebuilds it and seeds the
+        /// standard variables.
         /// </summary>
         public void CreatePresetProject(Project template = null, bool overwrite = false, bool dupVersions = true) {
             _PresetProject = new Project(this, _PresetProjectNr, _PresetProjectAVA);
             // Overwrite false keeps whatever preset is stored, including its variables. Pass
             // overwrite true to rebuild it from the template, or from nothing if no template is
             // given.
-            if ((_PresetProject != null) && !overwrite) {
+            if ((_PresetProject != null) && !_PresetProject.IsNewDataRow && !overwrite) {
                 return;
             }
 
