@@ -83,6 +83,7 @@ namespace QuickCalc
 			_prjVersionName = _ProjectVersion.Name;
 			_prjNumber = _ProjectVersion.Project.ProjectNumber;
 			_avaNumber = _ProjectVersion.Project.AvaNumber;
+			this.ElementRow = prjElementRow;
 			this.DB = db;
 
 			if (prjElementRow != null)
@@ -176,6 +177,8 @@ namespace QuickCalc
 					Globals.TheInstance.SendTraceMsg("Error creating new ProjectElementRow");
 					return false;
 				}
+
+				this.ElementRow = row as KELEMENTERow;
 
 				// A freshly created row has no child rows yet, so positions and descriptions are
 				// reloaded from it to start with empty lists matching the database.
