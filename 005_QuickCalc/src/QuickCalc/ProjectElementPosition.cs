@@ -42,6 +42,7 @@ namespace QuickCalc
 
 				if (posRow != null)
 				{
+					_posRow = posRow as KELEPOSRow;
 					IsNewDataRow = false;
 					ReadData();
 				}
@@ -62,6 +63,7 @@ namespace QuickCalc
 			_ElementID = prjElement.ElementID;
 			_ElementTyp = prjElement.ElementTyp;
 			this.PositionRow = prjElementPositionRow;
+			_posRow = prjElementPositionRow;
 			_ParentElement = prjElement;
 
 			if (prjElementPositionRow != null)
