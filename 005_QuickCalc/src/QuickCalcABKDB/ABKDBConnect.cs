@@ -453,6 +453,9 @@ namespace QuickCalcABKDB {
                             // reference columns.
                             DataTable t1 = tdr2.GetSchemaTable();
                             DataTable t2 = tdr1.GetSchemaTable();
+                            // The schema is copied, so the reader on orgConnection can be closed
+                            // before any ALTER TABLE runs on that connection.
+                            tdr1.Close();
 
                             foreach (DataRow colNew in t1.Rows) {
                                 bool found = false;
