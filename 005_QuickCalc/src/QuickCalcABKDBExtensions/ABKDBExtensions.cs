@@ -321,10 +321,10 @@ namespace QuickCalcABKDBExtensions
             newElement.KEVERSION = newParent.KEVERSION;
             newElement.PROJNR = newParent.PROJNR;
             newElement.AVANR = newParent.AVANR;
-            // In an empty table the first project element gets ID 0 here. DuplicateIntoProject and
-            // AddElement start at 1 instead.
+            // In an empty table the first project element gets ID 1 here, as in DuplicateIntoProject
+            // and AddElement.
             if (((ABKData)newParent.Table.DataSet).KELEMENTE.Count == 0)
-                newElement.ELE_ID = (double)0;
+                newElement.ELE_ID = (double)1; // project elements MUST start from ID = 1
             else
                 newElement.ELE_ID = ((ABKData)newParent.Table.DataSet).KELEMENTE.Max(r => r.ELE_ID) + 1;
 
@@ -404,6 +404,7 @@ namespace QuickCalcABKDBExtensions
                 DuplicateIntoProject(newDescription, connection, newElement, projectBaseElement, catVersion.VAPRRowParent);
             }
             newElement.ELE_TB_UPDATE = row.ELE_TB_UPDATE;
+            UpdatePriceColumns(newElement, connection);
             // The element is saved a second time, to store ELE_TB_UPDATE after the positions have
             // changed it.
             connection.ABKTableAdapters.KELEMENTETableAdapter.Update(newElement);
@@ -2428,9 +2429,8 @@ namespace QuickCalcABKDBExtensions
         /// </returns>
         public static ABKData.VAPRKWRow AddVAPRKWRow(this ABKData.VAPRRow row, ABKDBConnect connection, LegacyGlobals.DetailType typ, string id)
         {
-            // The duplicate check looks at the in-memory VAPRKW table across all projects, not
-            // only at this project.
-            if (((ABKData)row.Table.DataSet).VAPRKW.FirstOrDefault(r => r.KWID == id && r.ART == ((int)typ).ToString()) != null)
+            // The duplicate check looks at the in-memory VAPRKW rows of this project only.
+            if (((ABKData)row.Table.DataSet).VAPRKW.FirstOrDefault(r => r.PROJNR == row.PROJNR && r.AVANR == row.AVANR && r.KWID == id && r.ART == ((int)typ).ToString()) != null)
                 return null;
 
             // Long IDs are cut to the column length. For example, a 36-character Guid becomes its
@@ -2991,8 +2991,12 @@ namespace QuickCalcABKDBExtensions
             newVersion.PROJNR = newParentRow.PROJNR;
             newVersion.AVANR = newParentRow.AVANR;
             // The new version is named by the sortable time stamp, for example
-            // 2024-01-31T12:00:00. Two copies within the same second get the same name.
-            newVersion.KEVERSION = DateTime.Now.ToString("s");
+            // 2024-01-31T12:00:00. If that name is already taken in the target project, the
+            // stamp moves on by one second.
+            DateTime stamp = DateTime.Now;
+            while (((ABKData)newParentRow.Table.DataSet).KEVERSION.Any(v => v.PROJNR == newParentRow.PROJNR && v.AVANR == newParentRow.AVANR && v.KEVERSION == stamp.ToString("s")))
+                stamp = stamp.AddSeconds(1);
+            newVersion.KEVERSION = stamp.ToString("s");
             ((ABKData)newParentRow.Table.DataSet).KEVERSION.AddKEVERSIONRow(newVersion);
             connection.ABKTableAdapters.KEVERSIONTableAdapter.Update(newVersion);
 
