@@ -127,7 +127,7 @@ namespace QCRadUI
 
             if (this.GroupDescriptors.Count == 0)
             {
-                rowCount = RowCount;
+                rowCount = ChildRows.Count;
             }
             else
             {

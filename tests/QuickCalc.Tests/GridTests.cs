@@ -75,6 +75,15 @@ namespace QuickCalc.Tests
             Assert.Same(roof[roof.ItemCount - 2], grid.GetRowAfterCurrent());
         }
 
+        /// <summary>The row before the first shown row of a filtered grid is the last shown row.</summary>
+        [Fact]
+        public void RowBeforeFirstWrapsToLastShownRowWhenFiltered()
+        {
+            grid.FilterDescriptors.Add("VariableName", FilterOperator.Contains, "LEN1");
+            grid.CurrentRow = grid.ChildRows[0];
+            Assert.Same(grid.ChildRows[grid.ChildRows.Count - 1], grid.GetRowBeforeCurrent());
+        }
+
         [Fact]
         public void SummaryRowSumsAColumn()
         {
