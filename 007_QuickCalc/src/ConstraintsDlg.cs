@@ -198,6 +198,7 @@ namespace QuickCalc
 
                 case 1:
                     SetStepStates(e.Node);
+                    UpdateConstraints();
                     break;
 
                 case 2:
