@@ -710,7 +710,8 @@ namespace QuickCalc
         private void btEditDuplicate_Click(object sender, EventArgs e)
         {
             if (_curAVDesc == null) { return; }
-            _curAVDesc.Clone(_curAVDesc.Project, _CurData, false);
+            var newDesc = _curAVDesc.Clone(_curAVDesc.Project, _CurData, false);
+            if (newDesc != null) { UpdateAvailableDescriptions(newDesc.DescriptionID); }
             pvDescriptions.SelectedPage = pageEditDescriptions;
             tbEditTitle.Focus();
             tbEditTitle.SelectAll();
@@ -775,7 +776,7 @@ namespace QuickCalc
             gvAssignedDescriptions.BeginUpdate();
             gvAvailableDescriptions.BeginUpdate();
 
-            _curAVDesc.SetBuildingStep(ddEditBuildingStep.SelectedItem.DataBoundItem as BuildingStep);
+            _curAVDesc.SetBuildingStep(ddEditBuildingStep.SelectedItem?.DataBoundItem as BuildingStep);
 
             // Saving from the plain text box marks the description as not using formatted text.
             _curAVDesc.UseFormattedText = false;

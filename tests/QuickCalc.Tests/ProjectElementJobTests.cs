@@ -334,6 +334,28 @@ namespace QuickCalc.Tests
                 Assert.Single(db.ItemDescriptions.Where(d => d.Parent_ItemID == ele.ElementID));
         }
 
+        /// <summary>A description duplicated in the descriptions window is the one edited next; the original keeps its text.</summary>
+        [Fact]
+        public void DuplicatedDescriptionIsTheOneEdited()
+        {
+            var desc = NewDescription(Prj, "Two coats");
+            Current("Door", "1");
+
+            _main.Call("btProjectElementDescriptions_Click", null, null);
+            var dlg = _main.Field<DescriptionEditDlg>("_descDialog");
+            var available = Find<RadGridView>(dlg, "gvAvailableDescriptions");
+            available.CurrentRow = available.Rows.Single(r => r.DataBoundItem == desc);
+            Click(dlg, "btEditDuplicate");
+            Find<RadTextBox>(dlg, "tbEditText").Text = "Three coats";
+            Click(dlg, "btSaveEdit");
+            dlg.Visible = false;
+
+            Assert.NotSame(desc, available.CurrentRow.DataBoundItem);
+            Assert.Equal("Three coats", ((Description)available.CurrentRow.DataBoundItem).LongText);
+            using (var db = _main.Data.GetNewEditContext(true, false))
+                Assert.Equal("Two coats", db.Descriptions.Single(d => d.DescriptionID == desc.DescriptionID && d.ProjectID == Prj.ProjectID).LongText);
+        }
+
         [Fact]
         public void NewDescriptionIsSavedWithoutABuildingStep()
         {

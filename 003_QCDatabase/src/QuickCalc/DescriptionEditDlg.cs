@@ -918,7 +918,8 @@ namespace QuickCalc
 
         private void btEditDuplicate_Click(object sender, EventArgs e) {
             if (_curAVDesc == null) return;
-            _curAVDesc.Clone(_curAVDesc.Project, _CurData);
+            var newDesc = _curAVDesc.Clone(_curAVDesc.Project, _CurData);
+            if (newDesc != null) { UpdateAvailableDescriptions(newDesc.DescriptionID); }
             pvDescriptions.SelectedPage = pageEditDescriptions;
             tbEditTitle.Focus();
             tbEditTitle.SelectAll();
