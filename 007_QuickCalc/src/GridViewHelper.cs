@@ -48,6 +48,9 @@ namespace QuickCalc
                 }
             }
 
+            gv.ClearSelection();
+            gv.CurrentRow = null;
+
             foreach (GridViewRowInfo row in gv.ChildRows)
             {
                 if (row.HasChildRows())
@@ -83,8 +86,7 @@ namespace QuickCalc
                 }
             }
 
-            // If no row matched, the current row from before stays, and the method still returns
-            // true when one exists.
+            // If no row matched, no row is current or selected, and the method returns false.
             if (gv.CurrentRow == null)
             {
                 return false;
