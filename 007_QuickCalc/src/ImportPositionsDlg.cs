@@ -32,6 +32,7 @@ namespace QuickCalc
         private SortedDictionary<int, string> _availableColumns;
         private QCDatabase.QCCurrentData _curData;
         private DateTime _StartTime;
+        private bool _importRunning;
         private string failedText = "";
         private string updatedText = "";
         private string importedText = "";
@@ -281,6 +282,8 @@ namespace QuickCalc
 
         private void btStartImport_Click(object sender, EventArgs e)
         {
+            if (_importRunning)
+                return;
             _impPos.SetAssociations(_associations);
             // A flag is passed only while its checkbox is checked. Otherwise null is passed.
             _impPos.NewPositionFlag = cbFlagNew.Checked ? ddFlagsNew.SelectedItem.DataBoundItem as QCDatabase.Entities.Flag : null;
@@ -294,6 +297,7 @@ namespace QuickCalc
             // Close stays disabled while the import runs, because DoEvents in the progress
             // handlers still processes clicks.
             btClose.Enabled = false;
+            _importRunning = true;
 
             try
             {
@@ -314,6 +318,7 @@ namespace QuickCalc
             }
             finally
             {
+                _importRunning = false;
                 Cursor = Cursors.Default;
             }
         }
