@@ -167,7 +167,7 @@ namespace QuickCalc
             }
 
             SelectByPosNumber(gvLV, selPosNumbers);
-            gvLV.TableElement.VScrollBar.Value = keepOffset;
+            gvLV.TableElement.VScrollBar.Value = Math.Min(keepOffset, gvLV.TableElement.VScrollBar.Maximum);
             if (gvLV.CurrentRow != null) gvLV.CurrentRow.EnsureVisible();
 
 

@@ -229,7 +229,7 @@ namespace QuickCalc
                 }
                 // The scroll position is set back inside the suspended block, after selection, so
                 // a selection change cannot scroll the view away from the restored offset.
-                gvLV.TableElement.VScrollBar.Value = curScrollOffset;
+                gvLV.TableElement.VScrollBar.Value = Math.Min(curScrollOffset, gvLV.TableElement.VScrollBar.Maximum);
             }
             gvLV.ResumeUpdate();
 

@@ -428,6 +428,35 @@ namespace QuickCalc.Tests
             }
         }
 
+        /// <summary>The estimate scrolled to its end refreshes after most of its positions were switched off.</summary>
+        [Fact]
+        public void EstimateScrolledToItsEndRefreshesAfterItsPositionsWereSwitchedOff()
+        {
+            var numbers = Enumerable.Range(0, 25).Select(i => "12" + i.ToString("00")).ToList();
+            numbers.ForEach(n => AddElementWithPosition(n));
+            _main.Call("btOpenEstimate_Click", null, null);
+            var lv = _main.Field<LVDlg>("lvDlg");
+            try
+            {
+                var list = Find<RadGridView>(lv, "gvLV");
+                Assert.True(list.TableElement.VScrollBar.Maximum > 0);
+                list.TableElement.VScrollBar.Value = list.TableElement.VScrollBar.Maximum;
+                // all but the first switched off
+                var links = _main.Data.CurrentProject.ElementPositions.Where(ep => numbers.Skip(1).Contains(ep.Position.PositionNumber)).ToList();
+                links.ForEach(ep => ep.IsInActive = true);
+                _main.Data.UpdateEntitiesInDb(links);
+
+                Click(lv, "btRefresh");
+
+                Assert.Equal(new[] { numbers[0] }, list.Rows.Select(r => (string)r.Cells["LBPosNumber"].Value).Where(numbers.Contains));
+            }
+            finally
+            {
+                // closed, not only hidden: the closed window no longer follows the project's changes
+                lv.Close();
+            }
+        }
+
         [Fact]
         public void ElementChosenElsewhereShowsInThePropertiesWindow()
         {
