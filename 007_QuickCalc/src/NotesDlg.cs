@@ -251,7 +251,7 @@ namespace QuickCalc
             currentNote.Text = this.Text;
             currentNote.Subject = this.Text;
 
-            _CurData.CurrentProject.Notes.Add(currentNote);
+            _CurProject.Notes.Add(currentNote);
             _CurData.AddEntityToDb(currentNote);
 
             UpdateGridView(currentNote.NoteID);
@@ -279,8 +279,8 @@ namespace QuickCalc
             Note note = currentNote;
             // ToList takes a copy of the images before they are removed, so the note's own
             // collection is not enumerated while it changes.
-            _CurData.CurrentProject.NoteImages.RemoveRange(currentNote.NoteImages.ToList());
-            _CurData.CurrentProject.Notes.Remove(currentNote);
+            _CurProject.NoteImages.RemoveRange(currentNote.NoteImages.ToList());
+            _CurProject.Notes.Remove(currentNote);
             _CurData.RemoveEntitiesFromDb(note.NoteImages.ToList());
             _CurData.RemoveEntityFromDb(note, _CurProject);
 

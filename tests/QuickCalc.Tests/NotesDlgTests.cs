@@ -105,5 +105,27 @@ namespace QuickCalc.Tests
             using (var db = data.GetNewEditContext(true, false))
                 Assert.Equal(new[] { "Ask client about doors" }, db.Notes.Where(n => n.ProjectID == stored.ProjectID).Select(n => n.Subject).ToArray());
         }
+
+        /// <summary>Add and delete work on the project the window shows, not on the project that is open.</summary>
+        [Fact]
+        public void AddAndDeleteWorkOnTheShownProject()
+        {
+            var open = new Project { Name = "Notes " + Guid.NewGuid(), ProjectType = ProjectTypes.Project };
+            var shown = new Project { Name = "Notes " + Guid.NewGuid(), ProjectType = ProjectTypes.Project };
+            data.AddEntityToDb(open);
+            data.AddEntityToDb(shown);
+            data.LoadProject(open.ProjectID);
+            using (var notes = new NotesDlg(data, shown))
+            {
+                notes.Show();
+                MainFormFixture.Click(notes, "btAddNote");
+                Assert.Single(shown.Notes);
+                Assert.Empty(data.CurrentProject.Notes);
+
+                MainFormFixture.AnswerAll<RadMessageBoxForm>(box => MainFormFixture.Click(box, "radMessageBoxButtonYes"),
+                    () => MainFormFixture.Click(notes, "btDeleteNote"));
+                Assert.Empty(shown.Notes);
+            }
+        }
     }
 }
