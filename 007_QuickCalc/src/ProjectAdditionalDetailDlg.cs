@@ -126,7 +126,7 @@ namespace QuickCalc
 
         private void gvPrjAttributes_SelectionChanged(object sender, EventArgs e)
         {
-            _CurAttribute = gvPrjAttributes.CurrentRow.DataBoundItem as ProjectAttribute;
+            _CurAttribute = gvPrjAttributes.CurrentRow == null ? null : gvPrjAttributes.CurrentRow.DataBoundItem as ProjectAttribute;
             // Hide every editor before the null check, so a row with no attribute (such as a group
             // header) leaves no stale editor on screen.
             edAttrValueBool.Visible = edAttrValueDateTime.Visible = edAttrValueNumber.Visible = edAttrValueSelection.Visible = edAttrValueString.Visible = false;
@@ -173,13 +173,15 @@ namespace QuickCalc
                 case ProjectAttributeType.Selection:
                     edAttrValueSelection.Visible = true;
                     // The items are filled before the selected text is set, so the stored value
-                    // can be matched against this attribute's own choices.
+                    // can be matched against this attribute's own choices. The value is read
+                    // first, because clearing the items clears the text, which writes back.
+                    string selectionValue = _Project.GetAttributeSelectionValue(_CurAttribute.Name);
                     edAttrValueSelection.Items.Clear();
                     foreach (var sel in _Project.GetAttributeSelectionValues(_CurAttribute.Name))
                     {
                         edAttrValueSelection.Items.Add(sel);
                     }
-                    edAttrValueSelection.SelectedText = _Project.GetAttributeSelectionValue(_CurAttribute.Name);
+                    edAttrValueSelection.Text = selectionValue;
                     break;
 
                 case ProjectAttributeType.String:
@@ -243,7 +245,7 @@ namespace QuickCalc
             if (_CurAttribute.AttributeType != ProjectAttributeType.Selection)
                 return;
 
-            _CurAttribute.Value = edAttrValueSelection.SelectedText;
+            _CurAttribute.Value = edAttrValueSelection.Text;
 
             RefreshGrid();
 

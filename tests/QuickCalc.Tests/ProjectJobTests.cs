@@ -140,6 +140,31 @@ namespace QuickCalc.Tests
                 Assert.Equal(date, DateTime.Parse(db.ProjectAttributes.Single(a => a.ProjectAttributeID == attribute.ProjectAttributeID).Value));
         }
 
+        /// <summary>A selection attribute shown after another one shows its stored value as the chosen item, and both keep their values.</summary>
+        [Fact]
+        public void SelectionAttributeShowsItsStoredChoice()
+        {
+            var first = _main.Data.CurrentProject.AddAttribute("Alcove " + Guid.NewGuid(), "A", ProjectAttributeType.Selection, "A|B");
+            var attribute = _main.Data.CurrentProject.AddAttribute("Bay " + Guid.NewGuid(), "B", ProjectAttributeType.Selection, "A|B");
+            _main.Data.AddEntityToDb(first);
+            _main.Data.AddEntityToDb(attribute);
+            string chosen = null;
+
+            EditInProjectProperties(dlg => { }, first, details =>
+            {
+                var grid = Find<RadGridView>(details, "gvPrjAttributes");
+                grid.CurrentRow = grid.Rows.Single(r => r.DataBoundItem == attribute);
+                chosen = Find<RadDropDownList>(details, "edAttrValueSelection").SelectedItem?.Text;
+            });
+
+            Assert.Equal("B", chosen);
+            using (var db = Db())
+            {
+                Assert.Equal("A", db.ProjectAttributes.Single(a => a.ProjectAttributeID == first.ProjectAttributeID).Value);
+                Assert.Equal("B", db.ProjectAttributes.Single(a => a.ProjectAttributeID == attribute.ProjectAttributeID).Value);
+            }
+        }
+
         /// <summary>
         /// The project properties from the ribbon, where <paramref name="edit"/> runs, then their
         /// attributes dialog with the attribute selected, where <paramref name="editAttribute"/>
