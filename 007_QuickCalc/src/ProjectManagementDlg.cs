@@ -30,6 +30,8 @@ namespace QuickCalc
 
 		private bool _initDone = false;
 
+		private bool _exportSucceeded;
+
 		private RadContextMenu cmPrjMgmt;
 
 		private IContainer components;
@@ -597,6 +599,11 @@ namespace QuickCalc
 				}, string.Format(QuickCalc.Properties.Resources.Text_ExportBeforeDelete, SelectedProject.Name), QuickCalc.Properties.Resources.Title_Delete, MessageBoxButtons.YesNo, RadMessageIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
 				{
 					btExport_Click(null, null);
+					if (!_exportSucceeded)
+					{
+						BringToFront();
+						return;
+					}
 				}
 				switch (_prjType)
 				{
@@ -630,6 +637,7 @@ namespace QuickCalc
 		/// </summary>
 		private void btExport_Click(object sender, EventArgs e)
 		{
+			_exportSucceeded = false;
 			if (!Globals.TheInstance.IsActivatedWithDemoMessage() || SelectedProject == null)
 			{
 				return;
@@ -661,6 +669,7 @@ namespace QuickCalc
 				}
 				if (IOXML.ExportProjectToXML(SelectedProject, fileName, _CurData.ConnectionString))
 				{
+					_exportSucceeded = true;
 					RadMessageBox.Show(new Form
 					{
 						TopMost = true,
@@ -789,6 +798,10 @@ namespace QuickCalc
 		/// </summary>
 		private void btProperties_Click(object sender, EventArgs e)
 		{
+			if (SelectedProject == null)
+			{
+				return;
+			}
 			switch (_prjType)
 			{
 				case ProjectTypes.Project:
@@ -807,6 +820,8 @@ namespace QuickCalc
 								minimalPrj.LastEdit = DateTime.Now;
 								_CurData.UpdateEntityInDb(minimalPrj);
 								SelectedProject.LastEdit = minimalPrj.LastEdit;
+								SelectedProject.Name = minimalPrj.Name;
+								SelectedProject.Description = minimalPrj.Description;
 								gvProjects.InvalidateSelectedRows();
 								Guid editedId = minimalPrj.ProjectID;
 								Guid? currentId = _CurData.CurrentProject?.ProjectID;

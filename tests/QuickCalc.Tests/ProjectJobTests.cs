@@ -397,6 +397,27 @@ namespace QuickCalc.Tests
             }
         }
 
+        /// <summary>Deleting with a backup first keeps the project when the backup is refused (the demo refuses every export).</summary>
+        [Fact]
+        public void ProjectIsKeptWhenItsBackupIsRefused()
+        {
+            var project = new Project { Name = "Keep " + Guid.NewGuid(), ProjectType = ProjectTypes.Project };
+            _main.Data.AddEntityToDb(project);
+
+            MainFormFixture.WithDialog<ProjectManagementDlg>(dlg =>
+            {
+                dlg.SelectedProject = project;
+                // really delete: Yes; export first: Yes; the demo's refusal: OK
+                var answers = new[] { "radMessageBoxButtonYes", "radMessageBoxButtonYes", "radMessageBoxButtonOK" };
+                int box = 0;
+                AnswerAll<RadMessageBoxForm>(m => Click(m, answers[box++]), () => Click(dlg, "btDelete"));
+                Click(dlg, "btClose");
+            }, () => _main.Call("btManagePrjCat_Click", null, null));
+
+            using (var db = Db())
+                Assert.True(db.Projects.Any(p => p.ProjectID == project.ProjectID));
+        }
+
         [Fact]
         public void ClassificationsGoFromTheCatalogueToTheProjectByFile()
         {
