@@ -621,7 +621,7 @@ namespace QuickCalc
                     // factor is recomputed from it.
                     if (element.Factor != 0)
                     {
-                        element.FactorString = "(" + element.FactorString + ") * (" + dlg.CalcString + ")";
+                        element.FactorString = "(" + (string.IsNullOrWhiteSpace(element.FactorString) ? element.Factor.ToString() : element.FactorString) + ") * (" + dlg.CalcString + ")";
                         element.Factor = element.CalculateFactor();
                     }
                 }

@@ -188,6 +188,20 @@ namespace QuickCalc.Tests
             Assert.Equal("(12) * (1.5)", Stored(ele).FactorString);
         }
 
+        /// <summary>Multiply wraps the factor of an element that has no formula.</summary>
+        [Fact]
+        public void MultiplyWrapsTheFactorOfAnElementWithoutFormula()
+        {
+            var ele = Current("Slab", "");
+            ele.Factor = 12;
+            _main.Data.UpdateEntityInDb(ele);
+
+            Answer(() => _main.Call("miProjectElementValueMultiplicator_Click", null, null), dlg => Calc(dlg, "1.5"), Yes);
+
+            Assert.Equal(18, Stored(ele).Factor);
+            Assert.Equal("(12) * (1.5)", Stored(ele).FactorString);
+        }
+
         [Fact]
         public void ReplaceVariablesPutsTheirValuesInTheFormula()
         {
