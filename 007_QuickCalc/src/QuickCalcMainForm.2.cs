@@ -189,9 +189,13 @@ namespace QuickCalc
 
         if (result)
         {
-          // If saving fails, the method returns here without EndUpdateKeepScrollPos and without
-          // resetting the cursor.
-          if (!curData.AddEntityToDb(dupEle, null)) return eleOriginal;
+          // If saving fails, the grid update is ended and the cursor reset before returning.
+          if (!curData.AddEntityToDb(dupEle, null))
+          {
+            gv.EndUpdateKeepScrollPos(true);
+            Cursor = Cursors.Default;
+            return eleOriginal;
+          }
           // SortIndex + 1 places the copy directly below the original, e.g. an original at index 4
           // gives a copy at 5.
           if (dupEle.Project.ProjectType != ProjectTypes.Catalogue) dupEle.MoveToIndex(eleOriginal.SortIndex+1, curData);
