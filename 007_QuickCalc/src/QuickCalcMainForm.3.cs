@@ -179,10 +179,11 @@ namespace QuickCalc
                 {
                     rbShowProjectPositions.IsChecked = true;
                     UpdatePositionDisplay();
-                    // For project items the next position is taken from gvProjectElementPositions.
-                    p = GridViewHelper.GetNextDataBoundItemAfterSelection<Position>(gvProjectElementPositions);
-                    // The result is stored in currentCataloguePosition even though it comes from
-                    // the project grid.
+                    // For project items the next position is taken from gvCataloguePositions, which
+                    // now shows the project positions.
+                    p = GridViewHelper.GetNextDataBoundItemAfterSelection<Position>(gvCataloguePositions);
+                    // The result is stored in currentCataloguePosition even though it is a
+                    // project position.
                     currentCataloguePosition = p;
                 }
                 return p;
