@@ -338,6 +338,7 @@ namespace QuickCalc
 
 				if (catElementPosSearchColumnLayout != null)
 				{
+					catElementPosSearchColumnLayout.Position = 0;
 					gvCatalogueElements.LoadLayout(catElementPosSearchColumnLayout);
 				}
 				else
@@ -356,6 +357,7 @@ namespace QuickCalc
 
 				if (catElementDefaultColumnLayout != null)
 				{
+					catElementDefaultColumnLayout.Position = 0;
 					gvCatalogueElements.LoadLayout(catElementDefaultColumnLayout);
 				}
 				else
@@ -481,7 +483,7 @@ namespace QuickCalc
 		private void tbRootElementLongText_Leave(object sender, EventArgs e)
 		{
 			// The database write happens only when the text actually differs from the stored note.
-			if (currentCatalogueElement.Note != tbRootElementLongText.Text)
+			if (currentCatalogueElement != null && currentCatalogueElement.Note != tbRootElementLongText.Text)
 			{
 				Cursor = Globals.QCWaitCursor;
 				DbOps.ChangeElementLongText(currentCatalogueElement, tbRootElementLongText.Text, _CurData);

@@ -269,6 +269,19 @@ namespace QuickCalc.Tests
             Assert.False(Stored(element).DocumentationNeedsUpdate);
         }
 
+        /// <summary>Leaving the long text box while no element is current stores nothing.</summary>
+        [Fact]
+        public void LongTextLeftWithoutACurrentElementIsIgnored()
+        {
+            var element = AddElement(NewName("Info"));
+            Elements.CurrentRow = null;
+            _main.Field<Control>("tbRootElementLongText").Text = "long text";
+
+            _main.Call("tbRootElementLongText_Leave", null, null);
+
+            Assert.NotEqual("long text", Stored(element).NoteColumn);
+        }
+
         [Fact]
         public void PositionSearchEditsThePositionsOfAllFoundElements()
         {
