@@ -447,7 +447,10 @@ namespace QuickCalc
                 this._descDialog = new DescriptionEditDlg(this._CurData);
             }
 
-            this._descDialog.CurrentElementPositionRow = this.currentProjectElementPosition.Position;
+            if (this.currentProjectElementPosition != null)
+            {
+                this._descDialog.CurrentElementPositionRow = this.currentProjectElementPosition.Position;
+            }
             this._descDialog.Visible = true;
             this._descDialog.Focus();
         }

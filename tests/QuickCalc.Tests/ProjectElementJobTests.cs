@@ -370,6 +370,19 @@ namespace QuickCalc.Tests
                 Assert.Equal("Two coats", db.Descriptions.Single(d => d.DescriptionID == desc.DescriptionID && d.ProjectID == Prj.ProjectID).LongText);
         }
 
+        /// <summary>The position descriptions window opens for an element without positions.</summary>
+        [Fact]
+        public void PositionDescriptionsOpenForAnElementWithoutPositions()
+        {
+            Current("Lintel", "1");
+
+            _main.Call("btProjectElementPositionDescriptions_Click", null, null);
+
+            var dlg = _main.Field<DescriptionEditDlg>("_descDialog");
+            Assert.True(dlg.Visible);
+            dlg.Visible = false;
+        }
+
         [Fact]
         public void NewDescriptionIsSavedWithoutABuildingStep()
         {
