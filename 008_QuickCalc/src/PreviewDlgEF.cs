@@ -172,7 +172,7 @@ namespace QuickCalc
         var key = "Report";
         if (pos > 0)
         {
-          key = s.Substring(0, pos).Insert(s.IndexOf(' '), ":");
+          key = s.Substring(0, pos).IndexOf(' ') >= 0 ? s.Substring(0, pos).Insert(s.IndexOf(' '), ":") : s.Substring(0, pos);
           s = s.Substring(pos + 1, s.Length - pos - 1);
         }
 
@@ -620,6 +620,7 @@ namespace QuickCalc
     {
       ddFromPos.Items.Clear();
       ddToPos.Items.Clear();
+      if (_CurProject == null) return;
       foreach (LBGroup lbGroup in _CurProject.LBGroups.OrderBy(l=>l.LBGroupID))
       {
         // Only groups that contain positions are offered.
@@ -716,6 +717,11 @@ namespace QuickCalc
         if (prjReportTree.SelectedNode != null && prjReportTree.SelectedNode.Value != null && (prjReportTree.SelectedNode.Value is QCReport))
         {
           ActiveReport = prjReportTree.SelectedNode.Value as QCReport;
+          LoadActiveReport();
+        }
+        else if (ddReports.Tag != null && (ddReports.Tag is QCReport))
+        {
+          ActiveReport = ddReports.Tag as QCReport;
           LoadActiveReport();
         }
       }

@@ -96,5 +96,49 @@ namespace QuickCalc.Tests
                 Assert.True(refresh.ButtonElement.ButtonFillElement.BackColor.IsEmpty);
             }
         }
+
+        /// <summary>A template whose group name has no space ("Summary-Costs") is listed under that group.</summary>
+        [Fact]
+        public void TemplateGroupWithoutSpaceIsListed()
+        {
+            var project = new Entities.Project { Name = "Dash hall", ProjectType = Entities.ProjectTypes.Project };
+            _data.AddEntityToDb(project);
+            _data.LoadProject(project.ProjectID);
+            string folder = Globals.TheInstance.CommonAppDataDirectory + @"Templates\", file = folder + "Project_Dash.trdx";
+            _ = QCReportHelper.AllTemplates;
+            System.IO.File.WriteAllText(file, System.IO.File.ReadAllText(folder + "Project_Overview.trdx").Replace("1 Project-Overview", "Summary-Costs"));
+            try
+            {
+                QCReportHelper.RefreshTemplates();
+                using (var dlg = new PreviewDlg(_data))
+                {
+                    dlg.Show();
+                    var tree = (RadTreeView)typeof(PreviewDlg).GetField("prjReportTree", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dlg);
+                    Assert.Equal("Costs", tree.Nodes.Single(n => n.Text == "Summary").Nodes.Single().Text);
+                }
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+                QCReportHelper.RefreshTemplates();
+            }
+        }
+
+        /// <summary>A catalogue report while no catalogue is loaded is previewed without data.</summary>
+        [Fact]
+        public void CatalogueReportIsPreviewedWithNoCatalogueLoaded()
+        {
+            var project = new Entities.Project { Name = "No catalogue", ProjectType = Entities.ProjectTypes.Project };
+            _data.AddEntityToDb(project);
+            _data.LoadProject(project.ProjectID);
+            Assert.Null(_data.CurrentCatalogue);
+
+            using (var dlg = new PreviewDlg(_data))
+            {
+                dlg.Show();
+                dlg.LoadReport("Root_Positions.trdx");
+                Assert.Null(Record.Exception(() => ((RadButton)dlg.Controls.Find("btRefreshReport", true).Single()).PerformClick()));
+            }
+        }
     }
 }
