@@ -76,6 +76,9 @@ namespace QuickCalc
 
             // Templates are sorted by the document name read from each file, not by file name.
             _AllTemplates = _AllTemplates.OrderBy(t => t.OriginalDocumentName).ToList();
+            // The cached subsets are built again from the complete list on their next read.
+            _ProjectTemplates = null;
+            _CatalogueTemplates = null;
             }
 
         /// <summary>
