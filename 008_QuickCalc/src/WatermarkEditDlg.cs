@@ -402,7 +402,14 @@ namespace QuickCalc
             if (!string.IsNullOrWhiteSpace(tbPicturePath.Text) &&
                 File.Exists(tbPicturePath.Text))
             {
-                pbPicture.Image = new Bitmap(tbPicturePath.Text);
+                try
+                {
+                    pbPicture.Image = new Bitmap(tbPicturePath.Text);
+                }
+                catch (ArgumentException)
+                {
+                    // The file is not a readable image, so no preview is shown.
+                }
             }
             rbPicNormal.IsChecked = _waterMark.PictureNormal;
             rbPicStretch.IsChecked = _waterMark.PictureStretch;
@@ -469,7 +476,14 @@ namespace QuickCalc
                 if (!string.IsNullOrWhiteSpace(tbPicturePath.Text) &&
                     File.Exists(tbPicturePath.Text))
                 {
-                    pbPicture.Image = new Bitmap(tbPicturePath.Text);
+                    try
+                    {
+                        pbPicture.Image = new Bitmap(tbPicturePath.Text);
+                    }
+                    catch (ArgumentException)
+                    {
+                        // The file is not a readable image; the previous preview stays.
+                    }
                 }
                 rbPicMode_ToggleStateChanged(null, null);
             }

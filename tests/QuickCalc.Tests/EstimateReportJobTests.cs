@@ -193,6 +193,28 @@ namespace QuickCalc.Tests
                 Assert.Equal(System.Drawing.Color.Navy, QCReportHelper.StringToReportStyle(db.PrintStyles.AsEnumerable().Single(p => p.PrintStyleID == styleID).StyleString).Color);
         }
 
+        /// <summary>The watermark editor opens without a preview when the stored picture is a file that is no image.</summary>
+        [Fact]
+        public void WatermarkEditorOpensWhenItsPictureIsNoImage()
+        {
+            string watermark = QuickCalcSettings.Default.WatermarkDefinition, file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(file, "not an image");
+            try
+            {
+                QuickCalcSettings.Default.WatermarkDefinition = new WaterMark(watermark) { UseText = false, PicturePath = file }.SaveToXML();
+                using (var edit = new WatermarkEditDlg())
+                {
+                    Assert.Equal(file, Find<RadTextBoxControl>(edit, "tbPicturePath").Text);
+                    Assert.Null(Find<PictureBox>(edit, "pbPicture").Image);
+                }
+            }
+            finally
+            {
+                QuickCalcSettings.Default.WatermarkDefinition = watermark;
+                System.IO.File.Delete(file);
+            }
+        }
+
         [Fact]
         public void PrintAttributesAreStoredWithTheProject()
         {
