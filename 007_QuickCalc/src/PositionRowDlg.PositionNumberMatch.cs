@@ -10,7 +10,7 @@ namespace QuickCalc
         /// <summary>
         /// Matches only by PositionNumber; other fields of p are ignored.
         /// </summary>
-        private bool fu(QCDatabase.Entities.Position p)
+        private bool HasWorkPositionNumber(QCDatabase.Entities.Position p)
         {
             // Throws if p or _workPos is null.
             return p.PositionNumber == _workPos.PositionNumber;

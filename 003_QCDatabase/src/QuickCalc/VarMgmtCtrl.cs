@@ -554,11 +554,11 @@ namespace QuickCalc
                 }
                 else if (_Mode == VarMode.Element)
                 {
-                    foreach (var hhh in GetEditVariables())
+                    foreach (var variable in GetEditVariables())
                     {
-                        hhh.Value = tbValue.Value;
-                        hhh.ValueString = tbValue.CalcString;
-                        VarChanged(hhh);
+                        variable.Value = tbValue.Value;
+                        variable.ValueString = tbValue.CalcString;
+                        VarChanged(variable);
                     }
                     CurrentData.UpdateEntitiesInDb(GetEditVariables(), null);
 
@@ -883,12 +883,12 @@ namespace QuickCalc
             if (CurrentVariable.Description == tbVarDesc.Text) return;
 
             Cursor = Globals.QCWaitCursor;
-            foreach (var hhh in GetEditVariables())
+            foreach (var variable in GetEditVariables())
             {
-                string oldDesc = hhh.Description;
-                hhh.Description = tbVarDesc.Text;
-                this.CurrentData.UpdateEntityInDb<Variable>(hhh, null);
-                VarDescriptionChanged(hhh, oldDesc);
+                string oldDesc = variable.Description;
+                variable.Description = tbVarDesc.Text;
+                this.CurrentData.UpdateEntityInDb<Variable>(variable, null);
+                VarDescriptionChanged(variable, oldDesc);
             }
             gvVariables.InvalidateSelectedRows();
             Cursor = Cursors.Default;
@@ -1039,14 +1039,14 @@ namespace QuickCalc
             if (ddUnit.SelectedItem.DataBoundItem as Unit != null)
             {
                 Cursor = Globals.QCWaitCursor;
-                foreach (var hhh in GetEditVariables())
+                foreach (var variable in GetEditVariables())
                 {
                     var newUnit = ddUnit.SelectedItem.DataBoundItem as Unit;
-                    hhh.SetUnit(newUnit);
+                    variable.SetUnit(newUnit);
 
-                    this.CurrentData.UpdateEntityInDb<Variable>(hhh, _ParentProject);
+                    this.CurrentData.UpdateEntityInDb<Variable>(variable, _ParentProject);
 
-                    OnVarChanged?.Invoke(hhh, new VarEventArgs(hhh));
+                    OnVarChanged?.Invoke(variable, new VarEventArgs(variable));
                     Cursor = Cursors.Default;
                 }
                 gvVariables.InvalidateVisibleRows();
