@@ -152,7 +152,7 @@ namespace QuickCalc
             _prjRow = pos?.Project;
             // Catalog mode holds only when a project exists and its type is Catalog. A position
             // without a project counts as non-catalog.
-            _catMode = _prjRow != null && (ProjectTypes)_prjRow.ProjectType == ProjectTypes.Catalogue;
+            _catMode = _prjRow != null && _prjRow.ProjectType == ProjectTypes.Catalogue;
             _workPos = pos;
 
             if (_workPos == null)

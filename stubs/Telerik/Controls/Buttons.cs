@@ -105,8 +105,8 @@ namespace Telerik.WinControls.UI
 
         public CheckState CheckState
         {
-            get => (CheckState)(int)ToggleState;
-            set => ToggleState = (ToggleState)(int)value;
+            get => (CheckState)ToggleState;
+            set => ToggleState = (ToggleState)value;
         }
 
         public bool IsThreeState { get; set; }
@@ -222,12 +222,12 @@ namespace Telerik.WinControls.UI
 
         public ToggleState ToggleState
         {
-            get => Native is CheckBox checkBox ? (ToggleState)(int)checkBox.CheckState : ((RadioButton)Native).Checked ? ToggleState.On : ToggleState.Off;
+            get => Native is CheckBox checkBox ? (ToggleState)checkBox.CheckState : ((RadioButton)Native).Checked ? ToggleState.On : ToggleState.Off;
             set
             {
                 if (Native is CheckBox checkBox)
                 {
-                    checkBox.CheckState = (CheckState)(int)value;
+                    checkBox.CheckState = (CheckState)value;
                 }
                 else
                 {
@@ -244,8 +244,8 @@ namespace Telerik.WinControls.UI
 
         public CheckState CheckState
         {
-            get => (CheckState)(int)ToggleState;
-            set => ToggleState = (ToggleState)(int)value;
+            get => (CheckState)ToggleState;
+            set => ToggleState = (ToggleState)value;
         }
 
         public bool IsThreeState

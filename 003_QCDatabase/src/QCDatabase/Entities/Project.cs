@@ -894,9 +894,8 @@ namespace QCDatabase.Entities
         // Add a new project variable or set the value of an existing one
         public Variable AddVariable(string varName, double val, bool isSysVal = false)
         {
-            bool foo = false;
             // The new-variable flag is discarded.
-            return AddVariable(varName, val, out foo, isSysVal);
+            return AddVariable(varName, val, out _, isSysVal);
         }
 
         // Add system variable to project
@@ -1025,8 +1024,7 @@ namespace QCDatabase.Entities
 
         public Unit AddUnit(string unitString)
         {
-            bool foo = false;
-            return AddUnit(unitString, out foo);
+            return AddUnit(unitString, out _);
         }
 
         #endregion
