@@ -53,7 +53,13 @@ namespace QuickCalc
         {
             // Only the active mode's controls are enabled. Both text boxes are read-only, so their
             // text comes only from the buttons or the list.
-            bool inFile = rbDBinFile.IsChecked;
+            EnableModeControls(rbDBinFile.IsChecked);
+        }
+
+        // Each radio's handler passes its own state, so the order of the two toggle events
+        // does not matter.
+        private void EnableModeControls(bool inFile)
+        {
             tbConnString.Enabled = !inFile;
             btSetupSQL.Enabled = !inFile;
             tbDBPath.Enabled = inFile;
@@ -64,12 +70,7 @@ namespace QuickCalc
         //---------------------------------------------------------------------------------------------------------------------
         private void rbDBinServer_ToggleStateChanged(object sender, Telerik.WinControls.UI.StateChangedEventArgs args)
         {
-            bool inServer = rbDBinServer.IsChecked;
-            tbConnString.Enabled = inServer;
-            btSetupSQL.Enabled = inServer;
-            tbDBPath.Enabled = !inServer;
-            btChooseDBFile.Enabled = !inServer;
-            btNewDBFile.Enabled = !inServer;
+            EnableModeControls(!rbDBinServer.IsChecked);
         }
 
         //---------------------------------------------------------------------------------------------------------------------
