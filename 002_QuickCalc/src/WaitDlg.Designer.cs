@@ -50,20 +50,14 @@ namespace QuickCalc
         // Close the form from another thread
         public void CloseWaitDialog()
         {
-            try
+            while (!this.IsHandleCreated)
             {
-                while (!this.IsHandleCreated)
-                {
-                    // Wait until the form handle is created
-                    System.Threading.Thread.Sleep(10);
-                }
-                
-                this.Invoke(new CloseDelegate(CloseFormInternal));
+                // Wait until the form handle is created
+                System.Threading.Thread.Sleep(10);
             }
-            finally
-            {
-                this.Close();
-            }
+
+            // The form is closed on its own thread only.
+            this.Invoke(new CloseDelegate(CloseFormInternal));
         }
         
         private delegate void CloseDelegate();

@@ -298,12 +298,9 @@ namespace QCDBIO
             // any field is touched, so the price writes below have somewhere to land.
             if (TargetPriceGroup != null)
             {
-                // For a new position the edit set is looked up by both group ID and project ID;
-                // for an existing one the previously chosen EditPriceSet is kept.
-                if (isNew)
-                {
-                    targetElePos.EditPriceSet = targetElePos.PositionsPrices.FirstOrDefault(p => p.PriceGroup_PriceGroupID == TargetPriceGroup.PriceGroupID && p.PriceGroup_ProjectID == TargetPriceGroup.ProjectID);
-                }
+                // The edit set is the position's set of the target group, looked up by both group
+                // ID and project ID.
+                targetElePos.EditPriceSet = targetElePos.PositionsPrices.FirstOrDefault(p => p.PriceGroup_PriceGroupID == TargetPriceGroup.PriceGroupID && p.PriceGroup_ProjectID == TargetPriceGroup.ProjectID);
                 if (targetElePos.EditPriceSet == null)
                 {
                     var newPriceSet = new PriceSet();

@@ -54,6 +54,10 @@ namespace QuickCalc
             if (fd.ShowDialog() == DialogResult.OK)
             {
                 tbFileName.Text = fd.FileName;
+                // A new file is loaded on the next start; the project loaded from the old file is
+                // removed like on closing.
+                if (_importProject != null) _currData.DeleteProject(_importProject);
+                _importProject = null;
             }
             // The start button is enabled only for an existing file. Cancelling keeps the previous
             // name.
@@ -189,7 +193,9 @@ namespace QuickCalc
             _cloningFactory = new CloningFactory(true);
             _cloningFactory.TargetProject = rbImportIntoCatalogue.IsChecked ? _currData.CurrentCatalogue : _currData.CurrentProject;
             _cloningFactory.CurrentContext = _currData;
-            _cloningFactory.NewElementGroup = ddElementGroup.SelectedValue as ElementGroup;
+            // The group list belongs to the current project, so a group is only passed on for
+            // project imports; catalogue imports keep each element's own group.
+            _cloningFactory.NewElementGroup = rbImportIntoProject.IsChecked ? ddElementGroup.SelectedValue as ElementGroup : null;
             _cloningFactory.PositionClone_CheckName = cbPositionCheckName.Checked;
             _cloningFactory.PositionClone_CheckUnit = cbPositionCheckUnit.Checked;
             // A null flag means the factory leaves element flags unchanged. The same applies to

@@ -25,8 +25,10 @@ namespace QuickCalc
                 }
                 public override bool OnMouseDown(MouseEventArgs e)
                 {
-                        // Rows are captured before base handling runs, so they hold the selection
-                        // as it was before this click changes it.
+                        // Base handling runs first, so a press on a row outside the selection
+                        // selects it and the drag carries that row. A press inside a selection of
+                        // several rows keeps them selected until the button is let go.
+                        var result = base.OnMouseDown(e);
                         selectedRows.Clear();
                         selectedRows.AddRange(GridControl.SelectedRows);
                         if (selectedRows.Count > 0)
@@ -45,9 +47,6 @@ namespace QuickCalc
                                 // of a row list.
                                 service.Start(null);
                         }
-                        // Runs after the drag has started, so the drag carries the selection from
-                        // before this press.
-                        var result = base.OnMouseDown(e);
                         return result;
                 }
         }

@@ -410,11 +410,11 @@ namespace QuickCalc
 			if (cell != null)
 			{
 				var dropLocationElement = cell.RowInfo.DataBoundItem as Element;
-				targetIndex = dropLocationElement.SortIndex;
+				targetIndex = dropLocationElement?.SortIndex ?? -1;
 				// The drop row's group is only passed on when the grid is grouped (setting value
 				// 1). Otherwise the group dialog starts from the last used group.
 				if (Properties.QuickCalcSettings.Default.GridViewProjectElementsGrouped == 1)
-					eleGroup = dropLocationElement.GroupRow;
+					eleGroup = dropLocationElement?.GroupRow;
 			}
 
 			if (dropList.DragDropDataType == typeof(Element)) // Root Element

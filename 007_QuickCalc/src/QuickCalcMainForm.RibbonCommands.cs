@@ -83,10 +83,9 @@ namespace QuickCalc
             }
 
 
-            // The target grid is found from the hovered element's tree. The cast assumes the hit
-            // target is a RadItem whose tree is a RadElementTree; any other hit target throws here
-            // instead of returning null.
-            RadGridView row = (((e.HitTarget as RadItem).ElementTree as RadElementTree).Control as RadGridView);
+            // The target grid is found from the hovered element's tree; any other hit target gives
+            // null and is refused below.
+            RadGridView row = (((e.HitTarget as RadItem)?.ElementTree as RadElementTree)?.Control as RadGridView);
             if (row == null)
             {
                 e.CanDrop = false;
@@ -111,9 +110,11 @@ namespace QuickCalc
             {
                 if (row == gvProjectElements || row == gvProjectElementPositions || row == gvCatalogueElementPositions)
                 {
-                    // Dropping into a locked catalogue element is not allowed.
-                    if (row == gvCatalogueElementPositions && currentCatalogueElement.IsLocked)
+                    // Dropping into a locked catalogue element, or with no catalogue element shown,
+                    // is not allowed.
+                    if (row == gvCatalogueElementPositions && (currentCatalogueElement == null || currentCatalogueElement.IsLocked))
                     {
+                        e.CanDrop = false;
                         return;
                     }
                     e.CanDrop = true;
@@ -775,6 +776,10 @@ namespace QuickCalc
         /// </summary>
         private void btOpenEstimate_Click(object sender, EventArgs e)
         {
+            if (_CurData.CurrentProject == null)
+            {
+                return;
+            }
             Cursor = Globals.QCWaitCursor;
 
             #region CreateNoStepBuildingStep
@@ -833,8 +838,10 @@ namespace QuickCalc
         #region Project_ConstraintsDlg
         private void btConstrainEstimate_Click(object sender, EventArgs e)
         {
-
-            // No project null check here. The code after the dialog reads CurrentProject directly.
+            if (_CurData.CurrentProject == null)
+            {
+                return;
+            }
             ConstraintsDlg consDlg = new ConstraintsDlg(_CurData, this);
             consDlg.ShowDialog(CheckForeGround());
             // Setting Checked raises ToggleStateChanged, which saves the project and updates the

@@ -186,19 +186,36 @@ namespace QuickCalc.Tests
             Assert.Contains(name, shown);
         }
 
+        /// <summary>
+        /// Elements exported from the catalogue are imported into it again, without the project's
+        /// element group, and a file chosen after a first import is the one imported next.
+        /// </summary>
         [Fact]
         public void ExportedElementIsImportedIntoTheCatalogue()
         {
-            string name = NewName("Export");
+            string Export(string exported)
+            {
+                string exportFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), exported + ".qce");
+                AnswerAll<RadMessageBoxForm>(box => Click(box, "radMessageBoxButtonOK"),
+                    () => ChooseFile(exportFile, () => _main.Call("miRootElementExport_Click", null, null)));
+                Assert.True(System.IO.File.Exists(exportFile));
+                return exportFile;
+            }
+            string name = NewName("Export"), next = NewName("Next");
             var element = AddElement(name);
             Link(element, AddPosition(NewName("E")), 3);
-            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), name + ".qce");
-            AnswerAll<RadMessageBoxForm>(box => Click(box, "radMessageBoxButtonOK"),
-                () => ChooseFile(file, () => _main.Call("miRootElementExport_Click", null, null)));
-            Assert.True(System.IO.File.Exists(file));
+            string file = Export(name);
+            AddElement(next);
+            string nextFile = Export(next);
+            var group = new ElementGroup { ElementGroupID = Guid.NewGuid().ToString("N").Substring(0, 4), Description = "Project group" };
+            group.SetProject(_main.Data.CurrentProject);
+            _main.Data.CurrentProject.ElementGroups.Add(group);
+            _main.Data.AddEntityToDb(group);
 
-            ChooseFile(file, () => MainFormFixture.WithDialog<ImportElementDlg>(dlg =>
+            ChooseFiles(new[] { file, nextFile }, () => MainFormFixture.WithDialog<ImportElementDlg>(dlg =>
             {
+                Click(dlg, "btStartImport");
+                Click(dlg, "btChooseFile");
                 Click(dlg, "btStartImport");
                 Click(dlg, "btClose");
             }, () => _main.Call("btCatalogueImportElements_Click", null, null)));
@@ -206,7 +223,10 @@ namespace QuickCalc.Tests
             var copies = Catalogue.Elements.Where(e => e.Name == name).ToList();
             Assert.Equal(2, copies.Count);
             Assert.All(copies, e => Assert.Equal(3, e.ElementPositions.Single().Factor));
+            Assert.Equal(2, Catalogue.Elements.Count(e => e.Name == next));
+            Assert.All(Catalogue.Elements.Where(e => e.Name == name || e.Name == next), e => Assert.Null(e.GroupRow));
             System.IO.File.Delete(file);
+            System.IO.File.Delete(nextFile);
         }
 
         [Fact]

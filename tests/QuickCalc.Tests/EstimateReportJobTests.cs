@@ -283,6 +283,51 @@ namespace QuickCalc.Tests
                 Assert.EndsWith("|3 [H = 3 m]|H", db.ElementPositions.Where(ep => ep.ProjectID == link.ProjectID).AsEnumerable().Single(ep => ep.ElementHasPositionID == link.ElementHasPositionID).Conditions);
         }
 
+        /// <summary>With no project loaded, the estimate and its constraints don't open.</summary>
+        [Fact]
+        public void EstimateAndConstraintsStayClosedWithoutAProject()
+        {
+            var id = _main.Data.CurrentProject.ProjectID;
+            _main.Data.UnloadCurrentProject();
+            try
+            {
+                AnswerAll<Form>(f => f.Close(), () =>
+                {
+                    _main.Call("btOpenEstimate_Click", null, null);
+                    _main.Call("btConstrainEstimate_Click", null, null);
+                }, f => f is LVDlg || f is ConstraintsDlg);
+            }
+            finally
+            {
+                _main.Data.LoadProject(id);
+            }
+        }
+
+        /// <summary>Selecting a yes/no condition shows its value and stores nothing.</summary>
+        [Fact]
+        public void SelectingAYesNoConditionChangesNothing()
+        {
+            int changes = -1;
+            EditConditions("0703", new Variable { VariableName = "Lift", IsBooleanVariable = true, ValueBoolean = true }, (dlg, variable) =>
+            {
+                var conditions = Find<QCDatabase.Controls.VarConditionsCtrl>(dlg, "varCondCtrl");
+                conditions.AddCondition(variable);
+                var grid = Find<RadGridView>(conditions, "gvConditions");
+                var row = grid.CurrentRow;
+                grid.ClearSelection();
+                Find<RadRadioButton>(conditions, "rbBooleanFalse").IsChecked = true;
+                Find<RadRadioButton>(conditions, "rbBooleanTrue").IsChecked = false;
+                changes = 0;
+                QCDatabase.QCCurrentData.DataChanged count = (s, e) => changes++;
+                _main.Data.OnDataChanged += count;
+                grid.CurrentRow = row;
+                _main.Data.OnDataChanged -= count;
+                Assert.True(Find<RadRadioButton>(conditions, "rbBooleanTrue").IsChecked);
+            });
+
+            Assert.Equal(0, changes);
+        }
+
         // A new element with one position and the element variable, the element chosen elsewhere and its
         // position clicked in the element's positions; the conditions dialog of the position's property
         // grid, where add runs before it is closed. Gives the element's position.

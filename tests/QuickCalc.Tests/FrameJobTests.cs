@@ -363,14 +363,16 @@ namespace QuickCalc.Tests
             group.SetProject(_main.Data.CurrentProject);
             _main.Data.AddEntityToDb(group);
             var ele = AddElement(_main.Data.CurrentCatalogue, name);
+            var selected = AddElement(_main.Data.CurrentCatalogue, "Window " + Guid.NewGuid());
             _main.Call("LoadLastUsedDBEntries");
             Application.DoEvents();
 
             var source = _main.Field<RadGridView>("gvCatalogueElements");
             var target = _main.Field<RadGridView>("gvProjectElements");
             var row = source.Rows.First(r => (r.DataBoundItem as Element)?.ElementID == ele.ElementID);
-            source.CurrentRow = row;
-            row.IsSelected = true;
+            // another element is selected; the press on the dragged one selects it
+            source.CurrentRow = source.Rows.First(r => (r.DataBoundItem as Element)?.ElementID == selected.ElementID);
+            source.CurrentRow.IsSelected = true;
             source.TableElement.EnsureRowVisible(row);
             Application.DoEvents();
             var rowElement = source.TableElement.VisualRows.First(r => r.RowInfo == row);
@@ -393,6 +395,7 @@ namespace QuickCalc.Tests
             });
 
             Assert.Contains(_main.Data.CurrentProject.Elements, e => e.Name == name);
+            Assert.DoesNotContain(_main.Data.CurrentProject.Elements, e => e.Name == selected.Name);
             Assert.Contains(target.Rows, r => (r.DataBoundItem as Element)?.Name == name);
         }
 

@@ -117,12 +117,19 @@ namespace QuickCalc.Tests
         }
 
         /// <summary>Runs the action while the file dialogs it opens are answered with the file.</summary>
-        public static void ChooseFile(string file, Action action) => AnswerAll<Form>(dlg =>
+        public static void ChooseFile(string file, Action action) => ChooseFiles(new[] { file }, action);
+
+        /// <summary>Answers the file dialogs that open in turn with these files, the last one for any further.</summary>
+        public static void ChooseFiles(string[] files, Action action)
         {
-            // the file name box: the one combo box that takes typing
-            Descendants(dlg).OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-            dlg.AcceptButton.PerformClick();
-        }, action, f => !(f is RadForm) && f.AcceptButton is Button);
+            int chosen = 0;
+            AnswerAll<Form>(dlg =>
+            {
+                // the file name box: the one combo box that takes typing
+                Descendants(dlg).OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = files[Math.Min(chosen++, files.Length - 1)];
+                dlg.AcceptButton.PerformClick();
+            }, action, f => !(f is RadForm) && f.AcceptButton is Button);
+        }
 
         /// <summary>
         /// The settings as saved in the file, read into a new instance. The program's finalizers

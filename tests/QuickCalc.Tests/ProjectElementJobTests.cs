@@ -280,6 +280,15 @@ namespace QuickCalc.Tests
             Grid("gvCataloguePositions").RefreshKeepScrollPos();
             Grid("gvCataloguePositions").CurrentRow = Grid("gvCataloguePositions").Rows.Single(r => r.DataBoundItem == position);
             Grid("gvCataloguePositions").CurrentRow.IsSelected = true;
+            // over the catalogue element's positions with no catalogue element current it is refused
+            var elements = Grid("gvCatalogueElements");
+            var shown = elements.CurrentRow;
+            elements.CurrentRow = null;
+            var over = new RadDragOverEventArgs(new SnapshotDragItem(Grid("gvCataloguePositions").TableElement.VisualRows.First(r => r.RowInfo == Grid("gvCataloguePositions").CurrentRow)),
+                Grid("gvCatalogueElementPositions").TableElement);
+            _main.Call("DragDropService_PreviewDragOver", null, over);
+            elements.CurrentRow = shown;
+            Assert.False(over.CanDrop);
 
             DropOnProject("gvCataloguePositions", null, dlg => Click(dlg, "btClose"), dlg => Calc(dlg, "7"), dlg => Click(dlg, "radMessageBoxButtonOK"));
 

@@ -318,9 +318,12 @@ namespace QCDatabase
         {
             var set = GetDbSet<T>();
             {
-                // The factory sets no properties, so this update lists no columns and changes no
-                // values; the result is only whether exactly one row matched.
-                var res = set.Where(KeyPredicate(entity)).Update(p => new T { });
+                // Every mapped column but the key takes the entity's value; the result is whether
+                // exactly one row matched.
+                var entityType = ((IObjectContextAdapter)this).ObjectContext.CreateObjectSet<T>().EntitySet.ElementType;
+                var init = Expression.MemberInit(Expression.New(typeof(T)), entityType.Properties.Where(m => !entityType.KeyMembers.Contains(m))
+                    .Select(m => typeof(T).GetProperty(m.Name)).Select(prop => Expression.Bind(prop, Expression.Constant(prop.GetValue(entity), prop.PropertyType))));
+                var res = set.Where(KeyPredicate(entity)).Update(Expression.Lambda<Func<T, T>>(init, Expression.Parameter(typeof(T), "p")));
                 return res == 1;
             }
         }

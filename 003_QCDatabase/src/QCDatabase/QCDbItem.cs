@@ -36,10 +36,10 @@ namespace QCDatabase
         public abstract bool RefreshFromDb(QCData ctx, bool recursive = false);
         public abstract string GetForeignSQL(string ForeignKeyBase = "");
 
-        public FieldEditAttribute GetFieldEditAttribute(Type t)
+        public FieldEditAttribute GetFieldEditAttribute(MemberInfo t)
         {
-            // This returns null when the type has no FieldEditAttribute, and the cast keeps that
-            // null, so callers must check for it.
+            // This returns null when the field or property has no FieldEditAttribute, and the cast
+            // keeps that null, so callers must check for it.
             Attribute attr = t.GetCustomAttribute(typeof(FieldEditAttribute));
             return (FieldEditAttribute)attr;
         }

@@ -1389,7 +1389,7 @@ namespace QuickCalc
                 return;
             }
 
-            RadGridView targetGridView = ((e.HitTarget as RadItem).ElementTree.Control as RadGridView);
+            RadGridView targetGridView = ((e.HitTarget as RadItem)?.ElementTree?.Control as RadGridView);
             if (targetGridView == null) {
                 e.CanDrop = false;
                 return;

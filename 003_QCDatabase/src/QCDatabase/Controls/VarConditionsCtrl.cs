@@ -412,8 +412,8 @@ namespace QCDatabase.Controls
                     if (pos != null)
                         pos.UpdateCondition(comp, true);
                 }
+                SaveData();
             }
-            SaveData();
         }
     }
 }

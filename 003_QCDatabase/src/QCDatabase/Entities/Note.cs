@@ -233,11 +233,9 @@ namespace QCDatabase.Entities
         /// NoteHasImage als flaches Kopie des Objektes zurück
         /// </summary>
         /// <returns>neues Objekt</returns>
-        public ProjectHasImage ShallowCopy()
+        public NoteHasImage ShallowCopy()
         {
-            // The cast targets ProjectHasImage, but this object is a NoteHasImage, so the cast
-            // throws InvalidCastException at runtime.
-            return (ProjectHasImage)MemberwiseClone();
+            return (NoteHasImage)MemberwiseClone();
         }
 
         #region Keys
