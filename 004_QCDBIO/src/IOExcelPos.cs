@@ -247,7 +247,7 @@ namespace QCDBIO
                     }
 
                     bool isChanged;
-                    if (!ImportSinglePosition(row, position, out isChanged, isNew))
+                    if (!ImportSinglePosition(row, position, out isChanged))
                     {
                         ErrorPositions.Add(posNumber);
                         UpdateLog(2, posNumber + " " + position.Name);
@@ -290,7 +290,7 @@ namespace QCDBIO
         /// cannot be evaluated or an addition cell is null; fields processed before that point stay
         /// written, so a false result can leave the position partly updated.
         /// </summary>
-        private bool ImportSinglePosition(DataRow row, Position targetElePos, out bool isChanged, bool isNew)
+        private bool ImportSinglePosition(DataRow row, Position targetElePos, out bool isChanged)
         {
             isChanged = false;
             // With a target price group, prices are edited in that group's price set; a missing
